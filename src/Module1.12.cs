@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting;
 using System.Runtime.Versioning;
-using Microsoft.VisualC;
 using Microsoft.Win32;
 using Microsoft.Win32.SafeHandles;
 using bcmwlrmt;

@@ -1,5 +1,3 @@
-using Microsoft.VisualC;
-using System.Runtime.Remoting.Messaging;
 using System.Runtime.Versioning;
 
 internal partial class Module1

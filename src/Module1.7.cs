@@ -2,7 +2,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting;
 using System.Resources;
-using Microsoft.VisualC;
 
 internal unsafe partial class Module1
 {

@@ -27,17 +27,6 @@ internal partial class Module1 {
         at();
         return null;
     }
-    internal static unsafe int GetCount(l1* array) {
-        return *(int*)((nint)array + 8);
-    }
-    internal static unsafe fle* GetAt(l1* array, int index) {
-        if (index >= 0 && index < *(int*)((nint)array + 8)) {
-            // Elements are 104 bytes, so index 3 starts 312 bytes past the base.
-            return (fle*)(index * 104 + *(int*)((nint)array + 4));
-        }
-        at();
-        return null;
-    }
     internal static unsafe uint* ElementAt(cg3* array, int index) {
         if (index >= 0 && index < *(int*)((nint)array + 8)) {
             return (uint*)(index * 4 + *(int*)((nint)array + 4));
@@ -62,12 +51,6 @@ internal partial class Module1 {
         }
         *result = (uint)product;
         return 0;
-    }
-    internal static unsafe void* Allocate(uint size) {
-        return c(size);
-    }
-    internal static unsafe void Free(void* memory) {
-        l(memory);
     }
     internal static unsafe int IsLoading(fz* archive) {
         // When bit 0 of the flags at 24 is set, the archive is loading. Serialize below stores
@@ -174,7 +157,7 @@ internal partial class Module1 {
         }
         return index;
     }
-    internal static unsafe cvg* CreateObject() {
+    internal static unsafe cvg* CreateComboObject() {
         atw* memory = (atw*)e(148u);
         bool constructed = false;
         atw* combo;
@@ -411,14 +394,6 @@ internal partial class Module1 {
     }
     internal static unsafe void Destroy(dco* page) {
         h((acg*)page);
-    }
-    internal static unsafe dtn* GetAt(ann* array, int index) {
-        if (index >= 0 && index < *(int*)((nint)array + 8)) {
-            // Elements are 12 bytes, so index 2 starts 24 bytes in.
-            return (dtn*)(index * 12 + *(int*)((nint)array + 4));
-        }
-        at();
-        return null;
     }
     internal static unsafe int GetCount(al9* array) {
         return *(int*)((nint)array + 8);

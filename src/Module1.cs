@@ -189,10 +189,6 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe void UpdateWindow(acg* window)
-	{
-		l(*(int*)((nint)window + 32));
-	}
 
 	internal static unsafe void GetRect(acg* window, ffp* rect)
 	{
