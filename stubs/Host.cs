@@ -234,3 +234,57 @@ internal static unsafe class Maps
 		return false;
 	}
 }
+
+/// <summary>A dialog or page template: the caption and the controls (class, id, style, text).</summary>
+internal sealed class Template
+{
+	public string Caption = "";
+	public List<(string Class, int Id, uint Style, string Text)> Controls = new List<(string, int, uint, string)>();
+
+	public Template Add(string cls, int id, uint style = 0x50000000u, string text = "")
+	{
+		Controls.Add((cls, id, style, text));
+		return this;
+	}
+}
+
+/// <summary>The program's dialog templates by id, registered by Module1.LoadResources.</summary>
+internal static class Templates
+{
+	public static readonly Dictionary<int, Template> All = new Dictionary<int, Template>();
+	static bool loaded;
+
+	public static Template Get(int id)
+	{
+		if (!loaded)
+		{
+			loaded = true;
+			Module1.LoadResources();
+		}
+		return All.TryGetValue(id, out Template t) ? t : null;
+	}
+}
+
+/// <summary>
+/// The class tables of the library classes that the program's classes derive from. The MFC
+/// stand-in fills their virtuals; the program's tables name them as Base.
+/// </summary>
+internal static partial class Lib
+{
+	public static readonly ClassTable CObject = new ClassTable { Name = "CObject" };
+	public static readonly ClassTable CCmdTarget = new ClassTable { Name = "CCmdTarget", Base = CObject };
+	public static readonly ClassTable CWinApp = new ClassTable { Name = "CWinApp", Base = CCmdTarget };
+	public static readonly ClassTable CWnd = new ClassTable { Name = "CWnd", Base = CCmdTarget };
+	public static readonly ClassTable CDialog = new ClassTable { Name = "CDialog", Base = CWnd };
+	public static readonly ClassTable CPropertyPage = new ClassTable { Name = "CPropertyPage", Base = CDialog };
+	public static readonly ClassTable CPropertySheet = new ClassTable { Name = "CPropertySheet", Base = CWnd };
+	public static readonly ClassTable CButton = new ClassTable { Name = "CButton", Base = CWnd };
+	public static readonly ClassTable CStatic = new ClassTable { Name = "CStatic", Base = CWnd };
+	public static readonly ClassTable CEdit = new ClassTable { Name = "CEdit", Base = CWnd };
+	public static readonly ClassTable CListBox = new ClassTable { Name = "CListBox", Base = CWnd };
+	public static readonly ClassTable CComboBox = new ClassTable { Name = "CComboBox", Base = CWnd };
+	public static readonly ClassTable CComboBoxEx = new ClassTable { Name = "CComboBoxEx", Base = CComboBox };
+	public static readonly ClassTable CListCtrl = new ClassTable { Name = "CListCtrl", Base = CWnd };
+	public static readonly ClassTable CHeaderCtrl = new ClassTable { Name = "CHeaderCtrl", Base = CWnd };
+	public static readonly ClassTable CTabCtrl = new ClassTable { Name = "CTabCtrl", Base = CWnd };
+}
