@@ -286,12 +286,12 @@ internal partial class Module1
 
     internal static unsafe void wt()
     {
-        a(*(int*)((nint)cvu + 4), 0xFFFFFFFFu);
+        WaitForSingleObject(*(int*)((nint)cvu + 4), 0xFFFFFFFFu);
     }
 
     internal static unsafe void ws()
     {
-        o(*(int*)((nint)cvu + 4));
+        ReleaseMutex(*(int*)((nint)cvu + 4));
     }
 
     internal static unsafe void a(char* source, int length, char* target)
@@ -1021,7 +1021,7 @@ internal partial class Module1
                 // untouched.
                 if (a(archive, cursor, byteCount) != byteCount)
                 {
-                    a(3, 0);
+                    a(3, (sbyte*)null);
                     break;
                 }
 
@@ -1343,12 +1343,12 @@ internal partial class Module1
             *(int*)((nint)key + 4) = status;
             if (status != 0)
             {
-                i(*(int*)((nint)key + 12));
+                CloseHandle(*(int*)((nint)key + 12));
                 *(int*)((nint)key + 12) = 0;
             }
             else
             {
-                o(*(int*)((nint)key + 12));
+                ResetEvent(*(int*)((nint)key + 12));
             }
         }
         else
@@ -1370,7 +1370,7 @@ internal partial class Module1
     {
         uint eventHandle; eventHandle = ((uint)(*(int*)((nint)key + 12)));
         int changed = 0;
-        if (eventHandle != 0u && a(eventHandle, 0u) == 0u)
+        if (eventHandle != 0u && WaitForSingleObject((int)eventHandle, 0u) == 0u)
         {
             changed = 1;
             *(int*)((nint)key + 4) = a(*(int*)((nint)key + 8), 1, 5u, *(int*)((nint)key + 12), 1);

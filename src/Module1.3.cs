@@ -529,7 +529,7 @@ internal partial class Module1
                     // they were.
                     if (a(archive, (void*)cursor, bytes) != bytes)
                     {
-                        a(3, 0);
+                        a(3, (sbyte*)null);
                         return;
                     }
                     remaining -= chunk;
@@ -746,7 +746,7 @@ internal partial class Module1
 
     internal static unsafe void c(aal* self, int dx, int dy)
     {
-        // Moves the rectangle by the negated deltas, so a positive dx and dy shift it left and up.
+        // Deflates the rectangle: InflateRect with the negated deltas, so positive dx and dy shrink it on each side.
         a((ffp*)self, -dx, -dy);
     }
 
@@ -1151,7 +1151,7 @@ internal partial class Module1
                     uint bytes = chunk * 36u;
                     if (a(archive, (void*)cursor, bytes) != bytes)
                     {
-                        a(3, 0);
+                        a(3, (sbyte*)null);
                         return;
                     }
                     remaining = remaining - chunk;
@@ -1226,7 +1226,7 @@ internal partial class Module1
                     uint bytes = chunk << 3;
                     if (a(archive, (void*)cursor, bytes) != bytes)
                     {
-                        a(3, 0);
+                        a(3, (sbyte*)null);
                         return;
                     }
                     remaining = remaining - chunk;

@@ -771,7 +771,7 @@ internal partial class Module1 {
     /// Always reports 1, whatever a does.
     /// </summary>
     internal static unsafe int a(b09* self, uint index, int value) {
-        a(self, index, value);
+        a(self, (int)index, value);
         return 1;
     }
     internal static unsafe int h(b09* self) {
@@ -916,7 +916,7 @@ internal partial class Module1 {
             uint count = e(archive);
             a(self, (int)count, -1);
         }
-        a(archive, *(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
+        a(archive, (b09.b*)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
     }
     internal static unsafe int a(flv* self) {
         return *(int*)((byte*)self + 8);
@@ -978,7 +978,7 @@ internal partial class Module1 {
             uint count = e(archive);
             a(self, (int)count, -1);
         }
-        a(archive, *(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
+        a(archive, (dum*)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
     }
     internal static unsafe int a(es4* self) {
         return *(int*)((byte*)self + 8);

@@ -101,7 +101,7 @@ internal partial class Module1
                 uint size = chunk * 76u;
                 if (a(archive, (void*)cursor, size) != size)
                 {
-                    a(3, 0);
+                    a(3, (sbyte*)null);
                     break;
                 }
                 remaining -= chunk;
@@ -156,7 +156,7 @@ internal partial class Module1
                 uint size = chunk * 36u;
                 if (a(archive, (void*)cursor, size) != size)
                 {
-                    a(3, 0);
+                    a(3, (sbyte*)null);
                     break;
                 }
                 remaining -= chunk;
@@ -218,7 +218,7 @@ internal partial class Module1
                 uint size = chunk * 4u;
                 if (a(archive, (void*)cursor, size) != size)
                 {
-                    a(3, 0);
+                    a(3, (sbyte*)null);
                     break;
                 }
                 remaining -= chunk;

@@ -469,7 +469,7 @@ internal unsafe partial class Module1
 					// are not touched.
 					if (a(archive, (void*)current, byteCount) != byteCount)
 					{
-						a(3, 0);
+						a(3, (sbyte*)null);
 						break;
 					}
 					remaining -= chunk;
@@ -518,7 +518,7 @@ internal unsafe partial class Module1
 					byteCount = chunk * 12;
 					if (a(archive, (void*)current, byteCount) != byteCount)
 					{
-						a(3, 0);
+						a(3, (sbyte*)null);
 						break;
 					}
 					remaining -= chunk;
@@ -567,7 +567,7 @@ internal unsafe partial class Module1
 					byteCount = chunk * 100;
 					if (a(archive, (void*)current, byteCount) != byteCount)
 					{
-						a(3, 0);
+						a(3, (sbyte*)null);
 						break;
 					}
 					remaining -= chunk;
@@ -1040,8 +1040,8 @@ internal unsafe partial class Module1
 		uint handle = (uint)(*(int*)(((byte*)self) + 1516));
 		if (handle != ((uint)0))
 		{
-			h(handle);
-			b(*(int*)(((byte*)self) + 1516), (acg*)self);
+			h((ci7*)handle);
+			b((ci7*)*(int*)(((byte*)self) + 1516), (acg*)self);
 		}
 		kfh((crq*)self);
 	}
@@ -1063,7 +1063,7 @@ internal unsafe partial class Module1
 		{
 			int handle = *(int*)(((byte*)self) + 1516);
 			if (handle != 0)
-				i(handle);
+				i((ci7*)handle);
 			kho((acg*)(((byte*)self) + 660));
 		}
 		return f((cve*)self);
@@ -1074,7 +1074,7 @@ internal unsafe partial class Module1
 		uint handle = (uint)(*(int*)(((byte*)self) + 1516));
 		// h() runs only in mode zero, matching the branch of OnSetActive that calls i().
 		if (handle != 0 && (*(int*)(((byte*)self) + 1472)) == 0)
-			h(handle);
+			h((ci7*)handle);
 		return e((cve*)self);
 	}
 

@@ -2,7 +2,7 @@ internal partial class Module1 {
     internal static unsafe void RefreshIfInitialized(bsf* panel) {
         // Nothing happens until the dialog is initialized (the flag at 164).
         if (*(int*)((nint)panel + 164) != 0) {
-            h(*(int*)((nint)panel + 1516));
+            h((ci7*)*(int*)((nint)panel + 1516));
         }
     }
     internal static unsafe void ReloadEntries(bsf* panel) {

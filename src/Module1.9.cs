@@ -590,8 +590,8 @@ internal partial class Module1
       {
           if (*(int*)((sbyte*)entry + 24) != 0)
           {
-              b(self, *(int*)((sbyte*)entry + 4));
-              b(self, *(int*)((sbyte*)entry + 8));
+              b(self, 4067);
+              b(self, 4036);
               *(int*)((sbyte*)entry + 28) = 1;
               f(d(*(int*)((sbyte*)self + 8), 4056), 0);
           }
@@ -875,13 +875,13 @@ internal partial class Module1
   {
       if (*(int*)((sbyte*)self + 120) != 0 && *(int*)((sbyte*)self + 128) != 0)
       {
-          if (a(*(int*)((sbyte*)self + 120), aze()) != 0)
+          if (a((cvg*)*(int*)((sbyte*)self + 120), aze()) != 0)
           {
               a(*(int*)((sbyte*)self + 120), value);
           }
-          else if (a(*(int*)((sbyte*)self + 120), at7()) != 0)
+          else if (a((cvg*)*(int*)((sbyte*)self + 120), at7()) != 0)
           {
-              a(*(int*)((sbyte*)self + 120), value);
+              a((eyn*)*(int*)((sbyte*)self + 120), value);
           }
       }
   }

@@ -292,7 +292,7 @@ internal struct esu { }
 internal struct et3 { }
 internal struct ete { }
 internal struct eto { }
-[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct eu2 { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct eu2 { }
 internal struct EUC_COMMONAPP { }
 internal struct EV1_COMMONAPP { }
 internal struct eve { }
@@ -318,7 +318,7 @@ internal struct ffi { }
 internal struct fg7 { }
 internal struct FHF_a { }
 internal struct FHF_COMMONAPP { }
-internal enum fhg { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct fhg { }
 internal struct fhk { }
 internal struct FID_COMMONAPP { }
 internal struct FIN_COMMONAPP { }

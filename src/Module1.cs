@@ -4,12 +4,12 @@ internal partial class Module1
 {
 	internal static void ThrowHResult(int hr)
 	{
-		// This code gets the extra ay() call. Every code, this one included, then goes to a(hr).
+		// E_OUTOFMEMORY throws a memory exception through ay(); any other code an OLE exception.
 		if (hr == -2147024882)
 		{
 			ay();
 		}
-		a(hr);
+		Afx.ThrowOle(hr);
 	}
 
 	/// <summary>
@@ -26,7 +26,7 @@ internal partial class Module1
 		}
 		else
 		{
-			copy = b(*(int*)source, c(value));
+			copy = b((sbyte*)value, kzu((char*)value));
 		}
 		*(int*)target = (int)copy;
 		// A non-null source that copied to null raises the code ThrowHResult treats specially.
@@ -47,7 +47,7 @@ internal partial class Module1
 		{
 			return null;
 		}
-		return b(*(int*)source, c(value));
+		return b((sbyte*)value, kzu((char*)value));
 	}
 
 	internal static unsafe bool IsBstrEmpty(d0l* source)

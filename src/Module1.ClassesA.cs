@@ -1,0 +1,627 @@
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Area A's class tables: the main sheet esr, the base page crq and its pages b3k/bdk, the wait
+/// dialog axr, the dialogs bxf/crr, the app bjg, the history graph z6/cnx, the tab control cii and
+/// the network list control b09/dlz with its header eo9/d7s.
+/// </summary>
+internal static unsafe class ClassesA
+{
+	public static readonly ClassTable Crq = new ClassTable { Name = "crq", Base = Lib.CPropertyPage };
+	public static readonly ClassTable Esr = new ClassTable { Name = "esr", Base = Lib.CPropertySheet };
+	public static readonly ClassTable B3k = new ClassTable { Name = "b3k", Base = Crq };
+	public static readonly ClassTable Bdk = new ClassTable { Name = "bdk", Base = Crq };
+	public static readonly ClassTable Axr = new ClassTable { Name = "axr", Base = Lib.CDialog };
+	public static readonly ClassTable Bxf = new ClassTable { Name = "bxf", Base = Lib.CDialog };
+	public static readonly ClassTable Crr = new ClassTable { Name = "crr", Base = Lib.CDialog };
+	public static readonly ClassTable Bjg = new ClassTable { Name = "bjg", Base = Lib.CWinApp };
+	public static readonly ClassTable Z6 = new ClassTable { Name = "z6", Base = Lib.CWnd };
+	public static readonly ClassTable Cnx = new ClassTable { Name = "cnx", Base = Z6 };
+	public static readonly ClassTable Cii = new ClassTable { Name = "cii", Base = Lib.CTabCtrl };
+	public static readonly ClassTable B09 = new ClassTable { Name = "b09", Base = Lib.CListCtrl };
+	public static readonly ClassTable Dlz = new ClassTable { Name = "dlz", Base = B09 };
+	public static readonly ClassTable Eo9 = new ClassTable { Name = "eo9", Base = Lib.CHeaderCtrl };
+	public static readonly ClassTable D7s = new ClassTable { Name = "d7s", Base = Eo9 };
+
+	/// <summary>Wait-cursor nesting set by a(a13): 1 begins, 0 ends.</summary>
+	public static int Wait;
+
+	static ClassesA()
+	{
+		Crq.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.PageRt();
+		Crq.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bys();
+		Crq.V["OnInitDialog"] = (s, a, b, c) => Module1.Activate((crq*)s);
+		Crq.V["Destroy"] = (s, a, b, c) => { Module1.d((crq*)s); return 0; };
+		Esr.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.SheetRt();
+		Esr.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.byw();
+		Esr.V["Destroy"] = (s, a, b, c) => { Module1.DestroyText((d3w*)(s + 184)); return 0; };
+		B3k.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.blu();
+		B3k.V["DoDataExchange"] = (s, a, b, c) => { Module1.a((b3k*)s, (fsw*)a); return 0; };
+		B3k.V["OnSetActive"] = (s, a, b, c) => Module1.g((b3k*)s);
+		Bdk.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bhv();
+		Bdk.V["DoDataExchange"] = (s, a, b, c) => { Module1.a((bdk*)s, (fsw*)a); return 0; };
+		Axr.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("axr", 2244, null, Module1.GetWaitDialogBaseClass());
+		Axr.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.cb3();
+		Axr.V["DoDataExchange"] = (s, a, b, c) => { Module1.DoDataExchange((axr*)s, (fsw*)a); return 0; };
+		Axr.V["OnInitDialog"] = (s, a, b, c) => Module1.InitWait((axr*)s);
+		Axr.V["OnCancel"] = (s, a, b, c) => { Module1.OnCancel((axr*)s); return 0; };
+		Bxf.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("bxf", 116, null, Module1.GetMainDialogBaseClass());
+		Bxf.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.ca1();
+		Bxf.V["DoDataExchange"] = (s, a, b, c) => { Module1.DoDataExchange((bxf*)s, (fsw*)a); return 0; };
+		Bxf.V["OnInitDialog"] = (s, a, b, c) => Module1.OnInitDialog((bxf*)s);
+		Crr.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("crr", 124, null, Module1.GetPanelBaseClass());
+		Crr.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.b90();
+		Crr.V["DoDataExchange"] = (s, a, b, c) => { Module1.DoDataExchange((crr*)s, (fsw*)a); return 0; };
+		Crr.V["Destroy"] = (s, a, b, c) => { Module1.kvk((bjy*)(s + 116)); Module1.kvk((bjy*)(s + 120)); return 0; };
+		Bjg.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("bjg", 204, null, Module1.GetPageBaseClass());
+		Bjg.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.b8v();
+		Z6.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.bmx();
+		Z6.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bmw();
+		Z6.V["Destroy"] = (s, a, b, c) => { Module1.b((e4v*)(s + 108), 0, -1); return 0; };
+		Cnx.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("cnx", 144, null, Module1.bmv());
+		Cnx.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bmt();
+		Cii.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("cii", 84, null, Module1.GetTabBaseClass());
+		Cii.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.b4s();
+		Cii.V["PreTranslateMessage"] = (s, a, b, c) => Module1.PreTranslateKey((cii*)s, (b1j*)a);
+		B09.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bfv();
+		B09.V["PreSubclassWindow"] = (s, a, b, c) => { Module1.HookHeader((b09*)s); return 0; };
+		B09.V["Destroy"] = (s, a, b, c) => { Module1.a((a6y*)(s + 188), 0, -1); return 0; };
+		Eo9.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bfx();
+		D7s.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bfw();
+	}
+}
+
+internal partial class Module1
+{
+	static unsafe int HwA(void* w) => *(int*)((byte*)w + 32);
+
+	static int SendA(int hwnd, uint msg, int wp, int lp) => Host.Send(hwnd, msg, wp, lp);
+
+	// ---- runtime-class getters ----
+
+	internal static unsafe acv* PageRt() => Rt.Make("crq", 176, () => (int)CreatePageObject(), PageClassInfo());
+
+	internal static unsafe acv* SheetRt() => Rt.Make("esr", 228, () => (int)CreateSheetObject(), SheetClassInfo());
+
+	internal static unsafe acv* bmx() => Rt.Make("z6", 128, null, bmy());
+
+	internal static unsafe acv* ap() => Afx.Lib("CObject", 4, null);
+
+	// ---- message maps ----
+
+	static int mCrq, mEsr, mB3k, mBdk, mAxr, mBxf, mCrr, mBjg, mZ6, mCnx, mCii, mB09, mEo9, mD7s, mD42, mCbe, mBad, mCqr, mAi6;
+
+	/// <summary>ID_HELP: the pages' and the sheet's help command.</summary>
+	const int IdHelp = 0xE146;
+
+	internal static unsafe eyf* bys() => (eyf*)(mCrq != 0 ? mCrq : mCrq = Maps.Make(0,
+		Maps.On(0x0002, (s, w, l) => { DestroyPage((crq*)s); return 0; })));
+
+	internal static unsafe eyf* byw() => (eyf*)(mEsr != 0 ? mEsr : mEsr = Maps.Make(0,
+		Maps.On(0x0001, (s, w, l) => OnCreate((esr*)s, (bnc*)l)),
+		Maps.On(0x0002, (s, w, l) => { DestroySheet((esr*)s); return 0; }),
+		Maps.Command(IdHelp, (s, w, l) => { Finish((esr*)s); return 0; })));
+
+	internal static unsafe eyf* blu() => (eyf*)(mB3k != 0 ? mB3k : mB3k = Maps.Make((int)bys(),
+		Maps.Command(IdHelp, (s, w, l) => { k((b3k*)s); return 0; })));
+
+	internal static unsafe eyf* bhv() => (eyf*)(mBdk != 0 ? mBdk : mBdk = Maps.Make((int)bys(),
+		Maps.Command(IdHelp, (s, w, l) => { c((bdk*)s); return 0; })));
+
+	/// <summary>1031 is the result message erk receives (timeout: success 0).</summary>
+	internal static unsafe eyf* cb3() => (eyf*)(mAxr != 0 ? mAxr : mAxr = Maps.Make(0,
+		Maps.On(0x0002, (s, w, l) => { OnDestroy((axr*)s); return 0; }),
+		Maps.On(0x0020, (s, w, l) => OnSetCursor((axr*)s, j((d4x*)w), (uint)(l & 0xFFFF), (uint)l >> 16)),
+		Maps.On(0x0113, (s, w, l) => { OnTimer((axr*)s, (uint)w); return 0; }),
+		Maps.On(1031, (s, w, l) => OnResult((axr*)s, (uint)w, l))));
+
+	internal static unsafe eyf* ca1() => (eyf*)(mBxf != 0 ? mBxf : mBxf = Maps.Make(0));
+
+	internal static unsafe eyf* b90() => (eyf*)(mCrr != 0 ? mCrr : mCrr = Maps.Make(0));
+
+	internal static unsafe eyf* b8v() => (eyf*)(mBjg != 0 ? mBjg : mBjg = Maps.Make(0));
+
+	internal static unsafe eyf* bmw() => (eyf*)(mZ6 != 0 ? mZ6 : mZ6 = Maps.Make(0,
+		Maps.On(0x0201, (s, w, l) => { a((z6*)s, (uint)w, default(eu2)); return 0; })));
+
+	internal static unsafe eyf* bmt() => (eyf*)(mCnx != 0 ? mCnx : mCnx = Maps.Make((int)bmw(),
+		Maps.On(0x0201, (s, w, l) => { a((cnx*)s, (uint)w, default(eu2)); return 0; })));
+
+	internal static unsafe eyf* b4s() => (eyf*)(mCii != 0 ? mCii : mCii = Maps.Make(0));
+
+	internal static unsafe eyf* bfv() => (eyf*)(mB09 != 0 ? mB09 : mB09 = Maps.Make(0,
+		Maps.On(0x0101, (s, w, l) => { a((b09*)s, (uint)w, (uint)(l & 0xFFFF), (uint)l >> 16); return 0; }),
+		Maps.On(0x0002, (s, w, l) => { c((b09*)s); return 0; })));
+
+	internal static unsafe eyf* bfx() => (eyf*)(mEo9 != 0 ? mEo9 : mEo9 = Maps.Make(0));
+
+	internal static unsafe eyf* bfw() => (eyf*)(mD7s != 0 ? mD7s : mD7s = Maps.Make((int)bfx(),
+		Maps.On(0x0002, (s, w, l) => { c((d7s*)s); return 0; }),
+		Maps.On(0x0215, (s, w, l) => { a((d7s*)s, j((d4x*)l)); return 0; })));
+
+	internal static unsafe eyf* bgw() => (eyf*)(mD42 != 0 ? mD42 : mD42 = Maps.Make(0));
+
+	internal static unsafe eyf* biu() => (eyf*)(mCbe != 0 ? mCbe : mCbe = Maps.Make(0));
+
+	internal static unsafe eyf* biw() => (eyf*)(mBad != 0 ? mBad : mBad = Maps.Make(0));
+
+	internal static unsafe eyf* bjv() => (eyf*)(mCqr != 0 ? mCqr : mCqr = Maps.Make(0,
+		Maps.On(0x0101, (s, w, l) => { a((cqr*)s, (uint)w, (uint)(l & 0xFFFF), (uint)l >> 16); return 0; }),
+		Maps.On(0x0002, (s, w, l) => { b((cqr*)s); return 0; })));
+
+	internal static unsafe eyf* cdc() => (eyf*)(mAi6 != 0 ? mAi6 : mAi6 = Maps.Make(0));
+
+	// ---- crq: the base property page (176 bytes) ----
+
+	/// <summary>CPropertyPage(template, caption) with PROPSHEETPAGE size psp; +136 the wrapper list, +164 initialised.</summary>
+	internal static unsafe crq* a(crq* self, uint template, uint caption, uint psp)
+	{
+		Mfc.InitPage((int)self, (int)template, ClassesA.Crq, (int)caption);
+		d((fby*)((byte*)self + 136));
+		*(int*)((byte*)self + 164) = 0;
+		return self;
+	}
+
+	internal static unsafe int c(crq* self) => Activate(self);
+
+	internal static unsafe void kfh(crq* self) => DestroyPage(self);
+
+	/// <summary>Destructor: the wrapper list's items and nodes go.</summary>
+	internal static unsafe void d(crq* self)
+	{
+		b((fby*)((byte*)self + 136));
+		c((fby*)((byte*)self + 136));
+	}
+
+	/// <summary>Releases every control wrapper of the list (unsubclassing a live one) and empties it.</summary>
+	internal static unsafe void b(fby* list)
+	{
+		for (int n = *(int*)((byte*)list + 4); n != 0; n = *(int*)n)
+		{
+			va* item = (va*)*(int*)(n + 8);
+			if (item == null) continue;
+			if (HwA(item) != 0) kjl((acg*)item);
+			t(item);
+		}
+		c((eny*)list);
+	}
+
+	// ---- esr: the main property sheet (228 bytes) ----
+
+	/// <summary>
+	/// +172, +176 states, +180 the current object the pages read, +184 the help holder d3w
+	/// {int enabled, CString file}: help is on from the start.
+	/// </summary>
+	internal static unsafe esr* s(esr* self)
+	{
+		Mfc.InitSheet((int)self, ClassesA.Esr);
+		kve((bjy*)((byte*)self + 188));
+		*(int*)((byte*)self + 184) = 1;
+		return self;
+	}
+
+	/// <summary>Help for topic id: HtmlHelp HH_HELP_CONTEXT through the sheet's d3w.</summary>
+	internal static unsafe void a(esr* self, uint id)
+	{
+		a((d3w*)((byte*)self + 184), (d4x*)HwA(self), 15u, id);
+	}
+
+	/// <summary>Brings the sheet forward (shown and active).</summary>
+	internal static unsafe void f(esr* self)
+	{
+		Wnd w = Host.Get(HwA(self));
+		if (w == null) return;
+		w.Visible = true;
+		Host.Active = w.Handle;
+	}
+
+	/// <summary>+224 the managed-object holder (the files attach none).</summary>
+	internal static unsafe dw3* d(esr* self) => (dw3*)*(int*)((byte*)self + 224);
+
+	internal static unsafe cuy h(dw3* holder)
+	{
+		IntPtr p = *(IntPtr*)((byte*)holder + 8);
+		return p == IntPtr.Zero ? null : GCHandle.FromIntPtr(p).Target as cuy;
+	}
+
+	/// <summary>Adds the pages the files hold: bsf, then the given pages (gi 4373/4386/4417, fo4, ...), then b3k and bdk.</summary>
+	internal static unsafe void AddPages(esr* sheet, params int[] pages)
+	{
+		a((a76*)sheet, (cve*)CreateObject());
+		foreach (int p in pages) a((a76*)sheet, (cve*)p);
+		a((a76*)sheet, (cve*)Construct((b3k*)e(428u)));
+		a((a76*)sheet, (cve*)Construct((bdk*)e(300u)));
+	}
+
+	// ---- b3k: check-all page (428 bytes), bdk: page (300 bytes) ----
+
+	internal const int B3kTemplate = 4521, BdkTemplate = 4522, AxrTemplate = 4523, BxfTemplate = 4524, CrrTemplate = 4525;
+
+	/// <summary>+176 control 4091, +260 list view 4070, +344 combo 4207.</summary>
+	internal static unsafe b3k* Construct(b3k* self)
+	{
+		a((crq*)self, B3kTemplate, 0u, 56u);
+		*(int*)self = Vt.Of(ClassesA.B3k);
+		Mfc.InitWnd((int)self + 176, Lib.CWnd);
+		Mfc.InitWnd((int)self + 260, Lib.CListCtrl);
+		Mfc.InitWnd((int)self + 344, Lib.CComboBox);
+		return self;
+	}
+
+	/// <summary>Marks the page changed or unchanged in the sheet (PSM_CHANGED / PSM_UNCHANGED).</summary>
+	internal static unsafe void a(b3k* self, int changed)
+	{
+		int page = HwA(self);
+		Wnd w = Host.Get(page);
+		if (w != null) SendA(w.Parent, changed != 0 ? 0x468u : 0x46Du, page, 0);
+	}
+
+	internal static unsafe bdk* Construct(bdk* self)
+	{
+		a((crq*)self, BdkTemplate, 0u, 56u);
+		*(int*)self = Vt.Of(ClassesA.Bdk);
+		return self;
+	}
+
+	// ---- axr: wait dialog (2244 bytes), bxf, crr ----
+
+	/// <summary>+128 the axt member (holds nothing the files read), +2224..+2240 the wait state.</summary>
+	internal static unsafe axr* Construct(axr* self, int parent = 0)
+	{
+		Mfc.InitDialog((int)self, AxrTemplate, ClassesA.Axr, parent);
+		return self;
+	}
+
+	/// <summary>The wait dialog receives 1031 itself: erk is its window from creation on.</summary>
+	internal static unsafe int InitWait(axr* self)
+	{
+		d((e25*)self);
+		erk = HwA(self);
+		return 1;
+	}
+
+	internal static unsafe void b(axt* member) { }
+
+	internal static unsafe void a(a13 code) => ClassesA.Wait = (int)code;
+
+	/// <summary>The handle of the most recently initialised main dialog (bxf), and the window 1031 goes to.</summary>
+	internal static int era, erk;
+
+	internal static unsafe bxf* Construct(bxf* self, int parent = 0)
+	{
+		Mfc.InitDialog((int)self, BxfTemplate, ClassesA.Bxf, parent);
+		return self;
+	}
+
+	/// <summary>+116 and +120 the two texts.</summary>
+	internal static unsafe crr* Construct(crr* self, int parent = 0)
+	{
+		Mfc.InitDialog((int)self, CrrTemplate, ClassesA.Crr, parent);
+		kve((bjy*)((byte*)self + 116));
+		kve((bjy*)((byte*)self + 120));
+		return self;
+	}
+
+	// ---- bjg: the application (204 bytes) ----
+
+	/// <summary>+196 bhc*, +200 bkh*: set by the start.</summary>
+	internal static unsafe bjg* Construct(bjg* self)
+	{
+		*(int*)self = Vt.Of(ClassesA.Bjg);
+		return self;
+	}
+
+	// ---- z6/cnx: history graph ----
+
+	/// <summary>
+	/// z6 (128 bytes): +84, +88 ints, +92 current value, +96 mode, +100 short, +104 shown value,
+	/// +108 the int history (CArray). cnx (144) adds +140.
+	/// </summary>
+	internal static unsafe z6* Construct(z6* self)
+	{
+		Mfc.InitWnd((int)self, ClassesA.Z6);
+		return self;
+	}
+
+	internal static unsafe cnx* Construct(cnx* self)
+	{
+		Construct((z6*)self);
+		*(int*)self = Vt.Of(ClassesA.Cnx);
+		return self;
+	}
+
+	/// <summary>Shows value (the previous shown value is passed first).</summary>
+	internal static unsafe void a(z6* self, int shown, int value)
+	{
+		*(int*)((byte*)self + 104) = value;
+	}
+
+	/// <summary>Paint: nothing is drawn by the plain renderer; the default handling validates.</summary>
+	internal static unsafe void kgl(z6* self) => k((acg*)self);
+
+	internal static unsafe void kgm(z6* self) => k((acg*)self);
+
+	// ---- cii: tab control that skips disabled tabs ----
+
+	internal static unsafe cii* Construct(cii* self)
+	{
+		Mfc.InitWnd((int)self, ClassesA.Cii);
+		return self;
+	}
+
+	/// <summary>A tab is disabled when its item's lParam (TCIF_PARAM) is nonzero.</summary>
+	static unsafe bool TabEnabled(cii* self, int tab)
+	{
+		bag* item = (bag*)Native.Alloc(28);
+		*(int*)item = 8;
+		SendA(HwA(self), 4924u, tab, (int)item);
+		bool on = *(int*)((byte*)item + 24) == 0;
+		Native.Free(item);
+		return on;
+	}
+
+	/// <summary>The enabled tab before current (wrapping to the end when wrap is set), or -1.</summary>
+	internal static unsafe int a(cii* self, int current, int wrap)
+	{
+		int n = SendA(HwA(self), 4868u, 0, 0);
+		for (int i = current - 1; i >= 0; i--) if (TabEnabled(self, i)) return i;
+		if (wrap != 0) for (int i = n - 1; i > current; i--) if (TabEnabled(self, i)) return i;
+		return -1;
+	}
+
+	/// <summary>The enabled tab after current (wrapping to the start when wrap is set), or -1.</summary>
+	internal static unsafe int b(cii* self, int current, int wrap)
+	{
+		int n = SendA(HwA(self), 4868u, 0, 0);
+		for (int i = current + 1; i < n; i++) if (TabEnabled(self, i)) return i;
+		if (wrap != 0) for (int i = 0; i < current && i < n; i++) if (TabEnabled(self, i)) return i;
+		return -1;
+	}
+
+	/// <summary>Selects tab as a click would: TCN_SELCHANGING (a nonzero answer keeps the tab), select, TCN_SELCHANGE.</summary>
+	internal static unsafe void a(cii* self, uint tab)
+	{
+		Wnd w = Host.Get(HwA(self));
+		if (w == null) return;
+		int* nm = (int*)Native.Alloc(12);
+		nm[0] = w.Handle;
+		nm[1] = w.Id;
+		nm[2] = -552;
+		if (SendA(w.Parent, 0x004E, w.Id, (int)nm) == 0)
+		{
+			SendA(w.Handle, 4876u, (int)tab, 0);
+			nm[2] = -551;
+			SendA(w.Parent, 0x004E, w.Id, (int)nm);
+		}
+		Native.Free(nm);
+	}
+
+	// ---- b09/dlz: network list control (460/464 bytes), eo9/d7s: its header (152 bytes) ----
+
+	/// <summary>
+	/// +188 the rows' keys (CArray of 76-byte b09.b, row i = key i), +240/+244 sort column and
+	/// direction, +280 header hooked, +284 the header d7s.
+	/// </summary>
+	internal static unsafe b09* Construct(b09* self)
+	{
+		Mfc.InitWnd((int)self, ClassesA.B09);
+		*(int*)((byte*)self + 240) = -1;
+		Construct((d7s*)((byte*)self + 284));
+		return self;
+	}
+
+	internal static unsafe dlz* Construct(dlz* self)
+	{
+		Construct((b09*)self);
+		*(int*)self = Vt.Of(ClassesA.Dlz);
+		return self;
+	}
+
+	/// <summary>+116 the column being dragged (-1 none), +120 its width before, +124 full drag, +128 start x, +144 x now.</summary>
+	internal static unsafe d7s* Construct(d7s* self)
+	{
+		Mfc.InitWnd((int)self, ClassesA.D7s);
+		*(int*)((byte*)self + 116) = -1;
+		return self;
+	}
+
+	/// <summary>PreSubclassWindow: the list's header is subclassed by the member at +284.</summary>
+	internal static unsafe void HookHeader(b09* self)
+	{
+		kzn((acg*)self);
+		int header = SendA(HwA(self), 0x101F, 0, 0);
+		if (header != 0 && HwA((byte*)self + 284) == 0)
+		{
+			a((acg*)((byte*)self + 284), (d4x*)header);
+			*(int*)((byte*)self + 280) = 1;
+		}
+	}
+
+	/// <summary>Fills the rows from the networks (text = name, item data = index); the rows selected before stay selected.</summary>
+	internal static unsafe void a(dlz* self, l1* entries)
+	{
+		a6y* keep = (a6y*)Native.Alloc(20);
+		a6y* rows = (a6y*)((byte*)self + 188);
+		int h = HwA(self), r = -1, n = 0;
+		while ((r = SendA(h, 0x100C, r, 2)) >= 0 && r < *(int*)((byte*)rows + 8))
+		{
+			a(keep, n + 1, -1);
+			b(a(keep, n++), a(rows, r));
+		}
+		b((b09*)self);
+		int count = GetCount(entries);
+		a(rows, count, -1);
+		for (int i = 0; i < count; i++)
+		{
+			b09.b* key = a(rows, i);
+			b(key, (b09.b*)GetAt(entries, i));
+			a((asc*)self, 5u, i, e((dw9*)((byte*)key + 4)), 0u, 0u, 0, i);
+		}
+		kik((b09*)self, keep);
+		a(keep, 0, -1);
+		Native.Free(keep);
+	}
+
+	/// <summary>Removes every row and its key.</summary>
+	internal static unsafe void b(b09* self)
+	{
+		SendA(HwA(self), 0x1009, 0, 0);
+		a((a6y*)((byte*)self + 188), 0, -1);
+	}
+
+	/// <summary>The row's item data (the network's index), -1 for no row.</summary>
+	internal static unsafe int j(b09* self, int row)
+	{
+		if (row < 0) return -1;
+		int* item = (int*)Native.Alloc(60);
+		item[0] = 4;
+		item[1] = row;
+		int r = SendA(HwA(self), 0x104B, 0, (int)item) != 0 ? item[8] : -1;
+		Native.Free(item);
+		return r;
+	}
+
+	/// <summary>The row whose item data is data, searching after start (-1: from the top); -1 if none.</summary>
+	internal static unsafe int b(b09* self, uint data, int start)
+	{
+		int* find = (int*)Native.Alloc(24);
+		find[0] = 1;
+		find[2] = (int)data;
+		int r = SendA(HwA(self), 0x1053, start, (int)find);
+		Native.Free(find);
+		return r;
+	}
+
+	/// <summary>Clears the sort mark (HDF_SORTUP/HDF_SORTDOWN) of header item index.</summary>
+	internal static unsafe void a(eo9* self, int index)
+	{
+		int* item = (int*)Native.Alloc(48);
+		item[0] = 4;
+		if (SendA(HwA(self), 0x120B, index, (int)item) != 0)
+		{
+			item[5] &= ~0x600;
+			SendA(HwA(self), 0x120C, index, (int)item);
+		}
+		Native.Free(item);
+	}
+
+	static unsafe int HeaderItem(d7s* self, int index, int mask, int field, int value, bool set)
+	{
+		int* item = (int*)Native.Alloc(48);
+		item[0] = mask;
+		item[field] = value;
+		int r = SendA(HwA(self), set ? 0x120Cu : 0x120Bu, index, (int)item) != 0 ? item[field] : 0;
+		Native.Free(item);
+		return r;
+	}
+
+	/// <summary>The column's state {enabled, saved width, 0}, made on first use for an existing column.</summary>
+	internal static unsafe d7s.a* d(d7s* self, int index)
+	{
+		int state = HeaderItem(self, index, 8, 6, 0, false);
+		if (state == 0 && index >= 0 && index < SendA(HwA(self), 0x1200, 0, 0))
+		{
+			state = (int)a((d7s.a*)e(12u), e(self, index), 0, 1);
+			a(self, index, (uint)state);
+		}
+		return (d7s.a*)state;
+	}
+
+	internal static unsafe void a(d7s* self, int index, uint state) => HeaderItem(self, index, 8, 6, (int)state, true);
+
+	internal static unsafe int e(d7s* self, int index) => HeaderItem(self, index, 1, 1, 0, false);
+
+	internal static unsafe void b(d7s* self, int index, int width) => HeaderItem(self, index, 1, 1, width, true);
+
+	/// <summary>The drag tracker line is drawn and erased by inversion; the plain renderer keeps nothing of it.</summary>
+	internal static unsafe void kii(d7s* self) { }
+
+	// ---- records and arrays of area A's classes ----
+
+	static unsafe void KeyD(int p) => kvk((bjy*)(p + 4));
+
+	static unsafe void PairD(int p) => a((cqr.b*)p);
+
+	/// <summary>CArray&lt;int&gt; SetSize and SetAtGrow.</summary>
+	internal static unsafe void b(e4v* self, int n, int grow) => Coll.SetSize(self, n, grow, 4, null);
+
+	internal static unsafe void kgq(e4v* self, int index, int value) => *(int*)Coll.Grow(self, index, 4, null) = value;
+
+	internal static unsafe void a(eza* self, int n, int grow) => Coll.SetSize(self, n, grow, 4, null);
+
+	internal static unsafe void a(eza* self, int index, int* value) { int v = *value; *(int*)Coll.Grow(self, index, 4, null) = v; }
+
+	/// <summary>bl2: a 36-byte record of plain fields (flags +4, BSSID +12).</summary>
+	internal static unsafe void a(bl2* target, bl2* source) => Buffer.MemoryCopy(source, target, 36, 36);
+
+	internal static unsafe void b(e7w* self, int n, int grow) => Coll.SetSize(self, n, grow, 36, null);
+
+	internal static unsafe void a(e7w* self, int index, bl2* value)
+	{
+		byte* copy = stackalloc byte[36];
+		Buffer.MemoryCopy(value, copy, 36, 36);
+		a((bl2*)Coll.Grow(self, index, 36, null), (bl2*)copy);
+	}
+
+	/// <summary>b09.b (76 bytes): a network's key, CString name at +4, the rest plain.</summary>
+	internal static unsafe void b(b09.b* target, b09.b* source)
+	{
+		*(int*)target = *(int*)source;
+		khw((bjy*)((byte*)target + 4), (bjy*)((byte*)source + 4));
+		Buffer.MemoryCopy((byte*)source + 8, (byte*)target + 8, 68, 68);
+	}
+
+	/// <summary>CArrays of b09.b (76), cqr.b (8: int, CString +4) and dum (36: int, CString +4, ints).</summary>
+	internal static unsafe void a(a6y* self, int n, int grow) => Coll.SetSize(self, n, grow, 76, &KeyD);
+
+	internal static unsafe void a(bdx* self, int n, int grow) => Coll.SetSize(self, n, grow, 8, &PairD);
+
+	internal static unsafe void a(flv* self, int n, int grow) => Coll.SetSize(self, n, grow, 36, &KeyD);
+
+	/// <summary>Destructors of records whose fields the files never read: nothing to release.</summary>
+	internal static unsafe void a(fj6* item) { }
+
+	internal static unsafe void a(fs1* item) { }
+
+	/// <summary>The service's readiness probe for WaitUntilReady: 0 once it reports ready.</summary>
+	internal static unsafe int kde(fhk* service) => IsReady(service) != 0 ? 0 : 4812;
+
+	/// <summary>~CByteArray.</summary>
+	internal static unsafe void khj(xu* self) => a(self, 0, -1);
+
+	/// <summary>xq (16 bytes): four CStrings.</summary>
+	internal static unsafe void a(xq* self)
+	{
+		for (int i = 0; i < 16; i += 4) kvk((bjy*)((byte*)self + i));
+	}
+
+	internal static unsafe void b(xq* target, xq* source)
+	{
+		for (int i = 0; i < 16; i += 4) kcm((bjy*)((byte*)target + i), (bjy*)((byte*)source + i));
+	}
+
+	internal static unsafe void a(xq* first, xq* last, fr2* allocator, ey7 tag)
+	{
+		for (; first != last; first = (xq*)((byte*)first + 16)) a(first);
+	}
+
+	internal static unsafe void a(uint first, int last, fr2* allocator, ey7 tag) => a((xq*)first, (xq*)last, allocator, tag);
+
+	internal static unsafe xq* a(fr2* allocator, uint count)
+	{
+		if (count > 268435455u) ay();
+		return (xq*)e(count * 16u);
+	}
+
+	internal static unsafe bjy* a(awt* allocator, uint count)
+	{
+		if (count > 1073741823u) ay();
+		return (bjy*)e(count * 4u);
+	}
+
+	/// <summary>Checked iterators {owner, pointer}: += n elements of 16 (xq) or 4 (CString) bytes.</summary>
+	internal static unsafe void a(b2f* it, int n) => *(int*)((byte*)it + 4) += n * 16;
+
+	internal static unsafe void a(ctt* it, int n) => *(int*)((byte*)it + 4) += n * 4;
+}

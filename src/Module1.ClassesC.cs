@@ -1,0 +1,431 @@
+// Area C's own classes outside the wizard: the network-key dialog yw, the hint icons and tips
+// (enf, eay, a5m, ehv, dnc), the record list box fbk, the control wrapper va, named settings eto,
+// the registry key bk4, the information-element parser eom and the records bte, e72, eak.
+using System.Collections.Generic;
+
+internal partial class Module1
+{
+	// ---- yw: the network-key dialog (plain Win32 dialog) ----
+	// +8 hDlg, +16 "hide characters" (4056), +20 entry yw.a: +4/+8 the key edits 4067/4036,
+	// +12/+16 the windows 4068/4035, +20 edits enabled, +24 key stored, +28 stored key shown,
+	// +32 the key (65 chars); +188 result, +192 stored flag, +196 enabled, +200 the stored key.
+
+	/// <summary>Constructor (not in the files): the stored key (may be null), whether it is a stored one, whether it may be edited.</summary>
+	internal static unsafe yw* a(yw* self, char* key, int stored, int enabled)
+	{
+		new System.Span<byte>(self, 332).Clear();
+		*(int*)((byte*)self + 16) = 1;
+		*(int*)((byte*)self + 192) = stored;
+		*(int*)((byte*)self + 196) = enabled;
+		for (int n = 0; key != null && n < 64 && key[n] != 0; n++) *(char*)((byte*)self + 200 + n * 2) = key[n];
+		return self;
+	}
+
+	internal static class YwC
+	{
+		public static readonly Dictionary<int, int> Dialogs = new Dictionary<int, int>();
+		static System.Func<Wnd, uint, int, int, int> chained, own;
+
+		/// <summary>Routes a plain dialog's messages to its DialogProc, ahead of the MFC dispatch.</summary>
+		public static unsafe void Hook()
+		{
+			if (own != null && Host.Dispatch == own) return;
+			chained = Host.Dispatch;
+			own = Host.Dispatch = (w, m, wp, lp) => Dialogs.TryGetValue(w.Handle, out int self) ? DlgProc((yw*)self, w.Handle, m, wp, lp) : chained(w, m, wp, lp);
+		}
+	}
+
+	/// <summary>Template of the network-key dialog (id chosen here; the files give none).</summary>
+	internal const int YwTemplate = 4610;
+
+	/// <summary>DialogBoxParam for yw: makes the dialog from its template, runs it until EndDialog, returns +188.</summary>
+	internal static unsafe int DoModal(yw* self, int parent)
+	{
+		YwC.Hook();
+		Template t = Templates.Get(YwTemplate);
+		Wnd dlg = Host.Create("#32770", parent, 0, 0x90C80000u, t.Caption, 0);
+		foreach (var c in t.Controls) Host.Create(c.Class, dlg.Handle, c.Id, c.Style, c.Text, 0);
+		YwC.Dialogs[dlg.Handle] = (int)self;
+		Host.Send(dlg.Handle, 0x0110, 0, (int)self);
+		Dialogs.Run(dlg.Handle);
+		YwC.Dialogs.Remove(dlg.Handle);
+		return *(int*)((byte*)self + 188);
+	}
+
+	/// <summary>The dialog procedure: init, OK, Cancel, the check box and the two edits' changes.</summary>
+	internal static unsafe int DlgProc(yw* self, int hDlg, uint msg, int wParam, int lParam)
+	{
+		yw.a* entry = (yw.a*)((byte*)self + 20);
+		switch (msg)
+		{
+			case 0x0110:
+				*(int*)((byte*)self + 8) = hDlg;
+				f(self);
+				e(self);
+				d(self, entry);
+				return 1;
+			case 0x0111:
+				int id = wParam & 0xFFFF, code = (wParam >> 16) & 0xFFFF;
+				if (id == 1) c(self);
+				else if (id == 2) b(self);
+				else if (id == 4056 && code == 0) d(self);
+				else if (code == 0x0300) c(self, id);
+				return 1;
+		}
+		return 0;
+	}
+
+	/// <summary>Both key edits take at most 64 characters (EM_LIMITTEXT), the size of the key buffer.</summary>
+	internal static unsafe void e(yw* self, yw.a* entry)
+	{
+		Host.Send(*(int*)((byte*)entry + 4), 197, 64, 0);
+		Host.Send(*(int*)((byte*)entry + 8), 197, 64, 0);
+	}
+
+	/// <summary>Masks both edits while "hide characters" is checked.</summary>
+	internal static unsafe void a(yw* self, int masked, yw.a* entry, int redraw)
+	{
+		a(self, (d4x*)*(int*)((byte*)entry + 4), masked);
+		a(self, (d4x*)*(int*)((byte*)entry + 8), masked);
+	}
+
+	/// <summary>Typing over the stored key (edit 4067): the key counts as new, the other edit is emptied.</summary>
+	internal static unsafe void c(yw* self, yw.a* entry) => Retype(self, entry, *(int*)((byte*)entry + 8));
+
+	/// <summary>The same for the confirmation edit 4036.</summary>
+	internal static unsafe void b(yw* self, yw.a* entry) => Retype(self, entry, *(int*)((byte*)entry + 4));
+
+	static unsafe void Retype(yw* self, yw.a* entry, int other)
+	{
+		if (*(int*)((byte*)entry + 28) == 0) return;
+		*(int*)((byte*)entry + 24) = 0;
+		*(int*)((byte*)entry + 28) = 0;
+		*(short*)((byte*)entry + 32) = 0;
+		if (Host.Get(other) is Wnd w) w.Text = "";
+		f(d(*(int*)((byte*)self + 8), 4056), 1);
+		d(self, entry);
+	}
+
+	/// <summary>
+	/// OK check: 0 when the stored key stays or the edits are disabled, else the id of the edit to
+	/// correct: 4036 when the two differ, 4067 when the key breaks rule r; a good key goes into the entry.
+	/// </summary>
+	internal static unsafe int a(yw* self, yw.a* entry)
+	{
+		if (*(int*)((byte*)entry + 28) != 0 || *(int*)((byte*)entry + 20) == 0) return 0;
+		string key = Host.Get(*(int*)((byte*)entry + 4))?.Text ?? "";
+		string again = Host.Get(*(int*)((byte*)entry + 8))?.Text ?? "";
+		if (Host.Get(*(int*)((byte*)entry + 8)) != null && key != again) return 4036;
+		char* k = Native.Text(key);
+		int good = r(k);
+		Native.Free(k);
+		if (good == 0) return 4067;
+		char* buffer = (char*)((byte*)entry + 32);
+		for (int n = 0; n < 65; n++) buffer[n] = n < key.Length ? key[n] : '\0';
+		return 0;
+	}
+
+	/// <summary>A rejected key: focus and select the edit the check named.</summary>
+	internal static unsafe void a(yw* self, int controlId)
+	{
+		Host.Focus = (int)d(*(int*)((byte*)self + 8), controlId);
+		b(self, controlId);
+	}
+
+	// ---- hints: enf manager, eay/a5m/ehv icons, dnc tip window ----
+	// enf: +0 list of eay* (CPtrList), +28 kind, +32 window, +36 show flag, +40 owner.
+	// eay: +88 tip (dnc*), +116 enabled, +120 value, +124 the control it belongs to. dnc: +116 text,
+	// +120/+124 two ints, +128 the string id given.
+
+	internal static unsafe enf* Construct(enf* self)
+	{
+		lai((eny*)self, 10);
+		return self;
+	}
+
+	/// <summary>The hint of a control or window, made on first use.</summary>
+	internal static unsafe eay* a(enf* self, acg* target)
+	{
+		if (target == null) return null;
+		for (int node = *(int*)((byte*)self + 4); node != 0; node = *(int*)node)
+		{
+			int hint = *(int*)(node + 8);
+			if (hint != 0 && *(int*)(hint + 124) == (int)target) return (eay*)hint;
+		}
+		int made = (int)e(128u);
+		Mfc.InitWnd(made, TabC.eay);
+		*(int*)(made + 88) = a((acg*)made, 0, 1);
+		*(int*)(made + 116) = 1;
+		*(int*)(made + 124) = (int)target;
+		a((eny*)self, (void*)made);
+		return (eay*)made;
+	}
+
+	/// <summary>Destructor body: every hint and its tip is released, the list emptied.</summary>
+	internal static unsafe void d(enf* self)
+	{
+		for (int node = *(int*)((byte*)self + 4); node != 0; node = *(int*)node)
+		{
+			int hint = *(int*)(node + 8);
+			if (hint == 0) continue;
+			int tip = *(int*)(hint + 88);
+			if (tip != 0) { kvk((bjy*)(tip + 116)); t((void*)tip); }
+			t((void*)hint);
+		}
+		koy((eny*)self);
+	}
+
+	/// <summary>The tip window of a hint (dnc, 132 bytes) for its owner.</summary>
+	internal static unsafe int a(acg* owner, int id, int show)
+	{
+		int tip = (int)e(132u);
+		Mfc.InitWnd(tip, TabC.dnc);
+		kve((bjy*)(tip + 116));
+		return tip;
+	}
+
+	/// <summary>The tip's text.</summary>
+	internal static unsafe void a(uint tip, char* text) => e((bjy*)(tip + 116), text);
+
+	/// <summary>The tip's string id (the host has no string table, so the text stays as it is).</summary>
+	internal static unsafe void a(uint tip, uint id) => *(int*)(tip + 128) = (int)id;
+
+	/// <summary>Mouse over an icon: its tip is shown when it has text.</summary>
+	static unsafe void ShowTip(int tip)
+	{
+		if (tip != 0 && !kze((dw9*)(tip + 116)) && Host.Get(*(int*)(tip + 32)) is Wnd w) w.Visible = true;
+	}
+
+	internal static unsafe void kro(ehv* self) => ShowTip(*(int*)((byte*)self + 116));
+
+	internal static unsafe void krq(a5m* self) => ShowTip(*(int*)((byte*)self + 84));
+
+	internal static unsafe void krr(eay* self)
+	{
+		if (*(int*)((byte*)self + 116) != 0) ShowTip(*(int*)((byte*)self + 88));
+	}
+
+	/// <summary>After the image is set (ehv): the icon is redrawn.</summary>
+	internal static unsafe void a(b9q* self)
+	{
+		if (Host.Get(*(int*)((byte*)self + 32)) is Wnd w) w.Extra["Redraw"] = w.Extra.GetValueOrDefault("Redraw") + 1;
+	}
+
+	/// <summary>CObject::IsKindOf.</summary>
+	internal static unsafe int a(cvg* self, acv* c) => Rt.IsKindOf((int)self, c) ? 1 : 0;
+
+	static int mapEay, mapA5m, mapEhv, mapDnc, mapFbk, mapVa;
+
+	/// <summary>The mouse messages the icons relay (flags, point): move, left/right/middle down and up.</summary>
+	static readonly uint[] mouse = { 0x0200, 0x0201, 0x0202, 0x0204, 0x0205, 0x0207, 0x0208 };
+
+	static unsafe MapEntry[] Mouse(params Handler[] h)
+	{
+		var list = new List<MapEntry>();
+		for (int n = 0; n < h.Length; n++) list.Add(Maps.On(mouse[n], h[n]));
+		return list.ToArray();
+	}
+
+	internal static unsafe eyf* amj() => (eyf*)Once(ref mapEay, () =>
+	{
+		eu2 p = default;
+		var e = new List<MapEntry>(Mouse((s, w, l) => { a((eay*)s, (uint)w, p); return 0; }, (s, w, l) => { b((eay*)s, (uint)w, p); return 0; },
+			(s, w, l) => { c((eay*)s, (uint)w, p); return 0; }, (s, w, l) => { d((eay*)s, (uint)w, p); return 0; }, (s, w, l) => { Module1.e((eay*)s, (uint)w, p); return 0; },
+			(s, w, l) => { f((eay*)s, (uint)w, p); return 0; }, (s, w, l) => { g((eay*)s, (uint)w, p); return 0; }));
+		e.Add(Maps.On(0x0084, (s, w, l) => a((eay*)s, p)));
+		return Maps.Make(Mfc.Map(Lib.CStatic), e.ToArray());
+	});
+
+	internal static unsafe eyf* amm() => (eyf*)Once(ref mapA5m, () =>
+	{
+		eu2 p = default;
+		var e = new List<MapEntry>(Mouse((s, w, l) => { a((a5m*)s, (uint)w, p); return 0; }, (s, w, l) => { b((a5m*)s, (uint)w, p); return 0; },
+			(s, w, l) => { c((a5m*)s, (uint)w, p); return 0; }, (s, w, l) => { d((a5m*)s, (uint)w, p); return 0; }, (s, w, l) => { Module1.e((a5m*)s, (uint)w, p); return 0; },
+			(s, w, l) => { f((a5m*)s, (uint)w, p); return 0; }, (s, w, l) => { g((a5m*)s, (uint)w, p); return 0; }));
+		e.Add(Maps.On(0x0084, (s, w, l) => a((a5m*)s, p)));
+		return Maps.Make(Mfc.Map(Lib.CStatic), e.ToArray());
+	});
+
+	internal static unsafe eyf* amp() => (eyf*)Once(ref mapEhv, () =>
+	{
+		eu2 p = default;
+		return Maps.Make(Mfc.Map(Lib.CStatic), Mouse((s, w, l) => { a((ehv*)s, (uint)w, p); return 0; }, (s, w, l) => { b((ehv*)s, (uint)w, p); return 0; },
+			(s, w, l) => { c((ehv*)s, (uint)w, p); return 0; }, (s, w, l) => { d((ehv*)s, (uint)w, p); return 0; }, (s, w, l) => { Module1.e((ehv*)s, (uint)w, p); return 0; },
+			(s, w, l) => { f((ehv*)s, (uint)w, p); return 0; }, (s, w, l) => { g((ehv*)s, (uint)w, p); return 0; }));
+	});
+
+	internal static unsafe eyf* ams() => (eyf*)Once(ref mapDnc, () => Maps.Make(Mfc.Map(Lib.CWnd)));
+
+	// ---- fbk: the record list box; +100 enabled (focus kept) ----
+
+	internal static unsafe eyf* aik() => (eyf*)Once(ref mapFbk, () => Maps.Make(Mfc.Map(Lib.CListBox),
+		Maps.On(0x0001, (s, w, l) => a((fbk*)s, (bnc*)l)),
+		Maps.On(0x0002, (s, w, l) => { krx((fbk*)s); return 0; }),
+		Maps.On(0x0007, (s, w, l) => { a((fbk*)s, j((d4x*)w)); return 0; })));
+
+	/// <summary>Releases every item's record copy (LB_GETCOUNT, LB_GETITEMDATA) and clears the item data.</summary>
+	internal static unsafe void d(fbk* self)
+	{
+		int h = *(int*)((byte*)self + 32), count = Host.Send(h, 395, 0, 0);
+		for (int n = 0; n < count; n++)
+		{
+			int record = Host.Send(h, 409, n, 0);
+			if (record == 0 || record == -1) continue;
+			b((bte*)record);
+			t((void*)record);
+			Host.Send(h, 410, n, 0);
+		}
+	}
+
+	/// <summary>On destroy: the record copies, then the items.</summary>
+	internal static unsafe void b(fbk* self) => d(self);
+
+	internal static unsafe void c(fbk* self) => Host.Send(*(int*)((byte*)self + 32), 388, 0, 0);
+
+	// ---- va: a wrapped control (104 bytes: +84 its rect, +100 visible) ----
+
+	internal static unsafe va* e(va* self)
+	{
+		Mfc.InitWnd((int)self, TabC.va);
+		return self;
+	}
+
+	internal static unsafe int c(va* self) => Host.Get(*(int*)((byte*)self + 32)) is Wnd w && w.Visible ? 1 : 0;
+
+	internal static unsafe eyf* s5() => (eyf*)Once(ref mapVa, () => Maps.Make(Mfc.Map(Lib.CWnd), Maps.On(0x0001, (s, w, l) => a((va*)s, (bnc*)l))));
+
+	// ---- records ----
+
+	/// <summary>bte (28 bytes): +4, +8, +20 CStrings, +16 and +24 ints.</summary>
+	internal static unsafe void a(bte* self)
+	{
+		kve((bjy*)((byte*)self + 4));
+		kve((bjy*)((byte*)self + 8));
+		kve((bjy*)((byte*)self + 20));
+	}
+
+	internal static unsafe void b(bte* self)
+	{
+		kvk((bjy*)((byte*)self + 4));
+		kvk((bjy*)((byte*)self + 8));
+		kvk((bjy*)((byte*)self + 20));
+	}
+
+	internal static unsafe bte* b(bte* self, bte* source)
+	{
+		kcm((bjy*)((byte*)self + 4), (bjy*)((byte*)source + 4));
+		kcm((bjy*)((byte*)self + 8), (bjy*)((byte*)source + 8));
+		*(int*)((byte*)self + 16) = *(int*)((byte*)source + 16);
+		kcm((bjy*)((byte*)self + 20), (bjy*)((byte*)source + 20));
+		*(int*)((byte*)self + 24) = *(int*)((byte*)source + 24);
+		return self;
+	}
+
+	/// <summary>e72 (80 bytes): +4, +8 CStrings, +16 and +44 string lists, +72, +76 ints.</summary>
+	internal static unsafe void a(e72* self)
+	{
+		kve((bjy*)((byte*)self + 4));
+		kve((bjy*)((byte*)self + 8));
+		Construct((ady*)((byte*)self + 16));
+		Construct((ady*)((byte*)self + 44));
+	}
+
+	internal static unsafe void b(e72* self)
+	{
+		kfv((ady*)((byte*)self + 16));
+		kfv((ady*)((byte*)self + 44));
+		kvk((bjy*)((byte*)self + 4));
+		kvk((bjy*)((byte*)self + 8));
+	}
+
+	/// <summary>Security of a scan entry: open authentication (0), encrypted when capability bit 0x10 (privacy) is set.</summary>
+	internal static unsafe int b(eak* entry, ehq* kind, eyw* flag)
+	{
+		*(int*)kind = 0;
+		*(int*)flag = (c(entry) & 0x10) != 0 ? 1 : 0;
+		return 0;
+	}
+
+	// ---- eto: named settings; +4 the settings record (bnv) ----
+
+	internal static class EtoC
+	{
+		public static readonly Dictionary<string, int> Saved = new Dictionary<string, int>();
+	}
+
+	/// <summary>Saves the current settings under the name; 1 when stored.</summary>
+	internal static unsafe int kvv(eto* self, char* name)
+	{
+		string key = Native.Str(name);
+		if (!EtoC.Saved.TryGetValue(key, out int copy))
+		{
+			copy = (int)e(28u);
+			for (int off = 4; off <= 24; off += 4) if (off != 8) kve((bjy*)(copy + off));
+			EtoC.Saved[key] = copy;
+		}
+		c((bnv*)copy, (bnv*)((byte*)self + 4));
+		return 1;
+	}
+
+	/// <summary>Applies the settings saved under the name; 0 when there are none.</summary>
+	internal static unsafe int a(eto* self, char* name)
+	{
+		if (!EtoC.Saved.TryGetValue(Native.Str(name), out int copy)) return 0;
+		c((bnv*)((byte*)self + 4), (bnv*)copy);
+		return 1;
+	}
+
+	// ---- bk4: a registry key; +4 status, +8 key handle, +12 change event, +20 access ----
+
+	/// <summary>Writes a binary value under the key.</summary>
+	internal static unsafe void a(bk4* key, bjy* name, byte* data, uint size) =>
+		*(int*)((byte*)key + 4) = a(*(apm**)((byte*)key + 8), e((dw9*)name), 0u, 3u, data, size);
+
+	// ---- eom: 802.11 information elements; +4 data, +8 length, +20 current offset (-1 none) ----
+
+	/// <summary>Steps to the next element (the first after m); 0 when none is left whole.</summary>
+	internal static unsafe int n(eom* self)
+	{
+		byte* data = *(byte**)((byte*)self + 4);
+		int length = *(int*)((byte*)self + 8), at = *(int*)((byte*)self + 20);
+		int next = at < 0 ? 0 : at + 2 + data[at + 1];
+		if (data == null || next + 2 > length || next + 2 + data[next + 1] > length) return 0;
+		*(int*)((byte*)self + 20) = next;
+		return 1;
+	}
+
+	/// <summary>The current element's id.</summary>
+	internal static unsafe int l(eom* self)
+	{
+		int at = *(int*)((byte*)self + 20);
+		return at < 0 || at >= *(int*)((byte*)self + 8) ? -1 : (*(byte**)((byte*)self + 4))[at];
+	}
+
+	/// <summary>The current element's body as a NUL-terminated byte string (freed by s), or null.</summary>
+	internal static unsafe sbyte* c(eom* self)
+	{
+		int at = *(int*)((byte*)self + 20);
+		if (at < 0 || at + 2 > *(int*)((byte*)self + 8)) return null;
+		byte* ie = *(byte**)((byte*)self + 4) + at;
+		sbyte* text = (sbyte*)Native.Alloc((uint)ie[1] + 1u);
+		for (int n = 0; n < ie[1]; n++) text[n] = (sbyte)ie[2 + n];
+		return text;
+	}
+
+	/// <summary>
+	/// Groups in the bkh table (+4, one int per index): each call gives the listed indices the next
+	/// group number (1, 2, ...); e(bkh*, i) reads it back, 0 for an index in no group.
+	/// </summary>
+	internal static unsafe void a(bkh* table, int count, params int[] indices)
+	{
+		int group = 0;
+		for (int n = 0; n < 12; n++) group = System.Math.Max(group, *(int*)((byte*)table + 4 + n * 4));
+		for (int n = 0; n < count && n < indices.Length; n++) *(int*)((byte*)table + 4 + indices[n] * 4) = group + 1;
+	}
+
+	// ---- statics first used in this area ----
+	internal static int dar, jod, c3q;
+
+	/// <summary>The hexadecimal digits rule r looks each key character up in.</summary>
+	internal static readonly unsafe char* c3x = Native.Text("0123456789abcdefABCDEF");
+}
