@@ -368,7 +368,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe atk* GetSubMenu(atk* menu, int position)
 	{
-		return c(a(*(int*)((nint)menu + 4), position));
+		return (atk*)c(a(*(int*)((nint)menu + 4), position));
 	}
 
 	/// <summary>
@@ -995,7 +995,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe dce* SetIcon(acg* window, dce* icon, int bigIcon)
 	{
-		return a(*(int*)((nint)window + 32), 128u, (uint)bigIcon, icon);
+		return (dce*)a(*(int*)((nint)window + 32), 128u, (uint)bigIcon, icon);
 	}
 
 	internal static unsafe int OnCreate(acg* window, bnc* createInfo)

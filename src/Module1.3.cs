@@ -1253,7 +1253,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int a(dfu* self, int value)
     {
-        void* handle = g(value);
+        void* handle = (void*)g(value);
         (((int*)self)[1]) = (int)handle;
         int result;
         if (handle == null)

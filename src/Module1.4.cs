@@ -184,7 +184,7 @@ internal partial class Module1 {
         return a(*(int*)((byte*)self + 8), value);
     }
     internal static unsafe uint e(et3* self) {
-        return c(*(int*)((byte*)self + 4));
+        return (uint)c(*(int*)((byte*)self + 4));
     }
     /// <summary>
     /// A null parent is passed as a null handle; otherwise the handle is read from +4.
@@ -290,7 +290,7 @@ internal partial class Module1 {
         } else {
             buffer = (eqi*) *(int*)((byte*)text + 4);
         }
-        return a(a(*(int*)((byte*)self + 32), 4099u, (uint)index, buffer));
+        return (a7o*)a(a(*(int*)((byte*)self + 32), 4099u, (uint)index, buffer));
     }
     internal static unsafe a9n* g(asc* self) {
         // Adding one turns a -1 result into a null position and keeps a found index n as n+1.
@@ -332,7 +332,7 @@ internal partial class Module1 {
         } else {
             buffer = (eqi*) *(int*)((byte*)text + 4);
         }
-        return a(a(*(int*)((byte*)self + 32), 4616u, (uint)index, buffer));
+        return (a7o*)a(a(*(int*)((byte*)self + 32), 4616u, (uint)index, buffer));
     }
     /// <summary>
     /// Argument order does not follow the layout. third goes to +0, which other code reads as the

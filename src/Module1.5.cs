@@ -499,7 +499,7 @@ internal partial class Module1
 
     internal static unsafe uint c(et3* dc)
     {
-        return b(*(int*)((byte*)dc + 8));
+        return (uint)b(*(int*)((byte*)dc + 8));
     }
 
     internal static unsafe c5g* b(et3* dc)
@@ -539,7 +539,7 @@ internal partial class Module1
 
     internal static unsafe a7o* khb(asc* list, int index)
     {
-        return a(a(*(int*)((byte*)list + 32), 4098u, (uint)index, 0));
+        return (a7o*)a(a(*(int*)((byte*)list + 32), 4098u, (uint)index, 0));
     }
 
     internal static unsafe uint d(asc* list)

@@ -58,7 +58,7 @@ internal partial class Module1 {
         return *(int*)((nint)archive + 24) & 1;
     }
     internal static unsafe uint GetItemValue(et3* item) {
-        return a(*(int*)((nint)item + 8));
+        return (uint)a(*(int*)((nint)item + 8));
     }
     internal static unsafe int SendToHandle(atk* target, uint first, uint second) {
         return a(*(int*)((nint)target + 4), first, second);

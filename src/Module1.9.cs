@@ -638,7 +638,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void d(yw* self)
   {
-      uint checkState = a(*(int*)((sbyte*)self + 8), 4056);
+      uint checkState = (uint)a(*(int*)((sbyte*)self + 8), 4056);
       *(int*)((sbyte*)self + 16) = (int)checkState;
       yw* entry = (yw*)((sbyte*)self + 20);
       a(self, (int)checkState, (yw.a*)entry, 1);

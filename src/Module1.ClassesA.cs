@@ -95,10 +95,10 @@ internal partial class Module1
 	/// <summary>ID_HELP: the pages' and the sheet's help command.</summary>
 	const int IdHelp = 0xE146;
 
-	internal static unsafe eyf* bys() => (eyf*)(mCrq != 0 ? mCrq : mCrq = Maps.Make(0,
+	internal static unsafe eyf* bys() => (eyf*)(mCrq != 0 ? mCrq : mCrq = Maps.Make(Mfc.Map(Lib.CPropertyPage),
 		Maps.On(0x0002, (s, w, l) => { DestroyPage((crq*)s); return 0; })));
 
-	internal static unsafe eyf* byw() => (eyf*)(mEsr != 0 ? mEsr : mEsr = Maps.Make(0,
+	internal static unsafe eyf* byw() => (eyf*)(mEsr != 0 ? mEsr : mEsr = Maps.Make(Mfc.Map(Lib.CPropertySheet),
 		Maps.On(0x0001, (s, w, l) => OnCreate((esr*)s, (bnc*)l)),
 		Maps.On(0x0002, (s, w, l) => { DestroySheet((esr*)s); return 0; }),
 		Maps.Command(IdHelp, (s, w, l) => { Finish((esr*)s); return 0; })));
@@ -110,47 +110,47 @@ internal partial class Module1
 		Maps.Command(IdHelp, (s, w, l) => { c((bdk*)s); return 0; })));
 
 	/// <summary>1031 is the result message erk receives (timeout: success 0).</summary>
-	internal static unsafe eyf* cb3() => (eyf*)(mAxr != 0 ? mAxr : mAxr = Maps.Make(0,
+	internal static unsafe eyf* cb3() => (eyf*)(mAxr != 0 ? mAxr : mAxr = Maps.Make(Mfc.Map(Lib.CDialog),
 		Maps.On(0x0002, (s, w, l) => { OnDestroy((axr*)s); return 0; }),
 		Maps.On(0x0020, (s, w, l) => OnSetCursor((axr*)s, j((d4x*)w), (uint)(l & 0xFFFF), (uint)l >> 16)),
 		Maps.On(0x0113, (s, w, l) => { OnTimer((axr*)s, (uint)w); return 0; }),
 		Maps.On(1031, (s, w, l) => OnResult((axr*)s, (uint)w, l))));
 
-	internal static unsafe eyf* ca1() => (eyf*)(mBxf != 0 ? mBxf : mBxf = Maps.Make(0));
+	internal static unsafe eyf* ca1() => (eyf*)(mBxf != 0 ? mBxf : mBxf = Maps.Make(Mfc.Map(Lib.CDialog)));
 
-	internal static unsafe eyf* b90() => (eyf*)(mCrr != 0 ? mCrr : mCrr = Maps.Make(0));
+	internal static unsafe eyf* b90() => (eyf*)(mCrr != 0 ? mCrr : mCrr = Maps.Make(Mfc.Map(Lib.CDialog)));
 
-	internal static unsafe eyf* b8v() => (eyf*)(mBjg != 0 ? mBjg : mBjg = Maps.Make(0));
+	internal static unsafe eyf* b8v() => (eyf*)(mBjg != 0 ? mBjg : mBjg = Maps.Make(Mfc.Map(Lib.CWinApp)));
 
-	internal static unsafe eyf* bmw() => (eyf*)(mZ6 != 0 ? mZ6 : mZ6 = Maps.Make(0,
+	internal static unsafe eyf* bmw() => (eyf*)(mZ6 != 0 ? mZ6 : mZ6 = Maps.Make(Mfc.Map(Lib.CWnd),
 		Maps.On(0x0201, (s, w, l) => { a((z6*)s, (uint)w, default(eu2)); return 0; })));
 
 	internal static unsafe eyf* bmt() => (eyf*)(mCnx != 0 ? mCnx : mCnx = Maps.Make((int)bmw(),
 		Maps.On(0x0201, (s, w, l) => { a((cnx*)s, (uint)w, default(eu2)); return 0; })));
 
-	internal static unsafe eyf* b4s() => (eyf*)(mCii != 0 ? mCii : mCii = Maps.Make(0));
+	internal static unsafe eyf* b4s() => (eyf*)(mCii != 0 ? mCii : mCii = Maps.Make(Mfc.Map(Lib.CTabCtrl)));
 
-	internal static unsafe eyf* bfv() => (eyf*)(mB09 != 0 ? mB09 : mB09 = Maps.Make(0,
+	internal static unsafe eyf* bfv() => (eyf*)(mB09 != 0 ? mB09 : mB09 = Maps.Make(Mfc.Map(Lib.CListCtrl),
 		Maps.On(0x0101, (s, w, l) => { a((b09*)s, (uint)w, (uint)(l & 0xFFFF), (uint)l >> 16); return 0; }),
 		Maps.On(0x0002, (s, w, l) => { c((b09*)s); return 0; })));
 
-	internal static unsafe eyf* bfx() => (eyf*)(mEo9 != 0 ? mEo9 : mEo9 = Maps.Make(0));
+	internal static unsafe eyf* bfx() => (eyf*)(mEo9 != 0 ? mEo9 : mEo9 = Maps.Make(Mfc.Map(Lib.CHeaderCtrl)));
 
 	internal static unsafe eyf* bfw() => (eyf*)(mD7s != 0 ? mD7s : mD7s = Maps.Make((int)bfx(),
 		Maps.On(0x0002, (s, w, l) => { c((d7s*)s); return 0; }),
 		Maps.On(0x0215, (s, w, l) => { a((d7s*)s, j((d4x*)l)); return 0; })));
 
-	internal static unsafe eyf* bgw() => (eyf*)(mD42 != 0 ? mD42 : mD42 = Maps.Make(0));
+	internal static unsafe eyf* bgw() => (eyf*)(mD42 != 0 ? mD42 : mD42 = Maps.Make(Mfc.Map(Lib.CWnd)));
 
-	internal static unsafe eyf* biu() => (eyf*)(mCbe != 0 ? mCbe : mCbe = Maps.Make(0));
+	internal static unsafe eyf* biu() => (eyf*)(mCbe != 0 ? mCbe : mCbe = Maps.Make(Mfc.Map(Lib.CDialog)));
 
-	internal static unsafe eyf* biw() => (eyf*)(mBad != 0 ? mBad : mBad = Maps.Make(0));
+	internal static unsafe eyf* biw() => (eyf*)(mBad != 0 ? mBad : mBad = Maps.Make(Mfc.Map(Lib.CDialog)));
 
-	internal static unsafe eyf* bjv() => (eyf*)(mCqr != 0 ? mCqr : mCqr = Maps.Make(0,
+	internal static unsafe eyf* bjv() => (eyf*)(mCqr != 0 ? mCqr : mCqr = Maps.Make(Mfc.Map(Lib.CWnd),
 		Maps.On(0x0101, (s, w, l) => { a((cqr*)s, (uint)w, (uint)(l & 0xFFFF), (uint)l >> 16); return 0; }),
 		Maps.On(0x0002, (s, w, l) => { b((cqr*)s); return 0; })));
 
-	internal static unsafe eyf* cdc() => (eyf*)(mAi6 != 0 ? mAi6 : mAi6 = Maps.Make(0));
+	internal static unsafe eyf* cdc() => (eyf*)(mAi6 != 0 ? mAi6 : mAi6 = Maps.Make(Mfc.Map(Lib.CDialog)));
 
 	// ---- crq: the base property page (176 bytes) ----
 

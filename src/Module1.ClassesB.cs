@@ -26,7 +26,7 @@ internal static unsafe class ClsB
 		Gi.V["OnInitDialog"] = (s, a, b, c) => Module1.OnInitDialog((gi*)s);
 		Gi.V["OnSetActive"] = (s, a, b, c) => Module1.OnSetActive((gi*)s);
 		Gi.V["OnKillActive"] = (s, a, b, c) => Module1.OnKillActive((gi*)s);
-		Gi.V["Destroy"] = (s, a, b, c) => { Module1.Destroy((gi*)s); if ((a & 1) != 0) Module1.t((void*)s); return s; };
+		Gi.V["Destroy"] = (s, a, b, c) => { Module1.Destroy((gi*)s); return 0; };
 		Ci7.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bbs();
 		Atw.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.a9l();
 		Atw.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.a9n();
@@ -347,6 +347,8 @@ internal partial class Module1
 		Maps.On(0x0002, (s, w, l) => { Destroy((atw*)s); return 0; }))); // WM_DESTROY
 
 	internal static unsafe acv* ab() => Afx.Lib("CComboBox", 84, "CWnd");
+
+	internal static unsafe acv* a9n() => Rt.Make("atw", 148, () => (int)CreateComboObject(), ab());
 
 	/// <summary>Constructor (148 bytes): a combo; the recent names start at item 0, at most 10 (+128), images 16 x 16 (+140, +144).</summary>
 	internal static unsafe atw* f(atw* self)

@@ -49,6 +49,7 @@ internal partial class Module1
 		Host.Send(dlg.Handle, 0x0110, 0, (int)self);
 		Dialogs.Run(dlg.Handle);
 		YwC.Dialogs.Remove(dlg.Handle);
+		if (Host.Get(dlg.Handle) != null) Mfc.Destroy(dlg.Handle);
 		return *(int*)((byte*)self + 188);
 	}
 
@@ -423,8 +424,36 @@ internal partial class Module1
 		for (int n = 0; n < count && n < indices.Length; n++) *(int*)((byte*)table + 4 + indices[n] * 4) = group + 1;
 	}
 
+	/// <summary>Two blocks that keep a buffer at +4 and its count at +8: the destructor's work frees the buffer.</summary>
+	internal static unsafe void d(fl4* self) => Release((int*)self);
+
+	internal static unsafe void d(aak* self) => Release((int*)self);
+
+	static unsafe void Release(int* p)
+	{
+		Native.Free((void*)p[1]);
+		p[1] = p[2] = 0;
+	}
+
+	/// <summary>The profile stored under a name in the a6k map (CMapStringToPtr), or null.</summary>
+	internal static unsafe e72* c(a6k* map, bjy* key)
+	{
+		int* n = StrMap.Find(map, e((dw9*)key), false);
+		return n == null ? null : (e72*)n[2];
+	}
+
+	/// <summary>One bubble-sort step over the eve array (+4 ints, +8 count): items i and i+1 swap when out of order; 1 when swapped.</summary>
+	internal static unsafe int a(eve* list, int i)
+	{
+		int* v = *(int**)((byte*)list + 4);
+		if (v[i] <= v[i + 1]) return 0;
+		(v[i], v[i + 1]) = (v[i + 1], v[i]);
+		return 1;
+	}
+
 	// ---- statics first used in this area ----
-	internal static int dar, jod, c3q;
+	internal static int dar, jod, c3q, c02, c05;
+
 
 	/// <summary>The hexadecimal digits rule r looks each key character up in.</summary>
 	internal static readonly unsafe char* c3x = Native.Text("0123456789abcdefABCDEF");

@@ -88,7 +88,7 @@ internal partial class Module1
 	internal static unsafe acv* a6i() => Rt.Make("mg", 180, null, a6l());
 
 	// ---- message maps ----
-	static int mapEgi, mapB3d, mapYr, mapAim, mapFiq, mapFan, mapI5, mapB25, mapQs, mapEsq, mapDju, mapAas, mapMg, mapA1l, mapAi7, mapDw, mapDe, mapA0q, mapAde, mapCny, mapFg7, mapFo4;
+	static int mapEgi, mapB3d, mapYr, mapAim, mapFiq, mapFan, mapI5, mapB25, mapQs, mapEsq, mapDju, mapAas, mapMg, mapA1l, mapAi7, mapDw, mapDe, mapA0q, mapAde, mapCny, mapFg7, mapFo4, mapDtf;
 
 	static int Once(ref int map, Func<int> make) => map != 0 ? map : map = make();
 
@@ -137,6 +137,11 @@ internal partial class Module1
 	internal static unsafe eyf* a58() => (eyf*)Once(ref mapA0q, () => Maps.Make((int)a6h(), Name4257(s => c((a0q*)s))));
 
 	internal static unsafe eyf* a55() => (eyf*)Once(ref mapAde, () => Maps.Make((int)a6h(), Name4257(s => c((ade*)s))));
+
+	internal static unsafe eyf* a5t() => (eyf*)Once(ref mapDtf, () => Maps.Make(Mfc.Map(Lib.CDialog), Maps.Command(4288, (s, w, l) => { d((dtf*)s); return 0; })));
+
+	/// <summary>The other kind of owner a sub-dialog forwards "modified" to (M9:878); no class of the files is it.</summary>
+	internal static unsafe acv* aze() => Rt.Make("aze", 0, null, al());
 
 	internal static unsafe eyf* a6e() => (eyf*)Once(ref mapCny, () => Maps.Make((int)a6k()));
 
@@ -374,6 +379,15 @@ internal partial class Module1
 
 	/// <summary>The wizard's settings object: the style the sub-dialog de is made with (+4).</summary>
 	internal static unsafe int a(dw3* holder) => holder == null ? 0 : *(int*)((byte*)holder + 4);
+
+	/// <summary>fo4 (1104 bytes; no maker in the files): the crq page on its template, eleven bound CWnds, +1100 no record.</summary>
+	internal static unsafe fo4* Construct(fo4* self)
+	{
+		a((crq*)self, (uint)Fo4Template, 0u, 56u);
+		*(int*)self = Vt.Of(TabC.fo4);
+		for (int off = 176; off < 1100; off += 84) Mfc.InitWnd((int)self + off, Lib.CWnd);
+		return self;
+	}
 
 	/// <summary>fo4's refresh before activation and on its command: the files show no state it reads.</summary>
 	internal static unsafe void g(fo4* self)

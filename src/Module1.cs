@@ -408,7 +408,7 @@ internal partial class Module1
 		if (*(int*)((nint)dialog + 120) != 0)
 		{
 			ax();
-			b(d(null, 32514));
+			b(d((void*)null, 32514));
 			return 1;
 		}
 		return k((acg*)dialog);
@@ -938,7 +938,7 @@ internal partial class Module1
 
 	internal static unsafe a7o* GetImageList(a4w* tabs)
 	{
-		return a(a(*(int*)((nint)tabs + 32), 4866u, 0u, null));
+		return (a7o*)a(a(*(int*)((nint)tabs + 32), 4866u, 0u, null));
 	}
 
 	internal static unsafe int GetItemCount(a4w* tabs)

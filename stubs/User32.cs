@@ -198,13 +198,14 @@ internal partial class Module1
 		return w != null && w.Enabled ? 1 : 0;
 	}
 
-	/// <summary>GetMenuItemCount (a menu), GetTextColor (a DC), SetFocus (a window: the previous focus).</summary>
+	/// <summary>GetMenuItemCount (a menu), GetTextColor (a DC), SetCursor (a cursor), SetFocus (a window: the previous focus).</summary>
 	internal static int b(int handle)
 	{
 		Menu m = Menus.Get(handle);
 		if (m != null) return m.Items.Count;
-		GdiObj d = Gdi.Dc(handle);
-		if (d != null) return d.B;
+		GdiObj d = Gdi.Get(handle);
+		if (d != null && d.Kind == "dc") return d.B;
+		if (d != null && d.Kind == "cursor") { int was = User.Cursor; User.Cursor = handle; return was; } // SetCursor
 		if (User.W(handle) == null) return -1;
 		int old = Host.Focus;
 		if (old != handle)
@@ -415,4 +416,54 @@ internal struct Rc
 {
 	public int L, T, R, B;
 	public bool Empty => R <= L || B <= T;
+}
+
+internal partial class Module1
+{
+	// ---- cursors and icons
+	/// <summary>LoadCursorW by id (the instance does not matter).</summary>
+	internal static unsafe int d(void* instance, int id) => Gdi.New("cursor", id);
+
+	internal static unsafe dce* d(void* instance, ushort id) => (dce*)Gdi.New("cursor", id);
+
+	internal static unsafe dce* d(void* instance, char* name) => (dce*)Gdi.New("cursor", (int)name <= 0xFFFF ? (int)name : 0);
+
+	/// <summary>LoadIconW by id.</summary>
+	internal static unsafe dce* b(void* instance, ushort id) => (dce*)Gdi.New("icon", id);
+
+	/// <summary>GetObjectW: BITMAP (24 bytes) for a bitmap, LOGFONTW (92) for a font; the bytes written.</summary>
+	internal static unsafe int a(int handle, int size, void* data)
+	{
+		GdiObj o = Gdi.Get(handle);
+		if (o == null) return 0;
+		int* p = (int*)data;
+		if (o.Kind == "bitmap")
+		{
+			if (p == null) return 24;
+			if (size < 24) return 0;
+			p[0] = 0; p[1] = o.A; p[2] = o.B; p[3] = (o.A * (o.C == 0 ? 32 : o.C) + 15) / 16 * 2;
+			((short*)p)[8] = 1; ((short*)p)[9] = (short)(o.C == 0 ? 32 : o.C); p[5] = 0;
+			return 24;
+		}
+		if (o.Kind == "font")
+		{
+			if (p == null) return 92;
+			if (size < 92) return 0;
+			new System.Span<byte>(p, 92).Clear();
+			p[0] = o.A; p[4] = o.B == 0 ? 400 : o.B; ((byte*)p)[20] = (byte)o.C;
+			return 92;
+		}
+		if (o.Kind == "pen" && p != null && size >= 16) { p[0] = o.A; p[1] = o.B; p[3] = o.C; return 16; }
+		if (o.Kind == "brush" && p != null && size >= 12) { p[0] = 0; p[1] = o.A; p[2] = 0; return 12; }
+		return 0;
+	}
+
+	/// <summary>ExtEscape-style DC escapes: none is implemented, so 0.</summary>
+	internal static unsafe int a(int hdc, int code, int length, dce* data) => 0;
+}
+
+internal partial class Module1
+{
+	/// <summary>GetDCEx: a DC for the window (the clip region and flags change nothing here).</summary>
+	internal static unsafe int a(int hwnd, ayc* region, uint flags) => e(hwnd);
 }
