@@ -259,7 +259,7 @@ internal partial class Module1 {
         return d(a(*(int*)((byte*)self + 32), (ayc*) handle, flags));
     }
     internal static unsafe acg* o(acg* self) {
-        return j(d(*(int*)((byte*)self + 32)));
+        return j(i(*(int*)((byte*)self + 32)));
     }
     internal static unsafe void h(acg* self, uint flags, eu2 point) {
         k(self);

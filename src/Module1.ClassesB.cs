@@ -427,7 +427,6 @@ internal partial class Module1
 		while (*(int*)((byte*)self + 124) > 0) RemoveMruItem(self, 0);
 	}
 
-	internal static unsafe void a(int hwnd, uint message, uint index, atw.a* data) => Host.Send(hwnd, message, (int)index, (int)data);
 
 	// ---- dco: connect command window ----
 

@@ -827,7 +827,7 @@ internal partial class Module1
 	{
 		int result = 0;
 		// A zero result from a() is reported as 4818. Any other result gives 0.
-		if (a(0, 0, ggf, null) == 0)
+		if (a(0, 0, ggf, (uint*)null) == 0)
 		{
 			result = 4818;
 		}
@@ -838,7 +838,7 @@ internal partial class Module1
 	{
 		int result = 0;
 		// Same as SetStateOff, but passes 1 and reports a zero result as 4822.
-		if (a(0, 1, ggf, null) == 0)
+		if (a(0, 1, ggf, (uint*)null) == 0)
 		{
 			result = 4822;
 		}

@@ -266,7 +266,7 @@ internal static unsafe partial class Mfc
 /// <summary>The library classes' virtuals: the base behaviours the program's classes fall back on.</summary>
 internal static partial class Lib
 {
-	static Lib()
+	static unsafe Lib()
 	{
 		CWnd.V["GetMessageMap"] = (s, a, b, c) => Mfc.Map(CWnd);
 		CDialog.V["GetMessageMap"] = (s, a, b, c) => Mfc.Map(CDialog);

@@ -109,3 +109,9 @@ internal partial class Module1
 	/// <summary>Calls the unwind delete on a block whose construction threw.</summary>
 	internal static unsafe void a(delegate*<void*, void> release, void* memory) => release(memory);
 }
+
+internal partial class Module1
+{
+	/// <summary>operator delete of a pointer held as an int.</summary>
+	internal static unsafe void t(int memory) => Native.Free((void*)memory);
+}

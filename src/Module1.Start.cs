@@ -1,0 +1,40 @@
+// The program's start: what MFC's WinMain runs - the application object and its InitInstance,
+// then the stand-in's loop over the input lines (the display, mouse and keyboard).
+using System;
+
+internal partial class Module1
+{
+	/// <summary>
+	/// bjg's InitInstance: the main sheet esr through its own factory with the pages the files
+	/// hold (bsf, the gi pages for templates 4373/4386/4417, fo4, b3k, bdk), run modal. The scan
+	/// holder ci7 that bsf posts 37778/37779 to is created here and handed to the page.
+	/// </summary>
+	internal static unsafe int InitInstance(bjg* app)
+	{
+		esr* sheet = (esr*)CreateSheetObject();
+		ci7* holder = k((ci7*)e(236u));
+		j(holder, 0);
+		AddPages(sheet, (int)a((gi*)e(672u), 4373, 0), (int)a((gi*)e(672u), 4386, 0), (int)a((gi*)e(672u), 4417, 0), (int)Construct((fo4*)e(1104u)));
+		*(int*)((byte*)Sheets.Of((int)sheet).Pages[0] + 1516) = (int)holder;
+		return kzt((a76*)sheet);
+	}
+}
+
+internal static class Program
+{
+	static unsafe int Main(string[] args)
+	{
+		Native.Map();
+		Controls.Install();
+		Mfc.Install();
+		bjg* app = Module1.Construct((bjg*)Module1.e(204u));
+		Mfc.App = (int)app;
+		Mfc.ModalLoop = hwnd =>
+		{
+			string line = Console.ReadLine();
+			return line != null && Screen.Input(line);
+		};
+		Module1.InitInstance(app);
+		return 0;
+	}
+}
