@@ -909,7 +909,7 @@ internal partial class Module1
 	{
 		if (A_1 != null)
 		{
-			a((PF1_COMMONAPP*)((byte*)(void*)A_0 + 36), a(*(D4J_COMMONAPP*)((byte*)A_1 + 12)));
+			a((PF1_COMMONAPP*)((byte*)(void*)A_0 + 36), a((PF1_COMMONAPP*)((byte*)A_1 + 12)));
 		}
 	}
 

@@ -25,7 +25,7 @@ internal enum A9P_COMMONAPP { }
 internal struct aak { }
 internal struct aal { }
 internal struct aas { }
-internal struct AAU_COMMONAPP { }
+[StructLayout(LayoutKind.Sequential, Size = 44)] internal struct AAU_COMMONAPP { }
 internal struct ab { internal struct a { } }
 internal struct abf { }
 internal struct acv { }
@@ -105,7 +105,7 @@ internal struct bl2 { }
 internal struct bl9 { }
 internal struct bm0 { internal struct b { } internal struct c { } internal struct d { } }
 internal struct bml { }
-internal struct BN6_COMMONAPP { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct BN6_COMMONAPP { }
 internal struct BNB_COMMONAPP { }
 internal struct bnc { }
 internal struct bng { }
@@ -153,7 +153,7 @@ internal struct cg3 { }
 internal struct CGA_COMMONAPP { }
 internal struct ch2 { }
 internal struct CH8_COMMONAPP { }
-internal struct chr { }
+[StructLayout(LayoutKind.Sequential, Size = 44)] internal struct chr { }
 internal struct ci1 { }
 internal struct ci7 { }
 internal struct CIG_COMMONAPP { }
@@ -167,14 +167,14 @@ internal struct co2 { }
 internal struct cov { }
 internal struct cp5 { internal struct a { } }
 internal struct cph { }
-internal struct CPR_COMMONAPP { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPR_COMMONAPP { }
 internal struct cq0 { }
 internal struct cqr { internal struct b { } }
 internal struct crj { }
 internal struct crq { }
 internal struct crr { }
 internal struct CRS_COMMONAPP { }
-internal struct csu { }
+[StructLayout(LayoutKind.Sequential, Size = 44)] internal struct csu { }
 internal struct cte { }
 internal struct ctt { }
 internal sealed class cuy { }
@@ -228,7 +228,7 @@ internal struct dum { }
 internal struct duz { }
 internal struct dv { internal struct at { } internal struct aw { } internal struct b2 { } internal struct bc { } internal struct bk { } internal struct i { } internal struct j { } internal struct k { } internal struct z { } }
 internal struct dv4 { }
-internal struct DV7_COMMONAPP { internal struct b { } internal struct c { } }
+internal struct DV7_COMMONAPP { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct b { } internal struct c { } }
 [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct dvy { }
 internal struct dw { }
 internal struct dw3 { }

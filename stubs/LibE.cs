@@ -74,6 +74,9 @@ internal partial class Module1
 		return hdc != null ? 1 : 0;
 	}
 
+	/// <summary>GetTextMetrics on a DC held as a pointer.</summary>
+	internal static unsafe int a(fd3* hdc, dj* metrics) => a((int)hdc, metrics);
+
 	/// <summary>GetBkColor.</summary>
 	internal static uint q(int hdc) => (uint)(Gdi.Dc(hdc)?.A ?? -1);
 
