@@ -30,7 +30,7 @@ internal partial class Module1
 	internal static unsafe void ksq(B3D_COMMONAPP* A_0)
 	{
 		// A null pointer at offset 156 means no code is sent.
-		EGI_COMMONAPP* ptr = *(EGI_COMMONAPP**)((byte*)(void*)A_0 + 156);
+		EGI_COMMONAPP* ptr = (EGI_COMMONAPP*)*(int*)((byte*)(void*)A_0 + 156);
 		if (ptr != null)
 		{
 			int num = *(int*)((byte*)(void*)A_0 + 184);

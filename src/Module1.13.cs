@@ -76,7 +76,7 @@ internal partial class Module1 {
 
 	internal static unsafe uint h(eom* element) {
 		int removed = 0;
-		byte* data = *(byte**)((byte*)element + 4);
+		byte* data = (byte*)*(int*)((byte*)element + 4);
 		int count = *(int*)((byte*)element + 8);
 		int index = *(int*)((byte*)element + 20);
 		if (index >= 0 && index < count - 2) {
@@ -100,10 +100,10 @@ internal partial class Module1 {
 		if (index >= 0 && index <= count) {
 			int tail = count - index;
 			a((xu*)element, *(int*)((byte*)insert + 8) + count, -1);
-			byte* data = *(byte**)((byte*)element + 4);
+			byte* data = (byte*)*(int*)((byte*)element + 4);
 			index = *(int*)((byte*)element + 20);
 			a((void*)(data + index + *(int*)((byte*)insert + 8)), (void*)(data + index), (uint)tail);
-			a((void*)(data + *(int*)((byte*)element + 20)), *(void**)((byte*)insert + 4), (uint)(*(int*)((byte*)insert + 8)));
+			a((void*)(data + *(int*)((byte*)element + 20)), (void*)*(int*)((byte*)insert + 4), (uint)(*(int*)((byte*)insert + 8)));
 		}
 	}
 
@@ -121,7 +121,7 @@ internal partial class Module1 {
 	internal static unsafe int a(eom* element) {
 		if (*(int*)((byte*)element + 24) == 0)
 			return 0;
-		byte* entry = *(byte**)((byte*)element + 4) + *(int*)((byte*)element + 20);
+		byte* entry = (byte*)*(int*)((byte*)element + 4) + *(int*)((byte*)element + 20);
 		if (entry[7] != 0)
 			*(int*)((byte*)element + 28) = (int)(entry + 8);
 		else
@@ -434,18 +434,18 @@ internal partial class Module1 {
 		khw((bjy*)((byte*)target + 8), (bjy*)((byte*)source + 8));
 		ady* firstList = (ady*)((byte*)target + 44);
 		kfv(firstList);
-		a9n* node = *(a9n**)((byte*)source + 48);
+		a9n* node = (a9n*)*(int*)((byte*)source + 48);
 		while (node != null) {
 			ady.a* item = (ady.a*)node;
-			node = *(a9n**)node;
+			node = (a9n*)*(int*)node;
 			b(firstList, (bjy*)((byte*)item + 8));
 		}
 		ady* secondList = (ady*)((byte*)target + 16);
 		kfv(secondList);
-		node = *(a9n**)((byte*)source + 20);
+		node = (a9n*)*(int*)((byte*)source + 20);
 		while (node != null) {
 			ady.a* item = (ady.a*)node;
-			node = *(a9n**)node;
+			node = (a9n*)*(int*)node;
 			b(secondList, (bjy*)((byte*)item + 8));
 		}
 		*(int*)((byte*)target + 72) = *(int*)((byte*)source + 72);
@@ -471,34 +471,34 @@ internal partial class Module1 {
 		int firstMatches = 0;
 		int secondMatches = 0;
 		if (*(int*)((byte*)left + 56) == *(int*)((byte*)right + 56)) {
-			a9n* own = *(a9n**)((byte*)left + 48);
-			a9n* other = *(a9n**)((byte*)right + 48);
+			a9n* own = (a9n*)*(int*)((byte*)left + 48);
+			a9n* other = (a9n*)*(int*)((byte*)right + 48);
 			while (other != null) {
 				ady.a* otherItem = (ady.a*)other;
-				other = *(a9n**)other;
+				other = (a9n*)*(int*)other;
 				if (own == null) {
 					at();
 					break;
 				}
 				ady.a* ownItem = (ady.a*)own;
-				own = *(a9n**)own;
+				own = (a9n*)*(int*)own;
 				if (kvs((bjy*)((byte*)ownItem + 8), e((dw9*)((byte*)otherItem + 8))) != 0)
 					break;
 			}
 			firstMatches = 1;
 		}
 		if (*(int*)((byte*)left + 28) == *(int*)((byte*)right + 28)) {
-			a9n* own = *(a9n**)((byte*)left + 20);
-			a9n* other = *(a9n**)((byte*)right + 20);
+			a9n* own = (a9n*)*(int*)((byte*)left + 20);
+			a9n* other = (a9n*)*(int*)((byte*)right + 20);
 			while (other != null) {
 				ady.a* otherItem = (ady.a*)other;
-				other = *(a9n**)other;
+				other = (a9n*)*(int*)other;
 				if (own == null) {
 					at();
 					break;
 				}
 				ady.a* ownItem = (ady.a*)own;
-				own = *(a9n**)own;
+				own = (a9n*)*(int*)own;
 				if (kvs((bjy*)((byte*)ownItem + 8), e((dw9*)((byte*)otherItem + 8))) != 0)
 					break;
 			}

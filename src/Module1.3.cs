@@ -1200,7 +1200,7 @@ internal partial class Module1
                         chunk = 0x0FFFFFFFu;
                     }
                     // The writing path does not check how many bytes were written.
-                    kzy(archive, (void*)cursor, chunk << 3);
+                    Ar.Records(archive, cursor, chunk, 8, 4);
                     remaining = remaining - chunk;
                     cursor = (cqr.b*)((byte*)cursor + (chunk << 3));
                 }
@@ -1224,7 +1224,7 @@ internal partial class Module1
                         chunk = 0x0FFFFFFFu;
                     }
                     uint bytes = chunk << 3;
-                    if (a(archive, (void*)cursor, bytes) != bytes)
+                    if (Ar.Records(archive, cursor, chunk, 8, 4) != bytes)
                     {
                         a(3, (sbyte*)null);
                         return;

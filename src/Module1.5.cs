@@ -73,9 +73,8 @@ internal partial class Module1
             at();
         }
 
-        // Bit 0 at offset 24 picks the direction. The clear branch hands bytes to kzy unchecked,
-        // while the set branch compares each returned byte count and stops at the first short one
-        // after calling a(3, 0).
+        // Bit 0 at offset 24 picks the direction. Each record goes with its name's text, not the
+        // CString pointer; the set branch stops at the first short read after calling a(3, 0).
         if ((*(int*)((byte*)archive + 24) & 1) == 0)
         {
             uint remaining = (uint)count;
@@ -86,7 +85,7 @@ internal partial class Module1
                 // size stays below 2^31. Larger arrays are moved in several passes.
                 uint chunk = remaining < 28256363u ? remaining : 28256363u;
                 uint size = chunk * 76u;
-                kzy(archive, (void*)cursor, size);
+                Ar.Records(archive, cursor, chunk, 76, 4);
                 remaining -= chunk;
                 cursor = (b09.b*)((byte*)cursor + size);
             }
@@ -99,7 +98,7 @@ internal partial class Module1
             {
                 uint chunk = remaining < 28256363u ? remaining : 28256363u;
                 uint size = chunk * 76u;
-                if (a(archive, (void*)cursor, size) != size)
+                if (Ar.Records(archive, cursor, chunk, 76, 4) != size)
                 {
                     a(3, (sbyte*)null);
                     break;
@@ -141,7 +140,7 @@ internal partial class Module1
                 // items.
                 uint chunk = remaining < 59652323u ? remaining : 59652323u;
                 uint size = chunk * 36u;
-                kzy(archive, (void*)cursor, size);
+                Ar.Records(archive, cursor, chunk, 36, 4);
                 remaining -= chunk;
                 cursor = (dum*)((byte*)cursor + size);
             }
@@ -154,7 +153,7 @@ internal partial class Module1
             {
                 uint chunk = remaining < 59652323u ? remaining : 59652323u;
                 uint size = chunk * 36u;
-                if (a(archive, (void*)cursor, size) != size)
+                if (Ar.Records(archive, cursor, chunk, 36, 4) != size)
                 {
                     a(3, (sbyte*)null);
                     break;

@@ -432,8 +432,8 @@ internal unsafe partial class Module1
 		uint chunk;
 		uint byteCount;
 		fle* current;
-		// Bit 0 of the archive word at offset 24 selects the branch. Clear passes each chunk to
-		// kzy; set passes it to a() and checks the returned length.
+		// Bit 0 of the archive word at offset 24 selects the branch: clear stores, set loads and
+		// checks the length. Each record goes with its name's text, not the CString pointer.
 		if ((1 & (*(int*)(((byte*)archive) + 24))) == 0)
 		{
 			remaining = (uint)count;
@@ -448,7 +448,7 @@ internal unsafe partial class Module1
 					else
 						chunk = 20648881;
 					byteCount = chunk * 104;
-					kzy(archive, (void*)current, byteCount);
+					Ar.Records(archive, current, chunk, 104, 8);
 					remaining -= chunk;
 					current = (fle*)(((byte*)current) + byteCount);
 				} while (remaining > 0);
@@ -467,7 +467,7 @@ internal unsafe partial class Module1
 					byteCount = chunk * 104;
 					// A transfer shorter than byteCount calls a(3, 0) and stops, so later entries
 					// are not touched.
-					if (a(archive, (void*)current, byteCount) != byteCount)
+					if (Ar.Records(archive, current, chunk, 104, 8) != byteCount)
 					{
 						a(3, (sbyte*)null);
 						break;
@@ -499,7 +499,7 @@ internal unsafe partial class Module1
 					else
 						chunk = 178956970;
 					byteCount = chunk * 12;
-					kzy(archive, (void*)current, byteCount);
+					Ar.Records(archive, current, chunk, 12, 8);
 					remaining -= chunk;
 					current = (dtn*)(((byte*)current) + byteCount);
 				} while (remaining > 0);
@@ -516,7 +516,7 @@ internal unsafe partial class Module1
 					else
 						chunk = 178956970;
 					byteCount = chunk * 12;
-					if (a(archive, (void*)current, byteCount) != byteCount)
+					if (Ar.Records(archive, current, chunk, 12, 8) != byteCount)
 					{
 						a(3, (sbyte*)null);
 						break;
@@ -548,7 +548,7 @@ internal unsafe partial class Module1
 					else
 						chunk = 21474836;
 					byteCount = chunk * 100;
-					kzy(archive, (void*)current, byteCount);
+					Ar.Records(archive, current, chunk, 100, 8);
 					remaining -= chunk;
 					current = (eak*)(((byte*)current) + byteCount);
 				} while (remaining > 0);
@@ -565,7 +565,7 @@ internal unsafe partial class Module1
 					else
 						chunk = 21474836;
 					byteCount = chunk * 100;
-					if (a(archive, (void*)current, byteCount) != byteCount)
+					if (Ar.Records(archive, current, chunk, 100, 8) != byteCount)
 					{
 						a(3, (sbyte*)null);
 						break;

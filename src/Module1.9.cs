@@ -1251,7 +1251,7 @@ internal partial class Module1
           e(kuv((acg*)self, 4283), 5);
           d(kuv((acg*)self, 4283), 1);
       }
-      a((acg*)((sbyte*)self + 264), e(*(int*)((sbyte*)self + 140) + 12));
+      a((acg*)((sbyte*)self + 264), e((dw9*)(*(int*)((sbyte*)self + 140) + 12)));
       g(self);
       *(int*)((sbyte*)self + 128) = 1;
       return 1;
@@ -1347,7 +1347,7 @@ internal partial class Module1
   internal static unsafe int j(de* self)
   {
       d((aas*)self);
-      a((acg*)((sbyte*)self + 264), e(*(int*)((sbyte*)self + 140) + 12));
+      a((acg*)((sbyte*)self + 264), e((dw9*)(*(int*)((sbyte*)self + 140) + 12)));
       h(self);
       i(self);
       *(int*)((sbyte*)self + 128) = 1;

@@ -455,7 +455,10 @@ internal partial class Module1
 		for (int i = 0; i < count; i++)
 		{
 			b09.b* key = a(rows, i);
-			b(key, (b09.b*)GetAt(entries, i));
+			fle* f = GetAt(entries, i); // the key from the network: name +4 (fle +8), kind +8 (fle +4), BSSID +24
+			khw((bjy*)((byte*)key + 4), (bjy*)((byte*)f + 8));
+			*(int*)((byte*)key + 8) = *(int*)((byte*)f + 4);
+			System.Buffer.MemoryCopy((byte*)f + 24, (byte*)key + 24, 6, 6);
 			a((asc*)self, 5u, i, e((dw9*)((byte*)key + 4)), 0u, 0u, 0, i);
 		}
 		kik((b09*)self, keep);

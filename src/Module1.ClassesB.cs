@@ -12,6 +12,10 @@ internal static unsafe class ClsB
 	public static readonly ClassTable Atw = new ClassTable { Name = "atw", Base = Lib.CComboBox };
 	public static readonly ClassTable Dco = new ClassTable { Name = "dco", Base = Lib.CWnd };
 	public static readonly ClassTable Cqr = new ClassTable { Name = "cqr", Base = Lib.CListCtrl };
+	public static readonly ClassTable C65 = new ClassTable { Name = "c65", Base = Lib.CButton };
+	public static readonly ClassTable Bm0 = new ClassTable { Name = "bm0", Base = Lib.CListCtrl };
+	public static readonly ClassTable Bfv = new ClassTable { Name = "bfv", Base = Lib.CWnd };
+	public static readonly ClassTable Dgt = new ClassTable { Name = "dgt", Base = Bfv };
 	public static int bew, bdv, bdw, bcu, bcr, bbs, bao, a9l, a9k, a9j, a8k;
 
 	static ClsB()
@@ -36,6 +40,14 @@ internal static unsafe class ClsB
 		Atw.V["Serialize"] = (s, a, b, c) => { Module1.Serialize((atw*)s, (fz*)a); return 0; };
 		Dco.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.a9j();
 		Cqr.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.a((cqr*)s);
+		C65.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bew();
+		C65.V["PreSubclassWindow"] = (s, a, b, c) => { Module1.d((c65*)s); return 0; };
+		C65.V["PreTranslateMessage"] = (s, a, b, c) => Module1.a((c65*)s, (b1j*)a);
+		Bm0.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bdv();
+		Bm0.V["PreSubclassWindow"] = (s, a, b, c) => { Module1.kkc((bm0*)s); return 0; };
+		Bm0.V["PreTranslateMessage"] = (s, a, b, c) => Module1.a((bm0*)s, (b1j*)a);
+		Bfv.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bcu();
+		Dgt.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bcr();
 	}
 
 	/// <summary>lParam as a CPoint.</summary>
@@ -59,6 +71,13 @@ internal partial class Module1
 		Maps.On(0x02A3, (s, w, l) => a((c65*)s, (uint)w, l)), // WM_MOUSELEAVE
 		Maps.On(0x0007, (s, w, l) => { b((c65*)s, (acg*)Mfc.FromHandle(w)); return 0; }), // WM_SETFOCUS
 		Maps.On(0x0008, (s, w, l) => { a((c65*)s, (acg*)Mfc.FromHandle(w)); return 0; }))); // WM_KILLFOCUS
+
+	/// <summary>c65 (176 bytes): +84 has a drop-down part, +144 pressed, +148 swallow a click, +156 default button, +168 hover.</summary>
+	internal static unsafe c65* Construct(c65* self)
+	{
+		Mfc.InitWnd((int)self, ClsB.C65);
+		return self;
+	}
 
 	/// <summary>The drop-down part: the square at the right end of the client area, as tall as the button.</summary>
 	internal static unsafe int a(c65* button, eu2 point)
@@ -87,6 +106,15 @@ internal partial class Module1
 		Mfc.Reflect(0x004E, (s, w, l) => { int r = 0; f((bm0*)s, (b32*)l, &r); return r; }, -12), // NM_CUSTOMDRAW
 		Maps.On(0x0100, (s, w, l) => { a((bm0*)s, (uint)w, (uint)l & 0xFFFF, (uint)l >> 16); return 0; }), // WM_KEYDOWN
 		Maps.On(0x020A, (s, w, l) => a((bm0*)s, (uint)(ushort)w, (short)(w >> 16), ClsB.Pt(l))))); // WM_MOUSEWHEEL
+
+	/// <summary>bm0 (104 bytes): +84 int, +88 column mode, +92 focused column, +96 font name, +100 the cell block bm0.d (148 bytes, text at +0).</summary>
+	internal static unsafe bm0* Construct(bm0* self)
+	{
+		Mfc.InitWnd((int)self, ClsB.Bm0);
+		kve((bjy*)((byte*)self + 96));
+		*(int*)((byte*)self + 100) = (int)Native.Alloc(148);
+		return self;
+	}
 
 	/// <summary>The cell's rect: LVM_GETSUBITEMRECT with LVIR_BOUNDS; sub-item 0 is cut to the first column's width.</summary>
 	internal static unsafe void a(bm0* list, bm0.d* item, aal* rect)
@@ -224,6 +252,19 @@ internal partial class Module1
 		Maps.On(0x000F, (s, w, l) => { kkg((dgt*)s); return 0; })));
 
 	internal static unsafe acv* bcv() => Rt.Make("bfv", 148, null, bcw());
+
+	/// <summary>bfv (148 bytes): +120/+124 values, +128/+132 positions now, +136/+140 their targets, +144 steps (0: 100). dgt (172) adds +168.</summary>
+	internal static unsafe bfv* Construct(bfv* self)
+	{
+		Mfc.InitWnd((int)self, ClsB.Bfv);
+		return self;
+	}
+
+	internal static unsafe dgt* Construct(dgt* self)
+	{
+		Mfc.InitWnd((int)self, ClsB.Dgt);
+		return self;
+	}
 
 	/// <summary>
 	/// OnCreate: the value area (+88) is the client rect, the bar area (+104) its lower half; the

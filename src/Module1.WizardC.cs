@@ -147,7 +147,7 @@ internal partial class Module1
 
 	internal static unsafe eyf* a6b() => (eyf*)Once(ref mapFg7, () => Maps.Make((int)a6h()));
 
-	internal static unsafe eyf* a7l() => (eyf*)Once(ref mapFo4, () => Maps.Make((int)bys()));
+	internal static unsafe eyf* a7l() => (eyf*)Once(ref mapFo4, () => Maps.Make((int)bys(), Maps.Command(0xE146, (s, w, l) => { e((fo4*)s); return 0; }))); // ID_HELP
 
 	// ---- egi: the wizard sheet ----
 

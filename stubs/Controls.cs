@@ -118,6 +118,7 @@ internal static unsafe class Controls
 	// ---- property sheet (PSM_*): kept on the sheet window; page changes go on to the sheet's CWnd
 	static int? Sheet(Wnd w, uint m, int wp, int lp)
 	{
+		if (w.Owner != 0 && Sheets.Is(w.Owner)) return null; // an MFC sheet: Sheets.Message answers
 		switch (m)
 		{
 			case 0x0470: w.Extra["wizbuttons"] = lp; return 0; // PSM_SETWIZBUTTONS

@@ -62,6 +62,39 @@ internal static unsafe class Ar
 		return (uint)got;
 	}
 
+	/// <summary>
+	/// SerializeElements of count records of size bytes holding a CString at offset text: the plain
+	/// bytes (the string's slot as 0), then the string as WriteString stores it. Returns the plain
+	/// bytes moved (count * size when whole).
+	/// </summary>
+	public static uint Records(fz* ar, void* items, uint count, int size, int text)
+	{
+		byte* rec = stackalloc byte[size];
+		for (uint i = 0; i < count; i++)
+		{
+			byte* p = (byte*)items + i * size;
+			if (!Loading(ar))
+			{
+				Buffer.MemoryCopy(p, rec, size, size);
+				*(int*)(rec + text) = 0;
+				Write(ar, rec, (uint)size);
+				Module1.WriteString(ar, (bjy*)(p + text));
+				continue;
+			}
+			if (Read(ar, rec, (uint)size) != size) return i * (uint)size;
+			*(int*)(rec + text) = *(int*)(p + text);
+			Buffer.MemoryCopy(rec, p, size, size);
+			uint n = Take<byte>(ar);
+			bool wide = false;
+			if (n == 0xFF && (n = Take<ushort>(ar)) == 0xFFFE) { wide = true; n = Take<byte>(ar); if (n == 0xFF) n = Take<ushort>(ar); }
+			if (n == 0xFFFF) n = Take<uint>(ar);
+			byte[] chars = new byte[wide ? n * 2 : n];
+			fixed (byte* c = chars) if (chars.Length != 0 && Read(ar, c, (uint)chars.Length) != chars.Length) throw new ArchiveException(3);
+			Cs.Set(p + text, wide ? System.Text.Encoding.Unicode.GetString(chars) : System.Text.Encoding.Latin1.GetString(chars));
+		}
+		return count * (uint)size;
+	}
+
 	public static void Put<T>(fz* ar, T v) where T : unmanaged => Write(ar, &v, (uint)sizeof(T));
 
 	public static T Take<T>(fz* ar) where T : unmanaged

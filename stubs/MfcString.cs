@@ -25,7 +25,7 @@ internal static unsafe class Cs
 		}
 	}
 
-	public static char* P(void* s) { char* p = *(char**)s; return p == null ? Nil : p; }
+	public static char* P(void* s) { char* p = (char*)*(int*)s; return p == null ? Nil : p; }
 
 	public static int Len(void* s) => *(int*)((byte*)P(s) - 12);
 
@@ -43,9 +43,9 @@ internal static unsafe class Cs
 
 	public static void Free(void* s)
 	{
-		char* p = *(char**)s;
+		char* p = (char*)*(int*)s;
 		if (p != null && p != nil) Native.Free((byte*)p - 16);
-		*(char**)s = Nil;
+		*(int*)s = (int)Nil;
 	}
 
 	/// <summary>Sets s to n characters at src (src may lie inside s's own buffer).</summary>
@@ -56,7 +56,7 @@ internal static unsafe class Cs
 		Buffer.MemoryCopy(src, p, n * 2, n * 2);
 		*(int*)((byte*)p - 12) = n;
 		Free(s);
-		*(char**)s = p;
+		*(int*)s = (int)p;
 	}
 
 	public static void Set(void* s, string t)
@@ -75,7 +75,7 @@ internal static unsafe class Cs
 		Buffer.MemoryCopy(p, q, n * 2 + 2, n * 2 + 2);
 		*(int*)((byte*)q - 12) = n;
 		Free(s);
-		*(char**)s = q;
+		*(int*)s = (int)q;
 		return q;
 	}
 
@@ -85,12 +85,12 @@ internal static unsafe class Cs
 internal partial class Module1
 {
 	/// <summary>CString::CString().</summary>
-	internal static unsafe void kve(bjy* s) => *(char**)s = Cs.Nil;
+	internal static unsafe void kve(bjy* s) => *(int*)s = (int)Cs.Nil;
 
 	/// <summary>CString copy constructor.</summary>
 	internal static unsafe void kcm(bjy* s, bjy* src)
 	{
-		*(char**)s = null;
+		*(int*)s = 0;
 		Cs.Set(s, Cs.P(src), Cs.Len(src));
 	}
 

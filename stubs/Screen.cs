@@ -158,9 +158,9 @@ internal static unsafe class Screen
 					int key = vk.TryGetValue(name, out int v) ? v : name.Length == 1 ? char.ToUpperInvariant(name[0]) : 0;
 					foreach (int h in held) User.Keys.Add(h);
 					Host.Focus = c.Handle;
-					Host.Send(c.Handle, 0x0100, key, 1);
+					Mfc.Input(c.Handle, 0x0100, key, 1);
 					Host.Pump();
-					Host.Send(c.Handle, 0x0101, key, unchecked((int)0xC0000001));
+					Mfc.Input(c.Handle, 0x0101, key, unchecked((int)0xC0000001));
 					foreach (int h in held) User.Keys.Remove(h);
 					break;
 				}

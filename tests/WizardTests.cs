@@ -1,0 +1,244 @@
+// Jobs J15-J17: the wizard sheet and its pages, the settings sub-dialogs on host pages, the network-key dialog.
+using System;
+using Xunit;
+
+public unsafe class WizardTests
+{
+	static egi* Wizard() => Module1.a((egi*)Module1.e(200u), 0u, null);
+
+	static b3d* Page(egi* w, int id, int kind, int included = 1)
+	{
+		b3d* p = Module1.a((b3d*)Module1.e(192u), id, (b3d.a)kind, (uint)Module1.HostTemplate, 0u, 0u, 0u);
+		*(int*)((byte*)p + 168) = included;
+		Module1.b(w, p);
+		return p;
+	}
+
+	static Wnd Item(int hwnd, int id) => Host.Get(Mfc.DlgItem(hwnd, id));
+
+	static Wnd Button(egi* w, int id) => Item(Mfc.Hwnd(w), id);
+
+	/// <summary>A click as the user's input loop makes it: the button, then the posted messages.</summary>
+	static void Click(Wnd b)
+	{
+		Controls.Click(b);
+		Host.Pump();
+	}
+
+	static void Type(int dlg, int id, string text)
+	{
+		Wnd c = Item(dlg, id);
+		char* t = Native.Text(text);
+		Host.Send(c.Handle, 0x000C, 0, (int)t);
+		Native.Free(t);
+		Controls.Command(c, 0x0300); // EN_CHANGE
+		Host.Pump();
+	}
+
+	static int Active(egi* w) => Sheets.Of((int)w).Active;
+
+	/// <summary>A host page of the given kind, outside any wizard, with its sub-dialog made by the page's own factory.</summary>
+	static int HostedSub(ClassTable kind, out eyn* host, bool create = true)
+	{
+		host = Module1.a((eyn*)null, kind, 1, (uint)Module1.HostTemplate);
+		int sub = Vt.Call((int)host, "CreateChild");
+		if (create) Module1.a((e25*)sub, *(int*)(sub + 84), (acg*)host);
+		return sub;
+	}
+
+	[Fact]
+	public void J15_Wizard_NextAndBackSkipExcludedPages()
+	{
+		T.Up();
+		egi* w = Wizard();
+		b3d* first = Page(w, 1, 2);
+		Page(w, 2, 2, included: 0);
+		Page(w, 3, 3);
+		Module1.b(first, 1);
+		Module1.ksm(w);
+		Assert.Equal(0, Active(w));
+		Assert.False(Button(w, Sheets.Back).Enabled);
+		Assert.True(Button(w, Sheets.Next).Enabled);
+		Click(Button(w, Sheets.Next));
+		Assert.Equal(2, Active(w));
+		Assert.True(Button(w, Sheets.Back).Enabled);
+		Assert.True(Button(w, Sheets.Finish).Visible);
+		Assert.False(Button(w, Sheets.Finish).Enabled);
+		Click(Button(w, Sheets.Back));
+		Assert.Equal(0, Active(w));
+	}
+
+	[Fact]
+	public void Wizard_CommandLinkPicksPageAndBackTarget()
+	{
+		T.Up();
+		egi* w = Wizard();
+		b3d* choice = (b3d*)Module1.a((aim*)null, 1, (uint)Module1.AimTemplate);
+		Module1.b(w, choice);
+		Module1.b(Page(w, 2, 2), 1);
+		Page(w, 3, 3);
+		Module1.b(choice, 1);
+		Module1.ksm(w);
+		Wnd link = Item(Mfc.Hwnd(choice), 4457);
+		Assert.True(link.Enabled);
+		Click(link);
+		Assert.Equal(1, Active(w));
+		Click(Button(w, Sheets.Next));
+		Assert.Equal(2, Active(w));
+		Click(Button(w, Sheets.Back));
+		Assert.Equal(0, Active(w));
+	}
+
+	[Theory]
+	[InlineData(0, 0x00000020)]
+	[InlineData(1, 0x01088000)]
+	[InlineData(2, 0x01004000)]
+	public void Wizard_StyleBitsByMode(int mode, int bits)
+	{
+		T.Up();
+		egi* w = Wizard();
+		*(int*)((byte*)w + 88) |= 0x0108C020;
+		Module1.a(w, (egi.a)mode, 7u, 8u);
+		Assert.Equal(bits, *(int*)((byte*)w + 88) & 0x0108C020);
+	}
+
+	[Fact]
+	public void J16_HostPage_SubDialogNameCheckAndModified()
+	{
+		T.Up();
+		egi* w = Wizard();
+		eyn* host = Module1.a((eyn*)null, Module1.TabC.i5, 1, (uint)Module1.HostTemplate);
+		Module1.e((bjy*)((byte*)host + 204), Native.Text("Home"));
+		Module1.b(w, (b3d*)host);
+		Page(w, 2, 3);
+		Module1.ksm(w);
+		int dlg = Mfc.Hwnd((void*)*(int*)((byte*)host + 224));
+		Assert.Equal("Home", Item(dlg, 4257).Text);
+		Assert.False(Item(dlg, 4284).Enabled);
+		Assert.False(Button(w, Sheets.Next).Enabled);
+		Click(Item(dlg, 4289));
+		Assert.True(Item(dlg, 4284).Enabled);
+		Assert.True(Button(w, Sheets.Next).Enabled);
+	}
+
+	[Fact]
+	public void SubDialog_ModifiedForwardedOnlyAfterInit()
+	{
+		T.Up();
+		int sub = HostedSub(Module1.TabC.i5, out eyn* host, create: false);
+		Module1.a((aas*)sub, 1);
+		Assert.Equal(0, Module1.l((b3d*)host));
+		Module1.a((e25*)sub, *(int*)(sub + 84), (acg*)host);
+		Type(Mfc.Hwnd((void*)sub), 4257, "Work");
+		Assert.Equal(1, Module1.l((b3d*)host));
+	}
+
+	[Theory]
+	[InlineData("qs", 4262, 4261, 4265)]
+	[InlineData("qs", 4263, 4264, 4266)]
+	[InlineData("esq", 4395, 4198, 4200)]
+	public void SubDialog_CheckBoxEnablesDependents(string kind, int check, int first, int second)
+	{
+		T.Up();
+		int dlg = Mfc.Hwnd((void*)HostedSub(kind == "qs" ? Module1.TabC.qs : Module1.TabC.esq, out _));
+		Click(Item(dlg, check));
+		Assert.True(Item(dlg, first).Enabled && Item(dlg, second).Enabled);
+		Click(Item(dlg, check));
+		Assert.False(Item(dlg, first).Enabled || Item(dlg, second).Enabled);
+		Assert.Equal(0, Item(dlg, check).Check);
+	}
+
+	[Fact]
+	public void SubDialog_ChangedWhenNameDiffers()
+	{
+		T.Up();
+		int sub = HostedSub(Module1.TabC.i5, out eyn* host, create: false);
+		Module1.e((bjy*)((byte*)host + 204), Native.Text("Home"));
+		Module1.e((bjy*)(sub + 156), Native.Text("Home"));
+		Assert.Equal(0, Vt.Call(sub, "IsChanged"));
+		Module1.e((bjy*)(sub + 156), Native.Text("Work"));
+		Assert.Equal(1, Vt.Call(sub, "IsChanged"));
+	}
+
+	/// <summary>Runs the network-key dialog with the user's steps, one per turn of its modal loop; the result.</summary>
+	static int RunKey(yw* key, params Action<int>[] steps)
+	{
+		Func<int, bool> old = Mfc.ModalLoop;
+		int n = 0;
+		Mfc.ModalLoop = h =>
+		{
+			if (n >= steps.Length) return false;
+			steps[n++](h);
+			Host.Pump();
+			return true;
+		};
+		try { return Module1.DoModal(key, 0); }
+		finally { Mfc.ModalLoop = old; }
+	}
+
+	static yw* Key(string stored, int enabled = 1)
+	{
+		char* k = stored == null ? null : Native.Text(stored);
+		return Module1.a((yw*)Native.Alloc(332), k, stored == null ? 0 : 1, enabled);
+	}
+
+	static int Masked(int dlg, int id) => Host.Send(Mfc.DlgItem(dlg, id), 0x00D2, 0, 0); // EM_GETPASSWORDCHAR
+
+	[Fact]
+	public void J17_NetworkKey_UnmaskTypeAndOk()
+	{
+		T.Up();
+		yw* key = Key(null);
+		int result = RunKey(key,
+			h => { Assert.Equal('*', Masked(h, 4067)); Assert.Equal('*', Masked(h, 4036)); Click(Item(h, 4056)); },
+			h => { Assert.Equal(0, Masked(h, 4067) | Masked(h, 4036)); Type(h, 4067, "secret12"); Type(h, 4036, "secret12"); },
+			h => Click(Item(h, 1)));
+		Assert.Equal(1, result);
+		Assert.Equal("secret12", new string(Module1.h(key)));
+	}
+
+	[Theory]
+	[InlineData("short", "short", 4067)]
+	[InlineData("secret12", "secret13", 4036)]
+	public void NetworkKey_BadKeyKeepsDialogAndFocusesEdit(string text, string again, int focused)
+	{
+		T.Up();
+		bool open = false;
+		int result = RunKey(Key(null),
+			h => { Type(h, 4067, text); Type(h, 4036, again); Click(Item(h, 1)); },
+			h => { open = Host.Get(h) != null; Assert.Equal(Mfc.DlgItem(h, focused), Host.Focus); Click(Item(h, 2)); });
+		Assert.True(open);
+		Assert.Equal(0, result);
+	}
+
+	[Fact]
+	public void NetworkKey_StoredKeyHidesEntryUntilRetyped()
+	{
+		T.Up();
+		RunKey(Key("storedkey"),
+			h => { Assert.False(Item(h, 4056).Enabled); Assert.False(Item(h, 4068).Visible || Item(h, 4035).Visible); Type(h, 4067, "newkey99"); },
+			h => { Assert.True(Item(h, 4056).Enabled); Assert.True(Item(h, 4068).Visible && Item(h, 4035).Visible); Assert.Equal("", Item(h, 4036).Text); });
+	}
+
+	[Fact]
+	public void NetworkKey_DisabledEditsOkWithoutCheck()
+	{
+		T.Up();
+		int result = RunKey(Key(null, enabled: 0),
+			h => { Assert.False(Item(h, 4067).Enabled || Item(h, 4036).Enabled); Click(Item(h, 1)); });
+		Assert.Equal(1, result);
+	}
+
+	[Theory]
+	[InlineData("0123456789abcdefABCDEF0123456789abcdef0123456789abcdef0123456789", 1)]
+	[InlineData("0123456789abcdefABCDEF0123456789abcdef0123456789abcdef012345678g", 0)]
+	[InlineData("12345678", 1)]
+	[InlineData("1234567", 0)]
+	[InlineData("123456789012345678901234567890123456789012345678901234567890123", 1)]
+	[InlineData("", 0)]
+	public void KeyRule_HexOrPassphrase(string key, int valid)
+	{
+		T.Up();
+		Assert.Equal(valid, Module1.r(Native.Text(key)));
+	}
+}
