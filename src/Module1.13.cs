@@ -147,14 +147,14 @@ internal partial class Module1 {
 
 	internal static unsafe uint* b(aij* array, int index) {
 		if (index >= 0 && index < *(int*)((byte*)array + 8))
-			return (uint*)(*(byte**)((byte*)array + 4) + index * 4);
+			return (uint*)(((byte*)*(int*)((byte*)array + 4)) + index * 4);
 		at();
 		return null;
 	}
 
 	internal static unsafe uint* a(aij* array, int index) {
 		if (index >= 0 && index < *(int*)((byte*)array + 8))
-			return (uint*)(*(byte**)((byte*)array + 4) + index * 4);
+			return (uint*)(((byte*)*(int*)((byte*)array + 4)) + index * 4);
 		at();
 		return null;
 	}
@@ -173,7 +173,7 @@ internal partial class Module1 {
 			else if (channel < 200u)
 				frequency = (channel + 1000u) * 5u;
 			else
-				frequency = (1256u - channel) * 5u;
+				frequency = (channel + 744u) * 5u; // 4.9 GHz: 5000 + 5 * (channel - 256)
 			return frequency;
 		}
 		return 0u;
@@ -274,13 +274,13 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe void a(bp0* stream, byte* data) {
-		a(*(xu**)((byte*)stream + 44), 0, -1);
+		a(((xu*)*(int*)((byte*)stream + 44)), 0, -1);
 	}
 
 	internal static unsafe xu* a(bp0* stream) {
-		a(*(xu**)((byte*)stream + 44), *(int*)((byte*)stream + 28), -1);
-		kvg(*(xu**)((byte*)stream + 44));
-		xu* buffer = *(xu**)((byte*)stream + 44);
+		a(((xu*)*(int*)((byte*)stream + 44)), *(int*)((byte*)stream + 28), -1);
+		kvg(((xu*)*(int*)((byte*)stream + 44)));
+		xu* buffer = ((xu*)*(int*)((byte*)stream + 44));
 		*(int*)((byte*)stream + 44) = 0;
 		*(int*)((byte*)stream + 32) = 0;
 		*(int*)((byte*)stream + 24) = 0;
@@ -483,7 +483,7 @@ internal partial class Module1 {
 				ady.a* ownItem = (ady.a*)own;
 				own = (a9n*)*(int*)own;
 				if (kvs((bjy*)((byte*)ownItem + 8), e((dw9*)((byte*)otherItem + 8))) != 0)
-					break;
+					return 0;
 			}
 			firstMatches = 1;
 		}
@@ -500,7 +500,7 @@ internal partial class Module1 {
 				ady.a* ownItem = (ady.a*)own;
 				own = (a9n*)*(int*)own;
 				if (kvs((bjy*)((byte*)ownItem + 8), e((dw9*)((byte*)otherItem + 8))) != 0)
-					break;
+					return 0;
 			}
 			secondMatches = 1;
 		}
@@ -524,10 +524,10 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe bjy* kfw(ady* list, a9n** position) {
-		ady.a* node = *(ady.a**)position;
+		ady.a* node = ((ady.a*)*(int*)(position));
 		if (node == null)
 			at();
-		*(a9n**)position = *(a9n**)node;
+		*(int*)(position) = (int)(((a9n*)*(int*)(node)));
 		return (bjy*)((byte*)node + 8);
 	}
 
@@ -578,8 +578,8 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe avf* koo(ro* list, a9n** position) {
-		ro.a* node = *(ro.a**)position;
-		*(a9n**)position = *(a9n**)node;
+		ro.a* node = ((ro.a*)*(int*)(position));
+		*(int*)(position) = (int)(((a9n*)*(int*)(node)));
 		return (avf*)((byte*)node + 8);
 	}
 
@@ -633,8 +633,8 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe c9v* koq(cp5* list, a9n** position) {
-		cp5.a* node = *(cp5.a**)position;
-		*(a9n**)position = *(a9n**)node;
+		cp5.a* node = ((cp5.a*)*(int*)(position));
+		*(int*)(position) = (int)(((a9n*)*(int*)(node)));
 		return (c9v*)((byte*)node + 8);
 	}
 
@@ -702,10 +702,10 @@ internal partial class Module1 {
 
 	internal static unsafe void kxy(bt7* list, bjy* text) {
 		c((dw9*)text);
-		a9n* node = *(a9n**)((byte*)list + 4);
+		a9n* node = ((a9n*)*(int*)((byte*)list + 4));
 		while (node != null) {
 			ady.a* item = (ady.a*)node;
-			node = *(a9n**)node;
+			node = ((a9n*)*(int*)(node));
 			a(text, (dw9*)((byte*)item + 8));
 			a(text, (dw9*)((byte*)list + 28));
 		}
@@ -722,14 +722,14 @@ internal partial class Module1 {
 
 	internal static unsafe void a(d98* array, int index, bjy* value) {
 		if (index >= 0 && index < *(int*)((byte*)array + 8))
-			khw((bjy*)(*(byte**)((byte*)array + 4) + index * 4), value);
+			khw((bjy*)(((byte*)*(int*)((byte*)array + 4)) + index * 4), value);
 		else
 			at();
 	}
 
 	internal static unsafe bjy* a(d98* array, int index) {
 		if (index >= 0 && index < *(int*)((byte*)array + 8))
-			return (bjy*)(*(byte**)((byte*)array + 4) + index * 4);
+			return (bjy*)(((byte*)*(int*)((byte*)array + 4)) + index * 4);
 		at();
 		return null;
 	}

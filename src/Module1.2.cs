@@ -160,7 +160,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe bos* ModuleStateEntry12()
 	{
-		return *(bos**)((nint)ax() + 12);
+		return ((bos*)*(int*)((nint)ax() + 12));
 	}
 
 	internal static unsafe void SplitIntoThree(bjy* source, char* delimiters, bjy* first, bjy* second, bjy* third)
@@ -192,7 +192,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe bjg* ModuleStateEntry4()
 	{
-		return *(bjg**)((nint)ax() + 4);
+		return ((bjg*)*(int*)((nint)ax() + 4));
 	}
 
 	internal static unsafe int IntField4(fc6* settings)
@@ -333,7 +333,7 @@ internal unsafe partial class Module1
 		{
 			return null;
 		}
-		return *(void**)((nint)obj + 4);
+		return ((void*)*(int*)((nint)obj + 4));
 	}
 
 	internal static unsafe int DeleteItem(atk* menu, uint position, uint flags)
@@ -384,7 +384,7 @@ internal unsafe partial class Module1
 		}
 		else
 		{
-			checkedHandle = *(void**)((nint)checkedBitmap + 4);
+			checkedHandle = ((void*)*(int*)((nint)checkedBitmap + 4));
 		}
 		if (uncheckedBitmap == null)
 		{
@@ -392,7 +392,7 @@ internal unsafe partial class Module1
 		}
 		else
 		{
-			uncheckedHandle = *(void**)((nint)uncheckedBitmap + 4);
+			uncheckedHandle = ((void*)*(int*)((nint)uncheckedBitmap + 4));
 		}
 		return a(*(int*)((nint)menu + 4), position, flags, (cph*)uncheckedHandle, (cph*)checkedHandle);
 	}
@@ -418,7 +418,7 @@ internal unsafe partial class Module1
 		{
 			return null;
 		}
-		return *(d4x**)((nint)window + 32);
+		return ((d4x*)*(int*)((nint)window + 32));
 	}
 
 	internal static unsafe void UpdateWindow(acg* window)
@@ -439,7 +439,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe dft* InitializeProxy(dft* proxy, c3c* container)
 	{
-		*(c3c**)proxy = container;
+		*(int*)(proxy) = (int)(container);
 		return proxy;
 	}
 
@@ -489,27 +489,27 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe b92* Begin(e1l* vector, b92* result)
 	{
-		bjy* first = *(bjy**)((nint)vector + 12);
+		bjy* first = ((bjy*)*(int*)((nint)vector + 12));
 		*(int*)result = 0;
-		if (first > *(bjy**)((nint)vector + 16))
+		if (first > ((bjy*)*(int*)((nint)vector + 16)))
 		{
 			am();
 		}
 		*(int*)result = *(int*)vector;
-		*(bjy**)((nint)result + 4) = first;
+		*(int*)((nint)result + 4) = (int)(first);
 		return result;
 	}
 
 	internal static unsafe b92* End(e1l* vector, b92* result)
 	{
-		bjy* last = *(bjy**)((nint)vector + 16);
+		bjy* last = ((bjy*)*(int*)((nint)vector + 16));
 		*(int*)result = 0;
-		if (*(bjy**)((nint)vector + 12) > last)
+		if (((bjy*)*(int*)((nint)vector + 12)) > last)
 		{
 			am();
 		}
 		*(int*)result = *(int*)vector;
-		*(bjy**)((nint)result + 4) = last;
+		*(int*)((nint)result + 4) = (int)(last);
 		return result;
 	}
 
@@ -584,9 +584,9 @@ internal unsafe partial class Module1
 			bzz();
 		}
 		bjy* storage = a((awt*)((nint)vector + 8), count);
-		*(bjy**)((nint)vector + 12) = storage;
-		*(bjy**)((nint)vector + 16) = storage;
-		*(bjy**)((nint)vector + 20) = (bjy*)((nint)storage + (int)count * 4);
+		*(int*)((nint)vector + 12) = (int)(storage);
+		*(int*)((nint)vector + 16) = (int)(storage);
+		*(int*)((nint)vector + 20) = (int)((bjy*)((nint)storage + (int)count * 4));
 		return true;
 	}
 
@@ -606,10 +606,10 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe void ReleaseStorage(e1l* vector)
 	{
-		bjy* first = *(bjy**)((nint)vector + 12);
+		bjy* first = ((bjy*)*(int*)((nint)vector + 12));
 		if (first != null)
 		{
-			bjy* last = *(bjy**)((nint)vector + 16);
+			bjy* last = ((bjy*)*(int*)((nint)vector + 16));
 			bjy* current = first;
 			while (current != last)
 			{
@@ -634,7 +634,7 @@ internal unsafe partial class Module1
 		{
 			if (memory != null)
 			{
-				*(bkl**)memory = owner;
+				*(int*)(memory) = (int)(owner);
 				proxy = (dft*)memory;
 			}
 			constructed = true;
@@ -646,7 +646,7 @@ internal unsafe partial class Module1
 				b((void*)memory, memory);
 			}
 		}
-		*(dft**)owner = proxy;
+		*(int*)(owner) = (int)(proxy);
 		return owner;
 	}
 
@@ -670,12 +670,12 @@ internal unsafe partial class Module1
 		*(int*)iterator = 0;
 		// The position must lie within start..end inclusive, so the end position is accepted. A
 		// null container also goes to am().
-		if (container == null || *(bjy**)((nint)container + 12) > position || position > *(bjy**)((nint)container + 16))
+		if (container == null || ((bjy*)*(int*)((nint)container + 12)) > position || position > ((bjy*)*(int*)((nint)container + 16)))
 		{
 			am();
 		}
 		*(int*)iterator = *(int*)container;
-		*(bjy**)((nint)iterator + 4) = position;
+		*(int*)((nint)iterator + 4) = (int)(position);
 		return iterator;
 	}
 
@@ -703,7 +703,7 @@ internal unsafe partial class Module1
 		{
 			if (memory != null)
 			{
-				*(a92**)memory = owner;
+				*(int*)(memory) = (int)(owner);
 				proxy = (dft*)memory;
 			}
 			constructed = true;
@@ -715,7 +715,7 @@ internal unsafe partial class Module1
 				b((void*)memory, memory);
 			}
 		}
-		*(dft**)owner = proxy;
+		*(int*)(owner) = (int)(proxy);
 		return owner;
 	}
 
@@ -732,12 +732,12 @@ internal unsafe partial class Module1
 	internal static unsafe ctt* InitializeIterator(ctt* iterator, bjy* position, c3c* container)
 	{
 		*(int*)iterator = 0;
-		if (container == null || *(bjy**)((nint)container + 12) > position || position > *(bjy**)((nint)container + 16))
+		if (container == null || ((bjy*)*(int*)((nint)container + 12)) > position || position > ((bjy*)*(int*)((nint)container + 16)))
 		{
 			am();
 		}
 		*(int*)iterator = *(int*)container;
-		*(bjy**)((nint)iterator + 4) = position;
+		*(int*)((nint)iterator + 4) = (int)(position);
 		return iterator;
 	}
 
@@ -834,7 +834,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe bjy* Dereference(bjy** position)
 	{
-		return *position;
+		return ((bjy*)*(int*)(position));
 	}
 
 	internal static unsafe j2* InitializeRangeTag(j2* tag, bjy** first, bjy** last)
@@ -924,7 +924,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe bjy* Dereference(bjy** position, dzl tag)
 	{
-		return *position;
+		return ((bjy*)*(int*)(position));
 	}
 
 	internal static unsafe bjy* CopyConstructTexts(bjy* first, bjy* last, bjy* dest, bqj allocator, ey7 category, cvz scalarTag)
@@ -990,7 +990,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe bos* ModuleStateEntry8()
 	{
-		return *(bos**)((nint)ax() + 8);
+		return ((bos*)*(int*)((nint)ax() + 8));
 	}
 
 	internal static unsafe dce* SetIcon(acg* window, dce* icon, int bigIcon)
@@ -1038,12 +1038,12 @@ internal unsafe partial class Module1
 
 	internal static unsafe void SetField180(esr* sheet, vn* value)
 	{
-		*(vn**)((nint)sheet + 180) = value;
+		*(int*)((nint)sheet + 180) = (int)(value);
 	}
 
 	internal static unsafe vn* Field180(esr* sheet)
 	{
-		return *(vn**)((nint)sheet + 180);
+		return ((vn*)*(int*)((nint)sheet + 180));
 	}
 
 	internal static unsafe void SetIntField172(esr* sheet, int value)

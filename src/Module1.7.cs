@@ -578,7 +578,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe cew* Unchecked(cew** iterator)
 	{
-		return *(cew**)iterator;
+		return ((cew*)*(int*)(iterator));
 	}
 
 	internal static unsafe j2* IteratorCategory(j2* self, cew** first, cew** last)
@@ -612,7 +612,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe acg** Unchecked(acg*** iterator)
 	{
-		return *(acg***)iterator;
+		return ((acg**)*(int*)((acg***)iterator));
 	}
 
 	internal static unsafe j2* IteratorCategory(j2* self, acg*** first, acg*** last)
@@ -754,7 +754,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe cew* Unchecked(cew** iterator, dzl tag)
 	{
-		return *(cew**)iterator;
+		return ((cew*)*(int*)(iterator));
 	}
 
 	/// <summary>
@@ -775,7 +775,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe acg** Unchecked(acg*** iterator, dzl tag)
 	{
-		return *(acg***)iterator;
+		return ((acg**)*(int*)((acg***)iterator));
 	}
 
 	internal static unsafe void FillCount(acg** dest, uint count, acg** value)

@@ -579,4 +579,7 @@ internal partial class Module1
 	}
 
 	internal static unsafe void a(dum* self) => kvk((bjy*)((byte*)self + 4));
+
+	/// <summary>dzf (24 bytes: +0 state, +4 CArray of bl2): the state given after a merge (M8:661, M9:349; it had bound to LoadBitmap).</summary>
+	internal static unsafe void a(dzf* self, int state) => *(int*)self = state;
 }

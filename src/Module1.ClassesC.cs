@@ -387,7 +387,7 @@ internal partial class Module1
 	/// <summary>Steps to the next element (the first after m); 0 when none is left whole.</summary>
 	internal static unsafe int n(eom* self)
 	{
-		byte* data = *(byte**)((byte*)self + 4);
+		byte* data = (byte*)*(int*)((byte*)self + 4);
 		int length = *(int*)((byte*)self + 8), at = *(int*)((byte*)self + 20);
 		int next = at < 0 ? 0 : at + 2 + data[at + 1];
 		if (data == null || next + 2 > length || next + 2 + data[next + 1] > length) return 0;
@@ -399,7 +399,7 @@ internal partial class Module1
 	internal static unsafe int l(eom* self)
 	{
 		int at = *(int*)((byte*)self + 20);
-		return at < 0 || at >= *(int*)((byte*)self + 8) ? -1 : (*(byte**)((byte*)self + 4))[at];
+		return at < 0 || at >= *(int*)((byte*)self + 8) ? -1 : ((byte*)*(int*)((byte*)self + 4))[at];
 	}
 
 	/// <summary>The current element's body as a NUL-terminated byte string (freed by s), or null.</summary>
@@ -407,7 +407,7 @@ internal partial class Module1
 	{
 		int at = *(int*)((byte*)self + 20);
 		if (at < 0 || at + 2 > *(int*)((byte*)self + 8)) return null;
-		byte* ie = *(byte**)((byte*)self + 4) + at;
+		byte* ie = (byte*)*(int*)((byte*)self + 4) + at;
 		sbyte* text = (sbyte*)Native.Alloc((uint)ie[1] + 1u);
 		for (int n = 0; n < ie[1]; n++) text[n] = (sbyte)ie[2 + n];
 		return text;

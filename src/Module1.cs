@@ -1296,7 +1296,7 @@ internal partial class Module1
 
 	internal static unsafe xq* Dereference(xq** pointer)
 	{
-		return *pointer;
+		return ((xq*)*(int*)(pointer));
 	}
 
 	internal static unsafe j2* InitializePair(j2* pair, xq** first, xq** second)
@@ -1378,6 +1378,6 @@ internal partial class Module1
 
 	internal static unsafe xq* Dereference(xq** pointer, dzl tag)
 	{
-		return *pointer;
+		return ((xq*)*(int*)(pointer));
 	}
 }

@@ -241,7 +241,7 @@ internal static unsafe partial class Mfc
 				for (int i = 0; i < n; i++) ((char*)lp)[i] = w.Text[i];
 				((char*)lp)[n] = '\0';
 				return n;
-			case 0x0084: return 1; // WM_NCHITTEST: HTCLIENT
+			case 0x0084: return Controls.Kind(w) == "static" && (w.Style & 0x100) == 0 ? -1 : 1; // WM_NCHITTEST: HTCLIENT; HTTRANSPARENT for a static without SS_NOTIFY
 			case 0x0010: Destroy(w.Handle); return 0; // WM_CLOSE
 		}
 		return 0;
