@@ -380,7 +380,7 @@ internal partial class Module1
 
 	/// <summary>Writes a binary value under the key.</summary>
 	internal static unsafe void a(bk4* key, bjy* name, byte* data, uint size) =>
-		*(int*)((byte*)key + 4) = a(*(apm**)((byte*)key + 8), e((dw9*)name), 0u, 3u, data, size);
+		*(int*)((byte*)key + 4) = a(((apm*)*(int*)((byte*)key + 8)), e((dw9*)name), 0u, 3u, data, size);
 
 	// ---- eom: 802.11 information elements; +4 data, +8 length, +20 current offset (-1 none) ----
 
@@ -445,7 +445,7 @@ internal partial class Module1
 	/// <summary>One bubble-sort step over the eve array (+4 ints, +8 count): items i and i+1 swap when out of order; 1 when swapped.</summary>
 	internal static unsafe int a(eve* list, int i)
 	{
-		int* v = *(int**)((byte*)list + 4);
+		int* v = ((int*)*(int*)((byte*)list + 4));
 		if (v[i] <= v[i + 1]) return 0;
 		(v[i], v[i + 1]) = (v[i + 1], v[i]);
 		return 1;

@@ -42,7 +42,7 @@ internal partial class Module1
 	/// <summary>Frees the result buffer.</summary>
 	internal static unsafe void f(ECN_COMMONAPP* item)
 	{
-		Native.Free(*(void**)((byte*)item + 12));
+		Native.Free(((void*)*(int*)((byte*)item + 12)));
 		*(int*)((byte*)item + 12) = 0;
 	}
 
@@ -102,15 +102,15 @@ internal partial class Module1
 	}
 
 	// duh's helpers: values named by a CString, kept per handle.
-	internal static unsafe uint b(int handle, bjy* name) => HandleProps.All.TryGetValue((handle, Native.Str(*(char**)name)), out uint v) ? v : 0u;
+	internal static unsafe uint b(int handle, bjy* name) => HandleProps.All.TryGetValue((handle, Native.Str(((char*)*(int*)(name)))), out uint v) ? v : 0u;
 
-	internal static unsafe int c(int handle, bjy* name) => HandleProps.All.Remove((handle, Native.Str(*(char**)name))) ? 1 : 0;
+	internal static unsafe int c(int handle, bjy* name) => HandleProps.All.Remove((handle, Native.Str(((char*)*(int*)(name))))) ? 1 : 0;
 
-	internal static unsafe byte a(int handle, bjy* name) => (byte)(HandleProps.All.ContainsKey((handle, Native.Str(*(char**)name))) ? 1 : 0);
+	internal static unsafe byte a(int handle, bjy* name) => (byte)(HandleProps.All.ContainsKey((handle, Native.Str(((char*)*(int*)(name))))) ? 1 : 0);
 
 	internal static unsafe int a(int handle, bjy* name, ushort low, ushort high)
 	{
-		HandleProps.All[(handle, Native.Str(*(char**)name))] = (uint)(high << 16 | low);
+		HandleProps.All[(handle, Native.Str(((char*)*(int*)(name))))] = (uint)(high << 16 | low);
 		return 1;
 	}
 }

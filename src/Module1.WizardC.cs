@@ -177,7 +177,7 @@ internal partial class Module1
 	internal static unsafe b3d* b(egi* self, int id)
 	{
 		int n = a(self, id);
-		return n < 0 ? null : *(b3d**)(*(int*)((byte*)self + 180) + n * 4);
+		return n < 0 ? null : ((b3d*)*(int*)(*(int*)((byte*)self + 180) + n * 4));
 	}
 
 	/// <summary>The index of the page whose ID (+160) is id, or -1.</summary>

@@ -13,12 +13,12 @@ internal partial class Module1
 	internal static unsafe void kun(D2B_COMMONAPP.c* it) => Tree.Dec(it, 45);
 
 	/// <summary>std::string::c_str.</summary>
-	internal static unsafe sbyte* a(PF1_COMMONAPP* s) => *(uint*)((byte*)s + 24) < 16u ? (sbyte*)s + 4 : *(sbyte**)((byte*)s + 4);
+	internal static unsafe sbyte* a(PF1_COMMONAPP* s) => *(uint*)((byte*)s + 24) < 16u ? (sbyte*)s + 4 : ((sbyte*)*(int*)((byte*)s + 4));
 
 	/// <summary>The destructor's work (_Tidy): the heap buffer goes, the string is empty.</summary>
 	internal static unsafe void b(PF1_COMMONAPP* s)
 	{
-		if (*(uint*)((byte*)s + 24) >= 16u) Native.Free(*(void**)((byte*)s + 4));
+		if (*(uint*)((byte*)s + 24) >= 16u) Native.Free(((void*)*(int*)((byte*)s + 4)));
 		*(int*)((byte*)s + 4) = 0;
 		*(int*)((byte*)s + 20) = 0;
 		*(int*)((byte*)s + 24) = 15;
@@ -34,7 +34,7 @@ internal partial class Module1
 		b(s);
 		if (n >= 16)
 		{
-			*(sbyte**)((byte*)s + 4) = copy;
+			*(int*)((byte*)s + 4) = (int)(copy);
 			*(int*)((byte*)s + 24) = n;
 		}
 		else

@@ -27,7 +27,7 @@ internal partial class Module1
 	/// <summary>_Eqrange: the pair {owner, lower bound, owner, upper bound}.</summary>
 	internal static unsafe void a(DV7_COMMONAPP* map, BN6_COMMONAPP* range, FD4_COMMONAPP.b* key)
 	{
-		int* r = (int*)range, head = *(int**)((byte*)map + 24);
+		int* r = (int*)range, head = ((int*)*(int*)((byte*)map + 24));
 		r[0] = r[2] = *(int*)map;
 		r[1] = Tree.Lbound((int)head, *(int*)key, 21);
 		r[3] = Trees.Ubound((int)head, *(int*)key, 21);

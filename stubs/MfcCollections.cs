@@ -123,11 +123,11 @@ internal static unsafe class StrMap
 	/// <summary>GetNextAssoc: pos -1 (BEFORE_START_POSITION) starts at the first association.</summary>
 	public static void Next(void* map, a9n** pos, bjy* key, void** value)
 	{
-		int* a = (int*)*pos == (int*)-1 ? (int*)((int*)map)[1] : (int*)*pos;
+		int* a = (int*)((a9n*)*(int*)(pos)) == (int*)-1 ? (int*)((int*)map)[1] : (int*)((a9n*)*(int*)(pos));
 		if (a == null) Module1.at();
 		Module1.khw(key, (bjy*)(a + 1));
-		*value = (void*)a[2];
-		*pos = (a9n*)a[0];
+		*(int*)(value) = (int)((void*)a[2]);
+		*(int*)(pos) = (int)((a9n*)a[0]);
 	}
 
 	public static void RemoveAll(void* map)

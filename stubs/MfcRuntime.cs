@@ -28,9 +28,9 @@ internal static unsafe class Rt
 		return (acv*)p;
 	}
 
-	public static string Name(acv* c) => c == null ? null : Native.Str(*(char**)c);
+	public static string Name(acv* c) => c == null ? null : Native.Str(((char*)*(int*)(c)));
 
-	public static acv* Base(acv* c) => c == null ? null : *(acv**)((byte*)c + 16);
+	public static acv* Base(acv* c) => c == null ? null : ((acv*)*(int*)((byte*)c + 16));
 
 	/// <summary>CRuntimeClass::CreateObject: 0 when the class is not DYNCREATE.</summary>
 	public static int Create(acv* c)
