@@ -13,8 +13,8 @@ internal partial class Module1
 			yr = T("yr", b3d), aim = T("aim", yr), fiq = T("fiq", yr), fan = T("fan", b3d),
 			i5 = T("i5", eyn), b25 = T("b25", eyn), qs = T("qs", eyn), esq = T("esq", eyn), dju = T("dju", eyn),
 			ai6 = T("ai6", Lib.CDialog), aas = T("aas", ai6), mg = T("mg", aas), a1l = T("a1l", mg), ai7 = T("ai7", mg),
-			dw = T("dw", mg), de = T("de", mg), a0q = T("a0q", mg), ade = T("ade", mg), cny = T("cny", aas), fg7 = T("fg7", mg),
-			fo4 = T("fo4", ClassesA.Crq), yw = T("yw", null), enf = T("enf", null), eay = T("eay", Lib.CWnd),
+			dw = T("dw", mg), de = T("de", mg), a0q = T("a0q", mg), ade = T("ade", mg),
+			fo4 = T("fo4", ClassesA.Crq), eay = T("eay", Lib.CWnd),
 			a5m = T("a5m", Lib.CStatic), ehv = T("ehv", Lib.CStatic), dnc = T("dnc", Lib.CWnd), fbk = T("fbk", Lib.CListBox), va = T("va", Lib.CWnd);
 
 		static TabC()

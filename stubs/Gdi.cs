@@ -9,7 +9,6 @@ internal sealed class GdiObj
 	public string Kind; // pen brush font bitmap dc icon cursor imagelist
 	public int A, B, C, Wnd, Level; // kind-specific values (size, colour, style); Wnd: a DC's window
 	public Dictionary<int, int> Sel = new Dictionary<int, int>(); // a DC's selected object by OBJ_ type
-	public List<int> Images = new List<int>();
 }
 
 internal static unsafe class Gdi

@@ -283,7 +283,6 @@ internal static partial class Lib
 	public static readonly ClassTable CEdit = new ClassTable { Name = "CEdit", Base = CWnd };
 	public static readonly ClassTable CListBox = new ClassTable { Name = "CListBox", Base = CWnd };
 	public static readonly ClassTable CComboBox = new ClassTable { Name = "CComboBox", Base = CWnd };
-	public static readonly ClassTable CComboBoxEx = new ClassTable { Name = "CComboBoxEx", Base = CComboBox };
 	public static readonly ClassTable CListCtrl = new ClassTable { Name = "CListCtrl", Base = CWnd };
 	public static readonly ClassTable CHeaderCtrl = new ClassTable { Name = "CHeaderCtrl", Base = CWnd };
 	public static readonly ClassTable CTabCtrl = new ClassTable { Name = "CTabCtrl", Base = CWnd };

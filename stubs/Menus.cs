@@ -5,7 +5,7 @@ using System.Collections.Generic;
 internal sealed class Menu
 {
 	public List<Item> Items = new List<Item>(); // Item.Id, Item.State = MF_* flags, Item.SubMenu
-	public int Default = -1, Checked, Unchecked;
+	public int Default = -1;
 }
 
 internal static unsafe class Menus
@@ -15,7 +15,6 @@ internal static unsafe class Menus
 	public static readonly Dictionary<int, List<(string Text, int Id, uint Flags, int Sub)>> Res = new Dictionary<int, List<(string, int, uint, int)>>();
 	static int next = 0x02000000;
 	/// <summary>The last TrackPopupMenu request: the menu and the command the screen picks (0 = none).</summary>
-	public static int Tracked, Pick;
 
 	public static int New()
 	{

@@ -28,7 +28,6 @@ internal static unsafe class Ar
 		return (fz*)p;
 	}
 
-	public static fz* Open(string path, bool load) => Make(load ? File.OpenRead(path) : File.Create(path), load);
 
 	/// <summary>The bytes written so far to a memory archive.</summary>
 	public static byte[] Bytes(fz* ar) => ((MemoryStream)Get(ar).S).ToArray();

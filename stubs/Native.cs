@@ -62,19 +62,6 @@ internal static unsafe class Native
 		}
 	}
 
-	internal static uint SizeOf(void* memory) => memory == null ? 0u : (uint)(*(int*)((byte*)memory - 8) - 8);
-
-	internal static void* Realloc(void* memory, uint size)
-	{
-		if (memory == null) return Alloc(size);
-		uint old = SizeOf(memory);
-		if (size <= old) return memory;
-		void* copy = Alloc(size);
-		Buffer.MemoryCopy(memory, copy, size, old);
-		Free(memory);
-		return copy;
-	}
-
 	/// <summary>A NUL-terminated UTF-16 copy of text in the region.</summary>
 	internal static char* Text(string text)
 	{

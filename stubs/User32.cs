@@ -10,7 +10,6 @@ internal static unsafe class User
 	public static readonly HashSet<int> Keys = new HashSet<int>();
 	/// <summary>The current cursor handle and the MessageBox calls made (caption, text, type).</summary>
 	public static int Cursor;
-	public static readonly List<(string Caption, string Text, uint Type)> Boxes = new List<(string, string, uint)>();
 
 	public static Wnd W(int h) => Host.Get(h);
 
@@ -83,8 +82,6 @@ internal partial class Module1
 
 	/// <summary>PostMessage.</summary>
 	internal static void b(int hwnd, uint msg, uint wp, int lp) => User.Post(hwnd, msg, (int)wp, lp);
-
-	internal static unsafe void b(int hwnd, uint msg, void* wp, int lp) => User.Post(hwnd, msg, (int)wp, lp);
 
 	internal static unsafe void b(int hwnd, uint msg, uint wp, void* lp) => User.Post(hwnd, msg, (int)wp, (int)lp);
 
