@@ -952,7 +952,7 @@ internal partial class Module1 {
                     int offset = start * 36;
                     int remaining = count;
                     do {
-                        a(*(int*)items + offset);
+                        a((dum*)(*(int*)items + offset)); // ~dum on each removed element
                         offset = offset + 36;
                     } while ((uint) --remaining > 0u);
                 }

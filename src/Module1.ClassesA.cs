@@ -38,7 +38,7 @@ internal static unsafe class ClassesA
 		Esr.V["Destroy"] = (s, a, b, c) => { Module1.DestroyText((d3w*)(s + 184)); return 0; };
 		B3k.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.blu();
 		B3k.V["DoDataExchange"] = (s, a, b, c) => { Module1.a((b3k*)s, (fsw*)a); return 0; };
-		B3k.V["OnSetActive"] = (s, a, b, c) => Module1.g((b3k*)s);
+		B3k.V["OnKillActive"] = (s, a, b, c) => Module1.g((b3k*)s);
 		Bdk.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bhv();
 		Bdk.V["DoDataExchange"] = (s, a, b, c) => { Module1.a((bdk*)s, (fsw*)a); return 0; };
 		Axr.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("axr", 2244, null, Module1.GetWaitDialogBaseClass());
@@ -123,10 +123,10 @@ internal partial class Module1
 	internal static unsafe eyf* b8v() => (eyf*)(mBjg != 0 ? mBjg : mBjg = Maps.Make(Mfc.Map(Lib.CWinApp)));
 
 	internal static unsafe eyf* bmw() => (eyf*)(mZ6 != 0 ? mZ6 : mZ6 = Maps.Make(Mfc.Map(Lib.CWnd),
-		Maps.On(0x0201, (s, w, l) => { a((z6*)s, (uint)w, default(eu2)); return 0; })));
+		Maps.On(0x0201, (s, w, l) => { a((z6*)s, (uint)w, ClsB.Pt(l)); return 0; })));
 
 	internal static unsafe eyf* bmt() => (eyf*)(mCnx != 0 ? mCnx : mCnx = Maps.Make((int)bmw(),
-		Maps.On(0x0201, (s, w, l) => { a((cnx*)s, (uint)w, default(eu2)); return 0; })));
+		Maps.On(0x0201, (s, w, l) => { a((cnx*)s, (uint)w, ClsB.Pt(l)); return 0; })));
 
 	internal static unsafe eyf* b4s() => (eyf*)(mCii != 0 ? mCii : mCii = Maps.Make(Mfc.Map(Lib.CTabCtrl)));
 

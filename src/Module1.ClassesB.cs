@@ -300,8 +300,7 @@ internal partial class Module1
 	internal static unsafe eyf* bbs() => (eyf*)(ClsB.bbs != 0 ? ClsB.bbs : ClsB.bbs = Maps.Make(Mfc.Map(Lib.CWnd),
 		Maps.On(0x0001, (s, w, l) => a((ci7*)s, (bnc*)l)), // WM_CREATE
 		Maps.On(0x0002, (s, w, l) => { f((ci7*)s); return 0; }), // WM_DESTROY
-		Maps.On(37778, (s, w, l) => k((ci7*)s, (uint)w, l)), // start scan
-		Maps.On(37779, (s, w, l) => c((ci7*)s, (uint)w, l)))); // stop scan
+		Maps.On(37779, (s, w, l) => c((ci7*)s, (uint)w, l)))); // stop scan (the files hold no handler for the start, 37778)
 
 	/// <summary>Constructor (236 bytes): a CWnd; the lists at +92, +136, +160, +184 start empty.</summary>
 	internal static unsafe ci7* k(ci7* self)
@@ -317,13 +316,6 @@ internal partial class Module1
 		*(int*)((byte*)self + 32) = w.Handle;
 		Host.Send(w.Handle, 0x0001, 0, 0);
 		return w.Handle;
-	}
-
-	/// <summary>Start handler: a new scan clears the closing flag set by the stop handler (the scan itself has no code in the files).</summary>
-	internal static unsafe int k(ci7* self, uint wParam, int lParam)
-	{
-		*(int*)((byte*)self + 220) = 0;
-		return 0;
 	}
 
 	/// <summary>Runs after the stop handler has recorded its event; the files give it no further work.</summary>

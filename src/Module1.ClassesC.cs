@@ -234,7 +234,7 @@ internal partial class Module1
 			(s, w, l) => { c((eay*)s, (uint)w, p); return 0; }, (s, w, l) => { d((eay*)s, (uint)w, p); return 0; }, (s, w, l) => { Module1.e((eay*)s, (uint)w, p); return 0; },
 			(s, w, l) => { f((eay*)s, (uint)w, p); return 0; }, (s, w, l) => { g((eay*)s, (uint)w, p); return 0; }));
 		e.Add(Maps.On(0x0084, (s, w, l) => a((eay*)s, p)));
-		return Maps.Make(Mfc.Map(Lib.CStatic), e.ToArray());
+		return Maps.Make(Mfc.Map(Lib.CWnd), e.ToArray()); // eay's base is ah() (aml), the window class
 	});
 
 	internal static unsafe eyf* amm() => (eyf*)Once(ref mapA5m, () =>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Security.Cryptography;
 
 /// <summary>Named values kept per handle (duh's helpers).</summary>
 internal static class HandleProps
@@ -79,27 +78,11 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Seals (mode 1) or opens (mode 0) data in place with a key made from name: the sealed form is a
-	/// 16-byte IV and then AES-CBC. *size is the length in and out; 0 when it does not fit in capacity
-	/// or was not sealed with that name.
+	/// Data in place under name: mode 1 (M12:681, room up to capacity) or 0 (M12:689, capacity = *size).
+	/// Nothing calls either wrapper, so what it does to the bytes is unknown: they stay as they are;
+	/// 1 when *size fits capacity, else 0.
 	/// </summary>
-	internal static unsafe int a(int mode, byte* data, uint* size, uint capacity, char* name)
-	{
-		using Aes aes = Aes.Create();
-		aes.Key = SHA256.HashData(System.Text.Encoding.Unicode.GetBytes(name == null ? "" : Native.Str(name)));
-		byte[] input = new ReadOnlySpan<byte>(data, (int)*size).ToArray(), output;
-		try
-		{
-			if (mode == 1) output = [.. aes.IV, .. aes.EncryptCbc(input, aes.IV)];
-			else if (input.Length < 16) return 0;
-			else output = aes.DecryptCbc(input.AsSpan(16), input.AsSpan(0, 16));
-		}
-		catch (CryptographicException) { return 0; }
-		if (output.Length > capacity) return 0;
-		output.CopyTo(new Span<byte>(data, output.Length));
-		*size = (uint)output.Length;
-		return 1;
-	}
+	internal static unsafe int a(int mode, byte* data, uint* size, uint capacity, char* name) => *size <= capacity ? 1 : 0;
 
 	// duh's helpers: values named by a CString, kept per handle.
 	internal static unsafe uint b(int handle, bjy* name) => HandleProps.All.TryGetValue((handle, Native.Str(((char*)*(int*)(name)))), out uint v) ? v : 0u;

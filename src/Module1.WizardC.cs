@@ -12,22 +12,25 @@ internal partial class Module1
 		public static readonly ClassTable egi = T("egi", Lib.CPropertySheet), b3d = T("b3d", Lib.CPropertyPage), eyn = T("eyn", b3d),
 			yr = T("yr", b3d), aim = T("aim", yr), fiq = T("fiq", yr), fan = T("fan", b3d),
 			i5 = T("i5", eyn), b25 = T("b25", eyn), qs = T("qs", eyn), esq = T("esq", eyn), dju = T("dju", eyn),
-			ai6 = T("ai6", Lib.CDialog), aas = T("aas", ai6), mg = T("mg", aas), a1l = T("a1l", mg), ai7 = T("ai7", mg),
+			aas = T("aas", Lib.CDialog), mg = T("mg", aas), a1l = T("a1l", mg), ai7 = T("ai7", mg),
 			dw = T("dw", mg), de = T("de", mg), a0q = T("a0q", mg), ade = T("ade", mg),
 			fo4 = T("fo4", ClassesA.Crq), eay = T("eay", Lib.CWnd),
 			a5m = T("a5m", Lib.CStatic), ehv = T("ehv", Lib.CStatic), dnc = T("dnc", Lib.CWnd), fbk = T("fbk", Lib.CListBox), va = T("va", Lib.CWnd);
 
 		static TabC()
 		{
-			Set(egi, "GetRuntimeClass", s => (int)ac8(), "GetMessageMap", s => (int)ac7(), "DoModal", s => ksm((egi*)s), "Destroy", s => { d((egi*)s); return 0; });
+			Set(egi, "GetRuntimeClass", s => (int)ac8(), "GetMessageMap", s => (int)ac7(), "DoModal", s => ksm((egi*)s));
 			Set(b3d, "GetRuntimeClass", s => (int)ac3(), "GetMessageMap", s => (int)ac2(), "OnSetActive", s => g((b3d*)s), "OnWizardNext", s => d((b3d*)s), "OnWizardBack", s => e((b3d*)s), "OnQueryCancel", s => ksp((B3D_COMMONAPP*)s));
 			b3d.V["DoDataExchange"] = (s, x, y, z) => { a((b3d*)s, (fsw*)x); return 0; };
 			eyn.V["GetRuntimeClass"] = (s, x, y, z) => (int)at7();
 			eyn.V["DoDataExchange"] = (s, x, y, z) => { a((eyn*)s, (fsw*)x); return 0; };
-			Set(eyn, "OnInitDialog", s => InitHost((eyn*)s), "OnKillActive", s => { l((eyn*)s); return 1; });
+			Set(eyn, "OnInitDialog", s => InitHost((eyn*)s));
 			Set(yr, "GetRuntimeClass", s => (int)afi(), "GetMessageMap", s => (int)afh(), "OnSetActive", s => d((yr*)s));
 			Set(aim, "GetRuntimeClass", s => (int)RtC("aim", afi()), "GetMessageMap", s => (int)afe(), "OnSetActive", s => ksg((aim*)s));
 			Set(fiq, "GetRuntimeClass", s => (int)RtC("fiq", afi()), "GetMessageMap", s => (int)afb(), "OnSetActive", s => d((fiq*)s));
+			yr.V["DoDataExchange"] = (s, x, y, z) => { a((yr*)s, (fsw*)x); return 0; };
+			aim.V["DoDataExchange"] = (s, x, y, z) => { a((aim*)s, (fsw*)x); return 0; };
+			fiq.V["DoDataExchange"] = (s, x, y, z) => { a((fiq*)s, (fsw*)x); return 0; };
 			Set(fan, "GetRuntimeClass", s => (int)RtC("fan", ac3()), "GetMessageMap", s => (int)ant());
 			fan.V["DoDataExchange"] = (s, x, y, z) => { a((fan*)s, (fsw*)x); return 0; };
 			// The host pages: the factory of each sub-dialog, the map, and OnSetActive/OnKillActive where the files hold them.
@@ -36,8 +39,14 @@ internal partial class Module1
 			Set(qs, "GetRuntimeClass", s => (int)RtC("qs", at7()), "GetMessageMap", s => (int)ahj(), "CreateChild", s => (int)a((qs*)s));
 			Set(esq, "GetRuntimeClass", s => (int)RtC("esq", at7()), "GetMessageMap", s => (int)agi(), "CreateChild", s => (int)c((esq*)s), "OnSetActive", s => ksc((esq*)s), "OnKillActive", s => ksb((esq*)s));
 			Set(dju, "GetRuntimeClass", s => (int)RtC("dju", at7()), "GetMessageMap", s => (int)aea(), "CreateChild", s => (int)a((dju*)s));
-			Set(ai6, "GetRuntimeClass", s => (int)RtC("ai6", aw()), "OnInitDialog", s => { b((ai6*)s); return 1; });
-			Set(aas, "GetRuntimeClass", s => (int)a6l(), "GetMessageMap", s => (int)a6k(), "OnInitDialog", s => d((aas*)s), "IsChanged", s => g((aas*)s));
+			i5.V["DoDataExchange"] = (s, x, y, z) => { a((i5*)s, (fsw*)x); return 0; };
+			b25.V["DoDataExchange"] = (s, x, y, z) => { a((b25*)s, (fsw*)x); return 0; };
+			qs.V["DoDataExchange"] = (s, x, y, z) => { a((qs*)s, (fsw*)x); return 0; };
+			esq.V["DoDataExchange"] = (s, x, y, z) => { a((esq*)s, (fsw*)x); return 0; };
+			dju.V["DoDataExchange"] = (s, x, y, z) => { a((dju*)s, (fsw*)x); return 0; };
+			// c and knn: aas's two empty overrides, read as OnOK and OnCancel (the child dialog stays on Enter and Esc).
+			Set(aas, "GetRuntimeClass", s => (int)a6l(), "GetMessageMap", s => (int)a6k(), "OnInitDialog", s => d((aas*)s), "IsChanged", s => g((aas*)s),
+				"OnOK", s => { c((aas*)s); return 0; }, "OnCancel", s => { knn((aas*)s); return 0; });
 			aas.V["DoDataExchange"] = (s, x, y, z) => { a((aas*)s, (fsw*)x); return 0; };
 			Set(mg, "GetRuntimeClass", s => (int)a6i(), "GetMessageMap", s => (int)a6h());
 			mg.V["DoDataExchange"] = (s, x, y, z) => { a((mg*)s, (fsw*)x); return 0; };
@@ -53,7 +62,7 @@ internal partial class Module1
 			a0q.V["DoDataExchange"] = (s, x, y, z) => { a((a0q*)s, (fsw*)x); return 0; };
 			Set(ade, "GetRuntimeClass", s => (int)RtC("ade", a6i()), "GetMessageMap", s => (int)a55());
 			ade.V["DoDataExchange"] = (s, x, y, z) => { a((ade*)s, (fsw*)x); return 0; };
-			Set(fo4, "GetMessageMap", s => (int)a7l(), "OnSetActive", s => f((fo4*)s), "Destroy", s => { knf((fo4*)s); return 0; });
+			Set(fo4, "GetMessageMap", s => (int)a7l(), "OnKillActive", s => f((fo4*)s), "Destroy", s => { knf((fo4*)s); return 0; });
 			fo4.V["DoDataExchange"] = (s, x, y, z) => { a((fo4*)s, (fsw*)x); return 0; };
 			Set(eay, "GetMessageMap", s => (int)amj());
 			Set(a5m, "GetMessageMap", s => (int)amm());
@@ -83,7 +92,7 @@ internal partial class Module1
 
 	internal static unsafe acv* at7() => Rt.Make("eyn", 228, null, ac3());
 
-	internal static unsafe acv* a6l() => Rt.Make("aas", 176, null, RtC("ai6", aw()));
+	internal static unsafe acv* a6l() => Rt.Make("aas", 176, null, aw());
 
 	internal static unsafe acv* a6i() => Rt.Make("mg", 180, null, a6l());
 
@@ -92,13 +101,13 @@ internal partial class Module1
 
 	static int Once(ref int map, Func<int> make) => map != 0 ? map : map = make();
 
-	internal static unsafe eyf* ac7() => (eyf*)Once(ref mapEgi, () => Maps.Make(Mfc.Map(Lib.CPropertySheet), Maps.On(0x0001, (s, w, l) => a((egi*)s, (bnc*)l))));
+	internal static unsafe eyf* ac7() => (eyf*)Once(ref mapEgi, () => Maps.Make(Mfc.Map(Lib.CPropertySheet), Maps.On(0x0001, (s, w, l) => a((egi*)s, (bnc*)l)),
+		Maps.On(0x0002, (s, w, l) => { d((egi*)s); return 0; })));
 
 	internal static unsafe eyf* ac2() => (eyf*)Once(ref mapB3d, () => Maps.Make(Mfc.Map(Lib.CPropertyPage), Maps.On(0x0001, (s, w, l) => a((B3D_COMMONAPP*)s, (BSD_COMMONAPP*)l))));
 
-	internal static unsafe eyf* afh() => (eyf*)Once(ref mapYr, () => Maps.Make((int)ac2(),
-		// NM_CLICK (-2) on a command link; the handler always leaves it unhandled.
-		new MapEntry { Msg = 0x004E, Code = -2, First = 0, Last = 0xFFFF, Run = (s, w, l) => { int h = 0; a((yr*)s, (b32*)l, &h); return h; } }));
+	/// <summary>yr's notify handler a(yr*, b32*, int*) and kse stay unmapped: the files give neither control nor code.</summary>
+	internal static unsafe eyf* afh() => (eyf*)Once(ref mapYr, () => Maps.Make((int)ac2()));
 
 	internal static unsafe eyf* afe() => (eyf*)Once(ref mapAim, () => Maps.Make((int)afh(), Maps.Command(4457, (s, w, l) => { ksh((aim*)s); return 0; })));
 
@@ -120,23 +129,32 @@ internal partial class Module1
 
 	internal static unsafe eyf* a6h() => (eyf*)Once(ref mapMg, () => Maps.Make((int)a6k()));
 
-	/// <summary>EN_CHANGE of the name edit 4257 marks every kind modified (the handlers that only forward).</summary>
-	static MapEntry Name4257(Action<int> run) => Maps.Command(4257, (s, w, l) => { run(s); return 0; }, 0x0300);
+	/// <summary>
+	/// EN_CHANGE of an edit the exchange binds: the handlers that only forward "modified" (their
+	/// bodies are one, so which sits on which edit does not matter).
+	/// </summary>
+	static MapEntry Changed(int id, Action<int> run) => Maps.Command(id, (s, w, l) => { run(s); return 0; }, 0x0300);
 
-	internal static unsafe eyf* a5w() => (eyf*)Once(ref mapA1l, () => Maps.Make((int)a6h(), Name4257(s => kob((a1l*)s)),
+	static MapEntry Name4257(Action<int> run) => Changed(4257, run);
+
+	internal static unsafe eyf* a5w() => (eyf*)Once(ref mapA1l, () => Maps.Make((int)a6h(), Name4257(s => kob((a1l*)s)), Changed(4284, s => koc((a1l*)s)),
 		Maps.Command(4289, (s, w, l) => { g((a1l*)s); a((aas*)s, 1); return 0; })));
 
-	internal static unsafe eyf* a52() => (eyf*)Once(ref mapAi7, () => Maps.Make((int)a6h(), Name4257(s => knx((ai7*)s))));
+	internal static unsafe eyf* a52() => (eyf*)Once(ref mapAi7, () => Maps.Make((int)a6h(), Name4257(s => knx((ai7*)s)), Changed(4260, s => kny((ai7*)s))));
 
 	internal static unsafe eyf* a5z() => (eyf*)Once(ref mapDw, () => Maps.Make((int)a6h(), Name4257(s => koa((dw*)s)),
 		Maps.Command(4262, (s, w, l) => { c((dw*)s); return 0; }), Maps.Command(4263, (s, w, l) => { knz((dw*)s); return 0; })));
 
 	internal static unsafe eyf* a5q() => (eyf*)Once(ref mapDe, () => Maps.Make((int)a6h(), Name4257(s => d((de*)s)),
+		Changed(4392, s => c((de*)s)), Changed(4198, s => kog((de*)s)), Changed(4200, s => koh((de*)s)),
 		Maps.Command(4395, (s, w, l) => { h((de*)s); a((aas*)s, 1); return 0; })));
 
-	internal static unsafe eyf* a58() => (eyf*)Once(ref mapA0q, () => Maps.Make((int)a6h(), Name4257(s => c((a0q*)s))));
+	/// <summary>a0q: seven such handlers for six edits and two check boxes; knu stays unmapped.</summary>
+	internal static unsafe eyf* a58() => (eyf*)Once(ref mapA0q, () => Maps.Make((int)a6h(), Name4257(s => c((a0q*)s)),
+		Changed(4254, s => d((a0q*)s)), Changed(4252, s => e((a0q*)s)), Changed(4443, s => f((a0q*)s)), Changed(4450, s => g((a0q*)s)), Changed(4452, s => knt((a0q*)s))));
 
-	internal static unsafe eyf* a55() => (eyf*)Once(ref mapAde, () => Maps.Make((int)a6h(), Name4257(s => c((ade*)s))));
+	internal static unsafe eyf* a55() => (eyf*)Once(ref mapAde, () => Maps.Make((int)a6h(), Name4257(s => c((ade*)s)),
+		Changed(4255, s => knv((ade*)s)), Changed(4256, s => knw((ade*)s))));
 
 	internal static unsafe eyf* a5t() => (eyf*)Once(ref mapDtf, () => Maps.Make(Mfc.Map(Lib.CDialog), Maps.Command(4288, (s, w, l) => { d((dtf*)s); return 0; })));
 
@@ -147,13 +165,14 @@ internal partial class Module1
 
 	internal static unsafe eyf* a6b() => (eyf*)Once(ref mapFg7, () => Maps.Make((int)a6h()));
 
-	internal static unsafe eyf* a7l() => (eyf*)Once(ref mapFo4, () => Maps.Make((int)bys(), Maps.Command(0xE146, (s, w, l) => { e((fo4*)s); return 0; }))); // ID_HELP
+	internal static unsafe eyf* a7l() => (eyf*)Once(ref mapFo4, () => Maps.Make((int)bys(), Maps.On(0x0002, (s, w, l) => { b((fo4*)s); return 0; }),
+		Maps.Command(0xE146, (s, w, l) => { e((fo4*)s); return 0; }))); // WM_DESTROY, ID_HELP
 
 	// ---- egi: the wizard sheet ----
 
 	/// <summary>
 	/// Constructor (not in the files): the library sheet, the page array at +176 (CPtrArray, 20 bytes),
-	/// no first page (+196 -1), then c(egi*) clears the list and sets the Wizard97 mode.
+	/// +196 the first page's index (0; ksq gives it no Back), then c(egi*) clears the list and sets the Wizard97 mode.
 	/// </summary>
 	internal static unsafe egi* a(egi* self, uint captionId, acg* parent)
 	{
@@ -222,7 +241,7 @@ internal partial class Module1
 	/// <summary>OnSetActive: the library's, then the wizard buttons for the page's position.</summary>
 	internal static unsafe int g(b3d* self)
 	{
-		int result = e((cve*)self);
+		int result = f((cve*)self);
 		ksq((B3D_COMMONAPP*)self);
 		return result;
 	}
@@ -389,7 +408,7 @@ internal partial class Module1
 		return self;
 	}
 
-	/// <summary>fo4's refresh before activation and on its command: the files show no state it reads.</summary>
+	/// <summary>fo4's step on activation and on destroy (f, b): the files show no state it reads.</summary>
 	internal static unsafe void g(fo4* self)
 	{
 	}

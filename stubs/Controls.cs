@@ -85,7 +85,7 @@ internal static unsafe class Controls
 	{
 		switch (m)
 		{
-			case 0x000C: w.Text = Str(lp) ?? ""; if (Kind(w) == "edit") w.Extra["modified"] = 1; return 1; // WM_SETTEXT
+			case 0x000C: w.Text = Str(lp) ?? ""; if (Kind(w) == "edit") w.Extra["modified"] = 0; return 1; // WM_SETTEXT (clears an edit's modify flag)
 			case 0x000D: return Copy(w.Text, lp, wp); // WM_GETTEXT
 			case 0x000E: return w.Text.Length; // WM_GETTEXTLENGTH
 			case 0x000B: w.Extra["redraw"] = wp; return 0; // WM_SETREDRAW
@@ -141,15 +141,15 @@ internal static unsafe class Controls
 		if (combo) m = m switch
 		{
 			0x143 => 0x180, 0x144 => 0x182, 0x146 => 0x18B, 0x147 => 0x188, 0x148 => 0x189, 0x149 => 0x18A, 0x14A => 0x181,
-			0x14B => 0x184, 0x14C => 0x18F, 0x14E => 0x186, 0x150 => 0x199, 0x151 => 0x19A, 0x153 => 0x1A0, 0x154 => 0x1A1, 0x158 => 0x1A2, _ => m
+			0x14B => 0x184, 0x14C => 0x18F, 0x14D => 0x18C, 0x14E => 0x186, 0x150 => 0x199, 0x151 => 0x19A, 0x153 => 0x1A0, 0x154 => 0x1A1, 0x158 => 0x1A2, _ => m
 		};
 		switch (m)
 		{
-			case 0x180: it.Add(new Item { Text = Str(lp) ?? "", Height = X(w, "itemheight", 16) }); return it.Count - 1; // ADDSTRING
+			case 0x180: it.Add(new Item { Text = Str(lp) ?? "", Height = Measure(w, it.Count, lp, combo) }); return it.Count - 1; // ADDSTRING
 			case 0x181: // INSERTSTRING
 				{
 					int at = wp < 0 || wp > it.Count ? it.Count : wp;
-					it.Insert(at, new Item { Text = Str(lp) ?? "", Height = X(w, "itemheight", 16) });
+					it.Insert(at, new Item { Text = Str(lp) ?? "", Height = Measure(w, at, lp, combo) });
 					if (w.Sel >= at) w.Sel++;
 					return at;
 				}
@@ -193,6 +193,12 @@ internal static unsafe class Controls
 					User.Put((ffp*)lp, 0, top, w.Right - w.Left, top + it[wp].Height);
 					return 0;
 				}
+			case 0x18C: // SELECTSTRING: FINDSTRING, then SETCURSEL on a match
+				{
+					int i = List(w, 0x18F, wp, lp, combo) ?? -1;
+					return i < 0 ? -1 : List(w, 0x186, i, 0, combo);
+				}
+			case 0x0303: if (combo) w.Text = ""; return 0; // WM_CLEAR: the edit part's text (the stand-in keeps no selection)
 			case 0x192: return 1; // LB_SETTABSTOPS
 			case 0x142: w.Extra["editsel"] = lp; return 1; // CB_SETEDITSEL
 			case 0x141: w.Limit = wp; return 1; // CB_LIMITTEXT
@@ -204,6 +210,19 @@ internal static unsafe class Controls
 			case 0x156: return X(w, "extui");
 		}
 		return null;
+	}
+
+	/// <summary>An item's height: the default, or for an owner-draw-variable list (style 0x20) what the parent's WM_MEASUREITEM gives.</summary>
+	static int Measure(Wnd w, int index, int data, bool combo)
+	{
+		int h = X(w, "itemheight", 16);
+		if ((w.Style & 0x20u) == 0 || w.Parent == 0) return h;
+		int* s = (int*)Native.Alloc(24); // MEASUREITEMSTRUCT: CtlType, CtlID, itemID, itemWidth, itemHeight, itemData
+		s[0] = combo ? 3 : 2; s[1] = w.Id; s[2] = index; s[4] = h; s[5] = data;
+		Host.Send(w.Parent, 0x002C, w.Id, (int)s);
+		h = s[4];
+		Native.Free(s);
+		return h;
 	}
 
 	// ---- extended combo (CBEM_*): items with image, selected image, overlay, indent and lParam
@@ -284,6 +303,7 @@ internal static unsafe class Controls
 					w.Extra["selstart"] = w.Extra["selend"] = s + (Str(lp) ?? "").Length;
 					return 0;
 				}
+			case 0x0303: return Edit(w, 0x00C2, 0, 0) ?? 0; // WM_CLEAR: the selection goes
 			case 0x00C5: w.Limit = wp; return 0; // EM_LIMITTEXT
 			case 0x00D5: return w.Limit == 0 ? 30000 : w.Limit; // EM_GETLIMITTEXT
 			case 0x00C8: w.Extra["softbreaks"] = wp; return wp; // EM_FMTLINES

@@ -165,9 +165,9 @@ internal partial class Module1
 	/// <summary>DrawFrameControl.</summary>
 	internal static unsafe int b(int hdc, ffp* rect, uint type, uint state) => Gdi.Dc(hdc) != null ? 1 : 0;
 
-	/// <summary>LoadImageW: a bitmap (type 0), icon (1) or cursor (2) entry.</summary>
+	/// <summary>LoadImageW: a bitmap (type 0; cx x cy, 16 x 16 by default), icon (1) or cursor (2) entry.</summary>
 	internal static unsafe int a(int instance, int id, uint type, int cx, int cy, uint flags) =>
-		Gdi.New(type == 0 ? "bitmap" : type == 1 ? "icon" : "cursor", id, cx, cy);
+		type == 0 ? Gdi.New("bitmap", cx == 0 ? 16 : cx, cy == 0 ? 16 : cy) : Gdi.New(type == 1 ? "icon" : "cursor", id, cx, cy);
 
 	/// <summary>SaveDC (a DC, the new level) or UpdateWindow (a window).</summary>
 	internal static unsafe int h(int handle)

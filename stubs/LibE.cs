@@ -81,7 +81,7 @@ internal partial class Module1
 	internal static uint q(int hdc) => (uint)(Gdi.Dc(hdc)?.A ?? -1);
 
 	/// <summary>LoadBitmap.</summary>
-	internal static unsafe int a(void* instance, ushort id) => Gdi.New("bitmap", 16, 16, id);
+	internal static unsafe int a(void* instance, ushort id) => Gdi.New("bitmap", 16, 16);
 
 	/// <summary>ReleaseCapture.</summary>
 	internal static int af()

@@ -14,7 +14,6 @@ internal static unsafe class Menus
 	/// <summary>Menu resources by id: (text, id, flags, sub-items) trees that LoadMenu copies; empty if none.</summary>
 	public static readonly Dictionary<int, List<(string Text, int Id, uint Flags, int Sub)>> Res = new Dictionary<int, List<(string, int, uint, int)>>();
 	static int next = 0x02000000;
-	/// <summary>The last TrackPopupMenu request: the menu and the command the screen picks (0 = none).</summary>
 
 	public static int New()
 	{

@@ -48,13 +48,13 @@ internal static unsafe class Ar
 
 	public static void Write(fz* ar, void* p, uint n)
 	{
-		if (Loading(ar)) throw new ArchiveException(4);
+		if (Loading(ar)) throw new ArchiveException(2); // readOnly
 		Get(ar).S.Write(new ReadOnlySpan<byte>(p, (int)n));
 	}
 
 	public static uint Read(fz* ar, void* p, uint n)
 	{
-		if (!Loading(ar)) throw new ArchiveException(2);
+		if (!Loading(ar)) throw new ArchiveException(4); // writeOnly
 		Span<byte> span = new Span<byte>(p, (int)n);
 		int got = 0, k;
 		while (got < n && (k = Get(ar).S.Read(span.Slice(got))) > 0) got += k;

@@ -23,7 +23,7 @@ internal partial class Module1
 	// SendMessage / PostMessage / GetDlgItem / MessageBox with the HWND typed as a pointer
 	internal static unsafe int a(d4x* hwnd, uint msg, uint wParam, int lParam) => a((int)hwnd, msg, wParam, lParam);
 
-	internal static unsafe void b(d4x* hwnd, uint msg, uint wParam, int lParam) => Host.Post((int)hwnd, msg, (int)wParam, lParam);
+	internal static unsafe void b(d4x* hwnd, uint msg, uint wParam, int lParam) => b((int)hwnd, msg, wParam, lParam);
 
 	internal static unsafe d4x* a(d4x* hwnd, uint id) => (d4x*)Mfc.DlgItem((int)hwnd, (int)id);
 

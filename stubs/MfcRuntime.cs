@@ -84,7 +84,7 @@ internal sealed class MemoryException : AfxException
 	public MemoryException() : base("out of memory") { }
 }
 
-/// <summary>CArchiveException: Cause 3 = endOfFile, 5 = badClass, 7 = badSchema, ...</summary>
+/// <summary>CArchiveException: Cause 2 = readOnly, 3 = endOfFile, 4 = writeOnly, 5 = badIndex, 6 = badClass, ...</summary>
 internal sealed class ArchiveException : AfxException
 {
 	public readonly int Cause;

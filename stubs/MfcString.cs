@@ -134,8 +134,8 @@ internal partial class Module1
 
 	internal static unsafe int kvs(int s, char* text) => kvs((bjy*)s, text);
 
-	/// <summary>CString::CompareNoCase.</summary>
-	internal static unsafe int kio(bjy* s, char* text) => string.Compare(Cs.Get(s), Native.Str(text) ?? "", StringComparison.OrdinalIgnoreCase);
+	/// <summary>CString::CompareNoCase (_wcsicmp: both sides lower-cased, then compared; the sign orders a sort).</summary>
+	internal static unsafe int kio(bjy* s, char* text) => string.CompareOrdinal(Cs.Get(s).ToLowerInvariant(), (Native.Str(text) ?? "").ToLowerInvariant());
 
 	/// <summary>CSimpleStringT::GetString (operator LPCWSTR).</summary>
 	internal static unsafe char* e(dw9* s) => Cs.P(s);

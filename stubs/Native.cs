@@ -32,6 +32,7 @@ internal static unsafe class Native
 	internal static void* Alloc(uint size)
 	{
 		Map();
+		if (size > Size - 16) return null; // too big for the region (and no wrap in the size sum)
 		int need = (int)((Math.Max(size, 4u) + 15u) & ~7u);
 		lock (gate)
 		{

@@ -8,7 +8,7 @@ internal static unsafe class User
 {
 	/// <summary>The keyboard: virtual keys held down (GetKeyState reads it; Screen.Input sets it).</summary>
 	public static readonly HashSet<int> Keys = new HashSet<int>();
-	/// <summary>The current cursor handle and the MessageBox calls made (caption, text, type).</summary>
+	/// <summary>The current cursor handle (SetCursor).</summary>
 	public static int Cursor;
 
 	public static Wnd W(int h) => Host.Get(h);
@@ -136,18 +136,12 @@ internal partial class Module1
 		return index == -16 ? (int)w.Style : index == -20 ? (int)w.ExStyle : index == -12 ? w.Id : index == -21 ? w.UserData : index == -8 ? w.Parent : 0;
 	}
 
-	/// <summary>SetWindowLongW: the previous value.</summary>
+	/// <summary>InvalidateRect(hwnd, NULL, erase) (CWnd::Invalidate: index 0 is the null rect); LineTo on a DC.</summary>
 	internal static int a(int hwnd, int index, int value)
 	{
-		Wnd w = User.W(hwnd);
-		if (w == null) return Gdi.Dc(hwnd) != null ? 1 : 0; // LineTo on a DC shares this shape
-		int old = e(hwnd, index);
-		if (index == -16) { w.Style = (uint)value; w.Visible = (value & 0x10000000) != 0; w.Enabled = (value & 0x08000000) == 0; }
-		else if (index == -20) w.ExStyle = (uint)value;
-		else if (index == -12) w.Id = value;
-		else if (index == -21) w.UserData = value;
-		else if (index == 0) { User.Invalidate(hwnd); return 1; } // InvalidateRect(hwnd, NULL, erase)
-		return old;
+		if (Gdi.Dc(hwnd) != null) return 1;
+		User.Invalidate(hwnd);
+		return User.W(hwnd) != null ? 1 : 0;
 	}
 
 	// ---- state
@@ -180,7 +174,7 @@ internal partial class Module1
 	internal static int k(int value)
 	{
 		Wnd w = value > 255 ? User.W(value) : null;
-		if (w != null) return w.Visible ? 1 : 0;
+		if (w != null) { for (; w != null; w = User.W(w.Parent)) if (!w.Visible) return 0; return 1; } // every ancestor visible
 		return User.Keys.Contains(value) ? unchecked((short)0x8000) : 0;
 	}
 
@@ -450,13 +444,13 @@ internal partial class Module1
 			p[0] = o.A; p[4] = o.B == 0 ? 400 : o.B; ((byte*)p)[20] = (byte)o.C;
 			return 92;
 		}
-		if (o.Kind == "pen" && p != null && size >= 16) { p[0] = o.A; p[1] = o.B; p[3] = o.C; return 16; }
-		if (o.Kind == "brush" && p != null && size >= 12) { p[0] = 0; p[1] = o.A; p[2] = 0; return 12; }
+		if (o.Kind == "pen" && p != null && size >= 16) { p[0] = o.A; p[1] = o.B; p[2] = 0; p[3] = o.C; return 16; }
+		if (o.Kind == "brush" && p != null && size >= 12) { p[0] = o.B; p[1] = o.A; p[2] = 0; return 12; }
 		return 0;
 	}
 
-	/// <summary>ExtEscape-style DC escapes: none is implemented, so 0.</summary>
-	internal static unsafe int a(int hdc, int code, int length, dce* data) => 0;
+	/// <summary>DrawIcon (CDC::DrawIcon: x, y, icon): nothing is drawn.</summary>
+	internal static unsafe int a(int hdc, int x, int y, dce* icon) => Gdi.Dc(hdc) != null && icon != null ? 1 : 0;
 }
 
 internal partial class Module1
