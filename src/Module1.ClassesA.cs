@@ -74,10 +74,6 @@ internal static unsafe class ClassesA
 
 internal partial class Module1
 {
-	static unsafe int HwA(void* w) => *(int*)((byte*)w + 32);
-
-	static int SendA(int hwnd, uint msg, int wp, int lp) => Host.Send(hwnd, msg, wp, lp);
-
 	// ---- runtime-class getters ----
 
 	internal static unsafe acv* PageRt() => Rt.Make("crq", 176, () => (int)CreatePageObject(), PageClassInfo());
@@ -181,7 +177,7 @@ internal partial class Module1
 		{
 			va* item = (va*)*(int*)(n + 8);
 			if (item == null) continue;
-			if (HwA(item) != 0) kjl((acg*)item);
+			if (Mfc.Hwnd(item) != 0) kjl((acg*)item);
 			t(item);
 		}
 		c((eny*)list);
@@ -204,13 +200,13 @@ internal partial class Module1
 	/// <summary>Help for topic id: HtmlHelp HH_HELP_CONTEXT through the sheet's d3w.</summary>
 	internal static unsafe void a(esr* self, uint id)
 	{
-		a((d3w*)((byte*)self + 184), (d4x*)HwA(self), 15u, id);
+		a((d3w*)((byte*)self + 184), (d4x*)Mfc.Hwnd(self), 15u, id);
 	}
 
 	/// <summary>Brings the sheet forward (shown and active).</summary>
 	internal static unsafe void f(esr* self)
 	{
-		Wnd w = Host.Get(HwA(self));
+		Wnd w = Host.Get(Mfc.Hwnd(self));
 		if (w == null) return;
 		w.Visible = true;
 		Host.Active = w.Handle;
@@ -252,9 +248,9 @@ internal partial class Module1
 	/// <summary>Marks the page changed or unchanged in the sheet (PSM_CHANGED / PSM_UNCHANGED).</summary>
 	internal static unsafe void a(b3k* self, int changed)
 	{
-		int page = HwA(self);
+		int page = Mfc.Hwnd(self);
 		Wnd w = Host.Get(page);
-		if (w != null) SendA(w.Parent, changed != 0 ? 0x468u : 0x46Du, page, 0);
+		if (w != null) Host.Send(w.Parent, changed != 0 ? 0x468u : 0x46Du, page, 0);
 	}
 
 	internal static unsafe bdk* Construct(bdk* self)
@@ -277,7 +273,7 @@ internal partial class Module1
 	internal static unsafe int InitWait(axr* self)
 	{
 		d((e25*)self);
-		erk = HwA(self);
+		erk = Mfc.Hwnd(self);
 		return 1;
 	}
 
@@ -355,7 +351,7 @@ internal partial class Module1
 	{
 		bag* item = (bag*)Native.Alloc(28);
 		*(int*)item = 8;
-		SendA(HwA(self), 4924u, tab, (int)item);
+		Host.Send(Mfc.Hwnd(self), 4924u, tab, (int)item);
 		bool on = *(int*)((byte*)item + 24) == 0;
 		Native.Free(item);
 		return on;
@@ -364,7 +360,7 @@ internal partial class Module1
 	/// <summary>The enabled tab before current (wrapping to the end when wrap is set), or -1.</summary>
 	internal static unsafe int a(cii* self, int current, int wrap)
 	{
-		int n = SendA(HwA(self), 4868u, 0, 0);
+		int n = Host.Send(Mfc.Hwnd(self), 4868u, 0, 0);
 		for (int i = current - 1; i >= 0; i--) if (TabEnabled(self, i)) return i;
 		if (wrap != 0) for (int i = n - 1; i > current; i--) if (TabEnabled(self, i)) return i;
 		return -1;
@@ -373,7 +369,7 @@ internal partial class Module1
 	/// <summary>The enabled tab after current (wrapping to the start when wrap is set), or -1.</summary>
 	internal static unsafe int b(cii* self, int current, int wrap)
 	{
-		int n = SendA(HwA(self), 4868u, 0, 0);
+		int n = Host.Send(Mfc.Hwnd(self), 4868u, 0, 0);
 		for (int i = current + 1; i < n; i++) if (TabEnabled(self, i)) return i;
 		if (wrap != 0) for (int i = 0; i < current && i < n; i++) if (TabEnabled(self, i)) return i;
 		return -1;
@@ -382,17 +378,17 @@ internal partial class Module1
 	/// <summary>Selects tab as a click would: TCN_SELCHANGING (a nonzero answer keeps the tab), select, TCN_SELCHANGE.</summary>
 	internal static unsafe void a(cii* self, uint tab)
 	{
-		Wnd w = Host.Get(HwA(self));
+		Wnd w = Host.Get(Mfc.Hwnd(self));
 		if (w == null) return;
 		int* nm = (int*)Native.Alloc(12);
 		nm[0] = w.Handle;
 		nm[1] = w.Id;
 		nm[2] = -552;
-		if (SendA(w.Parent, 0x004E, w.Id, (int)nm) == 0)
+		if (Host.Send(w.Parent, 0x004E, w.Id, (int)nm) == 0)
 		{
-			SendA(w.Handle, 4876u, (int)tab, 0);
+			Host.Send(w.Handle, 4876u, (int)tab, 0);
 			nm[2] = -551;
-			SendA(w.Parent, 0x004E, w.Id, (int)nm);
+			Host.Send(w.Parent, 0x004E, w.Id, (int)nm);
 		}
 		Native.Free(nm);
 	}
@@ -430,8 +426,8 @@ internal partial class Module1
 	internal static unsafe void HookHeader(b09* self)
 	{
 		kzn((acg*)self);
-		int header = SendA(HwA(self), 0x101F, 0, 0);
-		if (header != 0 && HwA((byte*)self + 284) == 0)
+		int header = Host.Send(Mfc.Hwnd(self), 0x101F, 0, 0);
+		if (header != 0 && Mfc.Hwnd((byte*)self + 284) == 0)
 		{
 			a((acg*)((byte*)self + 284), (d4x*)header);
 			*(int*)((byte*)self + 280) = 1;
@@ -443,8 +439,8 @@ internal partial class Module1
 	{
 		a6y* keep = (a6y*)Native.Alloc(20);
 		a6y* rows = (a6y*)((byte*)self + 188);
-		int h = HwA(self), r = -1, n = 0;
-		while ((r = SendA(h, 0x100C, r, 2)) >= 0 && r < *(int*)((byte*)rows + 8))
+		int h = Mfc.Hwnd(self), r = -1, n = 0;
+		while ((r = Host.Send(h, 0x100C, r, 2)) >= 0 && r < *(int*)((byte*)rows + 8))
 		{
 			a(keep, n + 1, -1);
 			b(a(keep, n++), a(rows, r));
@@ -469,7 +465,7 @@ internal partial class Module1
 	/// <summary>Removes every row and its key.</summary>
 	internal static unsafe void b(b09* self)
 	{
-		SendA(HwA(self), 0x1009, 0, 0);
+		Host.Send(Mfc.Hwnd(self), 0x1009, 0, 0);
 		a((a6y*)((byte*)self + 188), 0, -1);
 	}
 
@@ -480,7 +476,7 @@ internal partial class Module1
 		int* item = (int*)Native.Alloc(60);
 		item[0] = 4;
 		item[1] = row;
-		int r = SendA(HwA(self), 0x104B, 0, (int)item) != 0 ? item[8] : -1;
+		int r = Host.Send(Mfc.Hwnd(self), 0x104B, 0, (int)item) != 0 ? item[8] : -1;
 		Native.Free(item);
 		return r;
 	}
@@ -491,7 +487,7 @@ internal partial class Module1
 		int* find = (int*)Native.Alloc(24);
 		find[0] = 1;
 		find[2] = (int)data;
-		int r = SendA(HwA(self), 0x1053, start, (int)find);
+		int r = Host.Send(Mfc.Hwnd(self), 0x1053, start, (int)find);
 		Native.Free(find);
 		return r;
 	}
@@ -501,10 +497,10 @@ internal partial class Module1
 	{
 		int* item = (int*)Native.Alloc(48);
 		item[0] = 4;
-		if (SendA(HwA(self), 0x120B, index, (int)item) != 0)
+		if (Host.Send(Mfc.Hwnd(self), 0x120B, index, (int)item) != 0)
 		{
 			item[5] &= ~0x600;
-			SendA(HwA(self), 0x120C, index, (int)item);
+			Host.Send(Mfc.Hwnd(self), 0x120C, index, (int)item);
 		}
 		Native.Free(item);
 	}
@@ -514,7 +510,7 @@ internal partial class Module1
 		int* item = (int*)Native.Alloc(48);
 		item[0] = mask;
 		item[field] = value;
-		int r = SendA(HwA(self), set ? 0x120Cu : 0x120Bu, index, (int)item) != 0 ? item[field] : 0;
+		int r = Host.Send(Mfc.Hwnd(self), set ? 0x120Cu : 0x120Bu, index, (int)item) != 0 ? item[field] : 0;
 		Native.Free(item);
 		return r;
 	}
@@ -523,7 +519,7 @@ internal partial class Module1
 	internal static unsafe d7s.a* d(d7s* self, int index)
 	{
 		int state = HeaderItem(self, index, 8, 6, 0, false);
-		if (state == 0 && index >= 0 && index < SendA(HwA(self), 0x1200, 0, 0))
+		if (state == 0 && index >= 0 && index < Host.Send(Mfc.Hwnd(self), 0x1200, 0, 0))
 		{
 			state = (int)a((d7s.a*)e(12u), e(self, index), 0, 1);
 			a(self, index, (uint)state);
