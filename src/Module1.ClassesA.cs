@@ -91,62 +91,62 @@ internal partial class Module1
 	/// <summary>ID_HELP: the pages' and the sheet's help command.</summary>
 	const int IdHelp = 0xE146;
 
-	internal static unsafe eyf* bys() => (eyf*)(mCrq != 0 ? mCrq : mCrq = Maps.Make(Mfc.Map(Lib.CPropertyPage),
+	internal static unsafe eyf* bys() => (eyf*)Once(ref mCrq, () => Maps.Make(Mfc.Map(Lib.CPropertyPage),
 		Maps.On(0x0002, (s, w, l) => { DestroyPage((crq*)s); return 0; })));
 
-	internal static unsafe eyf* byw() => (eyf*)(mEsr != 0 ? mEsr : mEsr = Maps.Make(Mfc.Map(Lib.CPropertySheet),
+	internal static unsafe eyf* byw() => (eyf*)Once(ref mEsr, () => Maps.Make(Mfc.Map(Lib.CPropertySheet),
 		Maps.On(0x0001, (s, w, l) => OnCreate((esr*)s, (bnc*)l)),
 		Maps.On(0x0002, (s, w, l) => { DestroySheet((esr*)s); return 0; }),
 		Maps.Command(IdHelp, (s, w, l) => { Finish((esr*)s); return 0; })));
 
-	internal static unsafe eyf* blu() => (eyf*)(mB3k != 0 ? mB3k : mB3k = Maps.Make((int)bys(),
+	internal static unsafe eyf* blu() => (eyf*)Once(ref mB3k, () => Maps.Make((int)bys(),
 		Maps.Command(IdHelp, (s, w, l) => { k((b3k*)s); return 0; })));
 
-	internal static unsafe eyf* bhv() => (eyf*)(mBdk != 0 ? mBdk : mBdk = Maps.Make((int)bys(),
+	internal static unsafe eyf* bhv() => (eyf*)Once(ref mBdk, () => Maps.Make((int)bys(),
 		Maps.Command(IdHelp, (s, w, l) => { c((bdk*)s); return 0; })));
 
 	/// <summary>1031 is the result message erk receives (timeout: success 0).</summary>
-	internal static unsafe eyf* cb3() => (eyf*)(mAxr != 0 ? mAxr : mAxr = Maps.Make(Mfc.Map(Lib.CDialog),
+	internal static unsafe eyf* cb3() => (eyf*)Once(ref mAxr, () => Maps.Make(Mfc.Map(Lib.CDialog),
 		Maps.On(0x0002, (s, w, l) => { OnDestroy((axr*)s); return 0; }),
 		Maps.On(0x0020, (s, w, l) => OnSetCursor((axr*)s, j((d4x*)w), (uint)(l & 0xFFFF), (uint)l >> 16)),
 		Maps.On(0x0113, (s, w, l) => { OnTimer((axr*)s, (uint)w); return 0; }),
 		Maps.On(1031, (s, w, l) => OnResult((axr*)s, (uint)w, l))));
 
-	internal static unsafe eyf* ca1() => (eyf*)(mBxf != 0 ? mBxf : mBxf = Maps.Make(Mfc.Map(Lib.CDialog)));
+	internal static unsafe eyf* ca1() => (eyf*)Once(ref mBxf, () => Maps.Make(Mfc.Map(Lib.CDialog)));
 
-	internal static unsafe eyf* b90() => (eyf*)(mCrr != 0 ? mCrr : mCrr = Maps.Make(Mfc.Map(Lib.CDialog)));
+	internal static unsafe eyf* b90() => (eyf*)Once(ref mCrr, () => Maps.Make(Mfc.Map(Lib.CDialog)));
 
-	internal static unsafe eyf* b8v() => (eyf*)(mBjg != 0 ? mBjg : mBjg = Maps.Make(Mfc.Map(Lib.CWinApp)));
+	internal static unsafe eyf* b8v() => (eyf*)Once(ref mBjg, () => Maps.Make(Mfc.Map(Lib.CWinApp)));
 
-	internal static unsafe eyf* bmw() => (eyf*)(mZ6 != 0 ? mZ6 : mZ6 = Maps.Make(Mfc.Map(Lib.CWnd),
+	internal static unsafe eyf* bmw() => (eyf*)Once(ref mZ6, () => Maps.Make(Mfc.Map(Lib.CWnd),
 		Maps.On(0x0201, (s, w, l) => { a((z6*)s, (uint)w, ClsB.Pt(l)); return 0; })));
 
-	internal static unsafe eyf* bmt() => (eyf*)(mCnx != 0 ? mCnx : mCnx = Maps.Make((int)bmw(),
+	internal static unsafe eyf* bmt() => (eyf*)Once(ref mCnx, () => Maps.Make((int)bmw(),
 		Maps.On(0x0201, (s, w, l) => { a((cnx*)s, (uint)w, ClsB.Pt(l)); return 0; })));
 
-	internal static unsafe eyf* b4s() => (eyf*)(mCii != 0 ? mCii : mCii = Maps.Make(Mfc.Map(Lib.CTabCtrl)));
+	internal static unsafe eyf* b4s() => (eyf*)Once(ref mCii, () => Maps.Make(Mfc.Map(Lib.CTabCtrl)));
 
-	internal static unsafe eyf* bfv() => (eyf*)(mB09 != 0 ? mB09 : mB09 = Maps.Make(Mfc.Map(Lib.CListCtrl),
+	internal static unsafe eyf* bfv() => (eyf*)Once(ref mB09, () => Maps.Make(Mfc.Map(Lib.CListCtrl),
 		Maps.On(0x0101, (s, w, l) => { a((b09*)s, (uint)w, (uint)(l & 0xFFFF), (uint)l >> 16); return 0; }),
 		Maps.On(0x0002, (s, w, l) => { c((b09*)s); return 0; })));
 
-	internal static unsafe eyf* bfx() => (eyf*)(mEo9 != 0 ? mEo9 : mEo9 = Maps.Make(Mfc.Map(Lib.CHeaderCtrl)));
+	internal static unsafe eyf* bfx() => (eyf*)Once(ref mEo9, () => Maps.Make(Mfc.Map(Lib.CHeaderCtrl)));
 
-	internal static unsafe eyf* bfw() => (eyf*)(mD7s != 0 ? mD7s : mD7s = Maps.Make((int)bfx(),
+	internal static unsafe eyf* bfw() => (eyf*)Once(ref mD7s, () => Maps.Make((int)bfx(),
 		Maps.On(0x0002, (s, w, l) => { c((d7s*)s); return 0; }),
 		Maps.On(0x0215, (s, w, l) => { a((d7s*)s, j((d4x*)l)); return 0; })));
 
-	internal static unsafe eyf* bgw() => (eyf*)(mD42 != 0 ? mD42 : mD42 = Maps.Make(Mfc.Map(Lib.CWnd)));
+	internal static unsafe eyf* bgw() => (eyf*)Once(ref mD42, () => Maps.Make(Mfc.Map(Lib.CWnd)));
 
-	internal static unsafe eyf* biu() => (eyf*)(mCbe != 0 ? mCbe : mCbe = Maps.Make(Mfc.Map(Lib.CDialog)));
+	internal static unsafe eyf* biu() => (eyf*)Once(ref mCbe, () => Maps.Make(Mfc.Map(Lib.CDialog)));
 
-	internal static unsafe eyf* biw() => (eyf*)(mBad != 0 ? mBad : mBad = Maps.Make(Mfc.Map(Lib.CDialog)));
+	internal static unsafe eyf* biw() => (eyf*)Once(ref mBad, () => Maps.Make(Mfc.Map(Lib.CDialog)));
 
-	internal static unsafe eyf* bjv() => (eyf*)(mCqr != 0 ? mCqr : mCqr = Maps.Make(Mfc.Map(Lib.CWnd),
+	internal static unsafe eyf* bjv() => (eyf*)Once(ref mCqr, () => Maps.Make(Mfc.Map(Lib.CWnd),
 		Maps.On(0x0101, (s, w, l) => { a((cqr*)s, (uint)w, (uint)(l & 0xFFFF), (uint)l >> 16); return 0; }),
 		Maps.On(0x0002, (s, w, l) => { b((cqr*)s); return 0; })));
 
-	internal static unsafe eyf* cdc() => (eyf*)(mAi6 != 0 ? mAi6 : mAi6 = Maps.Make(Mfc.Map(Lib.CDialog)));
+	internal static unsafe eyf* cdc() => (eyf*)Once(ref mAi6, () => Maps.Make(Mfc.Map(Lib.CDialog)));
 
 	// ---- crq: the base property page (176 bytes) ----
 
@@ -203,14 +203,8 @@ internal partial class Module1
 		a((d3w*)((byte*)self + 184), (d4x*)Mfc.Hwnd(self), 15u, id);
 	}
 
-	/// <summary>Brings the sheet forward (shown and active).</summary>
-	internal static unsafe void f(esr* self)
-	{
-		Wnd w = Host.Get(Mfc.Hwnd(self));
-		if (w == null) return;
-		w.Visible = true;
-		Host.Active = w.Handle;
-	}
+	/// <summary>Brings the sheet forward: ShowWindow(SW_SHOW) shows it and makes the top-level window active.</summary>
+	internal static unsafe void f(esr* self) => b((uint)Mfc.Hwnd(self), 5);
 
 	/// <summary>+224 the managed-object holder (the files attach none).</summary>
 	internal static unsafe dw3* d(esr* self) => (dw3*)*(int*)((byte*)self + 224);
@@ -351,7 +345,7 @@ internal partial class Module1
 	{
 		bag* item = (bag*)Native.Alloc(28);
 		*(int*)item = 8;
-		Host.Send(Mfc.Hwnd(self), 4924u, tab, (int)item);
+		GetItem((a4w*)self, tab, item);
 		bool on = *(int*)((byte*)item + 24) == 0;
 		Native.Free(item);
 		return on;
@@ -360,7 +354,7 @@ internal partial class Module1
 	/// <summary>The enabled tab before current (wrapping to the end when wrap is set), or -1.</summary>
 	internal static unsafe int a(cii* self, int current, int wrap)
 	{
-		int n = Host.Send(Mfc.Hwnd(self), 4868u, 0, 0);
+		int n = GetItemCount((a4w*)self);
 		for (int i = current - 1; i >= 0; i--) if (TabEnabled(self, i)) return i;
 		if (wrap != 0) for (int i = n - 1; i > current; i--) if (TabEnabled(self, i)) return i;
 		return -1;
@@ -369,7 +363,7 @@ internal partial class Module1
 	/// <summary>The enabled tab after current (wrapping to the start when wrap is set), or -1.</summary>
 	internal static unsafe int b(cii* self, int current, int wrap)
 	{
-		int n = Host.Send(Mfc.Hwnd(self), 4868u, 0, 0);
+		int n = GetItemCount((a4w*)self);
 		for (int i = current + 1; i < n; i++) if (TabEnabled(self, i)) return i;
 		if (wrap != 0) for (int i = 0; i < current && i < n; i++) if (TabEnabled(self, i)) return i;
 		return -1;
@@ -386,7 +380,7 @@ internal partial class Module1
 		nm[2] = -552;
 		if (Host.Send(w.Parent, 0x004E, w.Id, (int)nm) == 0)
 		{
-			Host.Send(w.Handle, 4876u, (int)tab, 0);
+			SetCurrentTab((a4w*)self, (int)tab);
 			nm[2] = -551;
 			Host.Send(w.Parent, 0x004E, w.Id, (int)nm);
 		}
@@ -439,8 +433,8 @@ internal partial class Module1
 	{
 		a6y* keep = (a6y*)Native.Alloc(20);
 		a6y* rows = (a6y*)((byte*)self + 188);
-		int h = Mfc.Hwnd(self), r = -1, n = 0;
-		while ((r = Host.Send(h, 0x100C, r, 2)) >= 0 && r < *(int*)((byte*)rows + 8))
+		int r = -1, n = 0;
+		while ((r = a((asc*)self, r, 2)) >= 0 && r < *(int*)((byte*)rows + 8))
 		{
 			a(keep, n + 1, -1);
 			b(a(keep, n++), a(rows, r));
@@ -465,7 +459,7 @@ internal partial class Module1
 	/// <summary>Removes every row and its key.</summary>
 	internal static unsafe void b(b09* self)
 	{
-		Host.Send(Mfc.Hwnd(self), 0x1009, 0, 0);
+		b((asc*)self);
 		a((a6y*)((byte*)self + 188), 0, -1);
 	}
 
@@ -497,10 +491,10 @@ internal partial class Module1
 	{
 		int* item = (int*)Native.Alloc(48);
 		item[0] = 4;
-		if (Host.Send(Mfc.Hwnd(self), 0x120B, index, (int)item) != 0)
+		if (a((es1*)self, index, (d6r*)item) != 0)
 		{
 			item[5] &= ~0x600;
-			Host.Send(Mfc.Hwnd(self), 0x120C, index, (int)item);
+			kid((es1*)self, index, (d6r*)item);
 		}
 		Native.Free(item);
 	}
@@ -510,7 +504,7 @@ internal partial class Module1
 		int* item = (int*)Native.Alloc(48);
 		item[0] = mask;
 		item[field] = value;
-		int r = Host.Send(Mfc.Hwnd(self), set ? 0x120Cu : 0x120Bu, index, (int)item) != 0 ? item[field] : 0;
+		int r = (set ? kid((es1*)self, index, (d6r*)item) : a((es1*)self, index, (d6r*)item)) != 0 ? item[field] : 0;
 		Native.Free(item);
 		return r;
 	}
@@ -519,7 +513,7 @@ internal partial class Module1
 	internal static unsafe d7s.a* d(d7s* self, int index)
 	{
 		int state = HeaderItem(self, index, 8, 6, 0, false);
-		if (state == 0 && index >= 0 && index < Host.Send(Mfc.Hwnd(self), 0x1200, 0, 0))
+		if (state == 0 && index >= 0 && index < a((es1*)self))
 		{
 			state = (int)a((d7s.a*)e(12u), e(self, index), 0, 1);
 			a(self, index, (uint)state);
@@ -538,9 +532,8 @@ internal partial class Module1
 
 	// ---- records and arrays of area A's classes ----
 
+	// The element destructor of the records below: their one CString sits at +4.
 	static unsafe void KeyD(int p) => kvk((bjy*)(p + 4));
-
-	static unsafe void PairD(int p) => a((cqr.b*)p);
 
 	/// <summary>CArray&lt;int&gt; SetSize and SetAtGrow.</summary>
 	internal static unsafe void b(e4v* self, int n, int grow) => Coll.SetSize(self, n, grow, 4, null);
@@ -574,7 +567,7 @@ internal partial class Module1
 	/// <summary>CArrays of b09.b (76), cqr.b (8: int, CString +4) and dum (36: int, CString +4, ints).</summary>
 	internal static unsafe void a(a6y* self, int n, int grow) => Coll.SetSize(self, n, grow, 76, &KeyD);
 
-	internal static unsafe void a(bdx* self, int n, int grow) => Coll.SetSize(self, n, grow, 8, &PairD);
+	internal static unsafe void a(bdx* self, int n, int grow) => Coll.SetSize(self, n, grow, 8, &KeyD);
 
 	internal static unsafe void a(flv* self, int n, int grow) => Coll.SetSize(self, n, grow, 36, &KeyD);
 

@@ -63,7 +63,7 @@ internal partial class Module1
 {
 	// ---- c65: owner-draw button ----
 
-	internal static unsafe eyf* bew() => (eyf*)(ClsB.bew != 0 ? ClsB.bew : ClsB.bew = Maps.Make(Mfc.Map(Lib.CButton),
+	internal static unsafe eyf* bew() => (eyf*)Once(ref ClsB.bew, () => Maps.Make(Mfc.Map(Lib.CButton),
 		Maps.On(0x0087, (s, w, l) => (int)c((c65*)s)), // WM_GETDLGCODE
 		Maps.On(0x0201, (s, w, l) => { c((c65*)s, (uint)w, ClsB.Pt(l)); return 0; }), // WM_LBUTTONDOWN
 		Maps.On(0x0202, (s, w, l) => { b((c65*)s, (uint)w, ClsB.Pt(l)); return 0; }), // WM_LBUTTONUP
@@ -102,7 +102,7 @@ internal partial class Module1
 
 	// ---- bm0: custom-drawn report list ----
 
-	internal static unsafe eyf* bdv() => (eyf*)(ClsB.bdv != 0 ? ClsB.bdv : ClsB.bdv = Maps.Make(Mfc.Map(Lib.CListCtrl),
+	internal static unsafe eyf* bdv() => (eyf*)Once(ref ClsB.bdv, () => Maps.Make(Mfc.Map(Lib.CListCtrl),
 		Mfc.Reflect(0x004E, (s, w, l) => { int r = 0; f((bm0*)s, (b32*)l, &r); return r; }, -12), // NM_CUSTOMDRAW
 		Maps.On(0x0100, (s, w, l) => { a((bm0*)s, (uint)w, (uint)l & 0xFFFF, (uint)l >> 16); return 0; }), // WM_KEYDOWN
 		Maps.On(0x020A, (s, w, l) => a((bm0*)s, (uint)(ushort)w, (short)(w >> 16), ClsB.Pt(l))))); // WM_MOUSEWHEEL
@@ -128,7 +128,7 @@ internal partial class Module1
 		int* r = (int*)rect;
 		r[0] = code; r[1] = column;
 		int ok = a(hwnd, 4152u, (uint)row, rect); // LVM_GETSUBITEMRECT
-		if (column == 0 && code == 0) r[2] = r[0] + a(hwnd, 4125u, 0u, 0); // LVM_GETCOLUMNWIDTH
+		if (column == 0 && code == 0) r[2] = r[0] + d((asc*)list, 0); // the column's width
 		return ok;
 	}
 
@@ -235,18 +235,18 @@ internal partial class Module1
 	}
 
 	// d3l: a window that paints its own background
-	internal static unsafe eyf* bdw() => (eyf*)(ClsB.bdw != 0 ? ClsB.bdw : ClsB.bdw = Maps.Make(Mfc.Map(Lib.CWnd),
+	internal static unsafe eyf* bdw() => (eyf*)Once(ref ClsB.bdw, () => Maps.Make(Mfc.Map(Lib.CWnd),
 		Maps.On(0x0014, (s, w, l) => a((d3l*)s, d(w))))); // WM_ERASEBKGND
 
 	// ---- bfv/dgt: animated meter ----
 
-	internal static unsafe eyf* bcu() => (eyf*)(ClsB.bcu != 0 ? ClsB.bcu : ClsB.bcu = Maps.Make(Mfc.Map(Lib.CWnd),
+	internal static unsafe eyf* bcu() => (eyf*)Once(ref ClsB.bcu, () => Maps.Make(Mfc.Map(Lib.CWnd),
 		Maps.On(0x0001, (s, w, l) => a((bfv*)s, (bnc*)l)), // WM_CREATE
 		Maps.On(0x0002, (s, w, l) => { f((bfv*)s); return 0; }), // WM_DESTROY
 		Maps.On(0x000F, (s, w, l) => { kke((bfv*)s); return 0; }), // WM_PAINT
 		Maps.On(0x0113, (s, w, l) => a((bfv*)s, (uint)w, l)))); // WM_TIMER
 
-	internal static unsafe eyf* bcr() => (eyf*)(ClsB.bcr != 0 ? ClsB.bcr : ClsB.bcr = Maps.Make((int)bcu(),
+	internal static unsafe eyf* bcr() => (eyf*)Once(ref ClsB.bcr, () => Maps.Make((int)bcu(),
 		Maps.On(0x0001, (s, w, l) => a((dgt*)s, (bnc*)l)),
 		Maps.On(0x0002, (s, w, l) => { kkf((dgt*)s); return 0; }),
 		Maps.On(0x000F, (s, w, l) => { kkg((dgt*)s); return 0; })));
@@ -297,7 +297,7 @@ internal partial class Module1
 
 	// ---- ci7: scan-result holder ----
 
-	internal static unsafe eyf* bbs() => (eyf*)(ClsB.bbs != 0 ? ClsB.bbs : ClsB.bbs = Maps.Make(Mfc.Map(Lib.CWnd),
+	internal static unsafe eyf* bbs() => (eyf*)Once(ref ClsB.bbs, () => Maps.Make(Mfc.Map(Lib.CWnd),
 		Maps.On(0x0001, (s, w, l) => a((ci7*)s, (bnc*)l)), // WM_CREATE
 		Maps.On(0x0002, (s, w, l) => { f((ci7*)s); return 0; }), // WM_DESTROY
 		Maps.On(37779, (s, w, l) => c((ci7*)s, (uint)w, l)))); // stop scan (the files hold no handler for the start, 37778)
@@ -332,11 +332,11 @@ internal partial class Module1
 
 	// ---- bsf: network list page ----
 
-	internal static unsafe eyf* bao() => (eyf*)(ClsB.bao != 0 ? ClsB.bao : ClsB.bao = Maps.Make((int)bys(),
+	internal static unsafe eyf* bao() => (eyf*)Once(ref ClsB.bao, () => Maps.Make((int)bys(),
 		Maps.On(0x0001, (s, w, l) => OnCreate((bsf*)s, (bnc*)l)),
 		Maps.On(0x0002, (s, w, l) => { OnDestroy((bsf*)s); return 0; }),
 		Maps.Notify(4104, -101, (s, w, l) => { int r = 0; OnItemChanged((bsf*)s, (b32*)l, &r); return r; }), // LVN_ITEMCHANGED
-		Maps.Command(0xE146, (s, w, l) => { ShowHelp((bsf*)s); return 0; }))); // ID_HELP
+		Maps.Command(IdHelp, (s, w, l) => { ShowHelp((bsf*)s); return 0; })));
 
 	internal static unsafe acv* byt() => Rt.Make("bsf", 1808, () => (int)CreateObject(), PageRt());
 
@@ -376,7 +376,7 @@ internal partial class Module1
 
 	// ---- atw: recent-names combo ----
 
-	internal static unsafe eyf* a9l() => (eyf*)(ClsB.a9l != 0 ? ClsB.a9l : ClsB.a9l = Maps.Make(Mfc.Map(Lib.CComboBox),
+	internal static unsafe eyf* a9l() => (eyf*)Once(ref ClsB.a9l, () => Maps.Make(Mfc.Map(Lib.CComboBox),
 		Maps.On(0x0002, (s, w, l) => { Destroy((atw*)s); return 0; }))); // WM_DESTROY
 
 	internal static unsafe acv* ab() => Afx.Lib("CComboBox", 84, "CWnd");
@@ -463,7 +463,7 @@ internal partial class Module1
 
 	// ---- dco: connect command window ----
 
-	internal static unsafe eyf* a9j() => (eyf*)(ClsB.a9j != 0 ? ClsB.a9j : ClsB.a9j = Maps.Make(Mfc.Map(Lib.CWnd),
+	internal static unsafe eyf* a9j() => (eyf*)Once(ref ClsB.a9j, () => Maps.Make(Mfc.Map(Lib.CWnd),
 		Maps.On(0x0001, (s, w, l) => OnCreate((dco*)s, (bnc*)l)),
 		Maps.On(0x0002, (s, w, l) => { Destroy((dco*)s); return 0; })));
 
@@ -476,12 +476,12 @@ internal partial class Module1
 	}
 
 	// ---- eod: page with a text ----
-	internal static unsafe eyf* a9k() => (eyf*)(ClsB.a9k != 0 ? ClsB.a9k : ClsB.a9k = Maps.Make((int)bys()));
+	internal static unsafe eyf* a9k() => (eyf*)Once(ref ClsB.a9k, () => Maps.Make((int)bys()));
 
 	// ---- gi: status/settings pages 4373, 4386, 4417 ----
 
-	internal static unsafe eyf* a8k() => (eyf*)(ClsB.a8k != 0 ? ClsB.a8k : ClsB.a8k = Maps.Make((int)bys(),
-		Maps.Command(0xE146, (s, w, l) => { NotifyParent((gi*)s); return 0; }))); // ID_HELP
+	internal static unsafe eyf* a8k() => (eyf*)Once(ref ClsB.a8k, () => Maps.Make((int)bys(),
+		Maps.Command(IdHelp, (s, w, l) => { NotifyParent((gi*)s); return 0; })));
 
 	/// <summary>Constructor (672 bytes): page template pageId, the three bound controls, the list hook (+444), then Initialize.</summary>
 	internal static unsafe gi* a(gi* self, int pageId, int option)

@@ -129,7 +129,7 @@ internal partial class Module1
 	/// <summary>A rejected key: focus and select the edit the check named.</summary>
 	internal static unsafe void a(yw* self, int controlId)
 	{
-		Host.Focus = (int)d(*(int*)((byte*)self + 8), controlId);
+		Mfc.SetFocus((int)d(*(int*)((byte*)self + 8), controlId));
 		b(self, controlId);
 	}
 

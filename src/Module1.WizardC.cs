@@ -166,7 +166,7 @@ internal partial class Module1
 	internal static unsafe eyf* a6b() => (eyf*)Once(ref mapFg7, () => Maps.Make((int)a6h()));
 
 	internal static unsafe eyf* a7l() => (eyf*)Once(ref mapFo4, () => Maps.Make((int)bys(), Maps.On(0x0002, (s, w, l) => { b((fo4*)s); return 0; }),
-		Maps.Command(0xE146, (s, w, l) => { e((fo4*)s); return 0; }))); // WM_DESTROY, ID_HELP
+		Maps.Command(IdHelp, (s, w, l) => { e((fo4*)s); return 0; })));
 
 	// ---- egi: the wizard sheet ----
 
@@ -210,14 +210,13 @@ internal partial class Module1
 	/// <summary>Help for the wizard (1006 finish, 1015 from a command-link page): the request is recorded.</summary>
 	internal static unsafe void ksn(egi* self, uint id) => WizardC.Help.Add((int)id);
 
-	/// <summary>Before and after an Aero wizard runs: the host has one visual style, so only the depth is kept.</summary>
-	internal static unsafe void b(egi* self, egi* other) => WizardC.Styled++;
+	/// <summary>Before and after an Aero wizard runs: the host has one visual style, so there is nothing to switch.</summary>
+	internal static unsafe void b(egi* self, egi* other) { }
 
-	internal static unsafe void a(egi* self, egi* other) => WizardC.Styled--;
+	internal static unsafe void a(egi* self, egi* other) { }
 
 	internal static class WizardC
 	{
-		public static int Styled;
 		public static readonly System.Collections.Generic.List<int> Help = new System.Collections.Generic.List<int>();
 	}
 
@@ -296,19 +295,11 @@ internal partial class Module1
 	/// <summary>OnInitDialog: the library's, then the sub-dialog from the page's factory, made as a child.</summary>
 	internal static unsafe int InitHost(eyn* self)
 	{
-		int result = Base(TabC.b3d, (int)self, "OnInitDialog", 1);
+		int result = d((e25*)self);
 		int child = Vt.Call((int)self, "CreateChild");
 		*(int*)((byte*)self + 224) = child;
 		if (child != 0) a((e25*)child, *(int*)(child + 84), (acg*)self);
 		return result;
-	}
-
-	/// <summary>Calls the virtual as the class table t (or its bases) holds it: the base-class call.</summary>
-	internal static int Base(ClassTable t, int self, string name, int fallback = 0)
-	{
-		for (; t != null; t = t.Base)
-			if (t.V.TryGetValue(name, out Virtual v)) return v(self, 0, 0, 0);
-		return fallback;
 	}
 
 	/// <summary>Leaving the page: the sub-dialog's controls go back into its data.</summary>

@@ -38,7 +38,7 @@ internal static unsafe class Controls
 
 	static int X(Wnd w, string k, int d = 0) => w.Extra.TryGetValue(k, out int v) ? v : d;
 
-	static string Str(int p) => p == 0 ? null : new string((char*)p);
+	static string Str(int p) => Native.Str((char*)p);
 
 	/// <summary>Copies text to a caller's buffer (cap characters with the NUL; cap &lt; 0 = no limit): the length copied.</summary>
 	public static int Copy(string s, int buf, int cap = -1)

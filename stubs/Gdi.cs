@@ -69,7 +69,7 @@ internal static unsafe class Gdi
 
 	public static int Width(int hdc, int count) => count * (Height(hdc) / 2);
 
-	public static int Len(char* text, int count) => text == null ? 0 : count >= 0 ? count : new string(text).Length;
+	public static int Len(char* text, int count) => text == null ? 0 : count >= 0 ? count : Cs.Length(text);
 }
 
 internal partial class Module1

@@ -15,7 +15,7 @@ internal sealed class Wnd
 	public bool Visible, Enabled = true;
 	public List<Item> Items = new List<Item>();
 	public List<Item> Columns = new List<Item>();
-	public int Sel = -1, Check, Limit, Template;
+	public int Sel = -1, Check, Limit;
 	public int UserData, Result;
 	public Dictionary<string, int> Extra = new Dictionary<string, int>();
 }

@@ -104,13 +104,19 @@ internal static unsafe class Kernel
 	/// <summary>LoadLibrary: a library the stand-in knows gets a module handle; repeated loads share it.</summary>
 	public static int Load(string name)
 	{
-		string file = System.IO.Path.GetFileName((name ?? "").Replace('\\', '/'));
-		if (!file.Contains('.')) file += ".dll";
+		string file = File(name ?? "");
 		if (Modules.TryGetValue(file, out int h)) return h;
 		if (!Libraries.TryGetValue(file, out var table)) return Fail(126);
 		Modules[file] = h = nextModule += 0x10000;
 		exports[h] = table();
 		return h;
+	}
+
+	/// <summary>A module's file name: the path dropped, ".dll" added when it has no extension.</summary>
+	public static string File(string name)
+	{
+		string file = System.IO.Path.GetFileName(name.Replace('\\', '/'));
+		return file.Contains('.') ? file : file + ".dll";
 	}
 
 	/// <summary>GetProcAddress: an export's code (an index into the managed table, never an address), 0 if none.</summary>
@@ -223,9 +229,7 @@ internal partial class Module1
 	internal static unsafe int k(char* name)
 	{
 		if (name == null) return Kernel.Exe;
-		string file = System.IO.Path.GetFileName(new string(name).Replace('\\', '/'));
-		if (!file.Contains('.')) file += ".dll";
-		return Kernel.Modules.TryGetValue(file, out int h) ? h : Kernel.Fail(126);
+		return Kernel.Modules.TryGetValue(Kernel.File(new string(name)), out int h) ? h : Kernel.Fail(126);
 	}
 
 	/// <summary>LoadLibraryW.</summary>

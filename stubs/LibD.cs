@@ -2,24 +2,11 @@
 // and distance (DV7: map<FD4.b, ECN*>, nodes FHF_a, nil flag +21; D2B: nodes ECW_a, nil flag +45;
 // both: +0 owner word, +24 head node, +28 size), CButton::SetCheck, the thread's library state block
 // and the library's start-up call.
-internal static unsafe class Trees
-{
-	/// <summary>_Ubound: the first node whose int key at +12 is greater than key, else the head.</summary>
-	public static int Ubound(int head, int key, int nil)
-	{
-		int found = head;
-		for (int n = *(int*)(head + 4); *(sbyte*)(n + nil) == 0;)
-			if (key < *(int*)(n + 12)) { found = n; n = *(int*)n; }
-			else n = *(int*)(n + 8);
-		return found;
-	}
-
-	/// <summary>The thread's library state block (+4 the running thread).</summary>
-	public static byte* State;
-}
-
 internal partial class Module1
 {
+	/// <summary>The thread's library state block (+4 the running thread).</summary>
+	static unsafe byte* threadState;
+
 	internal static unsafe FHF_a* a(DV7_COMMONAPP* map, FD4_COMMONAPP.b* key) => (FHF_a*)Tree.Lbound(*(int*)((byte*)map + 24), *(int*)key, 21);
 
 	internal static unsafe ECW_a* a(D2B_COMMONAPP* map, int* key) => (ECW_a*)Tree.Lbound(*(int*)((byte*)map + 24), *key, 45);
@@ -30,7 +17,7 @@ internal partial class Module1
 		int* r = (int*)range, head = ((int*)*(int*)((byte*)map + 24));
 		r[0] = r[2] = *(int*)map;
 		r[1] = Tree.Lbound((int)head, *(int*)key, 21);
-		r[3] = Trees.Ubound((int)head, *(int*)key, 21);
+		r[3] = Tree.Ubound((int)head, *(int*)key, 21);
 	}
 
 	/// <summary>_Distance for bidirectional iterators: adds the steps from first to last to *count.</summary>
@@ -44,12 +31,12 @@ internal partial class Module1
 
 	internal static unsafe byte* acx()
 	{
-		if (Trees.State == null)
+		if (threadState == null)
 		{
-			Trees.State = (byte*)Native.Alloc(64);
-			*(int*)(Trees.State + 4) = (int)ar();
+			threadState = (byte*)Native.Alloc(64);
+			*(int*)(threadState + 4) = (int)ar();
 		}
-		return Trees.State;
+		return threadState;
 	}
 
 	/// <summary>The library's start-up of its OLE/COM layer: nothing to set up on the host, so it succeeds.</summary>

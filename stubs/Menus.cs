@@ -69,7 +69,7 @@ internal static unsafe class Menus
 	/// <summary>GetSubMenu: the submenu handle at a position, or 0.</summary>
 	public static int Sub(Menu m, int position) => position >= 0 && position < m.Items.Count ? m.Items[position].SubMenu : 0;
 
-	public static string Text(char* p) => p == null ? "" : new string(p);
+	public static string Text(char* p) => Native.Str(p) ?? "";
 }
 
 internal partial class Module1

@@ -37,24 +37,28 @@ internal static unsafe class Dialogs
 	public static int Make(int self, int templateId, int parentHwnd, uint style)
 	{
 		Template t = Templates.Get(templateId);
-		Wnd w = Host.Create("#32770", parentHwnd, 0, style, t?.Caption, self);
-		w.Template = templateId;
-		*(int*)(self + 32) = w.Handle;
-		int* cs = (int*)Native.Alloc(48);
-		cs[3] = parentHwnd; cs[8] = (int)style;
-		int created = Host.Send(w.Handle, 0x0001, 0, (int)cs);
-		Native.Free(cs);
-		if (created == -1)
-		{
-			Mfc.Destroy(w.Handle);
-			return 0;
-		}
+		Wnd w = Window(self, parentHwnd, style, t?.Caption);
+		if (w == null) return 0;
 		if (t != null) foreach (var c in t.Controls) Host.Create(c.Class, w.Handle, c.Id, c.Style, c.Text, 0);
 		int first = 0;
 		foreach (Wnd c in Host.Children(w.Handle))
 			if (c.Enabled && c.Visible && (c.Style & 0x00010000u) != 0) { first = c.Handle; break; }
 		if (Host.Send(w.Handle, 0x0110, first, 0) != 0 && first != 0) Mfc.SetFocus(first);
 		return w.Handle;
+	}
+
+	/// <summary>The object's dialog window (+32), then WM_CREATE with a CREATESTRUCT; null (the window gone) when OnCreate refused.</summary>
+	public static Wnd Window(int self, int parentHwnd, uint style, string caption)
+	{
+		Wnd w = Host.Create("#32770", parentHwnd, 0, style, caption, self);
+		*(int*)(self + 32) = w.Handle;
+		int* cs = (int*)Native.Alloc(48);
+		cs[3] = parentHwnd; cs[8] = (int)style;
+		int created = Host.Send(w.Handle, 0x0001, 0, (int)cs);
+		Native.Free(cs);
+		if (created != -1) return w;
+		Mfc.Destroy(w.Handle);
+		return null;
 	}
 
 	public static int Run(int hwnd)
@@ -80,7 +84,7 @@ internal static unsafe class Dialogs
 		if (w == null) return;
 		w.Result = result;
 		w.Extra["ended"] = 1;
-		w.Visible = false;
+		Module1.b((uint)hwnd, 0);
 		if (w.Extra.ContainsKey("modal") && !running.Contains(hwnd)) Mfc.Destroy(hwnd);
 	}
 

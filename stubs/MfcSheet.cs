@@ -69,18 +69,9 @@ internal static unsafe class Sheets
 		Sheet s = Of(self);
 		int parent = *(int*)(self + 92);
 		if (parent == 0 && *(int*)(self + 160) != 0) parent = *(int*)(*(int*)(self + 160) + 32);
-		Wnd w = Host.Create("#32770", parent, 0, 0x90C80000u, "", self);
-		*(int*)(self + 32) = w.Handle;
 		s.Active = -1;
-		int* cs = (int*)Native.Alloc(48);
-		cs[3] = parent; cs[8] = (int)w.Style;
-		int created = Host.Send(w.Handle, 0x0001, 0, (int)cs);
-		Native.Free(cs);
-		if (created == -1)
-		{
-			Mfc.Destroy(w.Handle);
-			return -1;
-		}
+		Wnd w = Dialogs.Window(self, parent, 0x90C80000u, "");
+		if (w == null) return -1;
 		uint flags = (uint)*(int*)(self + 88);
 		if (Wizard(self))
 		{

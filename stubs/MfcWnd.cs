@@ -27,6 +27,7 @@ internal static unsafe partial class Mfc
 	{
 		if (installed) return;
 		installed = true;
+		Controls.Install();
 		Host.Dispatch = Dispatch;
 	}
 
@@ -83,11 +84,7 @@ internal static unsafe partial class Mfc
 		return hwnd;
 	}
 
-	public static int DlgItem(int hwnd, int id)
-	{
-		foreach (Wnd c in Host.Children(hwnd)) if (c.Id == id) return c.Handle;
-		return 0;
-	}
+	public static int DlgItem(int hwnd, int id) => User.Child(hwnd, id)?.Handle ?? 0;
 
 	public static void SetFocus(int hwnd)
 	{
@@ -226,21 +223,13 @@ internal static unsafe partial class Mfc
 		return Default(w, msg, wp, lp);
 	}
 
-	/// <summary>DefWindowProc: the window class's own behaviour, else the plain default.</summary>
+	/// <summary>DefWindowProc: the window class's own behaviour (the text messages included), else the plain default.</summary>
 	public static int Default(Wnd w, uint msg, int wp, int lp)
 	{
 		int? r = Host.ControlProc(w, msg, wp, lp);
 		if (r != null) return r.Value;
 		switch (msg)
 		{
-			case 0x000C: w.Text = Native.Str((char*)lp) ?? ""; return 1; // WM_SETTEXT
-			case 0x000E: return w.Text.Length; // WM_GETTEXTLENGTH
-			case 0x000D: // WM_GETTEXT
-				int n = Math.Min(w.Text.Length, wp - 1);
-				if (n < 0) return 0;
-				for (int i = 0; i < n; i++) ((char*)lp)[i] = w.Text[i];
-				((char*)lp)[n] = '\0';
-				return n;
 			case 0x0084: return Controls.Kind(w) == "static" && (w.Style & 0x100) == 0 ? -1 : 1; // WM_NCHITTEST: HTCLIENT; HTTRANSPARENT for a static without SS_NOTIFY
 			case 0x0010: Destroy(w.Handle); return 0; // WM_CLOSE
 		}
@@ -397,39 +386,13 @@ internal partial class Module1
 	}
 
 	// CWnd::EnableWindow: returns whether it was disabled before
-	internal static unsafe int d(acg* self, int enable)
-	{
-		Wnd w = Host.Get(Mfc.Hwnd(self));
-		if (w == null) return 0;
-		bool was = !w.Enabled;
-		if (w.Enabled != (enable != 0))
-		{
-			w.Enabled = enable != 0;
-			if (enable != 0) w.Style &= ~0x08000000u; else w.Style |= 0x08000000u;
-			if (!w.Enabled && Host.Focus == w.Handle) Host.Focus = 0;
-			Host.Send(w.Handle, 0x000A, enable != 0 ? 1 : 0, 0);
-		}
-		return was ? 1 : 0;
-	}
+	internal static unsafe int d(acg* self, int enable) => f(Mfc.Hwnd(self), enable);
 
 	// CWnd::ShowWindow: returns whether it was visible before
-	internal static unsafe int e(acg* self, int cmd)
-	{
-		Wnd w = Host.Get(Mfc.Hwnd(self));
-		if (w == null) return 0;
-		bool was = w.Visible;
-		w.Visible = cmd != 0;
-		if (cmd != 0) w.Style |= 0x10000000u; else w.Style &= ~0x10000000u;
-		if (was != w.Visible) Host.Send(w.Handle, 0x0018, cmd != 0 ? 1 : 0, 0);
-		return was ? 1 : 0;
-	}
+	internal static unsafe int e(acg* self, int cmd) => b((uint)Mfc.Hwnd(self), cmd);
 
 	// CWnd::SetWindowText
-	internal static unsafe void a(acg* self, char* text)
-	{
-		int hwnd = Mfc.Hwnd(self);
-		if (hwnd != 0) Host.Send(hwnd, 0x000C, 0, (int)text);
-	}
+	internal static unsafe void a(acg* self, char* text) => a(Mfc.Hwnd(self), text);
 
 	// CWnd::MessageBox
 	internal static unsafe int a(acg* self, char* text, char* caption, uint type) =>

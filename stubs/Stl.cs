@@ -59,6 +59,16 @@ internal static unsafe class Tree
 			else { found = n; n = *(int*)n; }
 		return found;
 	}
+
+	/// <summary>_Ubound: the first node whose int key at +12 is greater than key, else the head.</summary>
+	public static int Ubound(int head, int key, int nil)
+	{
+		int found = head;
+		for (int n = *(int*)(head + 4); !Nil(n, nil);)
+			if (key < *(int*)(n + 12)) { found = n; n = *(int*)n; }
+			else n = *(int*)(n + 8);
+		return found;
+	}
 }
 
 internal partial class Module1

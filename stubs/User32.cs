@@ -151,14 +151,14 @@ internal partial class Module1
 		Wnd w = User.W(hwnd);
 		if (w == null) return 0;
 		bool was = w.Enabled;
-		if (was != (enable != 0)) { w.Enabled = enable != 0; if (w.Enabled) w.Style &= ~0x08000000u; else w.Style |= 0x08000000u; Host.Send(hwnd, 0x000A, enable, 0); }
+		if (was != (enable != 0)) { w.Enabled = enable != 0; if (w.Enabled) w.Style &= ~0x08000000u; else w.Style |= 0x08000000u; Host.Send(hwnd, 0x000A, w.Enabled ? 1 : 0, 0); }
 		if (!w.Enabled && Host.Focus == hwnd) Host.Focus = 0;
 		return was ? 0 : 1;
 	}
 
 	internal static unsafe int f(d4x* hwnd, int enable) => f((int)hwnd, enable);
 
-	/// <summary>ShowWindow: nonzero when the window was visible before.</summary>
+	/// <summary>ShowWindow: nonzero when the window was visible before; WM_SHOWWINDOW when that changes.</summary>
 	internal static int b(uint hwnd, int show)
 	{
 		Wnd w = User.W((int)hwnd);
@@ -167,6 +167,7 @@ internal partial class Module1
 		w.Visible = show != 0;
 		if (w.Visible) w.Style |= 0x10000000u; else w.Style &= ~0x10000000u;
 		if (w.Visible && w.Parent == 0 && show != 4 && show != 8) Host.Active = w.Handle;
+		if (was != w.Visible) Host.Send(w.Handle, 0x0018, w.Visible ? 1 : 0, 0);
 		return was ? 1 : 0;
 	}
 
@@ -199,12 +200,7 @@ internal partial class Module1
 		if (d != null && d.Kind == "cursor") { int was = User.Cursor; User.Cursor = handle; return was; } // SetCursor
 		if (User.W(handle) == null) return -1;
 		int old = Host.Focus;
-		if (old != handle)
-		{
-			Host.Focus = handle;
-			if (old != 0) Host.Send(old, 0x0008, handle, 0);
-			Host.Send(handle, 0x0007, old, 0);
-		}
+		Mfc.SetFocus(handle);
 		return old;
 	}
 
@@ -251,11 +247,8 @@ internal partial class Module1
 	/// <summary>EndDialog: keeps the result in Wnd.Result and hides the dialog.</summary>
 	internal static int c(int dialog, int result)
 	{
-		Wnd w = User.W(dialog);
-		if (w == null) return 0;
-		w.Result = result;
-		w.Extra["ended"] = 1;
-		b((uint)dialog, 0);
+		if (User.W(dialog) == null) return 0;
+		Dialogs.End(dialog, result);
 		return 1;
 	}
 
