@@ -304,6 +304,9 @@ internal partial class Module1
 
 	// ---- z6/cnx: history graph ----
 
+	/// <summary>Samples the history keeps (f drops the oldest for each new one); the files give no count, 60 is chosen here.</summary>
+	internal const int GraphLength = 60;
+
 	/// <summary>
 	/// z6 (128 bytes): +84, +88 ints, +92 current value, +96 mode, +100 short, +104 shown value,
 	/// +108 the int history (CArray). cnx (144) adds +140.
@@ -311,6 +314,7 @@ internal partial class Module1
 	internal static unsafe z6* Construct(z6* self)
 	{
 		Mfc.InitWnd((int)self, ClassesA.Z6);
+		b((e4v*)((byte*)self + 108), GraphLength, -1);
 		return self;
 	}
 

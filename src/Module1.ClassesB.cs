@@ -157,7 +157,8 @@ internal partial class Module1
 
 	/// <summary>
 	/// Paints one cell: its block (the parent may change it with 3003), the background, the bar
-	/// (colour +92, its unfilled part +96, both unset by default) and the text in the cell's format.
+	/// (colour +92, its unfilled part +96, both unset by default) and the text in the cell's format
+	/// and text colour.
 	/// </summary>
 	internal static unsafe void a(bm0* list, int row, int column, et3* dc)
 	{
@@ -188,6 +189,7 @@ internal partial class Module1
 			Native.Free(lv);
 		}
 		rect[0] += 4;
+		SetTextColor(dc, a(list, item, false, false));
 		a(*(int*)((byte*)dc + 4), e((dw9*)item), -1, (ffp*)rect, (uint)*(int*)((byte*)item + 16));
 		Native.Free(rect);
 	}

@@ -153,6 +153,13 @@ internal partial class Module1
 		return 1;
 	}
 
+	/// <summary>CDC::SetTextColor: on the output DC (+4) and the attribute DC (+8), where GetTextColor reads it.</summary>
+	internal static unsafe void SetTextColor(et3* dc, uint colour)
+	{
+		for (int at = 4; at <= 8; at += 4)
+			if (Gdi.Dc(*(int*)((byte*)dc + at)) is GdiObj d) d.B = (int)colour;
+	}
+
 	/// <summary>FillRect.</summary>
 	internal static unsafe void a(int hdc, ffp* rect, ad2* brush) { }
 

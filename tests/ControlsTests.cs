@@ -166,19 +166,30 @@ public unsafe class ControlsTests
 		Column(lv, "Name", 120);
 		Column(lv, "Signal", 80);
 		Row(lv, "Home");
+		Row(lv, "Work");
 		OnCell = l =>
 		{
 			int* c = (int*)l;
 			if (c[35] == 1) { c[21] = 100; c[22] = 50; c[23] = 0x00FF00; } // column 1: a half bar in green
-			else c[27] = 0x123456; // column 0: its background
+			else { c[27] = 0x123456; c[26] = 0x0000FF; } // column 0: its background and text colour
 		};
 		int hdc = Gdi.NewDc(lv.Handle);
 		Assert.Equal(32, Draw(lv, 1, hdc));
 		Assert.Equal(32, Draw(lv, 0x10001, hdc));
 		Assert.Equal(4, Draw(lv, 0x30001, hdc, 0, 0));
-		Assert.Equal(0x123456, Gdi.Dc(hdc).A);
+		Assert.Equal((0x123456, 0x0000FF), (Gdi.Dc(hdc).A, Gdi.Dc(hdc).B));
 		Assert.Equal(4, Draw(lv, 0x30001, hdc, 0, 1));
-		Assert.Equal(0x00FF00, Gdi.Dc(hdc).A);
+		Assert.Equal((0x00FF00, 0), (Gdi.Dc(hdc).A, Gdi.Dc(hdc).B));
+		// The hot row's text is the hot colour; a selected row's in the focused list is white.
+		Host.Send(lv.Handle, 0x103C, 0, 0); // LVM_SETHOTITEM
+		Draw(lv, 0x30001, hdc, 0, 1);
+		Assert.Equal(0xCC6600, Gdi.Dc(hdc).B);
+		int* state = (int*)Native.Alloc(60);
+		state[3] = state[4] = 2; // LVIS_SELECTED
+		Host.Send(lv.Handle, 0x102B, 1, (int)state);
+		Mfc.SetFocus(lv.Handle);
+		Draw(lv, 0x30001, hdc, 1, 0);
+		Assert.Equal(0xFFFFFF, Gdi.Dc(hdc).B);
 		// Left and right move the focused column in column mode, kept inside the columns.
 		Module1.kjz(list, true);
 		Host.Send(lv.Handle, 0x0100, 39, 0);
@@ -289,11 +300,11 @@ public unsafe class ControlsTests
 		cnx* g = Module1.Construct((cnx*)Module1.e(144u));
 		Wnd w = Control(g, "Static", Parent(), 80);
 		e4v* history = (e4v*)((byte*)g + 108);
-		for (int i = 1; i <= 3; i++) Module1.a(history, i);
-		Module1.b((z6*)g, 7);
-		Module1.f((z6*)g);
-		Assert.Equal(new[] { 2, 3, 7 }, new Span<int>(Module1.b(history), Module1.a(history)).ToArray());
-		Assert.Equal(7, ((int*)g)[26]);
+		int n = Module1.GraphLength;
+		for (int v = 1; v <= n + 1; v++) { Module1.b((z6*)g, v); Module1.f((z6*)g); }
+		// Every sample stays until the history is full; then the oldest (1) drops out.
+		Assert.Equal(Enumerable.Range(2, n), new Span<int>(Module1.b(history), Module1.a(history)).ToArray());
+		Assert.Equal(n + 1, ((int*)g)[26]);
 		List<int> modes = new List<int>();
 		for (int i = 0; i < 4; i++) { Host.Send(w.Handle, 0x0201, 1, Pt(5, 5)); modes.Add((int)Module1.h((z6*)g)); }
 		Assert.Equal(new[] { 1, 2, 0, 1 }, modes);
