@@ -155,6 +155,10 @@ internal partial class Module1
 		}
 		int made = (int)e(128u);
 		Mfc.InitWnd(made, TabC.eay);
+		// The icon: a hidden static in the hints' window that carries its control's id and the kind's icon (c).
+		int window = Mfc.Hwnd((void*)*(int*)((byte*)self + 32));
+		*(int*)(made + 32) = Host.Create("Static", window, c(target), 0x40000003u, "", made).Handle; // WS_CHILD | SS_ICON
+		Host.Send(*(int*)(made + 32), 368, a(*(int*)(ax() + 12), c(self), 1u, 0, 0, 0), 0); // STM_SETICON
 		*(int*)(made + 88) = a((acg*)made, 0, 1);
 		*(int*)(made + 116) = 1;
 		*(int*)(made + 124) = (int)target;
@@ -162,13 +166,14 @@ internal partial class Module1
 		return (eay*)made;
 	}
 
-	/// <summary>Destructor body: every hint and its tip is released, the list emptied.</summary>
+	/// <summary>Destructor body: every hint and its tip is released with their windows, the list emptied.</summary>
 	internal static unsafe void d(enf* self)
 	{
 		for (int node = *(int*)((byte*)self + 4); node != 0; node = *(int*)node)
 		{
 			int hint = *(int*)(node + 8);
 			if (hint == 0) continue;
+			Mfc.Destroy(*(int*)(hint + 32)); // the tip's window with it
 			int tip = *(int*)(hint + 88);
 			if (tip != 0) { kvk((bjy*)(tip + 116)); t((void*)tip); }
 			t((void*)hint);
@@ -176,12 +181,13 @@ internal partial class Module1
 		koy((eny*)self);
 	}
 
-	/// <summary>The tip window of a hint (dnc, 132 bytes) for its owner.</summary>
+	/// <summary>The tip window of a hint (dnc, 132 bytes) for its owner: a popup, hidden until the mouse is over the owner.</summary>
 	internal static unsafe int a(acg* owner, int id, int show)
 	{
 		int tip = (int)e(132u);
 		Mfc.InitWnd(tip, TabC.dnc);
 		kve((bjy*)(tip + 116));
+		*(int*)(tip + 32) = Host.Create("dnc", Mfc.Hwnd(owner), id, 0x80000000u, "", tip).Handle; // WS_POPUP
 		return tip;
 	}
 
@@ -191,10 +197,24 @@ internal partial class Module1
 	/// <summary>The tip's string id (the host has no string table, so the text stays as it is).</summary>
 	internal static unsafe void a(uint tip, uint id) => *(int*)(tip + 128) = (int)id;
 
-	/// <summary>Mouse over an icon: its tip is shown when it has text.</summary>
+	/// <summary>Mouse over an icon: its tip is shown, with its text, when it has text.</summary>
 	static unsafe void ShowTip(int tip)
 	{
-		if (tip != 0 && !kze((dw9*)(tip + 116)) && Host.Get(*(int*)(tip + 32)) is Wnd w) w.Visible = true;
+		if (tip != 0 && !kze((dw9*)(tip + 116)) && Host.Get(*(int*)(tip + 32)) is Wnd w) { w.Text = Cs.Get((void*)(tip + 116)); w.Visible = true; }
+	}
+
+	/// <summary>a5m (88 bytes): a static with the system's information icon; +84 its tip (dnc*), made by krp.</summary>
+	internal static unsafe a5m* Construct(a5m* self)
+	{
+		Mfc.InitWnd((int)self, TabC.a5m);
+		return self;
+	}
+
+	/// <summary>ehv (120 bytes): a static with the bitmap 4485; +84 the bitmap (CGdiObject), +116 its tip (dnc*), made by krn.</summary>
+	internal static unsafe ehv* Construct(ehv* self)
+	{
+		Mfc.InitWnd((int)self, TabC.ehv);
+		return self;
 	}
 
 	internal static unsafe void kro(ehv* self) => ShowTip(*(int*)((byte*)self + 116));
@@ -280,6 +300,14 @@ internal partial class Module1
 
 	/// <summary>On destroy: the record copies, then the items.</summary>
 	internal static unsafe void b(fbk* self) => d(self);
+
+	/// <summary>fbk (104 bytes): a list box; the files give +100 no start value: 1 (focus kept, as any window) is chosen here.</summary>
+	internal static unsafe fbk* Construct(fbk* self)
+	{
+		Mfc.InitWnd((int)self, TabC.fbk);
+		*(int*)((byte*)self + 100) = 1;
+		return self;
+	}
 
 	internal static unsafe void c(fbk* self) => Host.Send(*(int*)((byte*)self + 32), 388, 0, 0);
 

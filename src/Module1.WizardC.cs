@@ -65,8 +65,8 @@ internal partial class Module1
 			Set(fo4, "GetMessageMap", s => (int)a7l(), "OnKillActive", s => f((fo4*)s), "Destroy", s => { knf((fo4*)s); return 0; });
 			fo4.V["DoDataExchange"] = (s, x, y, z) => { a((fo4*)s, (fsw*)x); return 0; };
 			Set(eay, "GetMessageMap", s => (int)amj());
-			Set(a5m, "GetMessageMap", s => (int)amm());
-			Set(ehv, "GetMessageMap", s => (int)amp());
+			Set(a5m, "GetMessageMap", s => (int)amm(), "GetRuntimeClass", s => (int)Rt.Make("a5m", 88, null, amo()));
+			Set(ehv, "GetMessageMap", s => (int)amp(), "GetRuntimeClass", s => (int)Rt.Make("ehv", 120, null, amr()));
 			Set(dnc, "GetMessageMap", s => (int)ams());
 			Set(fbk, "GetMessageMap", s => (int)aik());
 			Set(va, "GetMessageMap", s => (int)s5(), "PreSubclassWindow", s => { b((va*)s); return 0; });

@@ -54,6 +54,36 @@ public unsafe class RecordsTests
 		Assert.Equal(new[] { 0, 1, 0 }, ids.Select(id => *(int*)(Hint(hints, Mfc.DlgItem(dlg.Handle, id)) + 116)));
 		Assert.Equal(0, *(int*)(Hint(hints, dlg.Handle) + 116));
 		Assert.Equal("Window", S((void*)(*(int*)(Hint(hints, dlg.Handle) + 88) + 116)));
+		// Each icon is a window found by its control's id; only the shown one is visible.
+		int[] icons = ids.Select(id => (int)Module1.b(hints, (uint)id)).ToArray();
+		Assert.Equal(ids.Select(id => Hint(hints, Mfc.DlgItem(dlg.Handle, id))), icons);
+		Assert.Equal(new[] { false, true, false }, icons.Select(h => Host.Get(*(int*)(h + 32)).Visible));
+		// The mouse over it shows its tip window, hidden till then, with the tip's text.
+		Wnd tip = Host.Get(*(int*)(*(int*)(icons[1] + 88) + 32));
+		Assert.False(tip.Visible);
+		Host.Send(*(int*)(icons[1] + 32), 0x0200, 0, 0);
+		Assert.Equal((true, "Second"), (tip.Visible, tip.Text));
+	}
+
+	/// <summary>The static icons' set-up makes each one's hidden tip; a window that is no static is refused.</summary>
+	[Fact]
+	public void Hints_StaticIconsSetUp()
+	{
+		T.Up();
+		Wnd dlg = Dialog(("Static", 4606), ("Static", 4607), ("Static", 4608));
+		a5m* info = Module1.Construct((a5m*)Module1.e(88u));
+		ehv* picture = Module1.Construct((ehv*)Module1.e(120u));
+		Mfc.Attach((int)info, Mfc.DlgItem(dlg.Handle, 4606));
+		Mfc.Attach((int)picture, Mfc.DlgItem(dlg.Handle, 4607));
+		Assert.Equal(1, Module1.krp(info));
+		Assert.Equal(1, Module1.krn(picture));
+		Assert.Equal(0, Module1.krp((a5m*)Mfc.FromHandle(Mfc.DlgItem(dlg.Handle, 4608))));
+		Assert.NotEqual(0, Host.Get(Mfc.DlgItem(dlg.Handle, 4606)).Extra["image"]);
+		Module1.a(info, Native.Text("Info"));
+		Module1.a(picture, Native.Text("Picture"));
+		Wnd infoTip = Host.Get(*(int*)(*(int*)((byte*)info + 84) + 32)), pictureTip = Host.Get(*(int*)(*(int*)((byte*)picture + 116) + 32));
+		Host.Send(Mfc.DlgItem(dlg.Handle, 4607), 0x0201, 1, 0);
+		Assert.Equal((false, true, "Picture"), (infoTip.Visible, pictureTip.Visible, pictureTip.Text));
 	}
 
 	[Fact]
@@ -84,12 +114,13 @@ public unsafe class RecordsTests
 		T.Up();
 		Wnd dlg = Dialog(("Static", 4605));
 		int icon = Mfc.DlgItem(dlg.Handle, 4605);
-		if (kind != null)
+		if (kind == "eay")
 		{
-			int self = (int)Module1.e(128u);
-			Mfc.InitWnd(self, kind == "eay" ? Module1.TabC.eay : Module1.TabC.a5m);
-			Mfc.Attach(self, icon);
+			enf* hints = Module1.Construct((enf*)Module1.e(44u));
+			Module1.a(hints, (acg*)Mfc.FromHandle(dlg.Handle), 1, null);
+			icon = *(int*)(Hint(hints, icon) + 32);
 		}
+		else if (kind == "a5m") Mfc.Attach((int)Module1.Construct((a5m*)Module1.e(88u)), icon);
 		Assert.Equal(hit, Host.Send(icon, 0x0084, 0, 0));
 	}
 
@@ -99,8 +130,7 @@ public unsafe class RecordsTests
 		T.Up();
 		Wnd dlg = Dialog(("ListBox", 4620), ("Edit", 4621));
 		Wnd list = Host.Get(Mfc.DlgItem(dlg.Handle, 4620));
-		fbk* box = (fbk*)Module1.e(104u);
-		Mfc.InitWnd((int)box, Module1.TabC.fbk);
+		fbk* box = Module1.Construct((fbk*)Module1.e(104u));
 		Mfc.Attach((int)box, list.Handle);
 		foreach (string name in new[] { "Home", "Office" })
 		{
