@@ -396,7 +396,7 @@ internal partial class Module1
       uint buffer = (uint)(*(int*)((byte*)self + 1100));
       if (buffer != 0u)
       {
-          b(buffer + 108u);
+          b((dzf*)(buffer + 108u));
       }
       d((crq*)self);
   }

@@ -97,19 +97,6 @@ internal partial class Module1
 	/// <summary>The managed object behind a gcroot handle.</summary>
 	internal static cuy h(uint handle) => handle < (uint)GcRoots.All.Count ? GcRoots.All[(int)handle] as cuy : null;
 
-	/// <summary>
-	/// The managed object behind a gcroot handle; given the address of a gcroot member (a block
-	/// of the native region), releases the handle that member holds.
-	/// </summary>
-	internal static unsafe bar b(uint handle)
-	{
-		if (handle >= 0x20000000u)
-		{
-			uint held = *(uint*)handle;
-			if (held != 0 && held < (uint)GcRoots.All.Count) GcRoots.All[(int)held] = null;
-			*(uint*)handle = 0;
-			return null;
-		}
-		return handle < (uint)GcRoots.All.Count ? GcRoots.All[(int)handle] as bar : null;
-	}
+	/// <summary>The managed object behind a gcroot handle.</summary>
+	internal static bar b(uint handle) => handle < (uint)GcRoots.All.Count ? GcRoots.All[(int)handle] as bar : null;
 }

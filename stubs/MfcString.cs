@@ -1,6 +1,5 @@
 // Stand-in for MFC 9's CString (bjy) and its CSimpleStringT view (dw9), UTF-16 characters.
 using System;
-using System.Runtime.InteropServices;
 
 /// <summary>
 /// A CString is 4 bytes holding a char* to its characters; the 16-byte header sits just before
@@ -110,8 +109,13 @@ internal partial class Module1
 	/// <summary>CString::operator=(LPCWSTR).</summary>
 	internal static unsafe void e(bjy* s, char* text) => Cs.Set(s, text, Cs.Length(text));
 
-	/// <summary>CString::operator=(LPCSTR): the narrow text is UTF-8 (the host's ANSI code page).</summary>
-	internal static unsafe void kdl(bjy* s, sbyte* text) => Cs.Set(s, Marshal.PtrToStringUTF8((IntPtr)text) ?? "");
+	/// <summary>CString::operator=(LPCSTR): the narrow text is in the ANSI code page (Kernel.Code(0)).</summary>
+	internal static unsafe void kdl(bjy* s, sbyte* text)
+	{
+		int n = 0;
+		if (text != null) while (text[n] != 0) n++;
+		Cs.Set(s, n == 0 ? "" : Kernel.Code(0).GetString((byte*)text, n));
+	}
 
 	/// <summary>CString(LPCWSTR, int length).</summary>
 	internal static unsafe void a(char* text, int length, bjy* s) => Cs.Set(s, text, length);

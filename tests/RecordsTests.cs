@@ -140,8 +140,11 @@ public unsafe class RecordsTests
 		Add((e7w*)((byte*)s + 132), Bss(2, 2), Bss(1, 3));
 		Module1.b(s);
 		Assert.Equal(new[] { 3, 2 }, Flags(Module1.h(s)));
-		Module1.g(s);
+		fo4* page = Module1.Construct((fo4*)Module1.e(1104u));
+		*(int*)((byte*)page + 1100) = (int)s; // the record a caller hands the page
+		Module1.knf(page);
 		Assert.Empty(Flags(Module1.h(s)));
+		Assert.Equal(3, *(int*)((byte*)s + 108));
 
 		cq0* p = (cq0*)Module1.e(256u);
 		Module1.e((bjy*)((byte*)p + 168), Native.Text("Office"));
@@ -282,8 +285,8 @@ public unsafe class RecordsTests
 		Assert.Equal(ssid, S(text));
 	}
 
-	// SSID "Home"; WPA (221, 00:50:F2 type 1); RSN (48): group and pairwise CCMP (4), AKM PSK (2).
-	static readonly byte[] ies = { 0, 4, 0x48, 0x6F, 0x6D, 0x65, 221, 6, 0x00, 0x50, 0xF2, 1, 1, 0,
+	// SSID "Café" in the ANSI code page; WPA (221, 00:50:F2 type 1); RSN (48): group and pairwise CCMP (4), AKM PSK (2).
+	static readonly byte[] ies = { 0, 4, 0x43, 0x61, 0x66, 0xE9, 221, 6, 0x00, 0x50, 0xF2, 1, 1, 0,
 		48, 20, 1, 0, 0x00, 0x0F, 0xAC, 4, 1, 0, 0x00, 0x0F, 0xAC, 4, 1, 0, 0x00, 0x0F, 0xAC, 2, 0, 0 };
 
 	static eom* Elements(byte[] data)
@@ -303,7 +306,7 @@ public unsafe class RecordsTests
 		bjy* text = (bjy*)Module1.e(4u);
 		Assert.Equal(1, Module1.a(p, (byte)0));
 		Assert.Equal(1, Module1.a(p, text));
-		Assert.Equal("Home", S(text));
+		Assert.Equal("Café", S(text));
 		Assert.Equal(1, Module1.a(p, (byte)48));
 		byte* body = Module1.j(p);
 		Assert.Equal((0x04AC0F00u, 0x04AC0F00u, 0x02AC0F00u), (Module1.a(p, body + 2, 18), Module1.b(p, 0, body + 2, 18), Module1.a(p, 0, body + 2, 18)));
