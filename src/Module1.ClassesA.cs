@@ -99,8 +99,11 @@ internal partial class Module1
 		Maps.On(0x0002, (s, w, l) => { DestroySheet((esr*)s); return 0; }),
 		Maps.Command(IdHelp, (s, w, l) => { Finish((esr*)s); return 0; })));
 
+	/// <summary>BN_CLICKED of 4091 (+176) checks every row when the box is now checked (BM_GETCHECK), else clears them; CBN_SELCHANGE of 4207 marks the page changed.</summary>
 	internal static unsafe eyf* blu() => (eyf*)Once(ref mB3k, () => Maps.Make((int)bys(),
-		Maps.Command(IdHelp, (s, w, l) => { k((b3k*)s); return 0; })));
+		Maps.Command(IdHelp, (s, w, l) => { k((b3k*)s); return 0; }),
+		Maps.Command(4091, (s, w, h) => { if (a(*(int*)(s + 176 + 32), 0xF0u, 0u, 0) != 0) l((b3k*)s); else m((b3k*)s); return 0; }),
+		Maps.Command(4207, (s, w, h) => { o((b3k*)s); return 0; }, 1)));
 
 	internal static unsafe eyf* bhv() => (eyf*)Once(ref mBdk, () => Maps.Make((int)bys(),
 		Maps.Command(IdHelp, (s, w, l) => { c((bdk*)s); return 0; })));
@@ -187,12 +190,13 @@ internal partial class Module1
 
 	/// <summary>
 	/// +172, +176 states, +180 the current object the pages read, +184 the help holder d3w
-	/// {int enabled, CString file}: help is on from the start.
+	/// {int enabled, CString file}: help is on from the start, in the application's help file.
 	/// </summary>
 	internal static unsafe esr* s(esr* self)
 	{
 		Mfc.InitSheet((int)self, ClassesA.Esr);
 		kve((bjy*)((byte*)self + 188));
+		Cs.Set((byte*)self + 188, Afx.HelpFile);
 		*(int*)((byte*)self + 184) = 1;
 		return self;
 	}

@@ -10,7 +10,7 @@ internal partial class Module1
 		Templates.All[YwTemplate] = new Template { Caption = "Network key" }
 			.Add("Static", 4068, text).Add("Edit", 4067, edit).Add("Static", 4035, text).Add("Edit", 4036, edit)
 			.Add("Button", 4056, check).Add("Button", 1, button, "OK").Add("Button", 2, button, "Cancel");
-		Template fo4 = new Template();
+		Template fo4 = new Template { Caption = "Details" }; // the files name no caption: the plainest word for a page of eleven statics
 		foreach (int id in new[] { 4016, 4050, 4109, 4039, 4107, 4030, 4021, 4053, 4112, 4110, 4111 }) fo4.Add("Static", id, text);
 		Templates.All[Fo4Template] = fo4;
 		Templates.All[YrTemplate] = new Template();

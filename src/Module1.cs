@@ -417,12 +417,11 @@ internal partial class Module1
 	internal static unsafe void OnTimer(axr* dialog, uint timerId)
 	{
 		*(int*)((nint)dialog + 2228) = *(int*)((nint)dialog + 2228) + 1;
-		// The limit is reached on the third tick, 3 × 30000 = 90000 after StartWait; the timer
-		// then stops, so 1031 goes to erk once.
+		// The limit is reached on the third tick, 3 × 30000 = 90000 after StartWait. The counter
+		// is never reset here, so every later tick passes the check and sends 1031 to erk again.
 		if (*(int*)((nint)dialog + 2228) >= 3)
 		{
 			*(int*)((nint)dialog + 2224) = 0;
-			b(*(int*)((nint)dialog + 32), timerId);
 			b(erk, 1031u, 0u, null);
 		}
 		k((acg*)dialog);

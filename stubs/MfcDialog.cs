@@ -67,6 +67,7 @@ internal static unsafe class Dialogs
 		if (w == null) return -1;
 		w.Extra["modal"] = 1;
 		running.Add(hwnd);
+		Host.Active = hwnd; // the modal window is the active one: input goes to it while other windows show
 		try
 		{
 			do Host.Pump();

@@ -126,6 +126,9 @@ internal static unsafe class Afx
 	/// <summary>The CWinApp* (AfxGetApp reads State + 4).</summary>
 	public static int App { get => *(int*)(State + 4); set => *(int*)(State + 4) = value; }
 
+	/// <summary>CWinApp's help file path: the program's name with the HtmlHelp extension.</summary>
+	public static readonly string HelpFile = typeof(Afx).Assembly.GetName().Name + ".chm";
+
 	/// <summary>AfxGetThread: the app (a CWinThread) when there is one, else a plain thread block.</summary>
 	public static byte* Thread => App != 0 ? (byte*)App : thread != null ? thread : thread = (byte*)Native.Alloc(256);
 

@@ -9,7 +9,7 @@ internal static unsafe class Screen
 {
 	static readonly Dictionary<string, int> vk = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase)
 	{
-		["Left"] = 37, ["Right"] = 39, ["Up"] = 38, ["Down"] = 40, ["Enter"] = 13, ["Esc"] = 27, ["Tab"] = 9, ["PgUp"] = 33, ["PgDn"] = 34, ["Space"] = 32, ["Delete"] = 46,
+		["Left"] = 37, ["Right"] = 39, ["Up"] = 38, ["Down"] = 40, ["Enter"] = 13, ["Esc"] = 27, ["Tab"] = 9, ["PgUp"] = 33, ["PgDn"] = 34, ["Space"] = 32, ["Delete"] = 46, ["F1"] = 112,
 	};
 
 	static List<Wnd> Sorted(IEnumerable<Wnd> ws)
@@ -125,7 +125,7 @@ internal static unsafe class Screen
 						Host.Send(c.Parent, 0x004E, c.Id, (int)nm);
 						Native.Free(nm);
 					}
-					else
+					else if (n >= 0 && n < c.Items.Count)
 					{
 						Host.Send(c.Handle, k == "lb" ? 0x0186u : 0x014Eu, n, 0);
 						Controls.Command(c, 1); // LBN_SELCHANGE / CBN_SELCHANGE
@@ -156,6 +156,13 @@ internal static unsafe class Screen
 						else break;
 					}
 					int key = vk.TryGetValue(name, out int v) ? v : name.Length == 1 ? char.ToUpperInvariant(name[0]) : 0;
+					if (key == 112) // F1 in a dialog: the help command (ID_HELP) goes to the page that holds the control, else the sheet
+					{
+						int d = c.Parent;
+						while (d != top.Handle && Host.Get(d).Parent != top.Handle) d = Host.Get(d).Parent;
+						Host.Send(d, 0x0111, 0xE146, 0);
+						break;
+					}
 					foreach (int h in held) User.Keys.Add(h);
 					Host.Focus = c.Handle;
 					Mfc.Input(c.Handle, 0x0100, key, 1);

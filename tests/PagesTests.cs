@@ -3,13 +3,11 @@ using Xunit;
 
 public unsafe class PagesTests
 {
-	/// <summary>The program's start; returns its main sheet (esr*), made the active window for the screen input.</summary>
+	/// <summary>The program's start; returns its main sheet (esr*), the active window for the screen input.</summary>
 	static int Start()
 	{
 		Module1.InitInstance((bjg*)Mfc.App);
-		Wnd w = Host.Windows.Values.Where(x => x.Owner != 0 && Vt.Table(x.Owner) == ClassesA.Esr).OrderBy(x => x.Handle).Last();
-		Host.Active = w.Handle;
-		return w.Owner;
+		return Host.Windows.Values.Where(x => x.Owner != 0 && Vt.Table(x.Owner) == ClassesA.Esr).OrderBy(x => x.Handle).Last().Owner;
 	}
 
 	static int Hwnd(int obj) => *(int*)(obj + 32);
@@ -27,7 +25,7 @@ public unsafe class PagesTests
 	static int At(void* p, int offset) => *(int*)((byte*)p + offset);
 
 	[Fact]
-	public void J6_WaitDialog_TimesOutOnceOnThirdTick()
+	public void J6_WaitDialog_TimesOutOnEachTickFromTheThird()
 	{
 		T.Up();
 		axr* d = Wait();
@@ -45,11 +43,9 @@ public unsafe class PagesTests
 		Assert.Equal(0, At(d, 2240));
 		Assert.Equal(5, At(d, 2232));
 		Assert.Equal(0, At(d, 2224));
-		// the timeout is reported once: the timer stops
-		Assert.DoesNotContain(Host.Timers, t => t.Hwnd == h);
 		*(int*)((byte*)d + 2232) = 0;
-		Host.Tick(90000);
-		Assert.Equal(0, At(d, 2232));
+		Host.Tick(30000);
+		Assert.Equal(5, At(d, 2232));
 		Module1.OnFinished(d, 0, 0);
 		Assert.Equal(0, ClassesA.Wait);
 		Assert.True(Host.Get(h).Visible);
@@ -134,25 +130,28 @@ public unsafe class PagesTests
 	}
 
 	[Fact]
-	public void J8_CheckAll_RowsAndComboData()
+	public void J8_CheckAll_FromTheStart()
 	{
 		T.Up();
 		int sheet = Start();
 		Screen.Input("page 5");
 		b3k* page = (b3k*)Sheets.Of(sheet).Pages[5];
+		// a caller's inserts: nothing in the files fills the list or the combo
 		for (int i = 0; i < 3; i++) Module1.a((asc*)((byte*)page + 260), 1u, i, Native.Text("row" + i), 0u, 0u, 0, 0);
-		Wnd list = Ctl((int)page, 4070);
-		Module1.l(page);
-		Assert.All(list.Items, it => Assert.Equal(0x2000, it.State & 0xF000));
-		Module1.m(page);
-		Assert.All(list.Items, it => Assert.Equal(0x1000, it.State & 0xF000));
-		Wnd combo = Ctl((int)page, 4207);
+		Wnd combo = Ctl((int)page, 4207), list = Ctl((int)page, 4070), apply = Ctl(sheet, 12321);
 		for (int i = 0; i < 3; i++)
 		{
 			Host.Send(combo.Handle, 0x0143, 0, (int)Native.Text("c" + i));
 			Host.Send(combo.Handle, 0x0151, i, 100 + i);
 		}
+		Screen.Input("check 4091");
+		Assert.All(list.Items, it => Assert.Equal(0x2000, it.State & 0xF000));
+		Screen.Input("check 4091");
+		Assert.All(list.Items, it => Assert.Equal(0x1000, it.State & 0xF000));
+		Screen.Input("select 4207 99");
+		Assert.False(apply.Enabled);
 		Screen.Input("select 4207 1");
+		Assert.True(apply.Enabled);
 		Assert.Equal(101, (int)Module1.p(page));
 		Module1.kbw((acg*)page, 1);
 		Assert.Equal(1, Ctl((int)page, 4091).Check);
@@ -202,8 +201,21 @@ public unsafe class PagesTests
 		int n = HtmlHelp.Requests.Count;
 		Host.Send(Hwnd(target), 0x0111, 0xE146, 0);
 		HelpRequest r = Assert.Single(HtmlHelp.Requests.Skip(n));
-		Assert.Equal((Hwnd(sheet), 15u, (uint)id), (r.Caller, r.Command, r.Data));
+		Assert.Equal((Hwnd(sheet), "App.chm", 15u, (uint)id), (r.Caller, r.File, r.Command, r.Data));
 		Assert.True(Host.Get(HtmlHelp.Window).Visible);
+	}
+
+	[Fact]
+	public void Help_F1AsksThePageTopicAndInputStaysWithTheSheet()
+	{
+		T.Up();
+		int sheet = Start();
+		Screen.Input("page 0");
+		int n = HtmlHelp.Requests.Count;
+		Screen.Input("key 4104 F1");
+		HelpRequest r = Assert.Single(HtmlHelp.Requests.Skip(n));
+		Assert.Equal(("App.chm", 1003u), (r.File, r.Data));
+		Assert.Equal(Hwnd(sheet), Screen.Top().Handle);
 	}
 
 	[Fact]

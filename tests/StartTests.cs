@@ -11,6 +11,7 @@ public unsafe class StartTests
 		Wnd tab = Host.Windows.Values.Last(w => w.Id == 12320 && w.Class == "SysTabControl32");
 		Assert.Equal(7, tab.Items.Count);
 		Assert.Equal("Networks", tab.Items[0].Text);
+		Assert.All(tab.Items, it => Assert.NotEmpty(it.Text));
 		Assert.Contains(Host.Windows.Values, w => w.Id == 4104 && w.Parent != 0 && Host.Get(w.Parent).Parent == tab.Parent);
 	}
 }
