@@ -173,9 +173,9 @@ internal partial class Module1
 		{
 			int hint = *(int*)(node + 8);
 			if (hint == 0) continue;
-			Mfc.Destroy(*(int*)(hint + 32)); // the tip's window with it
+			Mfc.Destroy(*(int*)(hint + 32));
 			int tip = *(int*)(hint + 88);
-			if (tip != 0) { kvk((bjy*)(tip + 116)); t((void*)tip); }
+			if (tip != 0) { Mfc.Destroy(*(int*)(tip + 32)); kvk((bjy*)(tip + 116)); t((void*)tip); }
 			t((void*)hint);
 		}
 		koy((eny*)self);
