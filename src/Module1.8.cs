@@ -361,7 +361,7 @@ internal partial class Module1 {
         return 0;
     }
     internal static unsafe void StopRefresh(dco* page) {
-        g(*(int*)((nint)page + 196));
+        g((ci7*)*(int*)((nint)page + 196));
     }
     internal static unsafe int SelectNetwork(dco* page, fle* network, int connect) {
         uint commandId;
