@@ -1,13 +1,17 @@
 // Stand-in for the wireless adapter library: one device (radio on or off, the networks in range,
 // the last scan, the network joined) behind the 17 entry points abm() resolves with
-// LoadLibrary/GetProcAddress. Status codes are Win32 errors (0 success).
+// LoadLibrary/GetProcAddress, and the host's radio switch. Status codes are Win32 errors (0 success).
+// The networks in range are only those a user gives with the input line
+// "net NAME BSSID RSSI CHANNEL SECURITY".
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 internal sealed class Network
 {
 	public string Ssid = "", Key = "";
 	public byte[] Bssid = new byte[6];
-	public int Rssi = -60, Channel = 6, Security;
+	public int Rssi, Channel, Security;
 }
 
 internal static unsafe class Adapter
@@ -48,15 +52,15 @@ internal static unsafe class Adapter
 	public static int CloseDevice(int device) { int r = Check(device); if (r == 0) Open = false; return r; }
 	public static int GetRadio(int device, int* on) { int r = Check(device); if (r == 0) *on = Radio ? 1 : 0; return r; }
 
-	/// <summary>Switching the radio off drops the joined network and the scan results.</summary>
-	public static int SetRadio(int device, int on)
+	public static int SetRadio(int device, int on) { int r = Check(device); if (r == 0) Switch(on); return r; }
+
+	/// <summary>Switching the radio off drops the joined network and the scan results; 1.</summary>
+	public static int Switch(int on)
 	{
-		int r = Check(device);
-		if (r != 0) return r;
 		Radio = on != 0;
 		if (!Radio) { Joined = null; Found.Clear(); }
 		Notify(1);
-		return 0;
+		return 1;
 	}
 
 	/// <summary>21 (not ready) with the radio off; otherwise the networks in range become the results.</summary>
@@ -116,69 +120,25 @@ internal static unsafe class Adapter
 
 	/// <summary>Changes post message to window with wParam 1 radio, 2 connection, 3 scan done.</summary>
 	public static int SetNotify(int device, int window, uint message) { int r = Check(device); if (r == 0) { NotifyWindow = window; NotifyMessage = message; } return r; }
+
+	/// <summary>"net NAME BSSID RSSI CHANNEL SECURITY" (BSSID six hex bytes with ':') puts a network in range; false, nothing added, when a field is missing or malformed.</summary>
+	public static bool Add(string line)
+	{
+		string[] f = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		string[] b = f.Length == 6 ? f[2].Split(':') : Array.Empty<string>();
+		Network n = new Network { Ssid = b.Length == 6 ? f[1] : "" };
+		if (b.Length != 6 || !int.TryParse(f[3], out n.Rssi) || !int.TryParse(f[4], out n.Channel) || !int.TryParse(f[5], out n.Security)) return false;
+		for (int i = 0; i < 6; i++) if (!byte.TryParse(b[i], NumberStyles.HexNumber, null, out n.Bssid[i])) return false;
+		Networks.Add(n);
+		return true;
+	}
 }
 
 internal partial class Module1
 {
-	// The adapter's entry points, in the order abl() checks them.
-	internal static unsafe delegate*<int*, int> cng;
-	internal static unsafe delegate*<int, int> cni;
-	internal static unsafe delegate*<int, int*, int> cm7;
-	internal static unsafe delegate*<int, int, int> cnl;
-	internal static unsafe delegate*<int, int> cnd;
-	internal static unsafe delegate*<int, int*, int> cm9;
-	internal static unsafe delegate*<int, int, char*, int, int> cne;
-	internal static unsafe delegate*<int, int, byte*, int> cm8;
-	internal static unsafe delegate*<int, int, int*, int> cno;
-	internal static unsafe delegate*<int, int, int*, int> cnc;
-	internal static unsafe delegate*<int, int, int*, int> cnf;
-	internal static unsafe delegate*<int, char*, char*, int> cna;
-	internal static unsafe delegate*<int, int> cnk;
-	internal static unsafe delegate*<int, int*, int> cnn;
-	internal static unsafe delegate*<int, char*, int, int> cnh;
-	internal static unsafe delegate*<int, byte*, int> cnj;
-	internal static unsafe delegate*<int, int, uint, int> cnm;
-
-	/// <summary>The adapter the radio switch addresses (the first and only one).</summary>
-	internal static int ggf;
-
-	/// <summary>Loads the adapter library once and resolves its entry points; a missing library or export leaves null.</summary>
-	internal static unsafe void abm()
-	{
-		if (cng != null) return;
-		char* name = Native.Text(Adapter.Library);
-		int m = l(name);
-		Native.Free(name);
-		if (m == 0) return;
-		cng = (delegate*<int*, int>)Kernel.Proc(Kernel.ProcAddress(m, "OpenDevice"));
-		cni = (delegate*<int, int>)Kernel.Proc(Kernel.ProcAddress(m, "CloseDevice"));
-		cm7 = (delegate*<int, int*, int>)Kernel.Proc(Kernel.ProcAddress(m, "GetRadio"));
-		cnl = (delegate*<int, int, int>)Kernel.Proc(Kernel.ProcAddress(m, "SetRadio"));
-		cnd = (delegate*<int, int>)Kernel.Proc(Kernel.ProcAddress(m, "Scan"));
-		cm9 = (delegate*<int, int*, int>)Kernel.Proc(Kernel.ProcAddress(m, "GetNetworkCount"));
-		cne = (delegate*<int, int, char*, int, int>)Kernel.Proc(Kernel.ProcAddress(m, "GetSsid"));
-		cm8 = (delegate*<int, int, byte*, int>)Kernel.Proc(Kernel.ProcAddress(m, "GetBssid"));
-		cno = (delegate*<int, int, int*, int>)Kernel.Proc(Kernel.ProcAddress(m, "GetSignal"));
-		cnc = (delegate*<int, int, int*, int>)Kernel.Proc(Kernel.ProcAddress(m, "GetChannel"));
-		cnf = (delegate*<int, int, int*, int>)Kernel.Proc(Kernel.ProcAddress(m, "GetSecurity"));
-		cna = (delegate*<int, char*, char*, int>)Kernel.Proc(Kernel.ProcAddress(m, "Connect"));
-		cnk = (delegate*<int, int>)Kernel.Proc(Kernel.ProcAddress(m, "Disconnect"));
-		cnn = (delegate*<int, int*, int>)Kernel.Proc(Kernel.ProcAddress(m, "GetState"));
-		cnh = (delegate*<int, char*, int, int>)Kernel.Proc(Kernel.ProcAddress(m, "GetCurrent"));
-		cnj = (delegate*<int, byte*, int>)Kernel.Proc(Kernel.ProcAddress(m, "GetMac"));
-		cnm = (delegate*<int, int, uint, int>)Kernel.Proc(Kernel.ProcAddress(m, "SetNotify"));
-	}
-
 	/// <summary>
-	/// The radio switch (M:830/841): (flags, on, adapter, reserved null) gives nonzero on success,
-	/// 0 when the adapter library cannot be loaded or the adapter is unknown.
+	/// The host's radio switch (M:830/841), called directly, not through the adapter's entry points:
+	/// (flags, on, adapter, reserved null) gives nonzero on success, 0 for an adapter other than the first (0).
 	/// </summary>
-	internal static unsafe int a(int flags, int on, int adapter, uint* reserved)
-	{
-		abm();
-		if (cng == null || adapter != 0) return 0;
-		int device;
-		if (cng(&device) != 0) return 0;
-		return cnl(device, on) == 0 ? 1 : 0;
-	}
+	internal static unsafe int a(int flags, int on, int adapter, uint* reserved) => adapter != 0 ? 0 : Adapter.Switch(on);
 }

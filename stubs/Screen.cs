@@ -1,6 +1,6 @@
 // Stand-in for the display, mouse and keyboard: prints the visible window tree as text and runs
 // input lines (click, select, type, key, check, page, tick, show, close) against the controls of
-// the active top-level window.
+// the active top-level window; "net NAME BSSID RSSI CHANNEL SECURITY" puts a network in the adapter's range.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -100,6 +100,7 @@ internal static unsafe class Screen
 			case "close": return false;
 			case "show": Console.Write(Show()); break;
 			case "tick": Host.Tick(int.Parse(p[1])); break;
+			case "net": if (!Adapter.Add(line.Trim())) Console.WriteLine("refused: net NAME BSSID RSSI CHANNEL SECURITY"); break;
 			case "click":
 			case "check":
 				if (c == null || !c.Enabled) { Console.WriteLine("no enabled control " + (p.Length > 1 ? p[1] : "")); break; }
