@@ -498,6 +498,66 @@ internal partial class Module1
         return 0;
     }
 
+    /// <summary>
+    /// The start handler (37778), the stop handler's twin: clears the flag at +220, opens the adapter
+    /// (its device kept at +84) and starts a scan, sets the timer whose id +232 keeps, and records the
+    /// flag 1. The files give neither the flag nor the period: 1 and 1000 ms are chosen.
+    /// </summary>
+    internal static unsafe int k(ci7* dialog, uint message, int unused)
+    {
+        *(int*)((byte*)dialog + 220) = 0;
+        if (abl() != 0 && cng((int*)((byte*)dialog + 84)) == 0)
+        {
+            cnd(*(int*)((byte*)dialog + 84));
+            *(int*)((byte*)dialog + 232) = a(*(int*)((byte*)dialog + 32), 1u, 1000u, 0);
+        }
+        kkr(dialog, 1u, 0);
+        return 0;
+    }
+
+    /// <summary>
+    /// The scan timer: what the last scan found becomes the 104-byte records of +136 (kind +4 the
+    /// security, name +8, signal +16/+20, BSSID +24, frequency +84, privacy bit 16 of +88), marked,
+    /// then the attached windows get 37780 and the next scan starts.
+    /// </summary>
+    internal static unsafe void OnTimer(ci7* dialog)
+    {
+        int device = *(int*)((byte*)dialog + 84);
+        int count = 0;
+        char* ssid = stackalloc char[33];
+        l1* list = (l1*)((byte*)dialog + 140);
+        a(e(dialog));
+        if (cm9(device, &count) == 0)
+        {
+            a(list, count, -1);
+        }
+        for (int index = 0; index < GetCount(list); index++)
+        {
+            byte* entry = (byte*)GetAt(list, index);
+            int rssi = 0, channel = 0, security = 0;
+            if (cne(device, index, ssid, 33) == 0)
+            {
+                e((bjy*)(entry + 8), ssid);
+            }
+            cm8(device, index, entry + 24);
+            cno(device, index, &rssi);
+            cnc(device, index, &channel);
+            cnf(device, index, &security);
+            *(int*)(entry + 4) = security;
+            *(sbyte*)(entry + 16) = (sbyte)rssi;
+            *(int*)(entry + 20) = rssi;
+            *(uint*)(entry + 84) = kvn((uint)channel);
+            *(ushort*)(entry + 88) = (ushort)(security != 0 ? 16 : 0);
+        }
+        a(dialog, list);
+        al9* attached = (al9*)((byte*)dialog + 116);
+        for (int index = 0; index < GetCount(attached); index++)
+        {
+            b(*(int*)(*GetAt(attached, index) + 32), 37780u, 0u, 0);
+        }
+        cnd(device);
+    }
+
     internal static unsafe a5a* e(ci7* dialog)
     {
         return (a5a*)((byte*)dialog + 136);

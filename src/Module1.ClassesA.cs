@@ -428,9 +428,13 @@ internal partial class Module1
 		}
 	}
 
-	/// <summary>Fills the rows from the networks (text = name, item data = index); the rows selected before stay selected.</summary>
+	/// <summary>
+	/// Takes the networks from the list's source (+460, the scan holder), then fills the rows from them
+	/// (text = name, item data = index); the rows selected before stay selected.
+	/// </summary>
 	internal static unsafe void a(dlz* self, l1* entries)
 	{
+		c((ci7*)*(int*)((byte*)self + 460), entries);
 		a6y* keep = (a6y*)Native.Alloc(20);
 		a6y* rows = (a6y*)((byte*)self + 188);
 		int r = -1, n = 0;

@@ -300,9 +300,11 @@ internal partial class Module1
 	internal static unsafe eyf* bbs() => (eyf*)Once(ref ClsB.bbs, () => Maps.Make(Mfc.Map(Lib.CWnd),
 		Maps.On(0x0001, (s, w, l) => a((ci7*)s, (bnc*)l)), // WM_CREATE
 		Maps.On(0x0002, (s, w, l) => { f((ci7*)s); return 0; }), // WM_DESTROY
-		Maps.On(37779, (s, w, l) => c((ci7*)s, (uint)w, l)))); // stop scan (the files hold no handler for the start, 37778)
+		Maps.On(37778, (s, w, l) => k((ci7*)s, (uint)w, l)), // start scan
+		Maps.On(37779, (s, w, l) => c((ci7*)s, (uint)w, l)), // stop scan
+		Maps.On(0x0113, (s, w, l) => { OnTimer((ci7*)s); return 0; }))); // WM_TIMER
 
-	/// <summary>Constructor (236 bytes): a CWnd; the lists at +92, +136, +160, +184 start empty.</summary>
+	/// <summary>Constructor (236 bytes): a CWnd; the lists at +92, +116, +136, +160, +184 start empty.</summary>
 	internal static unsafe ci7* k(ci7* self)
 	{
 		Mfc.InitWnd((int)self, ClsB.Ci7);
@@ -323,9 +325,23 @@ internal partial class Module1
 	{
 	}
 
-	/// <summary>The page (second) lets go of the holder when it is destroyed; the files show no more work for it.</summary>
+	/// <summary>
+	/// Attaches a window that the scan timer tells (37780) of new results. +184 cannot hold them: the
+	/// files clear it as a vector of CStrings (g, b(e1l*)); they are kept in the 20 bytes at +116, which
+	/// the files never read, as a CArray of CWnd*.
+	/// </summary>
+	internal static unsafe void a(ci7* self, acg* page)
+	{
+		int value = (int)page;
+		Add((al9*)((byte*)self + 116), &value);
+	}
+
+	/// <summary>The page (second) lets go of the holder when it is destroyed: it is no longer told.</summary>
 	internal static unsafe void b(ci7* self, acg* page)
 	{
+		al9* attached = (al9*)((byte*)self + 116);
+		for (int index = GetCount(attached) - 1; index >= 0; index--)
+			if (*GetAt(attached, index) == (int)page) RemoveAt(attached, index, 1);
 	}
 
 	internal static unsafe void b(int hwnd, uint message, ci7* wParam, int lParam) => Host.Post(hwnd, message, (int)wParam, lParam);
@@ -336,6 +352,7 @@ internal partial class Module1
 		Maps.On(0x0001, (s, w, l) => OnCreate((bsf*)s, (bnc*)l)),
 		Maps.On(0x0002, (s, w, l) => { OnDestroy((bsf*)s); return 0; }),
 		Maps.Notify(4104, -101, (s, w, l) => { int r = 0; OnItemChanged((bsf*)s, (b32*)l, &r); return r; }), // LVN_ITEMCHANGED
+		Maps.On(37780, (s, w, l) => { ReloadEntries((bsf*)s); return 0; }), // the scan holder's new results
 		Maps.Command(IdHelp, (s, w, l) => { ShowHelp((bsf*)s); return 0; })));
 
 	internal static unsafe acv* byt() => Rt.Make("bsf", 1808, () => (int)CreateObject(), PageRt());

@@ -7,7 +7,9 @@ internal partial class Module1
 	/// <summary>
 	/// bjg's InitInstance: the main sheet esr through its own factory with the pages the files
 	/// hold (bsf, the gi pages for templates 4373/4386/4417, fo4, b3k, bdk), run modal. The scan
-	/// holder ci7 that bsf posts 37778/37779 to is created here and handed to the page.
+	/// holder ci7 that bsf posts 37778/37779 to is created here, handed to the page and to its list
+	/// 4104 as the source, and the page is attached to it. Its saved profiles (+92) stay empty: the
+	/// files hold no code that loads them.
 	/// </summary>
 	internal static unsafe int InitInstance(bjg* app)
 	{
@@ -15,7 +17,10 @@ internal partial class Module1
 		ci7* holder = k((ci7*)e(236u));
 		j(holder, 0);
 		AddPages(sheet, (int)a((gi*)e(672u), 4373, 0), (int)a((gi*)e(672u), 4386, 0), (int)a((gi*)e(672u), 4417, 0), (int)Construct((fo4*)e(1104u)));
-		*(int*)((byte*)Sheets.Of((int)sheet).Pages[0] + 1516) = (int)holder;
+		int page = Sheets.Of((int)sheet).Pages[0];
+		*(int*)(page + 1516) = (int)holder;
+		SetValue((dlz*)(page + 660), (int)holder);
+		a(holder, (acg*)page);
 		return kzt((a76*)sheet);
 	}
 }

@@ -69,19 +69,11 @@ public unsafe class ControlsTests
 		return list;
 	}
 
-	/// <summary>Networks as the page keeps them (CArray of fle: +4 kind, +8 name, +24 BSSID).</summary>
-	static l1* Nets(params (string Name, int Kind, byte Bssid)[] nets)
+	/// <summary>The list's source (SetValue, as the start sets it): a scan holder with the networks (name, kind = security, last BSSID byte) in range; the entries the rows are filled from.</summary>
+	static l1* Nets(dlz* list, params (string Name, int Kind, byte Bssid)[] nets)
 	{
-		l1* a = (l1*)Native.Alloc(20);
-		Module1.a(a, nets.Length, -1);
-		for (int i = 0; i < nets.Length; i++)
-		{
-			byte* f = (byte*)Module1.GetAt(a, i);
-			Module1.e((bjy*)(f + 8), Native.Text(nets[i].Name));
-			*(int*)(f + 4) = nets[i].Kind;
-			f[29] = nets[i].Bssid;
-		}
-		return a;
+		Module1.SetValue(list, (int)T.Scanned(nets.Select(n => $"net {n.Name} 00:00:00:00:00:{n.Bssid:x2} -50 6 {n.Kind}").ToArray()));
+		return (l1*)Native.Alloc(20);
 	}
 
 	[Fact]
@@ -105,9 +97,9 @@ public unsafe class ControlsTests
 		Module1.b((b09*)list, -1, 0);
 		Assert.Equal(1, lv.Columns[0].Format);
 		// A refresh keeps the selected network selected in its new row.
-		Module1.a(list, Nets(("Home", 1, 0), ("Cafe", 1, 0)));
+		Module1.a(list, Nets(list, ("Home", 1, 0), ("Cafe", 1, 0)));
 		Controls.SetState(lv, 1, 3, 3);
-		Module1.a(list, Nets(("Cafe", 1, 0), ("Work", 1, 0), ("Home", 1, 0)));
+		Module1.a(list, Nets(list, ("Cafe", 1, 0), ("Work", 1, 0), ("Home", 1, 0)));
 		Assert.Equal(new[] { "Cafe", "Work", "Home" }, lv.Items.Select(r => r.Text));
 		Assert.Equal(new[] { 3, 0, 0 }, lv.Items.Select(r => r.State & 3));
 		Assert.Equal(2, Module1.j((b09*)list, 2));
@@ -123,9 +115,9 @@ public unsafe class ControlsTests
 	{
 		T.Up();
 		dlz* list = NetList(out Wnd lv);
-		Module1.a(list, Nets(("Home", kind, bssid)));
+		Module1.a(list, Nets(list, ("Home", kind, bssid)));
 		Controls.SetState(lv, 0, 2, 2);
-		Module1.a(list, Nets(("Home", kindAfter, bssidAfter)));
+		Module1.a(list, Nets(list, ("Home", kindAfter, bssidAfter)));
 		Assert.Equal(selected ? 2 : 0, lv.Items[0].State & 2);
 	}
 

@@ -16,4 +16,20 @@ internal static unsafe class T
 		Mfc.Install();
 		Mfc.App = (int)Module1.Construct((bjg*)Module1.e(204u));
 	}
+
+	/// <summary>
+	/// A scan holder as the start makes it, with the "net ..." lines in range: started (37778), its
+	/// timer run once, then stopped (37779).
+	/// </summary>
+	public static ci7* Scanned(params string[] nets)
+	{
+		Adapter.Networks.Clear();
+		foreach (string n in nets) Screen.Input(n);
+		ci7* holder = Module1.k((ci7*)Module1.e(236u));
+		int hwnd = Module1.j(holder, 0);
+		Host.Send(hwnd, 37778, 0, 0);
+		Host.Tick(1000);
+		Host.Send(hwnd, 37779, 0, 0);
+		return holder;
+	}
 }

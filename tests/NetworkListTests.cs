@@ -17,25 +17,35 @@ public unsafe class NetworkListTests
 		try { act(); } finally { Host.Dispatch = old; }
 	}
 
-	static uint[] Scans(ci7* holder) => log.Where(l => l.H == *(int*)((byte*)holder + 32) && l.M >= 37778 && l.M <= 37779).Select(l => l.M).ToArray();
-
 	/// <summary>
-	/// The start as InitInstance runs it (sheet, scan holder, the pages the files hold), with the
-	/// saved profiles (kind, name) the holder has before the sheet shows. Returns the bsf page.
+	/// The program's start (InitInstance) with its modal loop fed as the Program feeds it: each step
+	/// an input line run by Screen.Input, or a check. No network is in range before.
 	/// </summary>
-	static int Start(out ci7* holder, out int sheet, params (int Kind, string Name)[] saved)
+	static void Run(params object[] steps)
 	{
-		esr* s = (esr*)Module1.CreateSheetObject();
-		holder = Module1.k((ci7*)Module1.e(236u));
-		Module1.j(holder, 0);
-		foreach (var p in saved) Record((ann*)((byte*)holder + 92), 12, p.Kind, p.Name);
-		Module1.AddPages(s);
-		int page = Sheets.Of((int)s).Pages[0];
-		*(int*)(page + 1516) = (int)holder;
-		Module1.kzt((a76*)s);
-		sheet = *(int*)((byte*)s + 32);
-		return page;
+		var old = Mfc.ModalLoop;
+		int n = 0;
+		Adapter.Networks.Clear();
+		Mfc.ModalLoop = h =>
+		{
+			if (n >= steps.Length) return false;
+			Host.Active = h; // the screen's input goes to this sheet, not to windows earlier tests left
+			object step = steps[n++];
+			if (step is string line) return Screen.Input(line);
+			((Action)step)();
+			return true;
+		};
+		try { Module1.InitInstance((bjg*)Mfc.App); }
+		finally { Mfc.ModalLoop = old; }
+		Assert.Equal(steps.Length, n);
 	}
+
+	/// <summary>The Networks page (bsf) of the running sheet.</summary>
+	static int Page() => Host.Get(Screen.Find(Screen.Top(), 4104).Parent).Owner;
+
+	static ci7* Holder(int page) => (ci7*)*(int*)(page + 1516);
+
+	static bool Scanning(ci7* holder) => Host.Timers.Any(t => t.Hwnd == *(int*)((byte*)holder + 32));
 
 	/// <summary>Appends a record (kind +4, name +8) to a CArray of size-byte dtn (12) or fle (104) records.</summary>
 	static byte* Record(void* list, int size, int kind, string name)
@@ -61,19 +71,17 @@ public unsafe class NetworkListTests
 
 	static Wnd Item(int page, int id) => Host.Get(Mfc.DlgItem(*(int*)(page + 32), id));
 
-	/// <summary>Selects exactly one row as a click does.</summary>
-	static void Select(Wnd list, int row)
-	{
-		for (int i = 0; i < list.Items.Count; i++) if (i != row) Controls.SetState(list, i, 0, 3);
-		Controls.SetState(list, row, 3, 3);
-	}
-
 	static string[] Texts(Wnd w) => w.Items.Select(i => i.Text).ToArray();
 
+	/// <summary>The page's recent-names combo, filled as the page's first activation fills it, from a saved profile "Home".</summary>
 	static atw* Combo(out Wnd w)
 	{
-		int page = Start(out _, out _, (1, "Home"));
+		int page = 0;
+		Run((Action)(() => page = Page()));
 		w = Item(page, 4102);
+		ann* saved = (ann*)Native.Alloc(20);
+		Record(saved, 12, 1, "Home");
+		Module1.a((atw*)(page + 176), (int)saved);
 		return (atw*)(page + 176);
 	}
 
@@ -85,84 +93,71 @@ public unsafe class NetworkListTests
 	}
 
 	[Fact]
-	public void J2_NetworkListPage_FillsCombo_ScansShowsSelectsAndStops()
+	public void J2_NetworkListPage_ScansShowsSelectsAndStops()
 	{
 		T.Up();
-		ci7* holder = null;
-		int page = 0, sheet = 0;
-		Logged(() =>
+		int page = 0;
+		Run("net Home 02:00:00:00:00:01 -50 6 2", "net Cafe 02:00:00:00:00:02 -80 11 0", "tick 5000", (Action)(() =>
 		{
-			page = Start(out holder, out sheet, (1, "Home"));
-			Assert.Equal(new uint[] { 37778 }, Scans(holder));
-			Assert.Equal(new[] { "Home" }, Texts(Item(page, 4102)));
+			page = Page();
+			Assert.Equal(new[] { "Home", "Cafe" }, Texts(Item(page, 4104)));
 			Assert.Equal(Item(page, 4104).Handle, Host.Focus);
-
-			// the networks the holder hands out, shown in 4104; one selected row is handed to the page
-			Record((byte*)holder + 140, 104, 1, "Cafe");
-			Record((byte*)holder + 140, 104, 1, "Home");
-			Module1.c(holder, (l1*)(page + 1476));
-			Module1.a((dlz*)(page + 660), (l1*)(page + 1476));
-			Assert.Equal(new[] { "Cafe", "Home" }, Texts(Item(page, 4104)));
-			Select(Item(page, 4104), 1);
-			Assert.Equal(1, *(int*)(page + 1468));
+		}), "select 4104 1", (Action)(() =>
+		{
+			Assert.Equal(1, *(int*)(page + 1468)); // one selected row: its network is handed to the page
+			Assert.Equal("Cafe", Cs.Get((byte*)Module1.klm((l1*)(page + 1476), 1) + 8));
 			Assert.True(Item(page, 4105).Enabled);
-
 			Host.Send(*(int*)(page + 32), 0x0111, 0xE146, 0); // ID_HELP
 			Assert.Equal(1003u, HtmlHelp.Requests.Last().Data);
-
-			Host.Send(sheet, 0x0465, 1, 0); // PSM_SETCURSEL: leaving stops the scan
-			Host.Pump();
-			Host.Send(sheet, 0x0465, 0, 0); // coming back scans again; the combo is filled once
-			Host.Pump();
-			Assert.Equal(new uint[] { 37778, 37779, 37778 }, Scans(holder));
-			Assert.Single(Item(page, 4102).Items);
-			Host.Send(sheet, 0x0111, 2, 0); // Cancel closes the sheet and the page
-			Host.Pump();
-		});
-		Assert.Equal(new uint[] { 37778, 37779, 37778, 37779 }, Scans(holder));
+		}), "page 1", "net Work 02:00:00:00:00:03 -60 1 0", "tick 5000", (Action)(() =>
+		{
+			Assert.False(Scanning(Holder(page))); // leaving the page stops the scan
+			Assert.Equal(2, Item(page, 4104).Items.Count);
+		}), "page 0", "tick 2000", (Action)(() => Assert.Equal(new[] { "Home", "Cafe", "Work" }, Texts(Item(page, 4104)))), "click 2");
+		Host.Pump(); // the stop the closing page posted
+		Assert.False(Scanning(Holder(page))); // Cancel closed the page: the scan stops
+		Assert.Null(Host.Get(*(int*)(page + 32)));
 		Assert.Equal(0, ((int*)(page + 1476))[2]);
 	}
 
 	[Theory]
-	[InlineData(0, 1, 1)]
-	[InlineData(0, 0, 0)] // the selection cleared: no entry
-	[InlineData(1, 1, 0)] // while the list reloads (+1804) changes are ignored
-	public void NetworkListPage_OnlyOneSelectedRowIsHandedOn(int reloading, int state, int selection)
+	[InlineData(0, 1)]
+	[InlineData(1, 0)] // the selection cleared: no entry
+	[InlineData(2, 0)] // the next results reload the list: the row stays selected, no entry is handed on
+	public void NetworkListPage_OnlyOneSelectedRowIsHandedOn(int after, int selection)
 	{
 		T.Up();
-		int page = Start(out ci7* holder, out _);
-		Module1.a((l1*)(page + 1476), Networks((1, "A"), (1, "B")));
-		Module1.a((dlz*)(page + 660), (l1*)(page + 1476));
-		Wnd list = Item(page, 4104);
-		*(int*)(page + 1804) = reloading;
-		Select(list, 1);
-		if (state == 0) Controls.SetState(list, 1, 0, 3);
+		int page = 0;
+		Run("net A 02:00:00:00:00:01 -50 6 0", "net B 02:00:00:00:00:02 -50 6 0", "tick 2000", "select 4104 1", (Action)(() =>
+		{
+			page = Page();
+			if (after == 1) Controls.SetState(Item(page, 4104), 1, 0, 3);
+			if (after == 2) Host.Tick(1000);
+		}));
 		Assert.Equal(selection, *(int*)(page + 1468));
+		Assert.Equal(after == 1 ? 0 : 2, Item(page, 4104).Items[1].State & 2);
 	}
 
 	[Fact]
 	public void J3_SavedProfileMarking_MarksKnownAndStopKillsTimer()
 	{
 		T.Up();
-		ci7* holder = null;
-		int sheet = 0;
-		Logged(() => Start(out holder, out sheet, (1, "Home"), (2, "Office")));
-		byte* h = (byte*)holder;
-		foreach (var n in new[] { (1, "Home"), (2, "Home"), (2, "Office"), (1, "Cafe") }) Record(h + 140, 104, n.Item1, n.Item2);
-		*(int*)(Module1.GetAt((l1*)(h + 140), 3) + 52) = 1; // a stale mark
-		l1* copy = Networks((1, "Old"));
-		Module1.c(holder, copy);
-		Assert.Equal(new[] { "Home", "Home", "Office", "Cafe" }, Names(copy));
-		Assert.Equal(new[] { 1, 0, 1, 0 }, Marks(copy));
+		int page = 0;
+		Run((Action)(() =>
+		{
+			page = Page();
+			Record((byte*)Holder(page) + 92, 12, 2, "Home"); // saved profiles: the files load none
+			Record((byte*)Holder(page) + 92, 12, 0, "Office");
+		}), "net Home 02:00:00:00:00:01 -50 6 2", "net Home 02:00:00:00:00:02 -50 6 0", "net Office 02:00:00:00:00:03 -70 1 0", "net Cafe 02:00:00:00:00:04 -80 11 0", "tick 2000");
+		byte* h = (byte*)Holder(page);
+		Assert.Equal(new[] { "Home", "Home", "Office", "Cafe" }, Names((l1*)(page + 1476)));
+		Assert.Equal(new[] { 1, 0, 1, 0 }, Marks((l1*)(page + 1476)));
 		Assert.Equal(new[] { 1, 0, 1, 0 }, Marks((l1*)(h + 140)));
 
 		// the stop handler (leaving the page posts 37779) kills the pending timer once
-		int hwnd = *(int*)(h + 32);
-		Module1.a(hwnd, 1u, 500u, 0); // SetTimer(1, 500 ms)
-		*(int*)(h + 232) = 1;
-		Host.Send(sheet, 0x0465, 1, 0);
-		Host.Pump();
-		Assert.DoesNotContain(Host.Timers, t => t.Hwnd == hwnd);
+		Assert.True(Scanning((ci7*)h));
+		Screen.Input("page 1");
+		Assert.False(Scanning((ci7*)h));
 		Assert.Equal(0, *(int*)(h + 232));
 		Assert.Equal(1, *(int*)(h + 220));
 		Assert.Equal(32, *(int*)(h + 212) & 32);
@@ -175,16 +170,16 @@ public unsafe class NetworkListTests
 	public void ScanHolder_HandsOutTheListSelectedAt112(int which, string expected)
 	{
 		T.Up();
-		ci7* holder = Module1.k((ci7*)Module1.e(236u));
-		byte* h = (byte*)holder;
-		Record(h + 140, 104, 1, "Scan");
-		Record(h + 164, 104, 1, "Other");
+		int page = 0;
+		Run("net Scan 02:00:00:00:00:01 -50 6 0", "tick 2000", (Action)(() => page = Page()));
+		byte* h = (byte*)Holder(page);
+		Record(h + 164, 104, 1, "Other"); // a list nothing fills
 		*(int*)(h + 112) = which;
 		l1* copy = Networks();
-		Module1.d(holder, copy);
+		Module1.d((ci7*)h, copy);
 		Assert.Equal(new[] { expected }, Names(copy));
 		l1* other = Networks();
-		Module1.b(holder, other); // the +160 list, marked against no saved profiles
+		Module1.b((ci7*)h, other); // the +160 list, marked against no saved profiles
 		Assert.Equal(new[] { "Other" }, Names(other));
 		Assert.Equal(new[] { 0 }, Marks(other));
 	}
