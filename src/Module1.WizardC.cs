@@ -9,7 +9,7 @@ internal partial class Module1
 	internal static unsafe class TabC
 	{
 		static ClassTable T(string n, ClassTable b) => new ClassTable { Name = n, Base = b };
-		public static readonly ClassTable egi = T("egi", Lib.CPropertySheet), b3d = T("b3d", Lib.CPropertyPage), eyn = T("eyn", b3d),
+		public static readonly ClassTable egi = T("egi", Lib.CPropertySheet), ccw = T("ccw", egi), b3d = T("b3d", Lib.CPropertyPage), eyn = T("eyn", b3d),
 			yr = T("yr", b3d), aim = T("aim", yr), fiq = T("fiq", yr), fan = T("fan", b3d),
 			i5 = T("i5", eyn), b25 = T("b25", eyn), qs = T("qs", eyn), esq = T("esq", eyn), dju = T("dju", eyn),
 			aas = T("aas", Lib.CDialog), mg = T("mg", aas), a1l = T("a1l", mg), ai7 = T("ai7", mg),
@@ -52,15 +52,17 @@ internal partial class Module1
 			mg.V["DoDataExchange"] = (s, x, y, z) => { a((mg*)s, (fsw*)x); return 0; };
 			Set(a1l, "GetRuntimeClass", s => (int)RtC("a1l", a6i()), "GetMessageMap", s => (int)a5w(), "OnInitDialog", s => h((a1l*)s), "IsChanged", s => i((a1l*)s));
 			a1l.V["DoDataExchange"] = (s, x, y, z) => { a((a1l*)s, (fsw*)x); return 0; };
-			Set(ai7, "GetRuntimeClass", s => (int)RtC("ai7", a6i()), "GetMessageMap", s => (int)a52(), "IsChanged", s => e((ai7*)s));
+			Set(ai7, "GetRuntimeClass", s => (int)RtC("ai7", a6i()), "GetMessageMap", s => (int)a52(), "IsChanged", s => e((ai7*)s),
+				"OnInitDialog", s => InitSub(s, 268));
 			ai7.V["DoDataExchange"] = (s, x, y, z) => { a((ai7*)s, (fsw*)x); return 0; };
-			Set(dw, "GetRuntimeClass", s => (int)RtC("dw", a6i()), "GetMessageMap", s => (int)a5z(), "IsChanged", s => g((dw*)s));
+			Set(dw, "GetRuntimeClass", s => (int)RtC("dw", a6i()), "GetMessageMap", s => (int)a5z(), "IsChanged", s => g((dw*)s),
+				"OnInitDialog", s => InitSub(s, 196, () => { c((dw*)s); knz((dw*)s); }));
 			dw.V["DoDataExchange"] = (s, x, y, z) => { a((dw*)s, (fsw*)x); return 0; };
 			Set(de, "GetRuntimeClass", s => (int)RtC("de", a6i()), "GetMessageMap", s => (int)a5q(), "OnInitDialog", s => j((de*)s), "IsChanged", s => k((de*)s));
 			de.V["DoDataExchange"] = (s, x, y, z) => { a((de*)s, (fsw*)x); return 0; };
-			Set(a0q, "GetRuntimeClass", s => (int)RtC("a0q", a6i()), "GetMessageMap", s => (int)a58());
+			Set(a0q, "GetRuntimeClass", s => (int)RtC("a0q", a6i()), "GetMessageMap", s => (int)a58(), "OnInitDialog", s => InitSub(s, 352));
 			a0q.V["DoDataExchange"] = (s, x, y, z) => { a((a0q*)s, (fsw*)x); return 0; };
-			Set(ade, "GetRuntimeClass", s => (int)RtC("ade", a6i()), "GetMessageMap", s => (int)a55());
+			Set(ade, "GetRuntimeClass", s => (int)RtC("ade", a6i()), "GetMessageMap", s => (int)a55(), "OnInitDialog", s => InitSub(s, 276));
 			ade.V["DoDataExchange"] = (s, x, y, z) => { a((ade*)s, (fsw*)x); return 0; };
 			Set(fo4, "GetMessageMap", s => (int)a7l(), "OnKillActive", s => f((fo4*)s), "Destroy", s => { knf((fo4*)s); return 0; });
 			fo4.V["DoDataExchange"] = (s, x, y, z) => { a((fo4*)s, (fsw*)x); return 0; };
@@ -183,6 +185,19 @@ internal partial class Module1
 		return self;
 	}
 
+	/// <summary>
+	/// ccw, the wizard its pages read as their parent (c(esq*), ksg, d(yr*)): the egi sheet, +236 what krc
+	/// reads (nothing sets it: 0), +240 the settings holder the caller hands in (null: de's style 0).
+	/// </summary>
+	internal static unsafe ccw* a(ccw* self, uint captionId, acg* parent, dw3* settings)
+	{
+		a((egi*)self, captionId, parent);
+		*(int*)self = Vt.Of(TabC.ccw);
+		*(int*)((byte*)self + 236) = 0;
+		*(int*)((byte*)self + 240) = (int)settings;
+		return self;
+	}
+
 	/// <summary>The index of a page in the wizard's own list, or -1.</summary>
 	internal static unsafe int a(egi* self, b3d* page)
 	{
@@ -225,7 +240,7 @@ internal partial class Module1
 	/// <summary>
 	/// Constructor: the library page with its template, caption and header ids; +160 the page's ID,
 	/// +164 the button kind that ksq reads, +168 included (1), +172/+176 back and next targets (0 =
-	/// neighbour), +184 the "may go on" flag.
+	/// neighbour), +184 the "may go on" flag: 1, as nothing but a host page's sub-dialog changes it.
 	/// </summary>
 	internal static unsafe b3d* a(b3d* self, int id, b3d.a kind, uint templateId, uint captionId, uint titleId, uint subtitleId)
 	{
@@ -233,6 +248,7 @@ internal partial class Module1
 		*(int*)((byte*)self + 160) = id;
 		*(int*)((byte*)self + 164) = (int)kind;
 		*(int*)((byte*)self + 168) = 1;
+		*(int*)((byte*)self + 184) = 1;
 		a(self, titleId, subtitleId);
 		return self;
 	}
@@ -268,10 +284,11 @@ internal partial class Module1
 		return (fan*)p;
 	}
 
-	/// <summary>A host page (eyn kinds): its ayg data block at +192, the sub-dialog at +224.</summary>
+	/// <summary>A host page (eyn kinds): its ayg data block at +192, the sub-dialog at +224; it may go on (+184) once the sub-dialog reports a change.</summary>
 	internal static unsafe eyn* a(eyn* self, ClassTable t, int id, uint templateId)
 	{
 		int p = Page(228, t, id, 2, templateId);
+		*(int*)(p + 184) = 0;
 		b((ayg*)(p + 192));
 		return (eyn*)p;
 	}
@@ -320,7 +337,8 @@ internal partial class Module1
 
 	/// <summary>
 	/// aas/mg part, in place: the library dialog on the template, +120 the owner page, +128
-	/// initialised (0), +132 and +156 CStrings, +140 the data (ayg*), +176 mg's value; bound CWnds.
+	/// initialised (0), +132 a CString, +140 the data (ayg*), +156 the data's profile name as handed in
+	/// (the changed checks compare with it), +176 mg's value; bound CWnds.
 	/// </summary>
 	static unsafe T* Sub<T>(T* self, ClassTable t, int templateId, acg* parent, ayg* data, params int[] wnds) where T : unmanaged
 	{
@@ -329,7 +347,7 @@ internal partial class Module1
 		*(int*)(p + 120) = (int)parent;
 		kve((bjy*)(p + 132));
 		*(int*)(p + 140) = (int)data;
-		kve((bjy*)(p + 156));
+		kcm((bjy*)(p + 156), (bjy*)((byte*)data + 12));
 		foreach (int w in wnds) Mfc.InitWnd(p + w, Lib.CWnd);
 		return self;
 	}
@@ -357,6 +375,16 @@ internal partial class Module1
 		kve((bjy*)((byte*)self + 264));
 		kve((bjy*)((byte*)self + 268));
 		return self;
+	}
+
+	/// <summary>OnInitDialog of ai7, dw, a0q and ade as h(a1l*): the base, the profile's name into the control bound to 4257, the dependent enabling, then initialised.</summary>
+	static unsafe int InitSub(int self, int nameControl, Action follow = null)
+	{
+		d((aas*)self);
+		a((acg*)(self + nameControl), e((dw9*)(*(int*)(self + 140) + 12)));
+		follow?.Invoke();
+		*(int*)(self + 128) = 1;
+		return 1;
 	}
 
 	/// <summary>dw's two choices: the value, then "modified".</summary>

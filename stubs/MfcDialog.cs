@@ -66,6 +66,7 @@ internal static unsafe class Dialogs
 		Wnd w = Host.Get(hwnd);
 		if (w == null) return -1;
 		w.Extra["modal"] = 1;
+		Host.Active = hwnd; // a modal window is the active one while it runs
 		running.Add(hwnd);
 		try
 		{
