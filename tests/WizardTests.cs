@@ -4,7 +4,7 @@ using Xunit;
 
 public unsafe class WizardTests
 {
-	static egi* Wizard() => Module1.a((egi*)Module1.e(200u), 0u, null);
+	static egi* Wizard() => (egi*)Module1.a((ccw*)Module1.e(244u), 0u, null, null);
 
 	static b3d* Page(egi* w, int id, int kind, int included = 1)
 	{
@@ -14,9 +14,17 @@ public unsafe class WizardTests
 		return p;
 	}
 
-	static Wnd Item(int hwnd, int id) => Host.Get(Mfc.DlgItem(hwnd, id));
+	/// <summary>The wizard run modal, with the user's steps, one per turn of its modal loop.</summary>
+	static void RunWizard(egi* w, params Action<int>[] steps) => Run(() => Module1.ksm(w), steps);
 
-	static Wnd Button(egi* w, int id) => Item(Mfc.Hwnd(w), id);
+	static void In(params string[] lines)
+	{
+		foreach (string line in lines) Screen.Input(line);
+	}
+
+	static Wnd Shown(int id) => Screen.Find(Screen.Top(), id);
+
+	static Wnd Item(int hwnd, int id) => Host.Get(Mfc.DlgItem(hwnd, id));
 
 	/// <summary>A click as the user's input loop makes it: the button, then the posted messages.</summary>
 	static void Click(Wnd b)
@@ -37,11 +45,16 @@ public unsafe class WizardTests
 
 	static int Active(egi* w) => Sheets.Of((int)w).Active;
 
-	/// <summary>A host page of the given kind, outside any wizard, with its sub-dialog made by the page's own factory.</summary>
-	static int HostedSub(ClassTable kind, out eyn* host, bool create = true)
+	/// <summary>
+	/// A host page of the given kind for the profile "Home", outside any wizard, with its sub-dialog made by the
+	/// page's own factory (ade, which no page makes, by its constructor on an i5 page).
+	/// </summary>
+	static int HostedSub(string kind, out eyn* host, bool create = true)
 	{
-		host = Module1.a((eyn*)null, kind, 1, (uint)Module1.HostTemplate);
-		int sub = Vt.Call((int)host, "CreateChild");
+		ClassTable t = kind switch { "b25" => Module1.TabC.b25, "qs" => Module1.TabC.qs, "esq" => Module1.TabC.esq, "dju" => Module1.TabC.dju, _ => Module1.TabC.i5 };
+		host = Module1.a((eyn*)null, t, 1, (uint)Module1.HostTemplate);
+		Module1.e((bjy*)((byte*)host + 204), Native.Text("Home"));
+		int sub = kind == "ade" ? (int)Module1.a((ade*)Module1.e(360u), (acg*)host, (ayg*)((byte*)host + 192)) : Vt.Call((int)host, "CreateChild");
 		if (create) Module1.a((e25*)sub, *(int*)(sub + 84), (acg*)host);
 		return sub;
 	}
@@ -51,21 +64,13 @@ public unsafe class WizardTests
 	{
 		T.Up();
 		egi* w = Wizard();
-		b3d* first = Page(w, 1, 2);
+		Page(w, 1, 2);
 		Page(w, 2, 2, included: 0);
 		Page(w, 3, 3);
-		Module1.b(first, 1);
-		Module1.ksm(w);
-		Assert.Equal(0, Active(w));
-		Assert.False(Button(w, Sheets.Back).Enabled);
-		Assert.True(Button(w, Sheets.Next).Enabled);
-		Click(Button(w, Sheets.Next));
-		Assert.Equal(2, Active(w));
-		Assert.True(Button(w, Sheets.Back).Enabled);
-		Assert.True(Button(w, Sheets.Finish).Visible);
-		Assert.False(Button(w, Sheets.Finish).Enabled);
-		Click(Button(w, Sheets.Back));
-		Assert.Equal(0, Active(w));
+		RunWizard(w,
+			h => { Assert.Equal(0, Active(w)); Assert.False(Shown(Sheets.Back).Enabled); In("click 12324"); },
+			h => { Assert.Equal(2, Active(w)); Assert.True(Shown(Sheets.Back).Enabled && Shown(Sheets.Finish).Enabled); In("click 12323"); },
+			h => Assert.Equal(0, Active(w)));
 	}
 
 	[Fact]
@@ -73,20 +78,17 @@ public unsafe class WizardTests
 	{
 		T.Up();
 		egi* w = Wizard();
-		b3d* choice = (b3d*)Module1.a((aim*)null, 1, (uint)Module1.AimTemplate);
-		Module1.b(w, choice);
-		Module1.b(Page(w, 2, 2), 1);
+		Module1.b(w, (b3d*)Module1.a((aim*)null, 1, (uint)Module1.AimTemplate));
+		Module1.b(w, (b3d*)Module1.a((fiq*)null, 2, (uint)Module1.FiqTemplate));
+		Page(w, 12, 2);
+		Page(w, 13, 2);
 		Page(w, 3, 3);
-		Module1.b(choice, 1);
-		Module1.ksm(w);
-		Wnd link = Item(Mfc.Hwnd(choice), 4457);
-		Assert.True(link.Enabled);
-		Click(link);
-		Assert.Equal(1, Active(w));
-		Click(Button(w, Sheets.Next));
-		Assert.Equal(2, Active(w));
-		Click(Button(w, Sheets.Back));
-		Assert.Equal(0, Active(w));
+		RunWizard(w,
+			h => In("click 4457"),
+			h => { Assert.Equal(1, Active(w)); In("click 4479"); },
+			h => { Assert.Equal(3, Active(w)); In("click 12324"); },
+			h => { Assert.Equal(4, Active(w)); In("click 12323"); },
+			h => Assert.Equal(0, Active(w)));
 	}
 
 	[Theory]
@@ -111,21 +113,39 @@ public unsafe class WizardTests
 		Module1.e((bjy*)((byte*)host + 204), Native.Text("Home"));
 		Module1.b(w, (b3d*)host);
 		Page(w, 2, 3);
-		Module1.ksm(w);
-		int dlg = Mfc.Hwnd((void*)*(int*)((byte*)host + 224));
+		RunWizard(w,
+			h => { Assert.Equal("Home", Shown(4257).Text); Assert.False(Shown(4284).Enabled || Shown(Sheets.Next).Enabled); In("click 4289"); },
+			h => { Assert.True(Shown(4284).Enabled && Shown(Sheets.Next).Enabled); In("click 12324"); },
+			h => Assert.Equal(1, Active(w)));
+	}
+
+	/// <summary>Each sub-dialog: the profile's name, unchanged, "modified" forwarded, then changed once the profile is renamed.</summary>
+	[Theory]
+	[InlineData("i5", 1)]
+	[InlineData("b25", 1)]
+	[InlineData("qs", 1)]
+	[InlineData("esq", 1)]
+	[InlineData("dju", 0)]
+	[InlineData("ade", 0)]
+	public void SubDialog_ShowsNameAndReportsChange(string kind, int checks)
+	{
+		T.Up();
+		int sub = HostedSub(kind, out eyn* host);
+		int dlg = Mfc.Hwnd((void*)sub);
 		Assert.Equal("Home", Item(dlg, 4257).Text);
-		Assert.False(Item(dlg, 4284).Enabled);
-		Assert.False(Button(w, Sheets.Next).Enabled);
-		Click(Item(dlg, 4289));
-		Assert.True(Item(dlg, 4284).Enabled);
-		Assert.True(Button(w, Sheets.Next).Enabled);
+		Assert.Equal(0, Vt.Call(sub, "IsChanged"));
+		Assert.Equal(0, Module1.l((b3d*)host));
+		Type(dlg, 4257, "Work");
+		Assert.Equal(1, Module1.l((b3d*)host));
+		Module1.e((bjy*)((byte*)host + 204), Native.Text("Work"));
+		Assert.Equal(checks, Vt.Call(sub, "IsChanged"));
 	}
 
 	[Fact]
 	public void SubDialog_ModifiedForwardedOnlyAfterInit()
 	{
 		T.Up();
-		int sub = HostedSub(Module1.TabC.i5, out eyn* host, create: false);
+		int sub = HostedSub("i5", out eyn* host, create: false);
 		Module1.a((aas*)sub, 1);
 		Assert.Equal(0, Module1.l((b3d*)host));
 		Module1.a((e25*)sub, *(int*)(sub + 84), (acg*)host);
@@ -140,7 +160,8 @@ public unsafe class WizardTests
 	public void SubDialog_CheckBoxEnablesDependents(string kind, int check, int first, int second)
 	{
 		T.Up();
-		int dlg = Mfc.Hwnd((void*)HostedSub(kind == "qs" ? Module1.TabC.qs : Module1.TabC.esq, out _));
+		int dlg = Mfc.Hwnd((void*)HostedSub(kind, out _));
+		Assert.False(Item(dlg, first).Enabled || Item(dlg, second).Enabled);
 		Click(Item(dlg, check));
 		Assert.True(Item(dlg, first).Enabled && Item(dlg, second).Enabled);
 		Click(Item(dlg, check));
@@ -148,20 +169,10 @@ public unsafe class WizardTests
 		Assert.Equal(0, Item(dlg, check).Check);
 	}
 
-	[Fact]
-	public void SubDialog_ChangedWhenNameDiffers()
-	{
-		T.Up();
-		int sub = HostedSub(Module1.TabC.i5, out eyn* host, create: false);
-		Module1.e((bjy*)((byte*)host + 204), Native.Text("Home"));
-		Module1.e((bjy*)(sub + 156), Native.Text("Home"));
-		Assert.Equal(0, Vt.Call(sub, "IsChanged"));
-		Module1.e((bjy*)(sub + 156), Native.Text("Work"));
-		Assert.Equal(1, Vt.Call(sub, "IsChanged"));
-	}
+	static int RunKey(yw* key, params Action<int>[] steps) => Run(() => Module1.DoModal(key, 0), steps);
 
-	/// <summary>Runs the network-key dialog with the user's steps, one per turn of its modal loop; the result.</summary>
-	static int RunKey(yw* key, params Action<int>[] steps)
+	/// <summary>Runs a modal dialog with the user's steps, one per turn of its modal loop; the result.</summary>
+	static int Run(Func<int> modal, params Action<int>[] steps)
 	{
 		Func<int, bool> old = Mfc.ModalLoop;
 		int n = 0;
@@ -172,7 +183,7 @@ public unsafe class WizardTests
 			Host.Pump();
 			return true;
 		};
-		try { return Module1.DoModal(key, 0); }
+		try { return modal(); }
 		finally { Mfc.ModalLoop = old; }
 	}
 
