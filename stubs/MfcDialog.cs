@@ -66,7 +66,6 @@ internal static unsafe class Dialogs
 		Wnd w = Host.Get(hwnd);
 		if (w == null) return -1;
 		w.Extra["modal"] = 1;
-		Host.Active = hwnd; // a modal window is the active one while it runs
 		running.Add(hwnd);
 		Host.Active = hwnd; // the modal window is the active one: input goes to it while other windows show
 		try
