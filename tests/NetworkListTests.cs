@@ -29,7 +29,6 @@ public unsafe class NetworkListTests
 		Mfc.ModalLoop = h =>
 		{
 			if (n >= steps.Length) return false;
-			Host.Active = h; // the screen's input goes to this sheet, not to windows earlier tests left
 			object step = steps[n++];
 			if (step is string line) return Screen.Input(line);
 			((Action)step)();
