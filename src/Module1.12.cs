@@ -1171,14 +1171,16 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Self-assignment is a no-op. A zero access field at +20 falls back to c2k, and 983103u is
-    /// always added. The opened handle goes into target +8 and the status into +4. Any nonzero
-    /// status releases the target again through d.
+    /// Self-assignment is a no-op. The target's own key and event are released first through d. A
+    /// zero access field at +20 falls back to c2k, and 983103u is always added. The opened handle
+    /// goes into target +8 and the status into +4. Any nonzero status releases the target again
+    /// through d.
     /// </summary>
     internal static unsafe bk4* a(bk4* target, bk4* source)
     {
         if ((nint)target != (nint)source)
         {
+            d(target);
             int status;
             uint access;
             uint requested = ((uint)(*(int*)((nint)target + 20)));

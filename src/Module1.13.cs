@@ -84,7 +84,7 @@ internal partial class Module1 {
 			removed = ie[1] + 2;
 			byte* next = ie + removed;
 			int remaining = count - (int)(next - data);
-			if (remaining > 0) {
+			if (remaining >= 0) {
 				a((void*)ie, (void*)next, (uint)remaining);
 				a((xu*)element, count - removed, -1);
 			} else {

@@ -714,8 +714,8 @@ internal partial class Module1
 	/// <summary>
 	/// Returns the index-th item. When flaggedOnly is set, only items whose field at offset 44 is
 	/// nonzero are counted, and index is zero-based among them. With flags 1, 0, 1, index 1 gives
-	/// the third item. Otherwise the item comes from kzl on the list at offset 164, and a null
-	/// entry calls at().
+	/// the third item, and with no such flagged item the result is null. Otherwise the item comes
+	/// from kzl on the list at offset 164, and a null entry calls at().
 	/// </summary>
 	internal static unsafe vn* GetItem(cjz* owner, uint index, int flaggedOnly)
 	{
@@ -738,9 +738,7 @@ internal partial class Module1
 					count += 1u;
 				}
 			}
-			// No flagged item matched index: this returns the last item walked, which may be
-			// unflagged, or null when the list at offset 168 is empty.
-			return item;
+			return null;
 		}
 		a5q.a* entry = (a5q.a*)kzl((a5q*)((nint)owner + 164), (int)index);
 		if (entry == null)

@@ -87,7 +87,7 @@ public unsafe class ControlsTests
 		Module1.a((b09*)list, 1, 0);
 		Assert.Equal(0, lv.Columns[1].Width);
 		Assert.Equal(0, Module1.h((b09*)list, 1));
-		Module1.a((b09*)list, 1, 1);
+		Assert.Equal(1, Module1.a((b09*)list, 1u, 1));
 		Assert.Equal(80, lv.Columns[1].Width);
 		Assert.Equal(1, Module1.h((b09*)list, 1));
 		// No sort column (-1) clears every header's sort mark and keeps the other format bits.

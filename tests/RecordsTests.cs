@@ -357,6 +357,9 @@ public unsafe class RecordsTests
 		Assert.Equal(6, *(int*)((byte*)p + 20));
 		Assert.Equal(1, Module1.a(p, (byte)48));
 		Assert.Equal(9, *(int*)((byte*)p + 20));
+		// The last element can be removed too.
+		Assert.Equal(22u, Module1.h(p));
+		Assert.Equal(9, Module1.c((xu*)p));
 	}
 
 	[Fact]
