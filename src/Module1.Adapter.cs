@@ -1,5 +1,5 @@
 // The program's own loader of the wireless adapter library: the 17 entry points abm() resolves and
-// abl() (M11:336) checks, and the adapter the radio switch addresses.
+// abl() checks, and the adapter the radio switch addresses.
 internal partial class Module1
 {
 	// The adapter's entry points, in the order abl() checks them.

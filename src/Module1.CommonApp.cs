@@ -78,7 +78,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Data in place under name: mode 1 (M12:681, room up to capacity) or 0 (M12:689, capacity = *size).
+	/// Data in place under name: mode 1 (a(byte*, uint*, uint, char*), room up to capacity) or 0
+	/// (a(byte*, uint*, char*), capacity = *size).
 	/// Nothing calls either wrapper, so what it does to the bytes is unknown: they stay as they are;
 	/// 1 when *size fits capacity, else 0.
 	/// </summary>

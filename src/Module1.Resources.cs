@@ -1,16 +1,16 @@
-// The program's resources: dialog and page templates in their plainest form, registered by area.
+// The program's resources: dialog and page templates in their plainest form, registered by group.
 internal partial class Module1
 {
 	internal static void LoadResources()
 	{
-		ResourcesA();
-		ResourcesB();
-		ResourcesC();
+		DialogTemplates();
+		PageTemplates();
+		WizardTemplates();
 	}
 
-	static partial void ResourcesA();
+	static partial void DialogTemplates();
 
-	static partial void ResourcesB();
+	static partial void PageTemplates();
 
-	static partial void ResourcesC();
+	static partial void WizardTemplates();
 }

@@ -137,7 +137,7 @@ internal static unsafe class Adapter
 internal partial class Module1
 {
 	/// <summary>
-	/// The host's radio switch (M:830/841), called directly, not through the adapter's entry points:
+	/// The host's radio switch, called directly by the radio back-ends, not through the adapter's entry points:
 	/// (flags, on, adapter, reserved null) gives nonzero on success, 0 for an adapter other than the first (0).
 	/// </summary>
 	internal static unsafe int a(int flags, int on, int adapter, uint* reserved) => adapter != 0 ? 0 : Adapter.Switch(on);

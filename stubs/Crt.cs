@@ -8,7 +8,7 @@ internal partial class Module1
 {
 	[ThreadStatic] static int tokenNext;
 
-	/// <summary>fabs (the double behind the float abs/fabs wrappers at M3:209/214).</summary>
+	/// <summary>fabs (the double behind the float abs/fabs wrappers a(float) and b(float)).</summary>
 	internal static double a(double value) => Math.Abs(value);
 
 	/// <summary>memmove_s: 0, 22 (EINVAL) for a null pointer, 34 (ERANGE) when count exceeds size (the target is cleared).</summary>
@@ -22,7 +22,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	/// <summary>Checked memmove_s on addresses held in ints (M4:962, M8:429).</summary>
+	/// <summary>Checked memmove_s on addresses held in ints.</summary>
 	internal static unsafe void c(int destination, uint size, int source, uint count) =>
 		c((void*)destination, size, (void*)source, count);
 
@@ -46,7 +46,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	/// <summary>wcsncpy_s with the source address in an int (M12:724).</summary>
+	/// <summary>wcsncpy_s with the source address in an int.</summary>
 	internal static unsafe int a(char* destination, uint size, int source, uint count) =>
 		a(destination, size, (char*)source, count);
 
@@ -146,9 +146,9 @@ internal partial class Module1
 		return 0;
 	}
 
-	/// <summary>operator new[] (M12:260).</summary>
+	/// <summary>operator new[].</summary>
 	internal static unsafe sbyte* d(uint size) => (sbyte*)Native.Alloc(size);
 
-	/// <summary>operator delete[] (M13:117).</summary>
+	/// <summary>operator delete[].</summary>
 	internal static unsafe void s(void* memory) => Native.Free(memory);
 }

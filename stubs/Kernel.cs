@@ -1,6 +1,6 @@
 // Stand-in for kernel32: events, mutexes and standard-stream handles, critical sections, the last
 // error, Sleep on the stand-in clock, modules and their exports, text conversion, message text,
-// date formatting and the debug output.
+// date formatting, the debug output and the lock bracket around a shared field.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -180,10 +180,10 @@ internal partial class Module1
 
 	internal static int ReleaseMutex(int handle) => Kernel.Release(handle);
 
-	/// <summary>CloseHandle (M12:1276).</summary>
+	/// <summary>CloseHandle of a handle held as a number.</summary>
 	internal static void i(uint handle) => Kernel.Close((int)handle);
 
-	/// <summary>CloseHandle (M12:153).</summary>
+	/// <summary>CloseHandle of a handle held as a pointer.</summary>
 	internal static unsafe void g(void* handle) => Kernel.Close((int)handle);
 
 	/// <summary>CreateEventW(attributes, manual reset, initial state, name): unnamed events only.</summary>
@@ -346,4 +346,9 @@ internal partial class Module1
 		string picture = format != 0 ? new string((char*)format) : (flags & 2) != 0 ? info.LongDatePattern : info.ShortDatePattern;
 		return Kernel.Out(when.ToString(picture, info), buffer, size);
 	}
+
+	/// <summary>The lock bracket around a shared field: one thread runs the program here, so there is nothing to wait for.</summary>
+	internal static unsafe void c(La* lk) { }
+
+	internal static unsafe void b(La* lk) { }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the MFC/Win32 calls made on plain handles: GetSysColor (sharing a signature with
 // CWnd::FromHandle), SendMessage/PostMessage/GetDlgItem/MessageBox on HWNDs typed as pointers,
-// and AfxFindResourceHandle.
+// AfxFindResourceHandle and CDC::FillSolidRect.
 internal partial class Module1
 {
 	static readonly uint[] sysColors =
@@ -11,7 +11,7 @@ internal partial class Module1
 	};
 
 	/// <summary>
-	/// GetSysColor (M5, a colour index); at M2:1020 the same signature is CWnd::FromHandle of the
+	/// GetSysColor (a colour index); in GetTabControl(a76*) the same signature is CWnd::FromHandle of the
 	/// tab control's handle: a live window gives its CWnd's address.
 	/// </summary>
 	internal static uint j(int value)
@@ -32,4 +32,13 @@ internal partial class Module1
 
 	// AfxFindResourceHandle: the module's resource handle serves every resource type
 	internal static unsafe void* g(ushort id, int type) => (void*)*(int*)(Afx.State + 12);
+
+	/// <summary>CDC::FillSolidRect: the background colour is set and the rect filled opaque (ExtTextOut).</summary>
+	internal static unsafe void a(et3* dc, ffp* rect, uint color)
+	{
+		int hdc = *(int*)((byte*)dc + 4);
+		GdiObj d = Gdi.Dc(hdc);
+		if (d != null) d.A = (int)color;
+		a(hdc, 0, 0, 2u, rect, null, 0u, null);
+	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for MFC's CRuntimeClass blocks (DYNCREATE, IsKindOf, AfxClassInit), the AFX
-// exceptions (as C# exceptions), the module state and the current-thread object.
+// exceptions (as C# exceptions), the module state, the current-thread object and its library state
+// block, and CMemFile's runtime class.
 using System;
 using System.Collections.Generic;
 
@@ -175,4 +176,20 @@ internal partial class Module1
 	internal static unsafe acv* al() => Afx.Lib("CPropertyPage", 136, "CDialog");
 	internal static unsafe acv* an() => Afx.Lib("CTabCtrl", 84, "CWnd");
 	internal static unsafe acv* b7u() => Afx.Lib("CWinApp", 196, "CCmdTarget");
+
+	/// <summary>RUNTIME_CLASS(CMemFile).</summary>
+	internal static unsafe acv* k() => Afx.Lib("CMemFile", 0, "CFile");
+
+	/// <summary>The thread's library state block (+4 the running thread).</summary>
+	static unsafe byte* threadState;
+
+	internal static unsafe byte* acx()
+	{
+		if (threadState == null)
+		{
+			threadState = (byte*)Native.Alloc(64);
+			*(int*)(threadState + 4) = (int)ar();
+		}
+		return threadState;
+	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for MFC 9's CWnd: the CWnd <-> HWND map, message-map dispatch with reflection to
-// child controls, the library classes' default virtuals, subclassing and the CWnd members.
+// child controls, the library classes' default virtuals, subclassing and the CWnd members, and
+// CButton::SetCheck.
 using System;
 using System.Collections.Generic;
 
@@ -376,7 +377,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// EnableWindow; at M12:476 the same signature is SubclassWindow with a window handle, told
+	/// EnableWindow; in a(va*, acg*) the same signature is SubclassWindow with a window handle, told
 	/// apart by the argument being a live window.
 	/// </summary>
 	internal static unsafe int a(acg* self, int value)
@@ -429,4 +430,7 @@ internal partial class Module1
 
 	// CDialog::GetThisMessageMap (the program's maps chain to it)
 	internal static unsafe tf* av() => (tf*)Mfc.Map(Lib.CDialog);
+
+	/// <summary>CButton::SetCheck (BM_SETCHECK).</summary>
+	internal static unsafe void kja(e3y* button, uint state) => a(*(int*)((byte*)button + 32), 241u, state, 0);
 }

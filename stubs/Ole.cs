@@ -1,5 +1,5 @@
 // Stand-in for the oleaut32 calls: BSTRs (a byte length before the text, a NUL after it, in the
-// native heap) and VARIANT copies.
+// native heap) and VARIANT copies, and the library's start-up of its OLE/COM layer.
 
 internal partial class Module1
 {
@@ -54,4 +54,7 @@ internal partial class Module1
 		System.Buffer.MemoryCopy(source, target, 16, 16);
 		return 0;
 	}
+
+	/// <summary>The library's start-up of its OLE/COM layer: nothing to set up on the host, so it succeeds.</summary>
+	internal static int t() => 1;
 }

@@ -1,5 +1,5 @@
 // Stand-in for the VC9 STL template members the program instantiates (vector length errors,
-// allocators, checked iterators, the map<int,int> tree) and ATL/CRT helpers.
+// allocators, checked iterators, the map<int,int> tree, vector<CString>::clear) and ATL/CRT helpers.
 using System;
 
 /// <summary>std::length_error ("vector&lt;T&gt; too long").</summary>
@@ -157,5 +157,13 @@ internal partial class Module1
 		int* h = (int*)m[6];
 		h[0] = h[1] = h[2] = m[6];
 		m[7] = 0;
+	}
+
+	/// <summary>vector&lt;CString&gt;::clear (begin +12, end +16): elements destroyed, storage kept.</summary>
+	internal static unsafe void b(e1l* vector)
+	{
+		int* v = (int*)((byte*)vector + 12);
+		for (int p = v[0]; p != 0 && p != v[1]; p += 4) kvk((bjy*)p);
+		v[1] = v[0];
 	}
 }

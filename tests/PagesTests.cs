@@ -7,7 +7,7 @@ public unsafe class PagesTests
 	static int Start()
 	{
 		Module1.InitInstance((bjg*)Mfc.App);
-		return Host.Windows.Values.Where(x => x.Owner != 0 && Vt.Table(x.Owner) == ClassesA.Esr).OrderBy(x => x.Handle).Last().Owner;
+		return Host.Windows.Values.Where(x => x.Owner != 0 && Vt.Table(x.Owner) == SheetClasses.Esr).OrderBy(x => x.Handle).Last().Owner;
 	}
 
 	static int Hwnd(int obj) => *(int*)(obj + 32);
@@ -33,7 +33,7 @@ public unsafe class PagesTests
 		Assert.Equal(h, Module1.erk);
 		Module1.StartWait(d);
 		Assert.All(new[] { 4349, 2, 4348 }, id => Assert.False(Ctl((int)d, id).Enabled));
-		Assert.Equal(1, ClassesA.Wait);
+		Assert.Equal(1, SheetClasses.Wait);
 		Assert.Contains(Host.Timers, t => t.Hwnd == h && t.Id == 1 && t.Interval == 30000);
 		*(int*)((byte*)d + 2240) = 7;
 		Host.Tick(60000);
@@ -47,7 +47,7 @@ public unsafe class PagesTests
 		Host.Tick(30000);
 		Assert.Equal(5, At(d, 2232));
 		Module1.OnFinished(d, 0, 0);
-		Assert.Equal(0, ClassesA.Wait);
+		Assert.Equal(0, SheetClasses.Wait);
 		Assert.True(Host.Get(h).Visible);
 	}
 

@@ -51,7 +51,7 @@ public unsafe class WizardTests
 	/// </summary>
 	static int HostedSub(string kind, out eyn* host, bool create = true)
 	{
-		ClassTable t = kind switch { "b25" => Module1.TabC.b25, "qs" => Module1.TabC.qs, "esq" => Module1.TabC.esq, "dju" => Module1.TabC.dju, _ => Module1.TabC.i5 };
+		ClassTable t = kind switch { "b25" => Module1.WizardAndHintTables.b25, "qs" => Module1.WizardAndHintTables.qs, "esq" => Module1.WizardAndHintTables.esq, "dju" => Module1.WizardAndHintTables.dju, _ => Module1.WizardAndHintTables.i5 };
 		host = Module1.a((eyn*)null, t, 1, (uint)Module1.HostTemplate);
 		Module1.e((bjy*)((byte*)host + 204), Native.Text("Home"));
 		int sub = kind == "ade" ? (int)Module1.a((ade*)Module1.e(360u), (acg*)host, (ayg*)((byte*)host + 192)) : Vt.Call((int)host, "CreateChild");
@@ -109,7 +109,7 @@ public unsafe class WizardTests
 	{
 		T.Up();
 		egi* w = Wizard();
-		eyn* host = Module1.a((eyn*)null, Module1.TabC.i5, 1, (uint)Module1.HostTemplate);
+		eyn* host = Module1.a((eyn*)null, Module1.WizardAndHintTables.i5, 1, (uint)Module1.HostTemplate);
 		Module1.e((bjy*)((byte*)host + 204), Native.Text("Home"));
 		Module1.b(w, (b3d*)host);
 		Page(w, 2, 3);

@@ -1,4 +1,4 @@
-// Stand-in for the last MFC GDI wrapper calls and Win32 calls the files make: CDC and CGdiObject
+// Stand-in for the MFC GDI wrapper calls and Win32 calls the files make: CDC and CGdiObject
 // from a handle, Attach and DeleteObject, the indirect GDI creators, LoadBitmap, ReleaseCapture,
 // and the gcroot handle table behind the program's managed-object holders.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Area C's own classes outside the wizard: the network-key dialog yw, the hint icons and tips
+// The program's own classes outside the wizard: the network-key dialog yw, the hint icons and tips
 // (enf, eay, a5m, ehv, dnc), the record list box fbk, the control wrapper va, named settings eto,
 // the registry key bk4, the information-element parser eom and the records bte, e72, eak.
 using System.Collections.Generic;
@@ -154,7 +154,7 @@ internal partial class Module1
 			if (hint != 0 && *(int*)(hint + 124) == (int)target) return (eay*)hint;
 		}
 		int made = (int)e(128u);
-		Mfc.InitWnd(made, TabC.eay);
+		Mfc.InitWnd(made, WizardAndHintTables.eay);
 		// The icon: a hidden static in the hints' window that carries its control's id and the kind's icon (c).
 		int window = Mfc.Hwnd((void*)*(int*)((byte*)self + 32));
 		*(int*)(made + 32) = Host.Create("Static", window, c(target), 0x40000003u, "", made).Handle; // WS_CHILD | SS_ICON
@@ -185,7 +185,7 @@ internal partial class Module1
 	internal static unsafe int a(acg* owner, int id, int show)
 	{
 		int tip = (int)e(132u);
-		Mfc.InitWnd(tip, TabC.dnc);
+		Mfc.InitWnd(tip, WizardAndHintTables.dnc);
 		kve((bjy*)(tip + 116));
 		*(int*)(tip + 32) = Host.Create("dnc", Mfc.Hwnd(owner), id, 0x80000000u, "", tip).Handle; // WS_POPUP
 		return tip;
@@ -206,14 +206,14 @@ internal partial class Module1
 	/// <summary>a5m (88 bytes): a static with the system's information icon; +84 its tip (dnc*), made by krp.</summary>
 	internal static unsafe a5m* Construct(a5m* self)
 	{
-		Mfc.InitWnd((int)self, TabC.a5m);
+		Mfc.InitWnd((int)self, WizardAndHintTables.a5m);
 		return self;
 	}
 
 	/// <summary>ehv (120 bytes): a static with the bitmap 4485; +84 the bitmap (CGdiObject), +116 its tip (dnc*), made by krn.</summary>
 	internal static unsafe ehv* Construct(ehv* self)
 	{
-		Mfc.InitWnd((int)self, TabC.ehv);
+		Mfc.InitWnd((int)self, WizardAndHintTables.ehv);
 		return self;
 	}
 
@@ -304,7 +304,7 @@ internal partial class Module1
 	/// <summary>fbk (104 bytes): a list box; the files give +100 no start value: 1 (focus kept, as any window) is chosen here.</summary>
 	internal static unsafe fbk* Construct(fbk* self)
 	{
-		Mfc.InitWnd((int)self, TabC.fbk);
+		Mfc.InitWnd((int)self, WizardAndHintTables.fbk);
 		*(int*)((byte*)self + 100) = 1;
 		return self;
 	}
@@ -315,7 +315,7 @@ internal partial class Module1
 
 	internal static unsafe va* e(va* self)
 	{
-		Mfc.InitWnd((int)self, TabC.va);
+		Mfc.InitWnd((int)self, WizardAndHintTables.va);
 		return self;
 	}
 
@@ -479,7 +479,7 @@ internal partial class Module1
 		return 1;
 	}
 
-	// ---- statics first used in this area ----
+	// ---- statics first used by these classes ----
 	internal static int dar, jod, c3q, c02, c05;
 
 

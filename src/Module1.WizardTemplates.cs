@@ -1,10 +1,10 @@
-// Area C's templates: the network-key dialog, the page fo4, the wizard pages and the settings
+// Templates of the network-key dialog, the page fo4, the wizard pages and the settings
 // sub-dialogs. The files name none of their ids: 4600-4617 are chosen here.
 internal partial class Module1
 {
 	internal const int Fo4Template = 4611, YrTemplate = 4612, AimTemplate = 4613, FiqTemplate = 4614, FanTemplate = 4615, HostTemplate = 4616;
 
-	static partial void ResourcesC()
+	static partial void WizardTemplates()
 	{
 		const uint edit = 0x50810080u, check = 0x50010003u, button = 0x50010000u, link = 0x5001000Eu, text = 0x50000000u;
 		Templates.All[YwTemplate] = new Template { Caption = "Network key" }

@@ -5,8 +5,8 @@ using System;
 
 internal partial class Module1
 {
-	/// <summary>Class tables of area C; virtuals by the names the MFC stand-in calls.</summary>
-	internal static unsafe class TabC
+	/// <summary>Class tables of the wizard, the sub-dialogs, fo4, the hints, fbk and va; virtuals by the names the MFC stand-in calls.</summary>
+	internal static unsafe class WizardAndHintTables
 	{
 		static ClassTable T(string n, ClassTable b) => new ClassTable { Name = n, Base = b };
 		public static readonly ClassTable egi = T("egi", Lib.CPropertySheet), ccw = T("ccw", egi), b3d = T("b3d", Lib.CPropertyPage), eyn = T("eyn", b3d),
@@ -14,10 +14,10 @@ internal partial class Module1
 			i5 = T("i5", eyn), b25 = T("b25", eyn), qs = T("qs", eyn), esq = T("esq", eyn), dju = T("dju", eyn),
 			aas = T("aas", Lib.CDialog), mg = T("mg", aas), a1l = T("a1l", mg), ai7 = T("ai7", mg),
 			dw = T("dw", mg), de = T("de", mg), a0q = T("a0q", mg), ade = T("ade", mg),
-			fo4 = T("fo4", ClassesA.Crq), eay = T("eay", Lib.CWnd),
+			fo4 = T("fo4", SheetClasses.Crq), eay = T("eay", Lib.CWnd),
 			a5m = T("a5m", Lib.CStatic), ehv = T("ehv", Lib.CStatic), dnc = T("dnc", Lib.CWnd), fbk = T("fbk", Lib.CListBox), va = T("va", Lib.CWnd);
 
-		static TabC()
+		static WizardAndHintTables()
 		{
 			Set(egi, "GetRuntimeClass", s => (int)ac8(), "GetMessageMap", s => (int)ac7(), "DoModal", s => ksm((egi*)s));
 			Set(b3d, "GetRuntimeClass", s => (int)ac3(), "GetMessageMap", s => (int)ac2(), "OnSetActive", s => g((b3d*)s), "OnWizardNext", s => d((b3d*)s), "OnWizardBack", s => e((b3d*)s), "OnQueryCancel", s => ksp((B3D_COMMONAPP*)s));
@@ -160,7 +160,7 @@ internal partial class Module1
 
 	internal static unsafe eyf* a5t() => (eyf*)Once(ref mapDtf, () => Maps.Make(Mfc.Map(Lib.CDialog), Maps.Command(4288, (s, w, l) => { d((dtf*)s); return 0; })));
 
-	/// <summary>The other kind of owner a sub-dialog forwards "modified" to (M9:878); no class of the files is it.</summary>
+	/// <summary>The other kind of owner a sub-dialog forwards "modified" to (a(aas*, int)); no class of the files is it.</summary>
 	internal static unsafe acv* aze() => Rt.Make("aze", 0, null, al());
 
 	internal static unsafe eyf* a6e() => (eyf*)Once(ref mapCny, () => Maps.Make((int)a6k()));
@@ -178,7 +178,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe egi* a(egi* self, uint captionId, acg* parent)
 	{
-		Mfc.InitSheet((int)self, TabC.egi, (int)parent, 0, (int)captionId);
+		Mfc.InitSheet((int)self, WizardAndHintTables.egi, (int)parent, 0, (int)captionId);
 		a((ao8*)((byte*)self + 176));
 		*(int*)((byte*)self + 196) = 0;
 		c(self);
@@ -192,7 +192,7 @@ internal partial class Module1
 	internal static unsafe ccw* a(ccw* self, uint captionId, acg* parent, dw3* settings)
 	{
 		a((egi*)self, captionId, parent);
-		*(int*)self = Vt.Of(TabC.ccw);
+		*(int*)self = Vt.Of(WizardAndHintTables.ccw);
 		*(int*)((byte*)self + 236) = 0;
 		*(int*)((byte*)self + 240) = (int)settings;
 		return self;
@@ -244,7 +244,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe b3d* a(b3d* self, int id, b3d.a kind, uint templateId, uint captionId, uint titleId, uint subtitleId)
 	{
-		Mfc.InitPage((int)self, (int)templateId, TabC.b3d, (int)captionId);
+		Mfc.InitPage((int)self, (int)templateId, WizardAndHintTables.b3d, (int)captionId);
 		*(int*)((byte*)self + 160) = id;
 		*(int*)((byte*)self + 164) = (int)kind;
 		*(int*)((byte*)self + 168) = 1;
@@ -269,16 +269,16 @@ internal partial class Module1
 		return (int)p;
 	}
 
-	internal static unsafe yr* a(yr* self, int id, uint templateId) => (yr*)Page(200, TabC.yr, id, 1, templateId);
+	internal static unsafe yr* a(yr* self, int id, uint templateId) => (yr*)Page(200, WizardAndHintTables.yr, id, 1, templateId);
 
-	internal static unsafe aim* a(aim* self, int id, uint templateId) => (aim*)Page(200, TabC.aim, id, 1, templateId);
+	internal static unsafe aim* a(aim* self, int id, uint templateId) => (aim*)Page(200, WizardAndHintTables.aim, id, 1, templateId);
 
-	internal static unsafe fiq* a(fiq* self, int id, uint templateId) => (fiq*)Page(200, TabC.fiq, id, 1, templateId);
+	internal static unsafe fiq* a(fiq* self, int id, uint templateId) => (fiq*)Page(200, WizardAndHintTables.fiq, id, 1, templateId);
 
 	/// <summary>fan: two bound controls (CWnd at +192, +284).</summary>
 	internal static unsafe fan* a(fan* self, int id, uint templateId)
 	{
-		int p = Page(368, TabC.fan, id, 2, templateId);
+		int p = Page(368, WizardAndHintTables.fan, id, 2, templateId);
 		Mfc.InitWnd(p + 192, Lib.CWnd);
 		Mfc.InitWnd(p + 284, Lib.CWnd);
 		return (fan*)p;
@@ -352,18 +352,18 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe a1l* a(a1l* self, acg* parent, ayg* data) => Sub(self, TabC.a1l, 4600, parent, data, 180, 264);
+	internal static unsafe a1l* a(a1l* self, acg* parent, ayg* data) => Sub(self, WizardAndHintTables.a1l, 4600, parent, data, 180, 264);
 
-	internal static unsafe ai7* a(ai7* self, acg* parent, ayg* data) => Sub(self, TabC.ai7, 4601, parent, data, 180, 268);
+	internal static unsafe ai7* a(ai7* self, acg* parent, ayg* data) => Sub(self, WizardAndHintTables.ai7, 4601, parent, data, 180, 268);
 
-	internal static unsafe dw* a(dw* self, acg* parent, ayg* data) => Sub(self, TabC.dw, 4602, parent, data, 196);
+	internal static unsafe dw* a(dw* self, acg* parent, ayg* data) => Sub(self, WizardAndHintTables.dw, 4602, parent, data, 196);
 
-	internal static unsafe a0q* a(a0q* self, acg* parent, ayg* data) => Sub(self, TabC.a0q, 4604, parent, data, 180, 264, 352, 440, 524, 608);
+	internal static unsafe a0q* a(a0q* self, acg* parent, ayg* data) => Sub(self, WizardAndHintTables.a0q, 4604, parent, data, 180, 264, 352, 440, 524, 608);
 
 	/// <summary>de: the style from the wizard's settings kept at +520.</summary>
 	internal static unsafe de* a(de* self, acg* parent, ayg* data, int style)
 	{
-		Sub(self, TabC.de, 4603, parent, data, 180, 264, 352, 436);
+		Sub(self, WizardAndHintTables.de, 4603, parent, data, 180, 264, 352, 436);
 		*(int*)((byte*)self + 520) = style;
 		return self;
 	}
@@ -371,7 +371,7 @@ internal partial class Module1
 	/// <summary>ade (no maker in the files; 360 bytes): bound controls at +180 and +276, names at +264 and +268.</summary>
 	internal static unsafe ade* a(ade* self, acg* parent, ayg* data)
 	{
-		Sub(self, TabC.ade, 4605, parent, data, 180, 276);
+		Sub(self, WizardAndHintTables.ade, 4605, parent, data, 180, 276);
 		kve((bjy*)((byte*)self + 264));
 		kve((bjy*)((byte*)self + 268));
 		return self;
@@ -422,7 +422,7 @@ internal partial class Module1
 	internal static unsafe fo4* Construct(fo4* self)
 	{
 		a((crq*)self, (uint)Fo4Template, 0u, 56u);
-		*(int*)self = Vt.Of(TabC.fo4);
+		*(int*)self = Vt.Of(WizardAndHintTables.fo4);
 		for (int off = 176; off < 1100; off += 84) Mfc.InitWnd((int)self + off, Lib.CWnd);
 		return self;
 	}

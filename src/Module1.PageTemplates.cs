@@ -1,8 +1,8 @@
-// Area B's templates: the network list page bsf (its id is not in the files: 4098 is chosen, next to
+// Templates of the network list page bsf (its id is not in the files: 4098 is chosen, next to
 // its controls 4099-4106) and the status/settings pages gi 4373, 4386 and 4417.
 internal partial class Module1
 {
-	static partial void ResourcesB()
+	static partial void PageTemplates()
 	{
 		Templates.All[4098] = new Template { Caption = "Networks" }
 			.Add("Static", 4099)

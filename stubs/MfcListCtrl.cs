@@ -1,4 +1,4 @@
-// Stand-in for the MFC CListCtrl members only area A's classes call: InsertItem and SetItemState,
+// Stand-in for the MFC CListCtrl members the program calls: InsertItem and SetItemState,
 // which build an LVITEMW in the low region and send LVM_INSERTITEMW / LVM_SETITEMSTATE.
 internal partial class Module1
 {

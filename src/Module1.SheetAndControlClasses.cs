@@ -2,11 +2,11 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// Area A's class tables: the main sheet esr, the base page crq and its pages b3k/bdk, the wait
+/// Class tables of the main sheet esr, the base page crq and its pages b3k/bdk, the wait
 /// dialog axr, the dialogs bxf/crr, the app bjg, the history graph z6/cnx, the tab control cii and
 /// the network list control b09/dlz with its header eo9/d7s.
 /// </summary>
-internal static unsafe class ClassesA
+internal static unsafe class SheetClasses
 {
 	public static readonly ClassTable Crq = new ClassTable { Name = "crq", Base = Lib.CPropertyPage };
 	public static readonly ClassTable Esr = new ClassTable { Name = "esr", Base = Lib.CPropertySheet };
@@ -27,7 +27,7 @@ internal static unsafe class ClassesA
 	/// <summary>Wait-cursor nesting set by a(a13): 1 begins, 0 ends.</summary>
 	public static int Wait;
 
-	static ClassesA()
+	static SheetClasses()
 	{
 		Crq.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.PageRt();
 		Crq.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bys();
@@ -122,10 +122,10 @@ internal partial class Module1
 	internal static unsafe eyf* b8v() => (eyf*)Once(ref mBjg, () => Maps.Make(Mfc.Map(Lib.CWinApp)));
 
 	internal static unsafe eyf* bmw() => (eyf*)Once(ref mZ6, () => Maps.Make(Mfc.Map(Lib.CWnd),
-		Maps.On(0x0201, (s, w, l) => { a((z6*)s, (uint)w, ClsB.Pt(l)); return 0; })));
+		Maps.On(0x0201, (s, w, l) => { a((z6*)s, (uint)w, ListClasses.Pt(l)); return 0; })));
 
 	internal static unsafe eyf* bmt() => (eyf*)Once(ref mCnx, () => Maps.Make((int)bmw(),
-		Maps.On(0x0201, (s, w, l) => { a((cnx*)s, (uint)w, ClsB.Pt(l)); return 0; })));
+		Maps.On(0x0201, (s, w, l) => { a((cnx*)s, (uint)w, ListClasses.Pt(l)); return 0; })));
 
 	internal static unsafe eyf* b4s() => (eyf*)Once(ref mCii, () => Maps.Make(Mfc.Map(Lib.CTabCtrl)));
 
@@ -156,7 +156,7 @@ internal partial class Module1
 	/// <summary>CPropertyPage(template, caption) with PROPSHEETPAGE size psp; +136 the wrapper list, +164 initialised.</summary>
 	internal static unsafe crq* a(crq* self, uint template, uint caption, uint psp)
 	{
-		Mfc.InitPage((int)self, (int)template, ClassesA.Crq, (int)caption);
+		Mfc.InitPage((int)self, (int)template, SheetClasses.Crq, (int)caption);
 		d((fby*)((byte*)self + 136));
 		*(int*)((byte*)self + 164) = 0;
 		return self;
@@ -194,7 +194,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe esr* s(esr* self)
 	{
-		Mfc.InitSheet((int)self, ClassesA.Esr);
+		Mfc.InitSheet((int)self, SheetClasses.Esr);
 		kve((bjy*)((byte*)self + 188));
 		Cs.Set((byte*)self + 188, Afx.HelpFile);
 		*(int*)((byte*)self + 184) = 1;
@@ -236,7 +236,7 @@ internal partial class Module1
 	internal static unsafe b3k* Construct(b3k* self)
 	{
 		a((crq*)self, B3kTemplate, 0u, 56u);
-		*(int*)self = Vt.Of(ClassesA.B3k);
+		*(int*)self = Vt.Of(SheetClasses.B3k);
 		Mfc.InitWnd((int)self + 176, Lib.CWnd);
 		Mfc.InitWnd((int)self + 260, Lib.CListCtrl);
 		Mfc.InitWnd((int)self + 344, Lib.CComboBox);
@@ -254,7 +254,7 @@ internal partial class Module1
 	internal static unsafe bdk* Construct(bdk* self)
 	{
 		a((crq*)self, BdkTemplate, 0u, 56u);
-		*(int*)self = Vt.Of(ClassesA.Bdk);
+		*(int*)self = Vt.Of(SheetClasses.Bdk);
 		return self;
 	}
 
@@ -263,7 +263,7 @@ internal partial class Module1
 	/// <summary>+128 the axt member (holds nothing the files read), +2224..+2240 the wait state.</summary>
 	internal static unsafe axr* Construct(axr* self, int parent = 0)
 	{
-		Mfc.InitDialog((int)self, AxrTemplate, ClassesA.Axr, parent);
+		Mfc.InitDialog((int)self, AxrTemplate, SheetClasses.Axr, parent);
 		return self;
 	}
 
@@ -277,21 +277,21 @@ internal partial class Module1
 
 	internal static unsafe void b(axt* member) { }
 
-	internal static unsafe void a(a13 code) => ClassesA.Wait = (int)code;
+	internal static unsafe void a(a13 code) => SheetClasses.Wait = (int)code;
 
 	/// <summary>The handle of the most recently initialised main dialog (bxf), and the window 1031 goes to.</summary>
 	internal static int era, erk;
 
 	internal static unsafe bxf* Construct(bxf* self, int parent = 0)
 	{
-		Mfc.InitDialog((int)self, BxfTemplate, ClassesA.Bxf, parent);
+		Mfc.InitDialog((int)self, BxfTemplate, SheetClasses.Bxf, parent);
 		return self;
 	}
 
 	/// <summary>+116 and +120 the two texts.</summary>
 	internal static unsafe crr* Construct(crr* self, int parent = 0)
 	{
-		Mfc.InitDialog((int)self, CrrTemplate, ClassesA.Crr, parent);
+		Mfc.InitDialog((int)self, CrrTemplate, SheetClasses.Crr, parent);
 		kve((bjy*)((byte*)self + 116));
 		kve((bjy*)((byte*)self + 120));
 		return self;
@@ -302,7 +302,7 @@ internal partial class Module1
 	/// <summary>+196 bhc*, +200 bkh*: set by the start.</summary>
 	internal static unsafe bjg* Construct(bjg* self)
 	{
-		*(int*)self = Vt.Of(ClassesA.Bjg);
+		*(int*)self = Vt.Of(SheetClasses.Bjg);
 		return self;
 	}
 
@@ -317,7 +317,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe z6* Construct(z6* self)
 	{
-		Mfc.InitWnd((int)self, ClassesA.Z6);
+		Mfc.InitWnd((int)self, SheetClasses.Z6);
 		b((e4v*)((byte*)self + 108), GraphLength, -1);
 		return self;
 	}
@@ -325,7 +325,7 @@ internal partial class Module1
 	internal static unsafe cnx* Construct(cnx* self)
 	{
 		Construct((z6*)self);
-		*(int*)self = Vt.Of(ClassesA.Cnx);
+		*(int*)self = Vt.Of(SheetClasses.Cnx);
 		return self;
 	}
 
@@ -344,7 +344,7 @@ internal partial class Module1
 
 	internal static unsafe cii* Construct(cii* self)
 	{
-		Mfc.InitWnd((int)self, ClassesA.Cii);
+		Mfc.InitWnd((int)self, SheetClasses.Cii);
 		return self;
 	}
 
@@ -403,7 +403,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe b09* Construct(b09* self)
 	{
-		Mfc.InitWnd((int)self, ClassesA.B09);
+		Mfc.InitWnd((int)self, SheetClasses.B09);
 		*(int*)((byte*)self + 240) = -1;
 		Construct((d7s*)((byte*)self + 284));
 		return self;
@@ -412,14 +412,14 @@ internal partial class Module1
 	internal static unsafe dlz* Construct(dlz* self)
 	{
 		Construct((b09*)self);
-		*(int*)self = Vt.Of(ClassesA.Dlz);
+		*(int*)self = Vt.Of(SheetClasses.Dlz);
 		return self;
 	}
 
 	/// <summary>+116 the column being dragged (-1 none), +120 its width before, +124 full drag, +128 start x, +144 x now.</summary>
 	internal static unsafe d7s* Construct(d7s* self)
 	{
-		Mfc.InitWnd((int)self, ClassesA.D7s);
+		Mfc.InitWnd((int)self, SheetClasses.D7s);
 		*(int*)((byte*)self + 116) = -1;
 		return self;
 	}
@@ -542,7 +542,7 @@ internal partial class Module1
 	/// <summary>The drag tracker line is drawn and erased by inversion; the plain renderer keeps nothing of it.</summary>
 	internal static unsafe void kii(d7s* self) { }
 
-	// ---- records and arrays of area A's classes ----
+	// ---- records and arrays of these classes ----
 
 	// The element destructor of the records below: their one CString sits at +4.
 	static unsafe void KeyD(int p) => kvk((bjy*)(p + 4));

@@ -1,13 +1,13 @@
-// The program's own classes of M5-M8 (area B): class tables, constructors, message maps, runtime
+// The program's own list, meter, scan and page classes: class tables, constructors, message maps, runtime
 // classes and the members the files call but do not hold: bm0, c65, bfv/dgt, d3l, ci7, bsf, atw,
 // dco, eod, gi, cqr, vn, drb and the records dtn, eak, fle, dum.
 using System.Runtime.InteropServices;
 
-/// <summary>Area B's class tables and message maps (each map built once).</summary>
-internal static unsafe class ClsB
+/// <summary>These classes' tables and message maps (each map built once).</summary>
+internal static unsafe class ListClasses
 {
-	public static readonly ClassTable Bsf = new ClassTable { Name = "bsf", Base = ClassesA.Crq };
-	public static readonly ClassTable Gi = new ClassTable { Name = "gi", Base = ClassesA.Crq };
+	public static readonly ClassTable Bsf = new ClassTable { Name = "bsf", Base = SheetClasses.Crq };
+	public static readonly ClassTable Gi = new ClassTable { Name = "gi", Base = SheetClasses.Crq };
 	public static readonly ClassTable Ci7 = new ClassTable { Name = "ci7", Base = Lib.CWnd };
 	public static readonly ClassTable Atw = new ClassTable { Name = "atw", Base = Lib.CComboBox };
 	public static readonly ClassTable Dco = new ClassTable { Name = "dco", Base = Lib.CWnd };
@@ -18,7 +18,7 @@ internal static unsafe class ClsB
 	public static readonly ClassTable Dgt = new ClassTable { Name = "dgt", Base = Bfv };
 	public static int bew, bdv, bdw, bcu, bcr, bbs, bao, a9l, a9k, a9j, a8k;
 
-	static ClsB()
+	static ListClasses()
 	{
 		Bsf.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bao();
 		Bsf.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.byt();
@@ -63,10 +63,10 @@ internal partial class Module1
 {
 	// ---- c65: owner-draw button ----
 
-	internal static unsafe eyf* bew() => (eyf*)Once(ref ClsB.bew, () => Maps.Make(Mfc.Map(Lib.CButton),
+	internal static unsafe eyf* bew() => (eyf*)Once(ref ListClasses.bew, () => Maps.Make(Mfc.Map(Lib.CButton),
 		Maps.On(0x0087, (s, w, l) => (int)c((c65*)s)), // WM_GETDLGCODE
-		Maps.On(0x0201, (s, w, l) => { c((c65*)s, (uint)w, ClsB.Pt(l)); return 0; }), // WM_LBUTTONDOWN
-		Maps.On(0x0202, (s, w, l) => { b((c65*)s, (uint)w, ClsB.Pt(l)); return 0; }), // WM_LBUTTONUP
+		Maps.On(0x0201, (s, w, l) => { c((c65*)s, (uint)w, ListClasses.Pt(l)); return 0; }), // WM_LBUTTONDOWN
+		Maps.On(0x0202, (s, w, l) => { b((c65*)s, (uint)w, ListClasses.Pt(l)); return 0; }), // WM_LBUTTONUP
 		Maps.On(0x02A1, (s, w, l) => b((c65*)s, (uint)w, l)), // WM_MOUSEHOVER
 		Maps.On(0x02A3, (s, w, l) => a((c65*)s, (uint)w, l)), // WM_MOUSELEAVE
 		Maps.On(0x0007, (s, w, l) => { b((c65*)s, (acg*)Mfc.FromHandle(w)); return 0; }), // WM_SETFOCUS
@@ -75,7 +75,7 @@ internal partial class Module1
 	/// <summary>c65 (176 bytes): +84 has a drop-down part, +144 pressed, +148 swallow a click, +156 default button, +168 hover.</summary>
 	internal static unsafe c65* Construct(c65* self)
 	{
-		Mfc.InitWnd((int)self, ClsB.C65);
+		Mfc.InitWnd((int)self, ListClasses.C65);
 		return self;
 	}
 
@@ -102,15 +102,15 @@ internal partial class Module1
 
 	// ---- bm0: custom-drawn report list ----
 
-	internal static unsafe eyf* bdv() => (eyf*)Once(ref ClsB.bdv, () => Maps.Make(Mfc.Map(Lib.CListCtrl),
+	internal static unsafe eyf* bdv() => (eyf*)Once(ref ListClasses.bdv, () => Maps.Make(Mfc.Map(Lib.CListCtrl),
 		Mfc.Reflect(0x004E, (s, w, l) => { int r = 0; f((bm0*)s, (b32*)l, &r); return r; }, -12), // NM_CUSTOMDRAW
 		Maps.On(0x0100, (s, w, l) => { a((bm0*)s, (uint)w, (uint)l & 0xFFFF, (uint)l >> 16); return 0; }), // WM_KEYDOWN
-		Maps.On(0x020A, (s, w, l) => a((bm0*)s, (uint)(ushort)w, (short)(w >> 16), ClsB.Pt(l))))); // WM_MOUSEWHEEL
+		Maps.On(0x020A, (s, w, l) => a((bm0*)s, (uint)(ushort)w, (short)(w >> 16), ListClasses.Pt(l))))); // WM_MOUSEWHEEL
 
 	/// <summary>bm0 (104 bytes): +84 int, +88 column mode, +92 focused column, +96 font name, +100 the cell block bm0.d (148 bytes, text at +0).</summary>
 	internal static unsafe bm0* Construct(bm0* self)
 	{
-		Mfc.InitWnd((int)self, ClsB.Bm0);
+		Mfc.InitWnd((int)self, ListClasses.Bm0);
 		kve((bjy*)((byte*)self + 96));
 		*(int*)((byte*)self + 100) = (int)Native.Alloc(148);
 		return self;
@@ -237,18 +237,18 @@ internal partial class Module1
 	}
 
 	// d3l: a window that paints its own background
-	internal static unsafe eyf* bdw() => (eyf*)Once(ref ClsB.bdw, () => Maps.Make(Mfc.Map(Lib.CWnd),
+	internal static unsafe eyf* bdw() => (eyf*)Once(ref ListClasses.bdw, () => Maps.Make(Mfc.Map(Lib.CWnd),
 		Maps.On(0x0014, (s, w, l) => a((d3l*)s, d(w))))); // WM_ERASEBKGND
 
 	// ---- bfv/dgt: animated meter ----
 
-	internal static unsafe eyf* bcu() => (eyf*)Once(ref ClsB.bcu, () => Maps.Make(Mfc.Map(Lib.CWnd),
+	internal static unsafe eyf* bcu() => (eyf*)Once(ref ListClasses.bcu, () => Maps.Make(Mfc.Map(Lib.CWnd),
 		Maps.On(0x0001, (s, w, l) => a((bfv*)s, (bnc*)l)), // WM_CREATE
 		Maps.On(0x0002, (s, w, l) => { f((bfv*)s); return 0; }), // WM_DESTROY
 		Maps.On(0x000F, (s, w, l) => { kke((bfv*)s); return 0; }), // WM_PAINT
 		Maps.On(0x0113, (s, w, l) => a((bfv*)s, (uint)w, l)))); // WM_TIMER
 
-	internal static unsafe eyf* bcr() => (eyf*)Once(ref ClsB.bcr, () => Maps.Make((int)bcu(),
+	internal static unsafe eyf* bcr() => (eyf*)Once(ref ListClasses.bcr, () => Maps.Make((int)bcu(),
 		Maps.On(0x0001, (s, w, l) => a((dgt*)s, (bnc*)l)),
 		Maps.On(0x0002, (s, w, l) => { kkf((dgt*)s); return 0; }),
 		Maps.On(0x000F, (s, w, l) => { kkg((dgt*)s); return 0; })));
@@ -258,13 +258,13 @@ internal partial class Module1
 	/// <summary>bfv (148 bytes): +120/+124 values, +128/+132 positions now, +136/+140 their targets, +144 steps (0: 100). dgt (172) adds +168.</summary>
 	internal static unsafe bfv* Construct(bfv* self)
 	{
-		Mfc.InitWnd((int)self, ClsB.Bfv);
+		Mfc.InitWnd((int)self, ListClasses.Bfv);
 		return self;
 	}
 
 	internal static unsafe dgt* Construct(dgt* self)
 	{
-		Mfc.InitWnd((int)self, ClsB.Dgt);
+		Mfc.InitWnd((int)self, ListClasses.Dgt);
 		return self;
 	}
 
@@ -299,7 +299,7 @@ internal partial class Module1
 
 	// ---- ci7: scan-result holder ----
 
-	internal static unsafe eyf* bbs() => (eyf*)Once(ref ClsB.bbs, () => Maps.Make(Mfc.Map(Lib.CWnd),
+	internal static unsafe eyf* bbs() => (eyf*)Once(ref ListClasses.bbs, () => Maps.Make(Mfc.Map(Lib.CWnd),
 		Maps.On(0x0001, (s, w, l) => a((ci7*)s, (bnc*)l)), // WM_CREATE
 		Maps.On(0x0002, (s, w, l) => { f((ci7*)s); return 0; }), // WM_DESTROY
 		Maps.On(37778, (s, w, l) => k((ci7*)s, (uint)w, l)), // start scan
@@ -309,7 +309,7 @@ internal partial class Module1
 	/// <summary>Constructor (236 bytes): a CWnd; the lists at +92, +116, +136, +160, +184 start empty.</summary>
 	internal static unsafe ci7* k(ci7* self)
 	{
-		Mfc.InitWnd((int)self, ClsB.Ci7);
+		Mfc.InitWnd((int)self, ListClasses.Ci7);
 		return self;
 	}
 
@@ -350,7 +350,7 @@ internal partial class Module1
 
 	// ---- bsf: network list page ----
 
-	internal static unsafe eyf* bao() => (eyf*)Once(ref ClsB.bao, () => Maps.Make((int)bys(),
+	internal static unsafe eyf* bao() => (eyf*)Once(ref ListClasses.bao, () => Maps.Make((int)bys(),
 		Maps.On(0x0001, (s, w, l) => OnCreate((bsf*)s, (bnc*)l)),
 		Maps.On(0x0002, (s, w, l) => { OnDestroy((bsf*)s); return 0; }),
 		Maps.Notify(4104, -101, (s, w, l) => { int r = 0; OnItemChanged((bsf*)s, (b32*)l, &r); return r; }), // LVN_ITEMCHANGED
@@ -367,7 +367,7 @@ internal partial class Module1
 	internal static unsafe bsf* v(bsf* self)
 	{
 		a((crq*)self, 4098u, 0u, 56u);
-		*(int*)self = Vt.Of(ClsB.Bsf);
+		*(int*)self = Vt.Of(ListClasses.Bsf);
 		f((atw*)((byte*)self + 176));
 		Mfc.InitWnd((int)self + 324, Lib.CStatic);
 		Mfc.InitWnd((int)self + 408, Lib.CButton);
@@ -395,7 +395,7 @@ internal partial class Module1
 
 	// ---- atw: recent-names combo ----
 
-	internal static unsafe eyf* a9l() => (eyf*)Once(ref ClsB.a9l, () => Maps.Make(Mfc.Map(Lib.CComboBox),
+	internal static unsafe eyf* a9l() => (eyf*)Once(ref ListClasses.a9l, () => Maps.Make(Mfc.Map(Lib.CComboBox),
 		Maps.On(0x0002, (s, w, l) => { Destroy((atw*)s); return 0; }))); // WM_DESTROY
 
 	internal static unsafe acv* ab() => Afx.Lib("CComboBox", 84, "CWnd");
@@ -405,7 +405,7 @@ internal partial class Module1
 	/// <summary>Constructor (148 bytes): a combo; the recent names start at item 0, at most 10 (+128), images 16 x 16 (+140, +144).</summary>
 	internal static unsafe atw* f(atw* self)
 	{
-		Mfc.InitWnd((int)self, ClsB.Atw);
+		Mfc.InitWnd((int)self, ListClasses.Atw);
 		*(int*)((byte*)self + 128) = 10;
 		*(int*)((byte*)self + 140) = 16;
 		*(int*)((byte*)self + 144) = 16;
@@ -482,35 +482,35 @@ internal partial class Module1
 
 	// ---- dco: connect command window ----
 
-	internal static unsafe eyf* a9j() => (eyf*)Once(ref ClsB.a9j, () => Maps.Make(Mfc.Map(Lib.CWnd),
+	internal static unsafe eyf* a9j() => (eyf*)Once(ref ListClasses.a9j, () => Maps.Make(Mfc.Map(Lib.CWnd),
 		Maps.On(0x0001, (s, w, l) => OnCreate((dco*)s, (bnc*)l)),
 		Maps.On(0x0002, (s, w, l) => { Destroy((dco*)s); return 0; })));
 
 	/// <summary>Constructor (212 bytes): a CWnd holding a copy of the chosen network (+92).</summary>
 	internal static unsafe dco* a(dco* self)
 	{
-		Mfc.InitWnd((int)self, ClsB.Dco);
+		Mfc.InitWnd((int)self, ListClasses.Dco);
 		b((fle*)((byte*)self + 92));
 		return self;
 	}
 
 	// ---- eod: page with a text ----
-	internal static unsafe eyf* a9k() => (eyf*)Once(ref ClsB.a9k, () => Maps.Make((int)bys()));
+	internal static unsafe eyf* a9k() => (eyf*)Once(ref ListClasses.a9k, () => Maps.Make((int)bys()));
 
 	// ---- gi: status/settings pages 4373, 4386, 4417 ----
 
-	internal static unsafe eyf* a8k() => (eyf*)Once(ref ClsB.a8k, () => Maps.Make((int)bys(),
+	internal static unsafe eyf* a8k() => (eyf*)Once(ref ListClasses.a8k, () => Maps.Make((int)bys(),
 		Maps.Command(IdHelp, (s, w, l) => { NotifyParent((gi*)s); return 0; })));
 
 	/// <summary>Constructor (672 bytes): page template pageId, the three bound controls, the list hook (+444), then Initialize.</summary>
 	internal static unsafe gi* a(gi* self, int pageId, int option)
 	{
 		a((crq*)self, (uint)pageId, 0u, 56u);
-		*(int*)self = Vt.Of(ClsB.Gi);
+		*(int*)self = Vt.Of(ListClasses.Gi);
 		Mfc.InitWnd((int)self + 176, Lib.CButton);
 		Mfc.InitWnd((int)self + 260, Lib.CButton);
 		Mfc.InitWnd((int)self + 344, Lib.CButton);
-		Mfc.InitWnd((int)self + 444, ClsB.Cqr);
+		Mfc.InitWnd((int)self + 444, ListClasses.Cqr);
 		Initialize(self, pageId, option);
 		return self;
 	}
@@ -591,6 +591,6 @@ internal partial class Module1
 
 	internal static unsafe void a(dum* self) => kvk((bjy*)((byte*)self + 4));
 
-	/// <summary>dzf (24 bytes: +0 state, +4 CArray of bl2): the state given after a merge (M8:661, M9:349; it had bound to LoadBitmap).</summary>
+	/// <summary>dzf (24 bytes: +0 state, +4 CArray of bl2): the state given after a merge.</summary>
 	internal static unsafe void a(dzf* self, int state) => *(int*)self = state;
 }

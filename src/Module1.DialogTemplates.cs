@@ -1,8 +1,8 @@
-// Area A's templates: the check-all page, the page bdk, the wait dialog, and the dialogs bxf and crr.
+// Templates of the check-all page, the page bdk, the wait dialog, and the dialogs bxf and crr.
 // Their ids are not in the files (no code names them): 4521-4525 are chosen here.
 internal partial class Module1
 {
-	static partial void ResourcesA()
+	static partial void DialogTemplates()
 	{
 		Templates.All[B3kTemplate] = new Template { Caption = "Check" }
 			.Add("Button", 4091, 0x50010003u, "All")
