@@ -86,13 +86,13 @@ internal partial class Module1
 	internal static unsafe int a(int mode, byte* data, uint* size, uint capacity, char* name) => *size <= capacity ? 1 : 0;
 
 	// duh's helpers: values named by a CString, kept per handle.
-	internal static unsafe uint b(int handle, bjy* name) => HandleProps.All.TryGetValue((handle, Cs.Get(name)), out uint v) ? v : 0u;
+	internal static unsafe uint b(int handle, CString* name) => HandleProps.All.TryGetValue((handle, Cs.Get(name)), out uint v) ? v : 0u;
 
-	internal static unsafe int c(int handle, bjy* name) => HandleProps.All.Remove((handle, Cs.Get(name))) ? 1 : 0;
+	internal static unsafe int c(int handle, CString* name) => HandleProps.All.Remove((handle, Cs.Get(name))) ? 1 : 0;
 
-	internal static unsafe byte a(int handle, bjy* name) => (byte)(HandleProps.All.ContainsKey((handle, Cs.Get(name))) ? 1 : 0);
+	internal static unsafe byte a(int handle, CString* name) => (byte)(HandleProps.All.ContainsKey((handle, Cs.Get(name))) ? 1 : 0);
 
-	internal static unsafe int a(int handle, bjy* name, ushort low, ushort high)
+	internal static unsafe int a(int handle, CString* name, ushort low, ushort high)
 	{
 		HandleProps.All[(handle, Cs.Get(name))] = (uint)(high << 16 | low);
 		return 1;

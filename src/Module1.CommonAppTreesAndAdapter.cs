@@ -10,7 +10,7 @@ internal partial class Module1
 	internal static unsafe int a(B3D_COMMONAPP* A_0, BSD_COMMONAPP* A_1)
 	{
 		int num = -1;
-		if (k((ACG_COMMONAPP*)A_0) != -1)
+		if (k((CWnd*)A_0) != -1)
 		{
 			num = ~num;
 		}
@@ -19,7 +19,7 @@ internal partial class Module1
 
 	internal static unsafe int ksr(B3D_COMMONAPP* A_0, BSD_COMMONAPP* A_1)
 	{
-		return kfb((ACG_COMMONAPP*)A_0, A_1);
+		return kfb((CWnd*)A_0, A_1);
 	}
 
 	internal static unsafe int ksp(B3D_COMMONAPP* A_0)
@@ -230,7 +230,7 @@ internal partial class Module1
 
 	internal static unsafe void a(EKM_COMMONAPP* A_0)
 	{
-		b((A6j*)A_0);
+		b((CMapStringToPtr*)A_0);
 	}
 
 	internal static unsafe int g(E9Y_COMMONAPP* A_0)
@@ -297,21 +297,21 @@ internal partial class Module1
 		a(A_0, A_1, A_2, 3u);
 	}
 
-	internal static unsafe void a(EKM_COMMONAPP* A_0, A9N_COMMONAPP** A_1, BJY_COMMONAPP* A_2, CHR_COMMONAPP** A_3)
+	internal static unsafe void a(EKM_COMMONAPP* A_0, __POSITION** A_1, CString* A_2, CHR_COMMONAPP** A_3)
 	{
-		a((A6j*)A_0, A_1, A_2, (void**)A_3);
+		a((CMapStringToPtr*)A_0, A_1, A_2, (void**)A_3);
 	}
 
-	internal static unsafe void a(A6j* A_0, char* A_1, void* A_2)
+	internal static unsafe void a(CMapStringToPtr* A_0, char* A_1, void* A_2)
 	{
 		*(int*)a(A_0, A_1) = (int)A_2;
 	}
 
-	internal unsafe static A9N_COMMONAPP* a(A6j* A_0)
+	internal unsafe static __POSITION* a(CMapStringToPtr* A_0)
 	{
 		// Yields an all-ones pointer value (-1) when the int at offset 12 is nonzero, and null
 		// when it is zero. The value is a marker, not an address.
-		return (A9N_COMMONAPP*)(-((*(int*)((byte*)(void*)A_0 + 12) != 0) ? 1 : 0));
+		return (__POSITION*)(-((*(int*)((byte*)(void*)A_0 + 12) != 0) ? 1 : 0));
 	}
 
 	/// <summary>
@@ -1396,7 +1396,7 @@ internal partial class Module1
 		b((PF1_COMMONAPP*)((byte*)(void*)ptr + 4));
 	}
 
-	internal static unsafe int a(E3Y_COMMONAPP* A_0, FFP_COMMONAPP* A_1)
+	internal static unsafe int a(CButton* A_0, RECT* A_1)
 	{
 		return a(*(int*)((byte*)(void*)A_0 + 32), 5637u, 0u, A_1);
 	}
@@ -1404,9 +1404,9 @@ internal partial class Module1
 	/// <summary>
 	/// Forwards only when j finds a target and the int at that target's offset 32 is nonzero.
 	/// </summary>
-	internal static unsafe void g(D4X_COMMONAPP* A_0, int A_1)
+	internal static unsafe void g(HWND__* A_0, int A_1)
 	{
-		ACG_COMMONAPP* ptr = j(A_0);
+		CWnd* ptr = j(A_0);
 		if (ptr != null && *(int*)((byte*)ptr + 32) != 0)
 		{
 			a(ptr, A_1);

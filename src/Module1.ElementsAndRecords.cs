@@ -86,7 +86,7 @@ internal partial class Module1 {
 			int remaining = count - (int)(next - data);
 			if (remaining >= 0) {
 				a((void*)ie, (void*)next, (uint)remaining);
-				a((xu*)element, count - removed, -1);
+				a((CByteArray*)element, count - removed, -1);
 			} else {
 				removed = 0;
 			}
@@ -94,12 +94,12 @@ internal partial class Module1 {
 		return (uint)removed;
 	}
 
-	internal static unsafe void a(eom* element, xu* insert) {
+	internal static unsafe void a(eom* element, CByteArray* insert) {
 		int count = *(int*)((byte*)element + 8);
 		int index = *(int*)((byte*)element + 20);
 		if (index >= 0 && index <= count) {
 			int tail = count - index;
-			a((xu*)element, *(int*)((byte*)insert + 8) + count, -1);
+			a((CByteArray*)element, *(int*)((byte*)insert + 8) + count, -1);
 			byte* data = (byte*)*(int*)((byte*)element + 4);
 			index = *(int*)((byte*)element + 20);
 			a((void*)(data + index + *(int*)((byte*)insert + 8)), (void*)(data + index), (uint)tail);
@@ -107,10 +107,10 @@ internal partial class Module1 {
 		}
 	}
 
-	internal static unsafe int a(eom* element, bjy* text) {
+	internal static unsafe int a(eom* element, CString* text) {
 		sbyte* value = c(element);
 		if (value == null) {
-			c((dw9*)text);
+			c((CSimpleStringT*)text);
 			return 0;
 		}
 		kdl(text, value);
@@ -129,8 +129,8 @@ internal partial class Module1 {
 		return 1;
 	}
 
-	internal static unsafe void kxa(eom* element, xu* buffer) {
-		b(buffer, (xu*)element);
+	internal static unsafe void kxa(eom* element, CByteArray* buffer) {
+		b(buffer, (CByteArray*)element);
 	}
 
 	internal static unsafe sbyte* knd(sbyte* destination, sbyte* source) {
@@ -253,18 +253,18 @@ internal partial class Module1 {
 		lap(text);
 	}
 
-	internal static unsafe void d(xu* buffer) {
+	internal static unsafe void d(CByteArray* buffer) {
 		a(buffer, 0, -1);
 	}
 
 	internal static unsafe void a(cb9* item, char* text) {
 		if (text != null)
-			e((bjy*)((byte*)item + 12), text);
+			e((CString*)((byte*)item + 12), text);
 		else
 			at();
 	}
 
-	internal static unsafe void a(bp0* stream, xu* buffer, int mode) {
+	internal static unsafe void a(bp0* stream, CByteArray* buffer, int mode) {
 		*(int*)((byte*)stream + 44) = (int)buffer;
 		*(int*)((byte*)stream + 32) = *(int*)((byte*)buffer + 4);
 		int length = *(int*)((byte*)buffer + 8);
@@ -274,13 +274,13 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe void a(bp0* stream, byte* data) {
-		a(((xu*)*(int*)((byte*)stream + 44)), 0, -1);
+		a(((CByteArray*)*(int*)((byte*)stream + 44)), 0, -1);
 	}
 
-	internal static unsafe xu* a(bp0* stream) {
-		a(((xu*)*(int*)((byte*)stream + 44)), *(int*)((byte*)stream + 28), -1);
-		kvg(((xu*)*(int*)((byte*)stream + 44)));
-		xu* buffer = ((xu*)*(int*)((byte*)stream + 44));
+	internal static unsafe CByteArray* a(bp0* stream) {
+		a(((CByteArray*)*(int*)((byte*)stream + 44)), *(int*)((byte*)stream + 28), -1);
+		kvg(((CByteArray*)*(int*)((byte*)stream + 44)));
+		CByteArray* buffer = ((CByteArray*)*(int*)((byte*)stream + 44));
 		*(int*)((byte*)stream + 44) = 0;
 		*(int*)((byte*)stream + 32) = 0;
 		*(int*)((byte*)stream + 24) = 0;
@@ -303,48 +303,48 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe void a(e0z* target, e0z* source) {
-		khw((bjy*)target, (bjy*)source);
-		khw((bjy*)((byte*)target + 4), (bjy*)((byte*)source + 4));
-		khw((bjy*)((byte*)target + 8), (bjy*)((byte*)source + 8));
-		khw((bjy*)((byte*)target + 12), (bjy*)((byte*)source + 12));
-		khw((bjy*)((byte*)target + 16), (bjy*)((byte*)source + 16));
-		khw((bjy*)((byte*)target + 20), (bjy*)((byte*)source + 20));
-		khw((bjy*)((byte*)target + 32), (bjy*)((byte*)source + 32));
+		khw((CString*)target, (CString*)source);
+		khw((CString*)((byte*)target + 4), (CString*)((byte*)source + 4));
+		khw((CString*)((byte*)target + 8), (CString*)((byte*)source + 8));
+		khw((CString*)((byte*)target + 12), (CString*)((byte*)source + 12));
+		khw((CString*)((byte*)target + 16), (CString*)((byte*)source + 16));
+		khw((CString*)((byte*)target + 20), (CString*)((byte*)source + 20));
+		khw((CString*)((byte*)target + 32), (CString*)((byte*)source + 32));
 		*(int*)((byte*)target + 24) = *(int*)((byte*)source + 24);
 		*(int*)((byte*)target + 28) = *(int*)((byte*)source + 28);
 	}
 
-	internal static unsafe uint c(duh* info, bjy* key) {
+	internal static unsafe uint c(duh* info, CString* key) {
 		return b(*(int*)((byte*)info + 4), key);
 	}
 
-	internal static unsafe int b(duh* info, bjy* key) {
+	internal static unsafe int b(duh* info, CString* key) {
 		return c(*(int*)((byte*)info + 4), key);
 	}
 
-	internal static unsafe int a(duh* info, bjy* key) {
+	internal static unsafe int a(duh* info, CString* key) {
 		return (int)a(*(int*)((byte*)info + 4), key);
 	}
 
-	internal static unsafe int a(duh* info, bjy* key, ushort value, ushort range) {
+	internal static unsafe int a(duh* info, CString* key, ushort value, ushort range) {
 		return a(*(int*)((byte*)info + 4), key, value, range);
 	}
 
 	internal static unsafe fo6* a(fo6* item) {
-		kve((bjy*)item);
+		kve((CString*)item);
 		return item;
 	}
 
-	internal static unsafe void a(ckw* tree, a9n** node, bjy* key, fo6** value) {
-		a((a6j*)tree, node, key, (void**)value);
+	internal static unsafe void a(ckw* tree, __POSITION** node, CString* key, fo6** value) {
+		a((CMapStringToPtr*)tree, node, key, (void**)value);
 	}
 
 	internal static unsafe void a(cz4* list) {
-		koy((eny*)list);
+		koy((CPtrList*)list);
 	}
 
 	internal static unsafe void a(dql* list) {
-		koy((eny*)list);
+		koy((CPtrList*)list);
 	}
 
 	internal static unsafe void b(bkh* table) {
@@ -357,60 +357,60 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe bwv* b(bwv* item) {
-		kve((bjy*)((byte*)item + 4));
+		kve((CString*)((byte*)item + 4));
 		return item;
 	}
 
 	internal static unsafe fue* b(fue* item) {
-		kve((bjy*)((byte*)item + 4));
+		kve((CString*)((byte*)item + 4));
 		return item;
 	}
 
 	internal static unsafe void a(fue* item) {
-		kvk((bjy*)((byte*)item + 4));
+		kvk((CString*)((byte*)item + 4));
 	}
 
 	internal static unsafe void* a(fue* item, uint flags) {
-		kvk((bjy*)((byte*)item + 4));
+		kvk((CString*)((byte*)item + 4));
 		if ((flags & 1u) != 0u)
 			t((void*)item);
 		return (void*)item;
 	}
 
 	internal static unsafe void* a(bwv* item, uint flags) {
-		kvk((bjy*)((byte*)item + 4));
+		kvk((CString*)((byte*)item + 4));
 		if ((flags & 1u) != 0u)
 			t((void*)item);
 		return (void*)item;
 	}
 
 	internal static unsafe void a(bwv* item) {
-		kvk((bjy*)((byte*)item + 4));
+		kvk((CString*)((byte*)item + 4));
 	}
 
 	internal static unsafe bte* c(bte* target, bte* source) {
 		if (target == source)
 			return target;
-		khw((bjy*)((byte*)target + 4), (bjy*)((byte*)source + 4));
-		khw((bjy*)((byte*)target + 8), (bjy*)((byte*)source + 8));
+		khw((CString*)((byte*)target + 4), (CString*)((byte*)source + 4));
+		khw((CString*)((byte*)target + 8), (CString*)((byte*)source + 8));
 		*(int*)((byte*)target + 16) = *(int*)((byte*)source + 16);
-		khw((bjy*)((byte*)target + 20), (bjy*)((byte*)source + 20));
+		khw((CString*)((byte*)target + 20), (CString*)((byte*)source + 20));
 		*(int*)((byte*)target + 24) = *(int*)((byte*)source + 24);
 		return target;
 	}
 
 	internal static unsafe void a(bte* target, bte* source) {
-		khw((bjy*)((byte*)target + 4), (bjy*)((byte*)source + 4));
-		khw((bjy*)((byte*)target + 8), (bjy*)((byte*)source + 8));
+		khw((CString*)((byte*)target + 4), (CString*)((byte*)source + 4));
+		khw((CString*)((byte*)target + 8), (CString*)((byte*)source + 8));
 		*(int*)((byte*)target + 16) = *(int*)((byte*)source + 16);
-		khw((bjy*)((byte*)target + 20), (bjy*)((byte*)source + 20));
+		khw((CString*)((byte*)target + 20), (CString*)((byte*)source + 20));
 		*(int*)((byte*)target + 24) = *(int*)((byte*)source + 24);
 	}
 
 	internal static unsafe int kxo(bte* left, bte* right) {
-		if (kio((bjy*)((byte*)left + 4), e((dw9*)((byte*)right + 4))) == 0
-			&& kio((bjy*)((byte*)left + 8), e((dw9*)((byte*)right + 8))) == 0
-			&& kio((bjy*)((byte*)left + 20), e((dw9*)((byte*)right + 20))) == 0
+		if (kio((CString*)((byte*)left + 4), e((CSimpleStringT*)((byte*)right + 4))) == 0
+			&& kio((CString*)((byte*)left + 8), e((CSimpleStringT*)((byte*)right + 8))) == 0
+			&& kio((CString*)((byte*)left + 20), e((CSimpleStringT*)((byte*)right + 20))) == 0
 			&& *(int*)((byte*)left + 24) == *(int*)((byte*)right + 24)
 			&& *(int*)((byte*)left + 16) == *(int*)((byte*)right + 16)) {
 			return 1;
@@ -430,31 +430,31 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe void a(e72* target, e72* source) {
-		khw((bjy*)((byte*)target + 4), (bjy*)((byte*)source + 4));
-		khw((bjy*)((byte*)target + 8), (bjy*)((byte*)source + 8));
-		ady* firstList = (ady*)((byte*)target + 44);
+		khw((CString*)((byte*)target + 4), (CString*)((byte*)source + 4));
+		khw((CString*)((byte*)target + 8), (CString*)((byte*)source + 8));
+		CStringList* firstList = (CStringList*)((byte*)target + 44);
 		kfv(firstList);
-		a9n* node = (a9n*)*(int*)((byte*)source + 48);
+		__POSITION* node = (__POSITION*)*(int*)((byte*)source + 48);
 		while (node != null) {
-			ady.a* item = (ady.a*)node;
-			node = (a9n*)*(int*)node;
-			b(firstList, (bjy*)((byte*)item + 8));
+			CStringList.a* item = (CStringList.a*)node;
+			node = (__POSITION*)*(int*)node;
+			b(firstList, (CString*)((byte*)item + 8));
 		}
-		ady* secondList = (ady*)((byte*)target + 16);
+		CStringList* secondList = (CStringList*)((byte*)target + 16);
 		kfv(secondList);
-		node = (a9n*)*(int*)((byte*)source + 20);
+		node = (__POSITION*)*(int*)((byte*)source + 20);
 		while (node != null) {
-			ady.a* item = (ady.a*)node;
-			node = (a9n*)*(int*)node;
-			b(secondList, (bjy*)((byte*)item + 8));
+			CStringList.a* item = (CStringList.a*)node;
+			node = (__POSITION*)*(int*)node;
+			b(secondList, (CString*)((byte*)item + 8));
 		}
 		*(int*)((byte*)target + 72) = *(int*)((byte*)source + 72);
 		*(int*)((byte*)target + 76) = *(int*)((byte*)source + 76);
 	}
 
 	internal static unsafe int kxq(e72* left, e72* right) {
-		if (kio((bjy*)((byte*)left + 4), e((dw9*)((byte*)right + 4))) == 0
-			&& kio((bjy*)((byte*)left + 8), e((dw9*)((byte*)right + 8))) == 0
+		if (kio((CString*)((byte*)left + 4), e((CSimpleStringT*)((byte*)right + 4))) == 0
+			&& kio((CString*)((byte*)left + 8), e((CSimpleStringT*)((byte*)right + 8))) == 0
 			&& *(int*)((byte*)left + 72) == *(int*)((byte*)right + 72)
 			&& *(int*)((byte*)left + 76) == *(int*)((byte*)right + 76)
 			&& kxs(left, right) != 0) {
@@ -471,35 +471,35 @@ internal partial class Module1 {
 		int firstMatches = 0;
 		int secondMatches = 0;
 		if (*(int*)((byte*)left + 56) == *(int*)((byte*)right + 56)) {
-			a9n* own = (a9n*)*(int*)((byte*)left + 48);
-			a9n* other = (a9n*)*(int*)((byte*)right + 48);
+			__POSITION* own = (__POSITION*)*(int*)((byte*)left + 48);
+			__POSITION* other = (__POSITION*)*(int*)((byte*)right + 48);
 			while (other != null) {
-				ady.a* otherItem = (ady.a*)other;
-				other = (a9n*)*(int*)other;
+				CStringList.a* otherItem = (CStringList.a*)other;
+				other = (__POSITION*)*(int*)other;
 				if (own == null) {
 					at();
 					break;
 				}
-				ady.a* ownItem = (ady.a*)own;
-				own = (a9n*)*(int*)own;
-				if (kvs((bjy*)((byte*)ownItem + 8), e((dw9*)((byte*)otherItem + 8))) != 0)
+				CStringList.a* ownItem = (CStringList.a*)own;
+				own = (__POSITION*)*(int*)own;
+				if (kvs((CString*)((byte*)ownItem + 8), e((CSimpleStringT*)((byte*)otherItem + 8))) != 0)
 					return 0;
 			}
 			firstMatches = 1;
 		}
 		if (*(int*)((byte*)left + 28) == *(int*)((byte*)right + 28)) {
-			a9n* own = (a9n*)*(int*)((byte*)left + 20);
-			a9n* other = (a9n*)*(int*)((byte*)right + 20);
+			__POSITION* own = (__POSITION*)*(int*)((byte*)left + 20);
+			__POSITION* other = (__POSITION*)*(int*)((byte*)right + 20);
 			while (other != null) {
-				ady.a* otherItem = (ady.a*)other;
-				other = (a9n*)*(int*)other;
+				CStringList.a* otherItem = (CStringList.a*)other;
+				other = (__POSITION*)*(int*)other;
 				if (own == null) {
 					at();
 					break;
 				}
-				ady.a* ownItem = (ady.a*)own;
-				own = (a9n*)*(int*)own;
-				if (kvs((bjy*)((byte*)ownItem + 8), e((dw9*)((byte*)otherItem + 8))) != 0)
+				CStringList.a* ownItem = (CStringList.a*)own;
+				own = (__POSITION*)*(int*)own;
+				if (kvs((CString*)((byte*)ownItem + 8), e((CSimpleStringT*)((byte*)otherItem + 8))) != 0)
 					return 0;
 			}
 			secondMatches = 1;
@@ -507,52 +507,52 @@ internal partial class Module1 {
 		return (firstMatches != 0 && secondMatches != 0) ? 1 : 0;
 	}
 
-	internal static unsafe a9n* a(cz4* list, bwv* item) {
-		return a((eny*)list, (void*)item);
+	internal static unsafe __POSITION* a(cz4* list, bwv* item) {
+		return a((CPtrList*)list, (void*)item);
 	}
 
-	internal static unsafe a9n* a(ccv* list, fue* item) {
-		return a((eny*)list, (void*)item);
+	internal static unsafe __POSITION* a(ccv* list, fue* item) {
+		return a((CPtrList*)list, (void*)item);
 	}
 
 	internal static unsafe void a(ccs* list) {
-		koy((eny*)list);
+		koy((CPtrList*)list);
 	}
 
 	internal static unsafe void a(ccv* list) {
-		koy((eny*)list);
+		koy((CPtrList*)list);
 	}
 
-	internal static unsafe bjy* kfw(ady* list, a9n** position) {
-		ady.a* node = ((ady.a*)*(int*)(position));
+	internal static unsafe CString* kfw(CStringList* list, __POSITION** position) {
+		CStringList.a* node = ((CStringList.a*)*(int*)(position));
 		if (node == null)
 			at();
-		*(int*)(position) = (int)(((a9n*)*(int*)(node)));
-		return (bjy*)((byte*)node + 8);
+		*(int*)(position) = (int)(((__POSITION*)*(int*)(node)));
+		return (CString*)((byte*)node + 8);
 	}
 
 	internal static unsafe avf* e(avf* target, avf* source) {
 		if (target == source)
 			return target;
-		khw((bjy*)((byte*)target + 4), (bjy*)((byte*)source + 4));
-		khw((bjy*)((byte*)target + 8), (bjy*)((byte*)source + 8));
-		khw((bjy*)((byte*)target + 12), (bjy*)((byte*)source + 12));
-		khw((bjy*)((byte*)target + 16), (bjy*)((byte*)source + 16));
+		khw((CString*)((byte*)target + 4), (CString*)((byte*)source + 4));
+		khw((CString*)((byte*)target + 8), (CString*)((byte*)source + 8));
+		khw((CString*)((byte*)target + 12), (CString*)((byte*)source + 12));
+		khw((CString*)((byte*)target + 16), (CString*)((byte*)source + 16));
 		return target;
 	}
 
 	internal static unsafe void c(avf* target, avf* source) {
-		khw((bjy*)((byte*)target + 4), (bjy*)((byte*)source + 4));
-		khw((bjy*)((byte*)target + 8), (bjy*)((byte*)source + 8));
-		khw((bjy*)((byte*)target + 12), (bjy*)((byte*)source + 12));
-		khw((bjy*)((byte*)target + 16), (bjy*)((byte*)source + 16));
+		khw((CString*)((byte*)target + 4), (CString*)((byte*)source + 4));
+		khw((CString*)((byte*)target + 8), (CString*)((byte*)source + 8));
+		khw((CString*)((byte*)target + 12), (CString*)((byte*)source + 12));
+		khw((CString*)((byte*)target + 16), (CString*)((byte*)source + 16));
 	}
 
 	internal static unsafe int b(avf* left, avf* right) {
-		if (kio((bjy*)((byte*)left + 4), e((dw9*)((byte*)right + 4))) == 0
-			&& kio((bjy*)((byte*)left + 8), e((dw9*)((byte*)right + 8))) == 0
-			&& kio((bjy*)((byte*)left + 12), e((dw9*)((byte*)right + 12))) == 0
-			&& kio((bjy*)((byte*)left + 16), e((dw9*)((byte*)right + 16))) == 0) {
+		if (kio((CString*)((byte*)left + 4), e((CSimpleStringT*)((byte*)right + 4))) == 0
+			&& kio((CString*)((byte*)left + 8), e((CSimpleStringT*)((byte*)right + 8))) == 0
+			&& kio((CString*)((byte*)left + 12), e((CSimpleStringT*)((byte*)right + 12))) == 0
+			&& kio((CString*)((byte*)left + 16), e((CSimpleStringT*)((byte*)right + 16))) == 0) {
 			return 1;
 		}
 		return 0;
@@ -577,35 +577,35 @@ internal partial class Module1 {
 		return *(int*)((byte*)list + 12);
 	}
 
-	internal static unsafe avf* koo(ro* list, a9n** position) {
+	internal static unsafe avf* koo(ro* list, __POSITION** position) {
 		ro.a* node = ((ro.a*)*(int*)(position));
-		*(int*)(position) = (int)(((a9n*)*(int*)(node)));
+		*(int*)(position) = (int)(((__POSITION*)*(int*)(node)));
 		return (avf*)((byte*)node + 8);
 	}
 
 	internal static unsafe c9v* e(c9v* target, c9v* source) {
 		if (target == source)
 			return target;
-		khw((bjy*)((byte*)target + 4), (bjy*)((byte*)source + 4));
-		khw((bjy*)((byte*)target + 8), (bjy*)((byte*)source + 8));
-		khw((bjy*)((byte*)target + 12), (bjy*)((byte*)source + 12));
+		khw((CString*)((byte*)target + 4), (CString*)((byte*)source + 4));
+		khw((CString*)((byte*)target + 8), (CString*)((byte*)source + 8));
+		khw((CString*)((byte*)target + 12), (CString*)((byte*)source + 12));
 		*(int*)((byte*)target + 16) = *(int*)((byte*)source + 16);
 		*(int*)((byte*)target + 20) = *(int*)((byte*)source + 20);
 		return target;
 	}
 
 	internal static unsafe void c(c9v* target, c9v* source) {
-		khw((bjy*)((byte*)target + 4), (bjy*)((byte*)source + 4));
-		khw((bjy*)((byte*)target + 8), (bjy*)((byte*)source + 8));
-		khw((bjy*)((byte*)target + 12), (bjy*)((byte*)source + 12));
+		khw((CString*)((byte*)target + 4), (CString*)((byte*)source + 4));
+		khw((CString*)((byte*)target + 8), (CString*)((byte*)source + 8));
+		khw((CString*)((byte*)target + 12), (CString*)((byte*)source + 12));
 		*(int*)((byte*)target + 16) = *(int*)((byte*)source + 16);
 		*(int*)((byte*)target + 20) = *(int*)((byte*)source + 20);
 	}
 
 	internal static unsafe int b(c9v* left, c9v* right) {
-		if (kio((bjy*)((byte*)left + 4), e((dw9*)((byte*)right + 4))) == 0
-			&& kio((bjy*)((byte*)left + 8), e((dw9*)((byte*)right + 8))) == 0
-			&& kio((bjy*)((byte*)left + 12), e((dw9*)((byte*)right + 12))) == 0
+		if (kio((CString*)((byte*)left + 4), e((CSimpleStringT*)((byte*)right + 4))) == 0
+			&& kio((CString*)((byte*)left + 8), e((CSimpleStringT*)((byte*)right + 8))) == 0
+			&& kio((CString*)((byte*)left + 12), e((CSimpleStringT*)((byte*)right + 12))) == 0
 			&& *(int*)((byte*)left + 16) == *(int*)((byte*)right + 16)
 			&& *(int*)((byte*)left + 20) == *(int*)((byte*)right + 20)) {
 			return 1;
@@ -632,9 +632,9 @@ internal partial class Module1 {
 		return *(int*)((byte*)list + 12);
 	}
 
-	internal static unsafe c9v* koq(cp5* list, a9n** position) {
+	internal static unsafe c9v* koq(cp5* list, __POSITION** position) {
 		cp5.a* node = ((cp5.a*)*(int*)(position));
-		*(int*)(position) = (int)(((a9n*)*(int*)(node)));
+		*(int*)(position) = (int)(((__POSITION*)*(int*)(node)));
 		return (c9v*)((byte*)node + 8);
 	}
 
@@ -677,7 +677,7 @@ internal partial class Module1 {
 		d((aak*)item);
 	}
 
-	internal static unsafe int a(a6k* map, bjy* key) {
+	internal static unsafe int a(a6k* map, CString* key) {
 		e72* entry = c(map, key);
 		if (entry == null)
 			return 0;
@@ -696,18 +696,18 @@ internal partial class Module1 {
 		return *(int*)((byte*)item + 12) == 0 ? 1 : 0;
 	}
 
-	internal static unsafe void a(bt7* list, bjy* text) {
+	internal static unsafe void a(bt7* list, CString* text) {
 		b(list, text);
 	}
 
-	internal static unsafe void kxy(bt7* list, bjy* text) {
-		c((dw9*)text);
-		a9n* node = ((a9n*)*(int*)((byte*)list + 4));
+	internal static unsafe void kxy(bt7* list, CString* text) {
+		c((CSimpleStringT*)text);
+		__POSITION* node = ((__POSITION*)*(int*)((byte*)list + 4));
 		while (node != null) {
-			ady.a* item = (ady.a*)node;
-			node = ((a9n*)*(int*)(node));
-			a(text, (dw9*)((byte*)item + 8));
-			a(text, (dw9*)((byte*)list + 28));
+			CStringList.a* item = (CStringList.a*)node;
+			node = ((__POSITION*)*(int*)(node));
+			a(text, (CSimpleStringT*)((byte*)item + 8));
+			a(text, (CSimpleStringT*)((byte*)list + 28));
 		}
 	}
 
@@ -720,16 +720,16 @@ internal partial class Module1 {
 		} while (swapped != 0);
 	}
 
-	internal static unsafe void a(d98* array, int index, bjy* value) {
+	internal static unsafe void a(d98* array, int index, CString* value) {
 		if (index >= 0 && index < *(int*)((byte*)array + 8))
-			khw((bjy*)(((byte*)*(int*)((byte*)array + 4)) + index * 4), value);
+			khw((CString*)(((byte*)*(int*)((byte*)array + 4)) + index * 4), value);
 		else
 			at();
 	}
 
-	internal static unsafe bjy* a(d98* array, int index) {
+	internal static unsafe CString* a(d98* array, int index) {
 		if (index >= 0 && index < *(int*)((byte*)array + 8))
-			return (bjy*)(((byte*)*(int*)((byte*)array + 4)) + index * 4);
+			return (CString*)(((byte*)*(int*)((byte*)array + 4)) + index * 4);
 		at();
 		return null;
 	}
@@ -739,11 +739,11 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe void a(bv6* list) {
-		koy((eny*)list);
+		koy((CPtrList*)list);
 	}
 
 	internal static unsafe void a(ft* list) {
-		koy((eny*)list);
+		koy((CPtrList*)list);
 	}
 
 	internal static unsafe a56* b(a56* target, a56* source) {

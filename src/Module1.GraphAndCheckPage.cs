@@ -40,7 +40,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void* a(dfu* self)
+    internal static unsafe void* a(CGdiObject* self)
     {
         void* handle;
         // A null wrapper yields a null handle, not a dereference. Otherwise the native handle is
@@ -58,15 +58,15 @@ internal partial class Module1
 
     internal static unsafe int b(all* self, int first, int second, uint third)
     {
-        return a(((dfu*)self), ((void*)a(first, second, third)));
+        return a(((CGdiObject*)self), ((void*)a(first, second, third)));
     }
 
-    internal static unsafe int a(ch2* self, et3* source, int first, int second)
+    internal static unsafe int a(ch2* self, CDC* source, int first, int second)
     {
-        return a(((dfu*)self), ((void*)b((((int*)source)[1]), first, second)));
+        return a(((CGdiObject*)self), ((void*)b((((int*)source)[1]), first, second)));
     }
 
-    internal static unsafe int a(et3* self, et3* other)
+    internal static unsafe int a(CDC* self, CDC* other)
     {
         fd3* handle;
         if (other == null)
@@ -80,7 +80,7 @@ internal partial class Module1
         return a(self, f(handle));
     }
 
-    internal static unsafe ch2* a(et3* self, ch2* other)
+    internal static unsafe ch2* a(CDC* self, ch2* other)
     {
         void* handle;
         if (other == null)
@@ -94,17 +94,17 @@ internal partial class Module1
         return ((ch2*)a((((int*)self)[1]), handle));
     }
 
-    internal static unsafe int a(et3* self, int first, int second)
+    internal static unsafe int a(CDC* self, int first, int second)
     {
         return a((((int*)self)[1]), first, second);
     }
 
-    internal static unsafe int a(et3* self, ffp* rect)
+    internal static unsafe int a(CDC* self, RECT* rect)
     {
         return b((((int*)self)[1]), rect);
     }
 
-    internal static unsafe void b(et3* self, ffp* rect, zq* other)
+    internal static unsafe void b(CDC* self, RECT* rect, zq* other)
     {
         void* handle;
         if (other == null)
@@ -118,7 +118,7 @@ internal partial class Module1
         b((((int*)self)[1]), rect, ((ad2*)handle));
     }
 
-    internal static unsafe int a(et3* self, int first, int second, int third, int fourth, et3* other, int fifth, int sixth, uint seventh)
+    internal static unsafe int a(CDC* self, int first, int second, int third, int fourth, CDC* other, int fifth, int sixth, uint seventh)
     {
         fd3* handle;
         if (other == null)
@@ -132,17 +132,17 @@ internal partial class Module1
         return a((((int*)self)[1]), first, second, third, fourth, handle, fifth, sixth, seventh);
     }
 
-    internal static unsafe int a(et3* self, int first, int second, char* text, int third)
+    internal static unsafe int a(CDC* self, int first, int second, char* text, int third)
     {
         return a((((int*)self)[1]), first, second, text, third);
     }
 
-    internal static unsafe int a(et3* self, int first, int second, uint third, ffp* rect, char* text, uint fourth, int* fifth)
+    internal static unsafe int a(CDC* self, int first, int second, uint third, RECT* rect, char* text, uint fourth, int* fifth)
     {
         return a((((int*)self)[1]), first, second, third, rect, text, fourth, fifth);
     }
 
-    internal static unsafe exm* a(et3* self, exm* result, int first, int second, char* text, int third, int fourth, int* fifth, int sixth)
+    internal static unsafe exm* a(CDC* self, exm* result, int first, int second, char* text, int third, int fourth, int* fifth, int sixth)
     {
         // The call's 32-bit result packs two signed 16-bit values. The low half goes to the first
         // field and the high half to the second, each sign-extended. For example, 0x0003FFFE gives
@@ -153,42 +153,42 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int b(et3* self, char* text, int first, ffp* rect, uint second)
+    internal static unsafe int b(CDC* self, char* text, int first, RECT* rect, uint second)
     {
         return a((((int*)self)[1]), text, first, rect, second);
     }
 
-    internal static unsafe int a(et3* self, char* text, int first, ffp* rect, uint second, ekz* third)
+    internal static unsafe int a(CDC* self, char* text, int first, RECT* rect, uint second, ekz* third)
     {
         return a((((int*)self)[1]), text, first, rect, second, third);
     }
 
-    internal static unsafe int a(et3* self, int first, int second, sbyte* text, void* data)
+    internal static unsafe int a(CDC* self, int first, int second, sbyte* text, void* data)
     {
         return a((((int*)self)[1]), first, second, text, data);
     }
 
-    internal static unsafe int h(et3* self)
+    internal static unsafe int h(CDC* self)
     {
         return h((((int*)self)[1]));
     }
 
-    internal static unsafe int g(et3* self)
+    internal static unsafe int g(CDC* self)
     {
         return e((((int*)self)[1]));
     }
 
-    internal static unsafe int f(et3* self)
+    internal static unsafe int f(CDC* self)
     {
         return g((((int*)self)[1]));
     }
 
-    internal static unsafe void b(acg* self, ffp* rect)
+    internal static unsafe void b(CWnd* self, RECT* rect)
     {
         a((((int*)self)[8]), rect);
     }
 
-    internal static unsafe void g(acg* self, int value)
+    internal static unsafe void g(CWnd* self, int value)
     {
         a((((int*)self)[8]), 0, value);
     }
@@ -455,7 +455,7 @@ internal partial class Module1
         at();
     }
 
-    internal static unsafe void a(e4v* self, fz* archive)
+    internal static unsafe void a(e4v* self, CArchive* archive)
     {
         // Bit 0 of the archive's flag word selects the direction. When it is clear, the count is
         // written. When it is set, the count is read and the array is resized to it before the
@@ -472,7 +472,7 @@ internal partial class Module1
         a(archive, (int*)(((int*)self)[1]), (((int*)self)[2]));
     }
 
-    internal static unsafe void a(fz* archive, int* data, int count)
+    internal static unsafe void a(CArchive* archive, int* data, int count)
     {
         if ((count != 0) && (data == null))
         {
@@ -540,74 +540,74 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int kgs(dze* self)
+    internal static unsafe int kgs(CComboBox* self)
     {
         return a((((int*)self)[8]), 0x146u, 0u, 0);
     }
 
-    internal static unsafe uint c(dze* self, int index)
+    internal static unsafe uint c(CComboBox* self, int index)
     {
         return ((uint)(a((((int*)self)[8]), 0x150u, ((uint)index), 0)));
     }
 
-    internal static unsafe int a(dze* self, int index, uint data)
+    internal static unsafe int a(CComboBox* self, int index, uint data)
     {
         return a((((int*)self)[8]), 0x151u, ((uint)index), ((int)data));
     }
 
-    internal static unsafe void* b(dze* self, int index)
+    internal static unsafe void* b(CComboBox* self, int index)
     {
         return (void*)a((((int*)self)[8]), 0x150u, ((uint)index), 0);
     }
 
-    internal static unsafe int a(dze* self, int index, void* data)
+    internal static unsafe int a(CComboBox* self, int index, void* data)
     {
         return a((((int*)self)[8]), 0x151u, ((uint)index), data);
     }
 
-    internal static unsafe int j(asc* self)
+    internal static unsafe int j(CListCtrl* self)
     {
         return a((((int*)self)[8]), 0x1004u, 0u, 0);
     }
 
-    internal static unsafe int a(asc* self, int index, char* text)
+    internal static unsafe int a(CListCtrl* self, int index, char* text)
     {
         return a(self, 1u, index, text, 0u, 0u, 0, 0);
     }
 
-    internal static unsafe int b(asc* self)
+    internal static unsafe int b(CListCtrl* self)
     {
         return a((((int*)self)[8]), 0x1009u, 0u, 0);
     }
 
-    internal static unsafe int a(asc* self, int index, int flags)
+    internal static unsafe int a(CListCtrl* self, int index, int flags)
     {
         // The flags are cut to 16 bits before sending, so any higher bits are dropped.
         return a((((int*)self)[8]), 0x100Cu, ((uint)index), ((int)((ushort)flags)));
     }
 
-    internal static unsafe int a(asc* self, char* text)
+    internal static unsafe int a(CListCtrl* self, char* text)
     {
         return a((((int*)self)[8]), 0x1057u, 0u, text);
     }
 
-    internal static unsafe int b(asc* self, int index, int flags)
+    internal static unsafe int b(CListCtrl* self, int index, int flags)
     {
         // The flags are cut to 16 bits here as well.
         return a((((int*)self)[8]), 0x101Eu, ((uint)index), ((int)((ushort)flags)));
     }
 
-    internal static unsafe int i(asc* self)
+    internal static unsafe int i(CListCtrl* self)
     {
         return a((((int*)self)[8]), 0x1028u, 0u, 0);
     }
 
-    internal static unsafe uint kgv(asc* self, uint value)
+    internal static unsafe uint kgv(CListCtrl* self, uint value)
     {
         return ((uint)(a((((int*)self)[8]), 0x1036u, 0u, ((int)value))));
     }
 
-    internal static unsafe uint h(asc* self)
+    internal static unsafe uint h(CListCtrl* self)
     {
         return ((uint)(a((((int*)self)[8]), 0x1037u, 0u, 0)));
     }
@@ -616,7 +616,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe int a(c5z* self, d4x* other)
+    internal static unsafe int a(c5z* self, HWND__* other)
     {
         return 0;
     }
@@ -660,17 +660,17 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe int a(c5z* self, bjy* other)
+    internal static unsafe int a(c5z* self, CString* other)
     {
-        c(((dw9*)other));
+        c(((CSimpleStringT*)other));
         return 0;
     }
 
     internal static unsafe void a(b3k* self, fsw* exchange)
     {
-        a(exchange, 0xFFB, (acg*)((byte*)self + 176));
-        a(exchange, 0xFE6, (acg*)((byte*)self + 260));
-        a(exchange, 0x106F, (acg*)((byte*)self + 344));
+        a(exchange, 0xFFB, (CWnd*)((byte*)self + 176));
+        a(exchange, 0xFE6, (CWnd*)((byte*)self + 260));
+        a(exchange, 0x106F, (CWnd*)((byte*)self + 344));
     }
 
     internal static unsafe eyf* a(b3k* self)
@@ -704,7 +704,7 @@ internal partial class Module1
             b3k* list = (b3k*)((byte*)self + 260);
             do
             {
-                a((asc*)list, index, 0x1000u, 0xF000u);
+                a((CListCtrl*)list, index, 0x1000u, 0xF000u);
                 index = index - 1;
             }
             while (index >= 0);
@@ -720,7 +720,7 @@ internal partial class Module1
             b3k* list = (b3k*)((byte*)self + 260);
             do
             {
-                a((asc*)list, index, 0x2000u, 0xF000u);
+                a((CListCtrl*)list, index, 0x2000u, 0xF000u);
                 index = index - 1;
             }
             while (index >= 0);
@@ -741,13 +741,13 @@ internal partial class Module1
         // a(self, 1) runs before the base handler e, so its effect is already in place when the
         // base logic runs.
         a(self, 1);
-        return e((cve*)self);
+        return e((CPropertyPage*)self);
     }
 
     internal static unsafe void c(aal* self, int dx, int dy)
     {
         // Deflates the rectangle: InflateRect with the negated deltas, so positive dx and dy shrink it on each side.
-        a((ffp*)self, -dx, -dy);
+        a((RECT*)self, -dx, -dy);
     }
 
     internal static unsafe acv* bkv()
@@ -755,22 +755,22 @@ internal partial class Module1
         return ak();
     }
 
-    internal static unsafe void f(acg* self, int value)
+    internal static unsafe void f(CWnd* self, int value)
     {
         a((((int*)self)[8]), 0xBu, (uint)value, 0);
     }
 
-    internal static unsafe int a(asc* self, int index, e9b* info)
+    internal static unsafe int a(CListCtrl* self, int index, e9b* info)
     {
         return a((((int*)self)[8]), 0x1060u, (uint)index, info);
     }
 
-    internal static unsafe int c(asc* self, int index)
+    internal static unsafe int c(CListCtrl* self, int index)
     {
         return a((((int*)self)[8]), 0x101Cu, (uint)index, 0);
     }
 
-    internal static unsafe int d(asc* self, int index)
+    internal static unsafe int d(CListCtrl* self, int index)
     {
         return a((((int*)self)[8]), 0x101Du, (uint)index, 0);
     }
@@ -787,12 +787,12 @@ internal partial class Module1
 
     internal static unsafe int a(cqr* self, uint first, uint second, int third)
     {
-        return kds((acg*)self, first, second, third);
+        return kds((CWnd*)self, first, second, third);
     }
 
     internal static unsafe void b(cqr* self)
     {
-        h((acg*)self);
+        h((CWnd*)self);
     }
 
     /// <summary>
@@ -833,7 +833,7 @@ internal partial class Module1
     internal static unsafe cqr.b* b(cqr.b* target, cqr.b* source)
     {
         *(int*)target = *(int*)source;
-        khw((bjy*)((byte*)target + 4), (bjy*)((byte*)source + 4));
+        khw((CString*)((byte*)target + 4), (CString*)((byte*)source + 4));
         return target;
     }
 
@@ -966,7 +966,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe void a(e7w* self, fz* archive)
+    internal static unsafe void a(e7w* self, CArchive* archive)
     {
         if ((((int*)archive)[6] & 1) == 0)
         {
@@ -1045,7 +1045,7 @@ internal partial class Module1
         at();
     }
 
-    internal static unsafe void a(bdx* self, fz* archive)
+    internal static unsafe void a(bdx* self, CArchive* archive)
     {
         if ((((int*)archive)[6] & 1) == 0)
         {
@@ -1097,7 +1097,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void a(fz* archive, bl2* data, int count)
+    internal static unsafe void a(CArchive* archive, bl2* data, int count)
     {
         if ((count != 0) && (data == null))
         {
@@ -1172,7 +1172,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe void a(fz* archive, cqr.b* data, int count)
+    internal static unsafe void a(CArchive* archive, cqr.b* data, int count)
     {
         if ((count != 0) && (data == null))
         {
@@ -1237,12 +1237,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int c(xu* self)
+    internal static unsafe int c(CByteArray* self)
     {
         return (((int*)self)[2]);
     }
 
-    internal static unsafe byte* b(xu* self)
+    internal static unsafe byte* b(CByteArray* self)
     {
         return (byte*)(((int*)self)[1]);
     }
@@ -1251,7 +1251,7 @@ internal partial class Module1
     /// Stores the handle from g at int index 1 even when it is null. It returns 1 only for a
     /// non-null handle.
     /// </summary>
-    internal static unsafe int a(dfu* self, int value)
+    internal static unsafe int a(CGdiObject* self, int value)
     {
         void* handle = (void*)g(value);
         (((int*)self)[1]) = (int)handle;
@@ -1267,7 +1267,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void a(acg* self, c5g* font, int redraw)
+    internal static unsafe void a(CWnd* self, c5g* font, int redraw)
     {
         void* handle;
         // A null font wrapper sends a null handle, so the control is given no specific font.
@@ -1294,8 +1294,8 @@ internal partial class Module1
 
     internal static unsafe void a(bad* self, fsw* exchange)
     {
-        a(exchange, 0xFC8, (acg*)((byte*)self + 116));
-        a(exchange, 0xFFA, (acg*)((byte*)self + 200));
+        a(exchange, 0xFC8, (CWnd*)((byte*)self + 116));
+        a(exchange, 0xFFA, (CWnd*)((byte*)self + 200));
     }
 
     internal static unsafe eyf* a(bad* self)
@@ -1305,7 +1305,7 @@ internal partial class Module1
 
     internal static unsafe void o(eom* self)
     {
-        khj((xu*)self);
+        khj((CByteArray*)self);
     }
 
     internal static unsafe eyf* a(cbe* self)
@@ -1315,9 +1315,9 @@ internal partial class Module1
 
     internal static unsafe int d(cbe* self)
     {
-        acg* item = (acg*)(((int*)self)[71]);
+        CWnd* item = (CWnd*)(((int*)self)[71]);
         // Passes the item pointer stored at int index 71 with id 0x102C.
-        return a((e25*)self, 0x102C, item);
+        return a((CDialog*)self, 0x102C, item);
     }
 
     internal static unsafe int b(fd3* self, dj* other)

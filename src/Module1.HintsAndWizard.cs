@@ -6,8 +6,8 @@ internal partial class Module1
     internal static unsafe void a(fan* obj_p, fsw* table_p)
     {
         a((b3d*)obj_p, table_p);
-        a(table_p, 4466, (acg*)((nint)obj_p + 192));
-        a(table_p, 4465, (acg*)((nint)obj_p + 284));
+        a(table_p, 4466, (CWnd*)((nint)obj_p + 192));
+        a(table_p, 4465, (CWnd*)((nint)obj_p + 284));
     }
 
     internal static unsafe eyf* a(fan* obj_p)
@@ -21,7 +21,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int c(fan* obj_p)
     {
-        e3y* child_p = (e3y*)kuv((acg*)obj_p, 4467);
+        CButton* child_p = (CButton*)kuv((CWnd*)obj_p, 4467);
         if (child_p == null)
         {
             return 0;
@@ -35,38 +35,38 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void b(fan* obj_p, e72* msg_p)
     {
-        if (!kze((dw9*)((nint)msg_p + 4)))
+        if (!kze((CSimpleStringT*)((nint)msg_p + 4)))
         {
             a(obj_p, msg_p);
         }
     }
 
-    internal static unsafe void kdo(aal* obj_p, ffp* msg_p)
+    internal static unsafe void kdo(aal* obj_p, RECT* msg_p)
     {
-        a((ffp*)obj_p, msg_p);
+        a((RECT*)obj_p, msg_p);
     }
 
-    internal static unsafe int a(et3* obj_p, int code, int length, dce* data_p)
+    internal static unsafe int a(CDC* obj_p, int code, int length, dce* data_p)
     {
         return a(*(int*)((nint)obj_p + 4), code, length, data_p);
     }
 
-    internal static unsafe void d(acg* obj_p, uint msg, eu2 args)
+    internal static unsafe void d(CWnd* obj_p, uint msg, eu2 args)
     {
         k(obj_p);
     }
 
-    internal static unsafe void c(acg* obj_p, uint msg, eu2 args)
+    internal static unsafe void c(CWnd* obj_p, uint msg, eu2 args)
     {
         k(obj_p);
     }
 
-    internal static unsafe void b(acg* obj_p, uint msg, eu2 args)
+    internal static unsafe void b(CWnd* obj_p, uint msg, eu2 args)
     {
         k(obj_p);
     }
 
-    internal static unsafe void a(acg* obj_p, uint msg, eu2 args)
+    internal static unsafe void a(CWnd* obj_p, uint msg, eu2 args)
     {
         k(obj_p);
     }
@@ -101,7 +101,7 @@ internal partial class Module1
 
     internal static unsafe int d(dnc* obj_p)
     {
-        return kze((dw9*)((nint)obj_p + 116)) ? 1 : 0;
+        return kze((CSimpleStringT*)((nint)obj_p + 116)) ? 1 : 0;
     }
 
     internal static unsafe void a(dnc* obj_p, int first, int second)
@@ -122,7 +122,7 @@ internal partial class Module1
 
     internal static unsafe void krm(dnc* obj_p)
     {
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe acv* amr()
@@ -146,13 +146,13 @@ internal partial class Module1
             return 0;
         }
 
-        *(int*)((nint)obj_p + 116) = a((acg*)obj_p, 0, 1);
+        *(int*)((nint)obj_p + 116) = a((CWnd*)obj_p, 0, 1);
         cph* image_p = (cph*)a(*(int*)((nint)ax() + 12), 4485, 0u, 0, 0, 40960u);
         if (image_p != null)
         {
             // The old holder contents are cleared only when a new image was obtained. On failure
             // the holder keeps what it had.
-            dfu* holder_p = (dfu*)((nint)obj_p + 84);
+            CGdiObject* holder_p = (CGdiObject*)((nint)obj_p + 84);
             kgg(holder_p);
             a(holder_p, (void*)image_p);
         }
@@ -185,43 +185,43 @@ internal partial class Module1
     internal static unsafe void g(ehv* obj_p, uint msg, eu2 args)
     {
         kro(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void f(ehv* obj_p, uint msg, eu2 args)
     {
         kro(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void e(ehv* obj_p, uint msg, eu2 args)
     {
         kro(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void d(ehv* obj_p, uint msg, eu2 args)
     {
         kro(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void c(ehv* obj_p, uint msg, eu2 args)
     {
         kro(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void b(ehv* obj_p, uint msg, eu2 args)
     {
         kro(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void a(ehv* obj_p, uint msg, eu2 args)
     {
         kro(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe acv* amo()
@@ -244,7 +244,7 @@ internal partial class Module1
             return 0;
         }
 
-        *(int*)((nint)obj_p + 84) = a((acg*)obj_p, 0, 1);
+        *(int*)((nint)obj_p + 84) = a((CWnd*)obj_p, 0, 1);
         dce* icon_p = (dce*)a(0, 32516, 1u, 0, 0, 32768u);
         a(*(int*)((nint)obj_p + 32), 368u, icon_p, 0);
         return 1;
@@ -279,43 +279,43 @@ internal partial class Module1
     internal static unsafe void g(a5m* obj_p, uint msg, eu2 args)
     {
         krq(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void f(a5m* obj_p, uint msg, eu2 args)
     {
         krq(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void e(a5m* obj_p, uint msg, eu2 args)
     {
         krq(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void d(a5m* obj_p, uint msg, eu2 args)
     {
         krq(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void c(a5m* obj_p, uint msg, eu2 args)
     {
         krq(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void b(a5m* obj_p, uint msg, eu2 args)
     {
         krq(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void a(a5m* obj_p, uint msg, eu2 args)
     {
         krq(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe acv* aml()
@@ -337,7 +337,7 @@ internal partial class Module1
         *(int*)((nint)obj_p + 116) = enabled;
         if (*(int*)((nint)obj_p + 32) != 0)
         {
-            e((acg*)obj_p, enabled != 0 ? 1 : 0);
+            e((CWnd*)obj_p, enabled != 0 ? 1 : 0);
         }
     }
 
@@ -367,7 +367,7 @@ internal partial class Module1
         uint child = (uint)(*(int*)((nint)obj_p + 88));
         if (child != 0u)
         {
-            return kze((dw9*)(child + 116u)) ? 1 : 0;
+            return kze((CSimpleStringT*)(child + 116u)) ? 1 : 0;
         }
 
         return 1;
@@ -396,43 +396,43 @@ internal partial class Module1
     internal static unsafe void g(eay* obj_p, uint msg, eu2 args)
     {
         krr(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void f(eay* obj_p, uint msg, eu2 args)
     {
         krr(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void e(eay* obj_p, uint msg, eu2 args)
     {
         krr(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void d(eay* obj_p, uint msg, eu2 args)
     {
         krr(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void c(eay* obj_p, uint msg, eu2 args)
     {
         krr(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void b(eay* obj_p, uint msg, eu2 args)
     {
         krr(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe void a(eay* obj_p, uint msg, eu2 args)
     {
         krr(obj_p);
-        k((acg*)obj_p);
+        k((CWnd*)obj_p);
     }
 
     internal static unsafe int krs(eay* obj_p)
@@ -448,7 +448,7 @@ internal partial class Module1
     /// <summary>
     /// A null window returns 0 and leaves all three fields unchanged.
     /// </summary>
-    internal static unsafe int a(enf* obj_p, acg* window_p, int flag, acg* owner_p)
+    internal static unsafe int a(enf* obj_p, CWnd* window_p, int flag, CWnd* owner_p)
     {
         if (window_p == null)
         {
@@ -473,15 +473,15 @@ internal partial class Module1
     /// </summary>
     internal static unsafe eay* b(enf* obj_p, uint id)
     {
-        a9n* node_p = (a9n*)*(int*)((nint)obj_p + 4);
+        __POSITION* node_p = (__POSITION*)*(int*)((nint)obj_p + 4);
         while (node_p != null)
         {
-            eny.a* entry_p = (eny.a*)node_p;
+            CPtrList.a* entry_p = (CPtrList.a*)node_p;
             // The next link is read before the entry is used, so the walk does not depend on the
             // entry after this point.
-            node_p = (a9n*)*(int*)node_p;
+            node_p = (__POSITION*)*(int*)node_p;
             eay* page_p = (eay*)*(int*)((nint)entry_p + 8);
-            if (page_p != null && c((acg*)page_p) == (int)id)
+            if (page_p != null && c((CWnd*)page_p) == (int)id)
             {
                 return page_p;
             }
@@ -492,11 +492,11 @@ internal partial class Module1
 
     internal static unsafe eay* a(enf* obj_p, int value)
     {
-        a9n* node_p = (a9n*)*(int*)((nint)obj_p + 4);
+        __POSITION* node_p = (__POSITION*)*(int*)((nint)obj_p + 4);
         while (node_p != null)
         {
-            eny.a* entry_p = (eny.a*)node_p;
-            node_p = (a9n*)*(int*)node_p;
+            CPtrList.a* entry_p = (CPtrList.a*)node_p;
+            node_p = (__POSITION*)*(int*)node_p;
             eay* page_p = (eay*)*(int*)((nint)entry_p + 8);
             if (page_p != null && *(int*)((nint)page_p + 120) == value)
             {
@@ -513,7 +513,7 @@ internal partial class Module1
         if (window != 0u)
         {
             // An id of -1 stands for the window itself rather than a child of it.
-            acg* target_p = id == -1 ? (acg*)window : kuv((acg*)window, id);
+            CWnd* target_p = id == -1 ? (CWnd*)window : kuv((CWnd*)window, id);
             eay* page_p = a(obj_p, target_p);
             if (page_p != null)
             {
@@ -535,11 +535,11 @@ internal partial class Module1
         if (*(int*)((nint)obj_p + 36) != 0)
         {
             int found = 0;
-            a9n* node_p = (a9n*)*(int*)((nint)obj_p + 4);
+            __POSITION* node_p = (__POSITION*)*(int*)((nint)obj_p + 4);
             while (node_p != null)
             {
-                eny.a* entry_p = (eny.a*)node_p;
-                node_p = (a9n*)*(int*)node_p;
+                CPtrList.a* entry_p = (CPtrList.a*)node_p;
+                node_p = (__POSITION*)*(int*)node_p;
                 eay* page_p = (eay*)*(int*)((nint)entry_p + 8);
                 if (page_p != null)
                 {
@@ -572,7 +572,7 @@ internal partial class Module1
         a1l* result;
         try
         {
-            result = memory_p != null ? a(memory_p, (acg*)obj_p, (ayg*)((nint)obj_p + 192)) : null;
+            result = memory_p != null ? a(memory_p, (CWnd*)obj_p, (ayg*)((nint)obj_p + 192)) : null;
             constructed = true;
         }
         finally
@@ -619,7 +619,7 @@ internal partial class Module1
         ai7* result;
         try
         {
-            result = memory_p != null ? a(memory_p, (acg*)obj_p, (ayg*)((nint)obj_p + 192)) : null;
+            result = memory_p != null ? a(memory_p, (CWnd*)obj_p, (ayg*)((nint)obj_p + 192)) : null;
             constructed = true;
         }
         finally
@@ -682,7 +682,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void a(fbk* obj_p, bte* item_p)
     {
-        char* text = e((dw9*)((nint)item_p + 8));
+        char* text = e((CSimpleStringT*)((nint)item_p + 8));
         int index = a(*(int*)((nint)obj_p + 32), 384u, 0u, text);
         bte* memory_p = (bte*)e(28u);
         bool constructed = false;
@@ -711,7 +711,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int a(fbk* obj_p, int index)
     {
-        d4x* list_p = (d4x*)*(int*)((nint)obj_p + 32);
+        HWND__* list_p = (HWND__*)*(int*)((nint)obj_p + 32);
         if (index >= a(list_p, 395u, 0u, 0))
         {
             return -1;
@@ -723,7 +723,7 @@ internal partial class Module1
 
     internal static unsafe void krx(fbk* obj_p)
     {
-        h((acg*)obj_p);
+        h((CWnd*)obj_p);
         b(obj_p);
         c(obj_p);
     }
@@ -734,7 +734,7 @@ internal partial class Module1
     internal static unsafe int a(fbk* obj_p, bnc* msg_p)
     {
         int result = -1;
-        if (k((acg*)obj_p) != -1)
+        if (k((CWnd*)obj_p) != -1)
         {
             result = 0;
         }
@@ -745,9 +745,9 @@ internal partial class Module1
     /// <summary>
     /// The extra call on the child is made only while +100 is zero.
     /// </summary>
-    internal static unsafe void a(fbk* obj_p, acg* child_p)
+    internal static unsafe void a(fbk* obj_p, CWnd* child_p)
     {
-        a((acg*)obj_p, child_p);
+        a((CWnd*)obj_p, child_p);
         if (child_p != null && *(int*)((nint)obj_p + 100) == 0)
         {
             kho(child_p);
@@ -766,7 +766,7 @@ internal partial class Module1
         dw* result;
         try
         {
-            result = memory_p != null ? a(memory_p, (acg*)obj_p, (ayg*)((nint)obj_p + 192)) : null;
+            result = memory_p != null ? a(memory_p, (CWnd*)obj_p, (ayg*)((nint)obj_p + 192)) : null;
             constructed = true;
         }
         finally
@@ -816,7 +816,7 @@ internal partial class Module1
         de* result;
         try
         {
-            result = memory_p != null ? a(memory_p, (acg*)obj_p, (ayg*)((nint)obj_p + 192), style) : null;
+            result = memory_p != null ? a(memory_p, (CWnd*)obj_p, (ayg*)((nint)obj_p + 192), style) : null;
             constructed = true;
         }
         finally
@@ -854,17 +854,17 @@ internal partial class Module1
     /// <summary>
     /// Keeps the low 16 bits of the value read at -16. For example, 0x50010004 gives 4.
     /// </summary>
-    internal static unsafe uint a(e3y* obj_p)
+    internal static unsafe uint a(CButton* obj_p)
     {
         return (uint)(e(*(int*)((nint)obj_p + 32), -16) & 65535);
     }
 
-    internal static unsafe int a(e3y* obj_p, char* text)
+    internal static unsafe int a(CButton* obj_p, char* text)
     {
         return a(*(int*)((nint)obj_p + 32), 5641u, 0u, text);
     }
 
-    internal static unsafe void a(a76* obj_p, uint value)
+    internal static unsafe void a(CPropertySheet* obj_p, uint value)
     {
         b(*(int*)((nint)obj_p + 32), 1136u, 0u, (int)value);
     }
@@ -949,7 +949,7 @@ internal partial class Module1
                 int index = a(parent_p, *(int*)((nint)obj_p + 176));
                 if (index >= 0)
                 {
-                    d((a76*)parent_p, index);
+                    d((CPropertySheet*)parent_p, index);
                 }
             }
         }
@@ -1016,10 +1016,10 @@ internal partial class Module1
 
         e((yr*)obj_p);
         int value = h((yr*)obj_p);
-        e3y* child_p = (e3y*)kuv((acg*)obj_p, 4457);
+        CButton* child_p = (CButton*)kuv((CWnd*)obj_p, 4457);
         if (child_p != null)
         {
-            d((acg*)child_p, value);
+            d((CWnd*)child_p, value);
         }
 
         return 1;
@@ -1054,7 +1054,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int d(fiq* obj_p)
     {
-        acg* first_p = kuv((acg*)obj_p, 4459);
+        CWnd* first_p = kuv((CWnd*)obj_p, 4459);
         if (first_p != null)
         {
             e(first_p, 0);
@@ -1062,16 +1062,16 @@ internal partial class Module1
 
         e((yr*)obj_p);
         int value = h((yr*)obj_p);
-        e3y* second_p = (e3y*)kuv((acg*)obj_p, 4478);
+        CButton* second_p = (CButton*)kuv((CWnd*)obj_p, 4478);
         if (second_p != null)
         {
-            d((acg*)second_p, value);
+            d((CWnd*)second_p, value);
         }
 
-        e3y* third_p = (e3y*)kuv((acg*)obj_p, 4479);
+        CButton* third_p = (CButton*)kuv((CWnd*)obj_p, 4479);
         if (third_p != null)
         {
-            d((acg*)third_p, value);
+            d((CWnd*)third_p, value);
         }
 
         return 1;
@@ -1101,7 +1101,7 @@ internal partial class Module1
         a0q* result;
         try
         {
-            result = memory_p != null ? a(memory_p, (acg*)obj_p, (ayg*)((nint)obj_p + 192)) : null;
+            result = memory_p != null ? a(memory_p, (CWnd*)obj_p, (ayg*)((nint)obj_p + 192)) : null;
             constructed = true;
         }
         finally
@@ -1130,10 +1130,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int a(c5g* obj_p, int height, int width, int escapement, int orientation, int weight, byte italic, byte underline, byte strike_out, byte char_set, byte out_precision, byte clip_precision, byte quality, byte pitch_and_family, char* face_name)
     {
-        return a((dfu*)obj_p, (void*)a(height, width, escapement, orientation, weight, (uint)italic, (uint)underline, (uint)strike_out, (uint)char_set, (uint)out_precision, (uint)clip_precision, (uint)quality, (uint)pitch_and_family, face_name));
+        return a((CGdiObject*)obj_p, (void*)a(height, width, escapement, orientation, weight, (uint)italic, (uint)underline, (uint)strike_out, (uint)char_set, (uint)out_precision, (uint)clip_precision, (uint)quality, (uint)pitch_and_family, face_name));
     }
 
-    internal static unsafe void e(a76* obj_p)
+    internal static unsafe void e(CPropertySheet* obj_p)
     {
         *(int*)((nint)obj_p + 88) = *(int*)((nint)obj_p + 88) | 32;
     }
@@ -1175,8 +1175,8 @@ internal partial class Module1
 
     internal static unsafe void d(egi* obj_p)
     {
-        h((acg*)obj_p);
-        b((ao8*)((nint)obj_p + 176), 0, -1);
+        h((CWnd*)obj_p);
+        b((CPtrArray*)((nint)obj_p + 176), 0, -1);
     }
 
     /// <summary>
@@ -1184,7 +1184,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void c(egi* obj_p)
     {
-        b((ao8*)((nint)obj_p + 176), 0, -1);
+        b((CPtrArray*)((nint)obj_p + 176), 0, -1);
         a(obj_p, (egi.a)1, 0u, 0u);
     }
 
@@ -1194,8 +1194,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void b(egi* obj_p, b3d* page_p)
     {
-        a((a76*)obj_p, (cve*)page_p);
-        a((ao8*)((nint)obj_p + 176), *(int*)((nint)obj_p + 176 + 8), (void*)page_p);
+        a((CPropertySheet*)obj_p, (CPropertyPage*)page_p);
+        a((CPtrArray*)((nint)obj_p + 176), *(int*)((nint)obj_p + 176 + 8), (void*)page_p);
         *(int*)((nint)page_p + 156) = (int)obj_p;
     }
 
@@ -1235,7 +1235,7 @@ internal partial class Module1
 
     internal static unsafe int a(egi* obj_p, bnc* msg_p)
     {
-        return kfb((acg*)obj_p, msg_p);
+        return kfb((CWnd*)obj_p, msg_p);
     }
 
     /// <summary>
@@ -1251,7 +1251,7 @@ internal partial class Module1
         }
 
         // The run's result is returned unchanged, whichever of the two after-run calls is made.
-        int result = kzt((a76*)obj_p);
+        int result = kzt((CPropertySheet*)obj_p);
         if (modal != 0)
         {
             if (jod != 0)
@@ -1327,19 +1327,19 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void a(b3d* obj_p, uint title_id, uint subtitle_id)
     {
-        h((cve*)obj_p);
+        h((CPropertyPage*)obj_p);
         if (title_id != 0u)
         {
-            nint flags_p = (nint)h((cve*)obj_p) + 4;
+            nint flags_p = (nint)h((CPropertyPage*)obj_p) + 4;
             *(int*)flags_p = *(int*)flags_p | 4096;
-            *(int*)((nint)h((cve*)obj_p) + 40) = (ushort)title_id;
+            *(int*)((nint)h((CPropertyPage*)obj_p) + 40) = (ushort)title_id;
         }
 
         if (subtitle_id != 0u)
         {
-            nint flags_p = (nint)h((cve*)obj_p) + 4;
+            nint flags_p = (nint)h((CPropertyPage*)obj_p) + 4;
             *(int*)flags_p = *(int*)flags_p | 8192;
-            *(int*)((nint)h((cve*)obj_p) + 44) = (ushort)subtitle_id;
+            *(int*)((nint)h((CPropertyPage*)obj_p) + 44) = (ushort)subtitle_id;
         }
 
         *(int*)((nint)obj_p + 148) = (int)title_id;
@@ -1382,8 +1382,8 @@ internal partial class Module1
 
             // Selection happens before the +168 check, so every page passed over is also selected
             // briefly on the way.
-            d((a76*)parent_p, index);
-            b3d* page_p = (b3d*)a((a76*)parent_p, index);
+            d((CPropertySheet*)parent_p, index);
+            b3d* page_p = (b3d*)a((CPropertySheet*)parent_p, index);
             if (page_p == null)
             {
                 return -1;
@@ -1424,11 +1424,11 @@ internal partial class Module1
             int index = j(obj_p);
             if (index >= 0)
             {
-                d((a76*)parent_p, index + 1);
+                d((CPropertySheet*)parent_p, index + 1);
             }
         }
 
-        return c((cve*)obj_p);
+        return c((CPropertyPage*)obj_p);
     }
 
     /// <summary>
@@ -1442,10 +1442,10 @@ internal partial class Module1
             int index = i(obj_p);
             if (index > 0)
             {
-                d((a76*)parent_p, index - 1);
+                d((CPropertySheet*)parent_p, index - 1);
             }
         }
 
-        return b((cve*)obj_p);
+        return b((CPropertyPage*)obj_p);
     }
 }

@@ -11,7 +11,7 @@ internal partial class Module1
       return (ab.a*)*(int*)((sbyte*)self + 4);
   }
 
-  internal static unsafe din* a(din* self, int* first, ffp** second)
+  internal static unsafe din* a(din* self, int* first, RECT** second)
   {
       *(int*)self = *first;
       *(int*)((sbyte*)self + 4) = *(int*)second;
@@ -312,21 +312,21 @@ internal partial class Module1
   internal static unsafe void d(fc6* self)
   {
       *(int*)((sbyte*)self + 4) = 0;
-      c((dw9*)((sbyte*)self + 12));
-      c((dw9*)((sbyte*)self + 16));
-      c((dw9*)((sbyte*)self + 20));
+      c((CSimpleStringT*)((sbyte*)self + 12));
+      c((CSimpleStringT*)((sbyte*)self + 16));
+      c((CSimpleStringT*)((sbyte*)self + 20));
       *(int*)((sbyte*)self + 24) = 0;
       *(int*)((sbyte*)self + 28) = 0;
       *(int*)((sbyte*)self + 32) = 0;
       *(int*)((sbyte*)self + 36) = 0;
-      c((dw9*)((sbyte*)self + 40));
-      c((dw9*)((sbyte*)self + 52));
-      c((dw9*)((sbyte*)self + 44));
-      c((dw9*)((sbyte*)self + 48));
-      c((dw9*)((sbyte*)self + 56));
+      c((CSimpleStringT*)((sbyte*)self + 40));
+      c((CSimpleStringT*)((sbyte*)self + 52));
+      c((CSimpleStringT*)((sbyte*)self + 44));
+      c((CSimpleStringT*)((sbyte*)self + 48));
+      c((CSimpleStringT*)((sbyte*)self + 56));
       *(int*)((sbyte*)self + 60) = 0;
       *(int*)((sbyte*)self + 64) = 0;
-      c((dw9*)((sbyte*)self + 68));
+      c((CSimpleStringT*)((sbyte*)self + 68));
       *(int*)((sbyte*)self + 72) = 0;
       *(int*)((sbyte*)self + 76) = 0;
       *(sbyte*)((sbyte*)self + 80) = 0;
@@ -353,17 +353,17 @@ internal partial class Module1
   {
       // Each control id is bound to a field 84 bytes after the previous one, starting at 176 (176,
       // 260, 344 and so on).
-      a(exchange, 4016, (acg*)((byte*)self + 176));
-      a(exchange, 4050, (acg*)((byte*)self + 260));
-      a(exchange, 4109, (acg*)((byte*)self + 344));
-      a(exchange, 4039, (acg*)((byte*)self + 428));
-      a(exchange, 4107, (acg*)((byte*)self + 512));
-      a(exchange, 4030, (acg*)((byte*)self + 596));
-      a(exchange, 4021, (acg*)((byte*)self + 680));
-      a(exchange, 4053, (acg*)((byte*)self + 764));
-      a(exchange, 4112, (acg*)((byte*)self + 848));
-      a(exchange, 4110, (acg*)((byte*)self + 932));
-      a(exchange, 4111, (acg*)((byte*)self + 1016));
+      a(exchange, 4016, (CWnd*)((byte*)self + 176));
+      a(exchange, 4050, (CWnd*)((byte*)self + 260));
+      a(exchange, 4109, (CWnd*)((byte*)self + 344));
+      a(exchange, 4039, (CWnd*)((byte*)self + 428));
+      a(exchange, 4107, (CWnd*)((byte*)self + 512));
+      a(exchange, 4030, (CWnd*)((byte*)self + 596));
+      a(exchange, 4021, (CWnd*)((byte*)self + 680));
+      a(exchange, 4053, (CWnd*)((byte*)self + 764));
+      a(exchange, 4112, (CWnd*)((byte*)self + 848));
+      a(exchange, 4110, (CWnd*)((byte*)self + 932));
+      a(exchange, 4111, (CWnd*)((byte*)self + 1016));
   }
 
   internal static unsafe eyf* a(fo4* self)
@@ -374,7 +374,7 @@ internal partial class Module1
   internal static unsafe int f(fo4* self)
   {
       g(self);
-      return e((cve*)self);
+      return e((CPropertyPage*)self);
   }
 
   internal static unsafe void e(fo4* self)
@@ -469,8 +469,8 @@ internal partial class Module1
   internal static unsafe void e(yw* self)
   {
       a(*(int*)((sbyte*)self + 24), (char*)((sbyte*)self + 52));
-      a(self, (d4x*)*(int*)((sbyte*)self + 24), 1);
-      a(self, (d4x*)*(int*)((sbyte*)self + 28), 1);
+      a(self, (HWND__*)*(int*)((sbyte*)self + 24), 1);
+      a(self, (HWND__*)*(int*)((sbyte*)self + 28), 1);
       a(*(int*)((sbyte*)self + 24), 185u, 0u, 0);
       int checkState;
       if (*(int*)((sbyte*)self + 16) == 0)
@@ -548,7 +548,7 @@ internal partial class Module1
   /// <summary>
   /// 42 is '*'. Passing 0 instead removes the masking. Message 204 is EM_SETPASSWORDCHAR.
   /// </summary>
-  internal static unsafe void a(yw* self, d4x* control, int masked)
+  internal static unsafe void a(yw* self, HWND__* control, int masked)
   {
       int passwordChar;
       if (masked == 0)
@@ -617,7 +617,7 @@ internal partial class Module1
 
   internal static unsafe void b(yw* self, int controlId)
   {
-      d4x* control = d(*(int*)((sbyte*)self + 8), controlId);
+      HWND__* control = d(*(int*)((sbyte*)self + 8), controlId);
       // Only controls 4036 and 4067 get their text selected. Any other id is looked up but left
       // alone.
       if (controlId == 4036 || controlId == 4067)
@@ -626,7 +626,7 @@ internal partial class Module1
       }
   }
 
-  internal static unsafe void a(yw* self, d4x* control)
+  internal static unsafe void a(yw* self, HWND__* control)
   {
       // Message 177 (EM_SETSEL) with start 0 and end -1 selects the whole text.
       b(control, 177u, 0u, -1);
@@ -705,13 +705,13 @@ internal partial class Module1
   /// <summary>
   /// A null item triggers at() before the offset is applied. Otherwise the result is item+8.
   /// </summary>
-  internal static unsafe bjy* b(ady* self, a9n* item)
+  internal static unsafe CString* b(CStringList* self, __POSITION* item)
   {
       if (item == null)
       {
           at();
       }
-      return (bjy*)((sbyte*)item + 8);
+      return (CString*)((sbyte*)item + 8);
   }
 
   /// <summary>
@@ -794,7 +794,7 @@ internal partial class Module1
       return a(*(int*)((sbyte*)self + 32), 399u, (uint)index, text);
   }
 
-  internal static unsafe int kbz(dze* self, int index, char* text)
+  internal static unsafe int kbz(CComboBox* self, int index, char* text)
   {
       return a(*(int*)((sbyte*)self + 32), 333u, (uint)index, text);
   }
@@ -837,9 +837,9 @@ internal partial class Module1
       return 0;
   }
 
-  internal static unsafe bjy* f(aas* self)
+  internal static unsafe CString* f(aas* self)
   {
-      return (bjy*)((sbyte*)self + 132);
+      return (CString*)((sbyte*)self + 132);
   }
 
   internal static unsafe void a(mg* self, int value)
@@ -970,14 +970,14 @@ internal partial class Module1
 
   internal static unsafe void a(a0q* self, fsw* exchange)
   {
-      a(exchange, 4254, (acg*)((sbyte*)self + 180));
-      a(exchange, 4252, (acg*)((sbyte*)self + 264));
+      a(exchange, 4254, (CWnd*)((sbyte*)self + 180));
+      a(exchange, 4252, (CWnd*)((sbyte*)self + 264));
       b(exchange, 4249, (int*)((sbyte*)self + 348));
-      a(exchange, 4257, (acg*)((sbyte*)self + 352));
+      a(exchange, 4257, (CWnd*)((sbyte*)self + 352));
       b(exchange, 4250, (int*)((sbyte*)self + 436));
-      a(exchange, 4443, (acg*)((sbyte*)self + 440));
-      a(exchange, 4450, (acg*)((sbyte*)self + 524));
-      a(exchange, 4452, (acg*)((sbyte*)self + 608));
+      a(exchange, 4443, (CWnd*)((sbyte*)self + 440));
+      a(exchange, 4450, (CWnd*)((sbyte*)self + 524));
+      a(exchange, 4452, (CWnd*)((sbyte*)self + 608));
   }
 
   internal static unsafe eyf* a(a0q* self)
@@ -1027,16 +1027,16 @@ internal partial class Module1
 
   internal static unsafe void a(ade* self, fsw* exchange)
   {
-      a(exchange, 4253, (acg*)((sbyte*)self + 180));
+      a(exchange, 4253, (CWnd*)((sbyte*)self + 180));
       ade* firstField = (ade*)((sbyte*)self + 264);
-      a(exchange, 4255, (bjy*)firstField);
+      a(exchange, 4255, (CString*)firstField);
       // 255 is passed as the bound for both fields, the ones bound to controls 4255 and 4256.
-      a(exchange, (bjy*)firstField, 255);
+      a(exchange, (CString*)firstField, 255);
       ade* secondField = (ade*)((sbyte*)self + 268);
-      a(exchange, 4256, (bjy*)secondField);
-      a(exchange, (bjy*)secondField, 255);
+      a(exchange, 4256, (CString*)secondField);
+      a(exchange, (CString*)secondField, 255);
       b(exchange, 4251, (int*)((sbyte*)self + 272));
-      a(exchange, 4257, (acg*)((sbyte*)self + 276));
+      a(exchange, 4257, (CWnd*)((sbyte*)self + 276));
   }
 
   internal static unsafe eyf* a(ade* self)
@@ -1066,8 +1066,8 @@ internal partial class Module1
 
   internal static unsafe void a(ai7* self, fsw* exchange)
   {
-      a(exchange, 4260, (acg*)((sbyte*)self + 180));
-      a(exchange, 4257, (acg*)((sbyte*)self + 268));
+      a(exchange, 4260, (CWnd*)((sbyte*)self + 180));
+      a(exchange, 4257, (CWnd*)((sbyte*)self + 268));
   }
 
   internal static unsafe eyf* a(ai7* self)
@@ -1081,7 +1081,7 @@ internal partial class Module1
       int changed;
       // Returns 1 when the comparison call yields nonzero and 0 otherwise. The same pattern is
       // used by the other pages.
-      if (kvs(*(int*)((sbyte*)self + 140) + 12, e((dw9*)((sbyte*)self + 156))) == 0)
+      if (kvs(*(int*)((sbyte*)self + 140) + 12, e((CSimpleStringT*)((sbyte*)self + 156))) == 0)
       {
           changed = 0;
       }
@@ -1115,7 +1115,7 @@ internal partial class Module1
   {
       b(exchange, 4262, (int*)((sbyte*)self + 188));
       b(exchange, 4263, (int*)((sbyte*)self + 192));
-      a(exchange, 4257, (acg*)((sbyte*)self + 196));
+      a(exchange, 4257, (CWnd*)((sbyte*)self + 196));
   }
 
   internal static unsafe eyf* a(dw* self)
@@ -1127,7 +1127,7 @@ internal partial class Module1
   {
       int result = 0;
       int changed;
-      if (kvs(*(int*)((sbyte*)self + 140) + 12, e((dw9*)((sbyte*)self + 156))) == 0)
+      if (kvs(*(int*)((sbyte*)self + 140) + 12, e((CSimpleStringT*)((sbyte*)self + 156))) == 0)
       {
           changed = 0;
       }
@@ -1158,20 +1158,20 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void c(dw* self)
   {
-      c((acg*)self, 1);
+      c((CWnd*)self, 1);
       if (*(int*)((sbyte*)self + 188) != 0)
       {
-          d(kuv((acg*)self, 4261), 1);
-          d(kuv((acg*)self, 4265), 1);
+          d(kuv((CWnd*)self, 4261), 1);
+          d(kuv((CWnd*)self, 4265), 1);
       }
       else
       {
           // When the flag is clear, controls 4261 and 4265 are disabled, the field at 180 is
           // reset, and the call is repeated with 0.
-          d(kuv((acg*)self, 4261), 0);
-          d(kuv((acg*)self, 4265), 0);
-          c((dw9*)((sbyte*)self + 180));
-          c((acg*)self, 0);
+          d(kuv((CWnd*)self, 4261), 0);
+          d(kuv((CWnd*)self, 4265), 0);
+          c((CSimpleStringT*)((sbyte*)self + 180));
+          c((CWnd*)self, 0);
       }
       a((aas*)self, 1);
   }
@@ -1182,18 +1182,18 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void knz(dw* self)
   {
-      c((acg*)self, 1);
+      c((CWnd*)self, 1);
       if (*(int*)((sbyte*)self + 192) != 0)
       {
-          d(kuv((acg*)self, 4264), 1);
-          d(kuv((acg*)self, 4266), 1);
+          d(kuv((CWnd*)self, 4264), 1);
+          d(kuv((CWnd*)self, 4266), 1);
       }
       else
       {
-          d(kuv((acg*)self, 4264), 0);
-          d(kuv((acg*)self, 4266), 0);
-          c((dw9*)((sbyte*)self + 184));
-          c((acg*)self, 0);
+          d(kuv((CWnd*)self, 4264), 0);
+          d(kuv((CWnd*)self, 4266), 0);
+          c((CSimpleStringT*)((sbyte*)self + 184));
+          c((CWnd*)self, 0);
       }
       a((aas*)self, 1);
   }
@@ -1210,8 +1210,8 @@ internal partial class Module1
 
   internal static unsafe void a(a1l* self, fsw* exchange)
   {
-      a(exchange, 4257, (acg*)((sbyte*)self + 264));
-      a(exchange, 4284, (acg*)((sbyte*)self + 180));
+      a(exchange, 4257, (CWnd*)((sbyte*)self + 264));
+      a(exchange, 4284, (CWnd*)((sbyte*)self + 180));
       b(exchange, 4289, (int*)((sbyte*)self + 348));
   }
 
@@ -1224,7 +1224,7 @@ internal partial class Module1
   {
       int result = 0;
       int changed;
-      if (kvs(*(int*)((sbyte*)self + 140) + 12, e((dw9*)((sbyte*)self + 156))) == 0)
+      if (kvs(*(int*)((sbyte*)self + 140) + 12, e((CSimpleStringT*)((sbyte*)self + 156))) == 0)
       {
           changed = 0;
       }
@@ -1248,10 +1248,10 @@ internal partial class Module1
       d((aas*)self);
       if (dar != 0)
       {
-          e(kuv((acg*)self, 4283), 5);
-          d(kuv((acg*)self, 4283), 1);
+          e(kuv((CWnd*)self, 4283), 5);
+          d(kuv((CWnd*)self, 4283), 1);
       }
-      a((acg*)((sbyte*)self + 264), e((dw9*)(*(int*)((sbyte*)self + 140) + 12)));
+      a((CWnd*)((sbyte*)self + 264), e((CSimpleStringT*)(*(int*)((sbyte*)self + 140) + 12)));
       g(self);
       *(int*)((sbyte*)self + 128) = 1;
       return 1;
@@ -1259,7 +1259,7 @@ internal partial class Module1
 
   internal static unsafe void d(a1l* self)
   {
-      d(kuv((acg*)self, 4282), 1);
+      d(kuv((CWnd*)self, 4282), 1);
   }
 
   internal static unsafe void kob(a1l* self)
@@ -1279,11 +1279,11 @@ internal partial class Module1
 
   internal static unsafe void a(dtf* self, fsw* exchange)
   {
-      a(exchange, 4285, (acg*)((sbyte*)self + 140));
-      a(exchange, 4286, (acg*)((sbyte*)self + 224));
+      a(exchange, 4285, (CWnd*)((sbyte*)self + 140));
+      a(exchange, 4286, (CWnd*)((sbyte*)self + 224));
       b(exchange, 4288, (int*)((sbyte*)self + 312));
-      a(exchange, 4198, (acg*)((sbyte*)self + 316));
-      a(exchange, 4200, (acg*)((sbyte*)self + 400));
+      a(exchange, 4198, (CWnd*)((sbyte*)self + 316));
+      a(exchange, 4200, (CWnd*)((sbyte*)self + 400));
   }
 
   internal static unsafe eyf* a(dtf* self)
@@ -1297,9 +1297,9 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void d(dtf* self)
   {
-      c((acg*)self, 1);
-      d(kuv((acg*)self, 4198), *(int*)((sbyte*)self + 312));
-      d(kuv((acg*)self, 4200), *(int*)((sbyte*)self + 312));
+      c((CWnd*)self, 1);
+      d(kuv((CWnd*)self, 4198), *(int*)((sbyte*)self + 312));
+      d(kuv((CWnd*)self, 4200), *(int*)((sbyte*)self + 312));
   }
 
   internal static unsafe acv* a5s()
@@ -1309,11 +1309,11 @@ internal partial class Module1
 
   internal static unsafe void a(de* self, fsw* exchange)
   {
-      a(exchange, 4257, (acg*)((sbyte*)self + 264));
-      a(exchange, 4392, (acg*)((sbyte*)self + 180));
+      a(exchange, 4257, (CWnd*)((sbyte*)self + 264));
+      a(exchange, 4392, (CWnd*)((sbyte*)self + 180));
       b(exchange, 4395, (int*)((sbyte*)self + 348));
-      a(exchange, 4198, (acg*)((sbyte*)self + 352));
-      a(exchange, 4200, (acg*)((sbyte*)self + 436));
+      a(exchange, 4198, (CWnd*)((sbyte*)self + 352));
+      a(exchange, 4200, (CWnd*)((sbyte*)self + 436));
   }
 
   internal static unsafe eyf* a(de* self)
@@ -1325,7 +1325,7 @@ internal partial class Module1
   {
       int result = 0;
       int changed;
-      if (kvs(*(int*)((sbyte*)self + 140) + 12, e((dw9*)((sbyte*)self + 156))) == 0)
+      if (kvs(*(int*)((sbyte*)self + 140) + 12, e((CSimpleStringT*)((sbyte*)self + 156))) == 0)
       {
           changed = 0;
       }
@@ -1347,7 +1347,7 @@ internal partial class Module1
   internal static unsafe int j(de* self)
   {
       d((aas*)self);
-      a((acg*)((sbyte*)self + 264), e((dw9*)(*(int*)((sbyte*)self + 140) + 12)));
+      a((CWnd*)((sbyte*)self + 264), e((CSimpleStringT*)(*(int*)((sbyte*)self + 140) + 12)));
       h(self);
       i(self);
       *(int*)((sbyte*)self + 128) = 1;
@@ -1356,7 +1356,7 @@ internal partial class Module1
 
   internal static unsafe void e(de* self)
   {
-      d(kuv((acg*)self, 4394), 1);
+      d(kuv((CWnd*)self, 4394), 1);
   }
 
   internal static unsafe void d(de* self)
@@ -1386,9 +1386,9 @@ internal partial class Module1
 
   internal static unsafe void a(bbs* self, fsw* exchange)
   {
-      a(exchange, 4286, (acg*)((sbyte*)self + 144));
+      a(exchange, 4286, (CWnd*)((sbyte*)self + 144));
       b(exchange, 4389, (int*)((sbyte*)self + 400));
-      a(exchange, 4390, (acg*)((sbyte*)self + 232));
-      a(exchange, 4391, (acg*)((sbyte*)self + 316));
+      a(exchange, 4390, (CWnd*)((sbyte*)self + 232));
+      a(exchange, 4391, (CWnd*)((sbyte*)self + 316));
   }
 }

@@ -86,8 +86,8 @@ internal partial class Module1
 	/// <summary>Masks both edits while "hide characters" is checked.</summary>
 	internal static unsafe void a(yw* self, int masked, yw.a* entry, int redraw)
 	{
-		a(self, (d4x*)*(int*)((byte*)entry + 4), masked);
-		a(self, (d4x*)*(int*)((byte*)entry + 8), masked);
+		a(self, (HWND__*)*(int*)((byte*)entry + 4), masked);
+		a(self, (HWND__*)*(int*)((byte*)entry + 8), masked);
 	}
 
 	/// <summary>Typing over the stored key (edit 4067): the key counts as new, the other edit is emptied.</summary>
@@ -140,12 +140,12 @@ internal partial class Module1
 
 	internal static unsafe enf* Construct(enf* self)
 	{
-		lai((eny*)self, 10);
+		lai((CPtrList*)self, 10);
 		return self;
 	}
 
 	/// <summary>The hint of a control or window, made on first use.</summary>
-	internal static unsafe eay* a(enf* self, acg* target)
+	internal static unsafe eay* a(enf* self, CWnd* target)
 	{
 		if (target == null) return null;
 		for (int node = *(int*)((byte*)self + 4); node != 0; node = *(int*)node)
@@ -159,10 +159,10 @@ internal partial class Module1
 		int window = Mfc.Hwnd((void*)*(int*)((byte*)self + 32));
 		*(int*)(made + 32) = Host.Create("Static", window, c(target), 0x40000003u, "", made).Handle; // WS_CHILD | SS_ICON
 		Host.Send(*(int*)(made + 32), 368, a(*(int*)(ax() + 12), c(self), 1u, 0, 0, 0), 0); // STM_SETICON
-		*(int*)(made + 88) = a((acg*)made, 0, 1);
+		*(int*)(made + 88) = a((CWnd*)made, 0, 1);
 		*(int*)(made + 116) = 1;
 		*(int*)(made + 124) = (int)target;
-		a((eny*)self, (void*)made);
+		a((CPtrList*)self, (void*)made);
 		return (eay*)made;
 	}
 
@@ -175,24 +175,24 @@ internal partial class Module1
 			if (hint == 0) continue;
 			Mfc.Destroy(*(int*)(hint + 32));
 			int tip = *(int*)(hint + 88);
-			if (tip != 0) { Mfc.Destroy(*(int*)(tip + 32)); kvk((bjy*)(tip + 116)); t((void*)tip); }
+			if (tip != 0) { Mfc.Destroy(*(int*)(tip + 32)); kvk((CString*)(tip + 116)); t((void*)tip); }
 			t((void*)hint);
 		}
-		koy((eny*)self);
+		koy((CPtrList*)self);
 	}
 
 	/// <summary>The tip window of a hint (dnc, 132 bytes) for its owner: a popup, hidden until the mouse is over the owner.</summary>
-	internal static unsafe int a(acg* owner, int id, int show)
+	internal static unsafe int a(CWnd* owner, int id, int show)
 	{
 		int tip = (int)e(132u);
 		Mfc.InitWnd(tip, WizardAndHintTables.dnc);
-		kve((bjy*)(tip + 116));
+		kve((CString*)(tip + 116));
 		*(int*)(tip + 32) = Host.Create("dnc", Mfc.Hwnd(owner), id, 0x80000000u, "", tip).Handle; // WS_POPUP
 		return tip;
 	}
 
 	/// <summary>The tip's text.</summary>
-	internal static unsafe void a(uint tip, char* text) => e((bjy*)(tip + 116), text);
+	internal static unsafe void a(uint tip, char* text) => e((CString*)(tip + 116), text);
 
 	/// <summary>The tip's string id (the host has no string table, so the text stays as it is).</summary>
 	internal static unsafe void a(uint tip, uint id) => *(int*)(tip + 128) = (int)id;
@@ -200,7 +200,7 @@ internal partial class Module1
 	/// <summary>Mouse over an icon: its tip is shown, with its text, when it has text.</summary>
 	static unsafe void ShowTip(int tip)
 	{
-		if (tip != 0 && !kze((dw9*)(tip + 116)) && Host.Get(*(int*)(tip + 32)) is Wnd w) { w.Text = Cs.Get((void*)(tip + 116)); w.Visible = true; }
+		if (tip != 0 && !kze((CSimpleStringT*)(tip + 116)) && Host.Get(*(int*)(tip + 32)) is Wnd w) { w.Text = Cs.Get((void*)(tip + 116)); w.Visible = true; }
 	}
 
 	/// <summary>a5m (88 bytes): a static with the system's information icon; +84 its tip (dnc*), made by krp.</summary>
@@ -282,7 +282,7 @@ internal partial class Module1
 	internal static unsafe eyf* aik() => (eyf*)Once(ref mapFbk, () => Maps.Make(Mfc.Map(Lib.CListBox),
 		Maps.On(0x0001, (s, w, l) => a((fbk*)s, (bnc*)l)),
 		Maps.On(0x0002, (s, w, l) => { krx((fbk*)s); return 0; }),
-		Maps.On(0x0007, (s, w, l) => { a((fbk*)s, j((d4x*)w)); return 0; })));
+		Maps.On(0x0007, (s, w, l) => { a((fbk*)s, j((HWND__*)w)); return 0; })));
 
 	/// <summary>Releases every item's record copy (LB_GETCOUNT, LB_GETITEMDATA) and clears the item data.</summary>
 	internal static unsafe void d(fbk* self)
@@ -328,24 +328,24 @@ internal partial class Module1
 	/// <summary>bte (28 bytes): +4, +8, +20 CStrings, +16 and +24 ints.</summary>
 	internal static unsafe void a(bte* self)
 	{
-		kve((bjy*)((byte*)self + 4));
-		kve((bjy*)((byte*)self + 8));
-		kve((bjy*)((byte*)self + 20));
+		kve((CString*)((byte*)self + 4));
+		kve((CString*)((byte*)self + 8));
+		kve((CString*)((byte*)self + 20));
 	}
 
 	internal static unsafe void b(bte* self)
 	{
-		kvk((bjy*)((byte*)self + 4));
-		kvk((bjy*)((byte*)self + 8));
-		kvk((bjy*)((byte*)self + 20));
+		kvk((CString*)((byte*)self + 4));
+		kvk((CString*)((byte*)self + 8));
+		kvk((CString*)((byte*)self + 20));
 	}
 
 	internal static unsafe bte* b(bte* self, bte* source)
 	{
-		kcm((bjy*)((byte*)self + 4), (bjy*)((byte*)source + 4));
-		kcm((bjy*)((byte*)self + 8), (bjy*)((byte*)source + 8));
+		kcm((CString*)((byte*)self + 4), (CString*)((byte*)source + 4));
+		kcm((CString*)((byte*)self + 8), (CString*)((byte*)source + 8));
 		*(int*)((byte*)self + 16) = *(int*)((byte*)source + 16);
-		kcm((bjy*)((byte*)self + 20), (bjy*)((byte*)source + 20));
+		kcm((CString*)((byte*)self + 20), (CString*)((byte*)source + 20));
 		*(int*)((byte*)self + 24) = *(int*)((byte*)source + 24);
 		return self;
 	}
@@ -353,18 +353,18 @@ internal partial class Module1
 	/// <summary>e72 (80 bytes): +4, +8 CStrings, +16 and +44 string lists, +72, +76 ints.</summary>
 	internal static unsafe void a(e72* self)
 	{
-		kve((bjy*)((byte*)self + 4));
-		kve((bjy*)((byte*)self + 8));
-		Construct((ady*)((byte*)self + 16));
-		Construct((ady*)((byte*)self + 44));
+		kve((CString*)((byte*)self + 4));
+		kve((CString*)((byte*)self + 8));
+		Construct((CStringList*)((byte*)self + 16));
+		Construct((CStringList*)((byte*)self + 44));
 	}
 
 	internal static unsafe void b(e72* self)
 	{
-		kfv((ady*)((byte*)self + 16));
-		kfv((ady*)((byte*)self + 44));
-		kvk((bjy*)((byte*)self + 4));
-		kvk((bjy*)((byte*)self + 8));
+		kfv((CStringList*)((byte*)self + 16));
+		kfv((CStringList*)((byte*)self + 44));
+		kvk((CString*)((byte*)self + 4));
+		kvk((CString*)((byte*)self + 8));
 	}
 
 	/// <summary>Security of a scan entry: open authentication (0), encrypted when capability bit 0x10 (privacy) is set.</summary>
@@ -389,7 +389,7 @@ internal partial class Module1
 		if (!EtoC.Saved.TryGetValue(key, out int copy))
 		{
 			copy = (int)e(28u);
-			for (int off = 4; off <= 24; off += 4) if (off != 8) kve((bjy*)(copy + off));
+			for (int off = 4; off <= 24; off += 4) if (off != 8) kve((CString*)(copy + off));
 			EtoC.Saved[key] = copy;
 		}
 		c((bnv*)copy, (bnv*)((byte*)self + 4));
@@ -407,8 +407,8 @@ internal partial class Module1
 	// ---- bk4: a registry key; +4 status, +8 key handle, +12 change event, +20 access ----
 
 	/// <summary>Writes a binary value under the key.</summary>
-	internal static unsafe void a(bk4* key, bjy* name, byte* data, uint size) =>
-		*(int*)((byte*)key + 4) = a(((apm*)*(int*)((byte*)key + 8)), e((dw9*)name), 0u, 3u, data, size);
+	internal static unsafe void a(bk4* key, CString* name, byte* data, uint size) =>
+		*(int*)((byte*)key + 4) = a(((apm*)*(int*)((byte*)key + 8)), e((CSimpleStringT*)name), 0u, 3u, data, size);
 
 	// ---- eom: 802.11 information elements; +4 data, +8 length, +20 current offset (-1 none) ----
 
@@ -464,9 +464,9 @@ internal partial class Module1
 	}
 
 	/// <summary>The profile stored under a name in the a6k map (CMapStringToPtr), or null.</summary>
-	internal static unsafe e72* c(a6k* map, bjy* key)
+	internal static unsafe e72* c(a6k* map, CString* key)
 	{
-		int* n = StrMap.Find(map, e((dw9*)key), false);
+		int* n = StrMap.Find(map, e((CSimpleStringT*)key), false);
 		return n == null ? null : (e72*)n[2];
 	}
 

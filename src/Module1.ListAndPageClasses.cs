@@ -37,7 +37,7 @@ internal static unsafe class ListClasses
 		Atw.V["PreSubclassWindow"] = (s, a, b, c) => { Module1.InitializeBase((atw*)s); return 0; };
 		Atw.V["PreTranslateMessage"] = (s, a, b, c) => Module1.PreTranslateMessage((atw*)s, (b1j*)a);
 		Atw.V["MeasureItem"] = (s, a, b, c) => { Module1.MeasureItem((atw*)s, (c89*)a); return 0; };
-		Atw.V["Serialize"] = (s, a, b, c) => { Module1.Serialize((atw*)s, (fz*)a); return 0; };
+		Atw.V["Serialize"] = (s, a, b, c) => { Module1.Serialize((atw*)s, (CArchive*)a); return 0; };
 		Dco.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.a9j();
 		Cqr.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.a((cqr*)s);
 		C65.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bew();
@@ -69,8 +69,8 @@ internal partial class Module1
 		Maps.On(0x0202, (s, w, l) => { b((c65*)s, (uint)w, ListClasses.Pt(l)); return 0; }), // WM_LBUTTONUP
 		Maps.On(0x02A1, (s, w, l) => b((c65*)s, (uint)w, l)), // WM_MOUSEHOVER
 		Maps.On(0x02A3, (s, w, l) => a((c65*)s, (uint)w, l)), // WM_MOUSELEAVE
-		Maps.On(0x0007, (s, w, l) => { b((c65*)s, (acg*)Mfc.FromHandle(w)); return 0; }), // WM_SETFOCUS
-		Maps.On(0x0008, (s, w, l) => { a((c65*)s, (acg*)Mfc.FromHandle(w)); return 0; }))); // WM_KILLFOCUS
+		Maps.On(0x0007, (s, w, l) => { b((c65*)s, (CWnd*)Mfc.FromHandle(w)); return 0; }), // WM_SETFOCUS
+		Maps.On(0x0008, (s, w, l) => { a((c65*)s, (CWnd*)Mfc.FromHandle(w)); return 0; }))); // WM_KILLFOCUS
 
 	/// <summary>c65 (176 bytes): +84 has a drop-down part, +144 pressed, +148 swallow a click, +156 default button, +168 hover.</summary>
 	internal static unsafe c65* Construct(c65* self)
@@ -111,7 +111,7 @@ internal partial class Module1
 	internal static unsafe bm0* Construct(bm0* self)
 	{
 		Mfc.InitWnd((int)self, ListClasses.Bm0);
-		kve((bjy*)((byte*)self + 96));
+		kve((CString*)((byte*)self + 96));
 		*(int*)((byte*)self + 100) = (int)Native.Alloc(148);
 		return self;
 	}
@@ -119,16 +119,16 @@ internal partial class Module1
 	/// <summary>The cell's rect: LVM_GETSUBITEMRECT with LVIR_BOUNDS; sub-item 0 is cut to the first column's width.</summary>
 	internal static unsafe void a(bm0* list, bm0.d* item, aal* rect)
 	{
-		a(list, d(item), kjp(item), 0, (ffp*)rect);
+		a(list, d(item), kjp(item), 0, (RECT*)rect);
 	}
 
-	static unsafe int a(bm0* list, int row, int column, int code, ffp* rect)
+	static unsafe int a(bm0* list, int row, int column, int code, RECT* rect)
 	{
 		int hwnd = *(int*)((byte*)list + 32);
 		int* r = (int*)rect;
 		r[0] = code; r[1] = column;
 		int ok = a(hwnd, 4152u, (uint)row, rect); // LVM_GETSUBITEMRECT
-		if (column == 0 && code == 0) r[2] = r[0] + d((asc*)list, 0); // the column's width
+		if (column == 0 && code == 0) r[2] = r[0] + d((CListCtrl*)list, 0); // the column's width
 		return ok;
 	}
 
@@ -140,7 +140,7 @@ internal partial class Module1
 	{
 		int* hit = (int*)Native.Alloc(24);
 		hit[0] = *(int*)point; hit[1] = *((int*)point + 1);
-		a(*(int*)((byte*)list + 32), 4153u, 0u, (ffp*)hit); // LVM_SUBITEMHITTEST
+		a(*(int*)((byte*)list + 32), 4153u, 0u, (RECT*)hit); // LVM_SUBITEMHITTEST
 		*row = hit[3]; *column = hit[4];
 		*onItem = hit[3] >= 0 && (hit[2] & 14) != 0;
 		*onBar = false;
@@ -160,37 +160,37 @@ internal partial class Module1
 	/// (colour +92, its unfilled part +96, both unset by default) and the text in the cell's format
 	/// and text colour.
 	/// </summary>
-	internal static unsafe void a(bm0* list, int row, int column, et3* dc)
+	internal static unsafe void a(bm0* list, int row, int column, CDC* dc)
 	{
 		bm0.d* item = a(list, row, column);
 		int* rect = (int*)Native.Alloc(16);
 		a(list, item, (aal*)rect);
-		a(list, dc, (ffp*)rect, a(list, item, false));
+		a(list, dc, (RECT*)rect, a(list, item, false));
 		int* bar = (int*)Native.Alloc(16);
 		if (c(list, item, (aal*)bar, true))
 		{
 			int filled = kjx(list, item, (aal*)bar);
 			int right = bar[2];
 			bar[2] = bar[0] + filled;
-			a(list, dc, (ffp*)bar, (uint)*(int*)((byte*)item + 92) == 4278190080u ? j(13) : (uint)*(int*)((byte*)item + 92));
+			a(list, dc, (RECT*)bar, (uint)*(int*)((byte*)item + 92) == 4278190080u ? j(13) : (uint)*(int*)((byte*)item + 92));
 			bar[0] = bar[2]; bar[2] = right;
-			a(list, dc, (ffp*)bar, (uint)*(int*)((byte*)item + 96) == 4278190080u ? uint.MaxValue : (uint)*(int*)((byte*)item + 96));
+			a(list, dc, (RECT*)bar, (uint)*(int*)((byte*)item + 96) == 4278190080u ? uint.MaxValue : (uint)*(int*)((byte*)item + 96));
 		}
 		Native.Free(bar);
-		if (d((dw9*)item) == 0)
+		if (d((CSimpleStringT*)item) == 0)
 		{
 			// The text comes from the control unless the parent set one: LVM_GETITEMTEXTW.
 			int* lv = (int*)Native.Alloc(60);
 			char* text = (char*)Native.Alloc(520);
 			lv[2] = column; lv[5] = (int)text; lv[6] = 260;
-			a(*(int*)((byte*)list + 32), 4211u, (uint)row, (ffp*)lv);
-			e((bjy*)item, text);
+			a(*(int*)((byte*)list + 32), 4211u, (uint)row, (RECT*)lv);
+			e((CString*)item, text);
 			Native.Free(text);
 			Native.Free(lv);
 		}
 		rect[0] += 4;
 		SetTextColor(dc, a(list, item, false, false));
-		a(*(int*)((byte*)dc + 4), e((dw9*)item), -1, (ffp*)rect, (uint)*(int*)((byte*)item + 16));
+		a(*(int*)((byte*)dc + 4), e((CSimpleStringT*)item), -1, (RECT*)rect, (uint)*(int*)((byte*)item + 16));
 		Native.Free(rect);
 	}
 
@@ -208,10 +208,10 @@ internal partial class Module1
 			if (column < 0)
 			{
 				rect[0] = kind;
-				a(hwnd, 4110u, (uint)row, (ffp*)rect); // LVM_GETITEMRECT
+				a(hwnd, 4110u, (uint)row, (RECT*)rect); // LVM_GETITEMRECT
 			}
-			else a(list, row, column, kind, (ffp*)rect);
-			a(hwnd, (ffp*)rect, erase);
+			else a(list, row, column, kind, (RECT*)rect);
+			a(hwnd, (RECT*)rect, erase);
 		}
 		Native.Free(rect);
 	}
@@ -231,7 +231,7 @@ internal partial class Module1
 	{
 		int* lvc = (int*)Native.Alloc(44);
 		lvc[0] = 1; // LVCF_FMT
-		int format = a(*(int*)((byte*)list + 32), 4191u, (uint)column, (ffp*)lvc) != 0 ? lvc[1] & 3 : 0; // LVM_GETCOLUMNW
+		int format = a(*(int*)((byte*)list + 32), 4191u, (uint)column, (RECT*)lvc) != 0 ? lvc[1] & 3 : 0; // LVM_GETCOLUMNW
 		Native.Free(lvc);
 		return format == 1 ? 2 : format == 2 ? 1 : 0;
 	}
@@ -274,7 +274,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int a(bfv* meter, bnc* create)
 	{
-		if (k((acg*)meter) == -1) return -1;
+		if (k((CWnd*)meter) == -1) return -1;
 		int hwnd = *(int*)((byte*)meter + 32);
 		Wnd w = Host.Get(hwnd) ?? new Wnd();
 		int* r = (int*)((byte*)meter + 88);
@@ -288,13 +288,13 @@ internal partial class Module1
 	internal static unsafe void f(bfv* meter)
 	{
 		b(*(int*)((byte*)meter + 32), 1u);
-		h((acg*)meter);
+		h((CWnd*)meter);
 	}
 
 	/// <summary>OnPaint: the renderer draws nothing, so painting only validates the window.</summary>
 	internal static unsafe void kke(bfv* meter)
 	{
-		k((acg*)meter);
+		k((CWnd*)meter);
 	}
 
 	// ---- ci7: scan-result holder ----
@@ -332,14 +332,14 @@ internal partial class Module1
 	/// files clear it as a vector of CStrings (g, b(e1l*)); they are kept in the 20 bytes at +116, which
 	/// the files never read, as a CArray of CWnd*.
 	/// </summary>
-	internal static unsafe void a(ci7* self, acg* page)
+	internal static unsafe void a(ci7* self, CWnd* page)
 	{
 		int value = (int)page;
 		Add((al9*)((byte*)self + 116), &value);
 	}
 
 	/// <summary>The page (second) lets go of the holder when it is destroyed: it is no longer told.</summary>
-	internal static unsafe void b(ci7* self, acg* page)
+	internal static unsafe void b(ci7* self, CWnd* page)
 	{
 		al9* attached = (al9*)((byte*)self + 116);
 		for (int index = GetCount(attached) - 1; index >= 0; index--)
@@ -384,7 +384,7 @@ internal partial class Module1
 	internal static unsafe void a(bsf* self, int selection)
 	{
 		*(int*)((byte*)self + 1468) = selection;
-		if (*(int*)((byte*)self + 1208 + 32) != 0) d((acg*)((byte*)self + 1208), selection != 0 ? 1 : 0);
+		if (*(int*)((byte*)self + 1208 + 32) != 0) d((CWnd*)((byte*)self + 1208), selection != 0 ? 1 : 0);
 	}
 
 	/// <summary>The entry of the one selected row, or null: the selection follows it.</summary>
@@ -418,7 +418,7 @@ internal partial class Module1
 		for (int i = 0; i < GetCount((ann*)profiles); i++)
 		{
 			dtn* p = GetAt((ann*)profiles, i);
-			InsertItem(self, -1, (bjy*)((byte*)p + 8), -1, -1);
+			InsertItem(self, -1, (CString*)((byte*)p + 8), -1, -1);
 		}
 	}
 
@@ -428,7 +428,7 @@ internal partial class Module1
 	}
 
 	/// <summary>Stores the recent names: count, then per name its length, characters, image and overlay.</summary>
-	internal static unsafe void c(atw* self, fz* archive)
+	internal static unsafe void c(atw* self, CArchive* archive)
 	{
 		int count = *(int*)((byte*)self + 124), first = *(int*)((byte*)self + 120), hwnd = *(int*)((byte*)self + 32);
 		a(archive, (uint)count);
@@ -446,21 +446,21 @@ internal partial class Module1
 	}
 
 	/// <summary>Loads what c stored: the names go in again oldest first, so the order comes back.</summary>
-	internal static unsafe void b(atw* self, fz* archive)
+	internal static unsafe void b(atw* self, CArchive* archive)
 	{
 		c(self);
 		int count = (int)e(archive);
 		int* item = (int*)Native.Alloc((uint)count * 12 + 4);
-		bjy* text = (bjy*)Native.Alloc(4);
+		CString* text = (CString*)Native.Alloc(4);
 		kve(text);
 		for (int i = 0; i < count; i++)
 		{
 			int length = (int)e(archive);
-			char* chars = b((dw9*)text, length);
+			char* chars = b((CSimpleStringT*)text, length);
 			a(archive, chars, (uint)length * 2);
-			c((dw9*)text, length);
+			c((CSimpleStringT*)text, length);
 			a(archive, &item[i * 3 + 1], 8u);
-			item[i * 3] = (int)Native.Text(Native.Str(e((dw9*)text)));
+			item[i * 3] = (int)Native.Text(Native.Str(e((CSimpleStringT*)text)));
 		}
 		for (int i = count - 1; i >= 0; i--)
 		{
@@ -528,9 +528,9 @@ internal partial class Module1
 	/// <summary>The extended-mode controls: the list 4388 and 4381, which DisableControls leaves out.</summary>
 	internal static unsafe void f(gi* self)
 	{
-		acg* list = kuv((acg*)self, 4388);
+		CWnd* list = kuv((CWnd*)self, 4388);
 		if (list != null) d(list, 0);
-		acg* other = kuv((acg*)self, 4381);
+		CWnd* other = kuv((CWnd*)self, 4381);
 		if (other != null) d(other, 0);
 	}
 
@@ -553,18 +553,18 @@ internal partial class Module1
 	/// <summary>The message gi forwards to its list (wParam, lParam); the files give it no body.</summary>
 	internal static unsafe int a(cqr* self, uint wParam, int lParam) => 0;
 
-	internal static unsafe void a(cqr.b* entry) => kvk((bjy*)((byte*)entry + 4));
+	internal static unsafe void a(cqr.b* entry) => kvk((CString*)((byte*)entry + 4));
 
 	// ---- records ----
 
 	/// <summary>dtn (12 bytes): +4 kind, +8 name.</summary>
 	internal static unsafe dtn* d(dtn* self)
 	{
-		kve((bjy*)((byte*)self + 8));
+		kve((CString*)((byte*)self + 8));
 		return self;
 	}
 
-	internal static unsafe void e(dtn* self) => kvk((bjy*)((byte*)self + 8));
+	internal static unsafe void e(dtn* self) => kvk((CString*)((byte*)self + 8));
 
 	/// <summary>eak (100 bytes): a dtn and plain fields.</summary>
 	internal static unsafe eak* b(eak* self)
@@ -589,7 +589,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void a(dum* self) => kvk((bjy*)((byte*)self + 4));
+	internal static unsafe void a(dum* self) => kvk((CString*)((byte*)self + 4));
 
 	/// <summary>dzf (24 bytes: +0 state, +4 CArray of bl2): the state given after a merge.</summary>
 	internal static unsafe void a(dzf* self, int state) => *(int*)self = state;

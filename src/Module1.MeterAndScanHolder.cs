@@ -16,7 +16,7 @@ internal partial class Module1
             // Returning 1 marks the message as handled, so it is not dispatched further.
             return 1;
         }
-        return a((acg*)bar, message);
+        return a((CWnd*)bar, message);
     }
 
     internal static unsafe int b(bm0* bar, b32* notify, int* result)
@@ -40,7 +40,7 @@ internal partial class Module1
 
     internal static unsafe void kkc(bm0* bar)
     {
-        kzn((acg*)bar);
+        kzn((CWnd*)bar);
     }
 
     internal static unsafe bm0.c* a(bm0.c* runtimeClass)
@@ -53,16 +53,16 @@ internal partial class Module1
         return (eu2*)rect;
     }
 
-    internal static unsafe int b(aal* rect, ffp* first, ffp* second)
+    internal static unsafe int b(aal* rect, RECT* first, RECT* second)
     {
-        return a((ffp*)rect, first, second);
+        return a((RECT*)rect, first, second);
     }
 
     /// <summary>
     /// Shrinks the rect by the four insets. Example: (0,0,100,50) inset by (2,3,4,5) becomes
     /// (2,3,96,45).
     /// </summary>
-    internal static unsafe void c(aal* rect, ffp* by)
+    internal static unsafe void c(aal* rect, RECT* by)
     {
         *(int*)rect = *(int*)rect + *(int*)by;
         *(int*)((byte*)rect + 4) = *(int*)((byte*)rect + 4) + *(int*)((byte*)by + 4);
@@ -70,12 +70,12 @@ internal partial class Module1
         *(int*)((byte*)rect + 12) = *(int*)((byte*)rect + 12) - *(int*)((byte*)by + 12);
     }
 
-    internal static unsafe int a(aal* rect, ffp* first, ffp* second)
+    internal static unsafe int a(aal* rect, RECT* first, RECT* second)
     {
-        return b((ffp*)rect, first, second);
+        return b((RECT*)rect, first, second);
     }
 
-    internal static unsafe void kdm(aal* rect, ffp* by)
+    internal static unsafe void kdm(aal* rect, RECT* by)
     {
         *(int*)rect = *(int*)rect + *(int*)by;
         *(int*)((byte*)rect + 4) = *(int*)((byte*)rect + 4) + *(int*)((byte*)by + 4);
@@ -95,15 +95,15 @@ internal partial class Module1
             // A null item passes a null name on rather than reading through it.
             name = (void*)*(int*)((byte*)item + 4);
         }
-        return a((dfu*)sheet, (void*)a((cph*)name));
+        return a((CGdiObject*)sheet, (void*)a((cph*)name));
     }
 
     internal static unsafe int a(ch2* item, int first, int second, uint third, uint fourth, void* extra)
     {
-        return a((dfu*)item, (void*)a(first, second, third, fourth, extra));
+        return a((CGdiObject*)item, (void*)a(first, second, third, fourth, extra));
     }
 
-    internal static unsafe int kjk(acg* window, ffp* rect, int erase)
+    internal static unsafe int kjk(CWnd* window, RECT* rect, int erase)
     {
         return lac(*(int*)((byte*)window + 32), rect, erase);
     }
@@ -129,21 +129,21 @@ internal partial class Module1
         *(int*)((byte*)progress + 124) = 0;
         *(int*)((byte*)progress + 136) = 0;
         *(int*)((byte*)progress + 120) = 0;
-        a(*(int*)((byte*)progress + 32), (ffp*)null, 1);
+        a(*(int*)((byte*)progress + 32), (RECT*)null, 1);
     }
 
     internal static unsafe void b(bfv* progress, int value, int percent)
     {
         *(int*)((byte*)progress + 140) = (int)((float)percent / (100d / *(int*)((byte*)progress + 144)) + 0.5);
         *(int*)((byte*)progress + 124) = value;
-        a(*(int*)((byte*)progress + 32), (ffp*)((byte*)progress + 88), 0);
+        a(*(int*)((byte*)progress + 32), (RECT*)((byte*)progress + 88), 0);
     }
 
     internal static unsafe void a(bfv* progress, int value, int percent)
     {
         *(int*)((byte*)progress + 136) = (int)((float)percent / (100d / *(int*)((byte*)progress + 144)) + 0.5);
         *(int*)((byte*)progress + 120) = value;
-        a(*(int*)((byte*)progress + 32), (ffp*)((byte*)progress + 88), 0);
+        a(*(int*)((byte*)progress + 32), (RECT*)((byte*)progress + 88), 0);
     }
 
     internal static unsafe void d(bfv* progress)
@@ -214,7 +214,7 @@ internal partial class Module1
         {
             // The bar area at +104 is repainted only when a value moved, so once both bars reach
             // their targets the timer ticks cost no drawing.
-            a(*(int*)((byte*)progress + 32), (ffp*)((byte*)progress + 104), 0);
+            a(*(int*)((byte*)progress + 32), (RECT*)((byte*)progress + 104), 0);
         }
     }
 
@@ -293,7 +293,7 @@ internal partial class Module1
 
     internal static unsafe char* b(dtn* entry)
     {
-        return e((dw9*)((byte*)entry + 8));
+        return e((CSimpleStringT*)((byte*)entry + 8));
     }
 
     internal static unsafe l1* d(a5a* holder)
@@ -408,13 +408,13 @@ internal partial class Module1
 
     internal static unsafe cew* b(cew* item)
     {
-        kve((bjy*)item);
+        kve((CString*)item);
         return item;
     }
 
     internal static unsafe void a(cew* item)
     {
-        kvk((bjy*)item);
+        kvk((CString*)item);
     }
 
     internal static unsafe void b(ea4* rotation)
@@ -467,7 +467,7 @@ internal partial class Module1
     internal static unsafe int a(ci7* dialog, bnc* create)
     {
         int result = -1;
-        if (k((acg*)dialog) != -1)
+        if (k((CWnd*)dialog) != -1)
         {
             result = ~result;
         }
@@ -476,7 +476,7 @@ internal partial class Module1
 
     internal static unsafe void f(ci7* dialog)
     {
-        h((acg*)dialog);
+        h((CWnd*)dialog);
     }
 
     /// <summary>
@@ -537,7 +537,7 @@ internal partial class Module1
             int rssi = 0, channel = 0, security = 0;
             if (cne(device, index, ssid, 33) == 0)
             {
-                e((bjy*)(entry + 8), ssid);
+                e((CString*)(entry + 8), ssid);
             }
             cm8(device, index, entry + 24);
             cno(device, index, &rssi);
@@ -617,7 +617,7 @@ internal partial class Module1
             for (int knownIndex = 0; knownIndex < *(int*)(known + 8); knownIndex++)
             {
                 dtn* knownEntry = (dtn*)(*(int*)(known + 4) + knownIndex * 12);
-                if (kvs((bjy*)((byte*)knownEntry + 8), e((dw9*)((byte*)entry + 8))) == 0 && *(int*)((byte*)knownEntry + 4) == *(int*)((byte*)entry + 4))
+                if (kvs((CString*)((byte*)knownEntry + 8), e((CSimpleStringT*)((byte*)entry + 8))) == 0 && *(int*)((byte*)knownEntry + 4) == *(int*)((byte*)entry + 4))
                 {
                     found = 1;
                 }
@@ -639,7 +639,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe bool b(char* text, bjy* value)
+    internal static unsafe bool b(char* text, CString* value)
     {
         return kvs(value, text) == 0;
     }
@@ -647,7 +647,7 @@ internal partial class Module1
     /// <summary>
     /// Returns true when the strings differ, the opposite of the overload above.
     /// </summary>
-    internal static unsafe bool a(bjy* value, char* text)
+    internal static unsafe bool a(CString* value, char* text)
     {
         int different;
         if (kvs(value, text) == 0)
@@ -661,7 +661,7 @@ internal partial class Module1
         return different != 0;
     }
 
-    internal static unsafe bool a(char* text, bjy* value)
+    internal static unsafe bool a(char* text, CString* value)
     {
         int different;
         if (kvs(value, text) == 0)
@@ -946,7 +946,7 @@ internal partial class Module1
     {
         for (cew* item = first; item != last; item = (cew*)((byte*)item + 8))
         {
-            kvk((bjy*)item);
+            kvk((CString*)item);
         }
     }
 
@@ -962,7 +962,7 @@ internal partial class Module1
             cew* last = (cew*)*(int*)((byte*)vector + 16);
             for (cew* item = (cew*)first; item != last; item = (cew*)((byte*)item + 8))
             {
-                kvk((bjy*)item);
+                kvk((CString*)item);
             }
             t((void*)*(int*)((byte*)vector + 12));
         }
@@ -1055,14 +1055,14 @@ internal partial class Module1
         {
             bbq();
         }
-        acg** storage = a((dfq*)((byte*)vector + 8), count);
+        CWnd** storage = a((dfq*)((byte*)vector + 8), count);
         *(int*)((byte*)vector + 12) = (int)storage;
         *(int*)((byte*)vector + 16) = (int)storage;
         *(int*)((byte*)vector + 20) = (int)count * 4 + (int)storage;
         return true;
     }
 
-    internal static unsafe void a(cwa* vector, acg** first, acg** last)
+    internal static unsafe void a(cwa* vector, CWnd** first, CWnd** last)
     {
     }
 
@@ -1085,15 +1085,15 @@ internal partial class Module1
     /// Writes count copies of *value and returns the end of the filled range. A count of 0 writes
     /// nothing and returns destination.
     /// </summary>
-    internal static unsafe acg** a(cwa* vector, acg** destination, uint count, acg** value)
+    internal static unsafe CWnd** a(cwa* vector, CWnd** destination, uint count, CWnd** value)
     {
-        acg** item = destination;
+        CWnd** item = destination;
         for (uint remaining = count; remaining > 0u; remaining--)
         {
             *(int*)item = *(int*)value;
-            item = (acg**)((byte*)item + 4);
+            item = (CWnd**)((byte*)item + 4);
         }
-        return (acg**)((byte*)destination + count * 4u);
+        return (CWnd**)((byte*)destination + count * 4u);
     }
 
     internal static unsafe bxn* a(bxn* holder, dfq* allocator)
@@ -1150,7 +1150,7 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe bqz* a(bqz* iterator, acg** position, c3c* vector)
+    internal static unsafe bqz* a(bqz* iterator, CWnd** position, c3c* vector)
     {
         *(int*)iterator = 0;
         if (vector == null || (uint)*(int*)((byte*)vector + 12) > (uint)position || !((uint)position <= (uint)*(int*)((byte*)vector + 16)))
@@ -1218,7 +1218,7 @@ internal partial class Module1
         return holder;
     }
 
-    internal static unsafe void a(dfq* allocator, acg** storage, uint count)
+    internal static unsafe void a(dfq* allocator, CWnd** storage, uint count)
     {
         t((void*)storage);
     }

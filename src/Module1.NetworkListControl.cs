@@ -8,28 +8,28 @@ internal partial class Module1 {
     internal static unsafe c5g* a(ete* self) {
         return (c5g*) n((void*)self);
     }
-    internal static unsafe int b(et3* self, dj* item) {
+    internal static unsafe int b(CDC* self, dj* item) {
         return a(*(int*)((byte*)self + 8), item);
     }
-    internal static unsafe int a(et3* self, dj* item) {
+    internal static unsafe int a(CDC* self, dj* item) {
         return a(*(int*)((byte*)self + 8), item);
     }
-    internal static unsafe c5g* e(acg* self) {
+    internal static unsafe c5g* e(CWnd* self) {
         return (c5g*) n(a(*(int*)((byte*)self + 32), 49u, 0u, 0));
     }
-    internal static unsafe et3* p(acg* self) {
+    internal static unsafe CDC* p(CWnd* self) {
         return d(e(*(int*)((byte*)self + 32)));
     }
-    internal static unsafe int a(acg* self, et3* other) {
+    internal static unsafe int a(CWnd* self, CDC* other) {
         return a(*(int*)((byte*)self + 32), *(int*)((byte*)other + 4));
     }
-    internal static unsafe void b(dze* self) {
+    internal static unsafe void b(CComboBox* self) {
         a(*(int*)((byte*)self + 32), 331u, 0u, 0);
     }
-    internal static unsafe int b(dze* self, uint value) {
+    internal static unsafe int b(CComboBox* self, uint value) {
         return a(*(int*)((byte*)self + 32), 352u, value, 0);
     }
-    internal static unsafe int khp(dze* self) {
+    internal static unsafe int khp(CComboBox* self) {
         return a(*(int*)((byte*)self + 32), 351u, 0u, 0);
     }
     internal static unsafe void a(d42* self, int value) {
@@ -178,18 +178,18 @@ internal partial class Module1 {
         return a(*(int*)((byte*)self + 4), 24, (void*)info);
     }
     internal static unsafe int a(alh* self, cau* text) {
-        return a((dfu*) self, (void*)a(text));
+        return a((CGdiObject*) self, (void*)a(text));
     }
-    internal static unsafe int a(et3* self, int value) {
+    internal static unsafe int a(CDC* self, int value) {
         return a(*(int*)((byte*)self + 8), value);
     }
-    internal static unsafe uint e(et3* self) {
+    internal static unsafe uint e(CDC* self) {
         return (uint)c(*(int*)((byte*)self + 4));
     }
     /// <summary>
     /// A null parent is passed as a null handle; otherwise the handle is read from +4.
     /// </summary>
-    internal static unsafe int a(et3* self, int arg1, int arg2, int arg3, int arg4, et3* parent, int arg5, int arg6, int arg7, int arg8, uint arg9) {
+    internal static unsafe int a(CDC* self, int arg1, int arg2, int arg3, int arg4, CDC* parent, int arg5, int arg6, int arg7, int arg8, uint arg9) {
         fd3* parentHandle;
         if (parent == null) {
             parentHandle = null;
@@ -198,7 +198,7 @@ internal partial class Module1 {
         }
         return lag(*(int*)((byte*)self + 4), arg1, arg2, arg3, arg4, parentHandle, arg5, arg6, arg7, arg8, arg9);
     }
-    internal static unsafe int khy(et3* self, int arg1, int arg2, int arg3, int arg4, et3* parent, int arg5, int arg6, int arg7, int arg8, uint arg9) {
+    internal static unsafe int khy(CDC* self, int arg1, int arg2, int arg3, int arg4, CDC* parent, int arg5, int arg6, int arg7, int arg8, uint arg9) {
         fd3* parentHandle;
         if (parent == null) {
             parentHandle = null;
@@ -229,7 +229,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe int a(ch2* self, uint value) {
         ushort id = (ushort) value;
-        return a((dfu*) self, (void*)a(g(id, 2), id));
+        return a((CGdiObject*) self, (void*)a(g(id, 2), id));
     }
     /// <summary>
     /// A null object yields a zero handle.
@@ -243,13 +243,13 @@ internal partial class Module1 {
         }
         return (eqi*)handle;
     }
-    internal static unsafe int keo(atk* self) {
+    internal static unsafe int keo(CMenu* self) {
         return a(self, ag());
     }
     /// <summary>
     /// A null item is passed as a null handle.
     /// </summary>
-    internal static unsafe et3* a(acg* self, bl9* item, uint flags) {
+    internal static unsafe CDC* a(CWnd* self, bl9* item, uint flags) {
         void* handle;
         if (item == null) {
             handle = null;
@@ -258,22 +258,22 @@ internal partial class Module1 {
         }
         return d(a(*(int*)((byte*)self + 32), (ayc*) handle, flags));
     }
-    internal static unsafe acg* o(acg* self) {
+    internal static unsafe CWnd* o(CWnd* self) {
         return j(i(*(int*)((byte*)self + 32)));
     }
-    internal static unsafe void h(acg* self, uint flags, eu2 point) {
+    internal static unsafe void h(CWnd* self, uint flags, eu2 point) {
         k(self);
     }
-    internal static unsafe void g(acg* self, uint flags, eu2 point) {
+    internal static unsafe void g(CWnd* self, uint flags, eu2 point) {
         k(self);
     }
-    internal static unsafe void f(acg* self, uint flags, eu2 point) {
+    internal static unsafe void f(CWnd* self, uint flags, eu2 point) {
         k(self);
     }
-    internal static unsafe void e(acg* self, uint flags, eu2 point) {
+    internal static unsafe void e(CWnd* self, uint flags, eu2 point) {
         k(self);
     }
-    internal static unsafe void d(acg* self, acg* other) {
+    internal static unsafe void d(CWnd* self, CWnd* other) {
         k(self);
     }
     /// <summary>
@@ -283,7 +283,7 @@ internal partial class Module1 {
         ushort id = (ushort) value;
         return d(g(id, 12), id);
     }
-    internal static unsafe a7o* a(asc* self, a7o* text, int index) {
+    internal static unsafe a7o* a(CListCtrl* self, a7o* text, int index) {
         eqi* buffer;
         if (text == null) {
             buffer = null;
@@ -292,22 +292,22 @@ internal partial class Module1 {
         }
         return (a7o*)a(a(*(int*)((byte*)self + 32), 4099u, (uint)index, buffer));
     }
-    internal static unsafe a9n* g(asc* self) {
+    internal static unsafe __POSITION* g(CListCtrl* self) {
         // Adding one turns a -1 result into a null position and keeps a found index n as n+1.
-        return (a9n*)(a(*(int*)((byte*)self + 32), 4108u, uint.MaxValue, 2) + 1);
+        return (__POSITION*)(a(*(int*)((byte*)self + 32), 4108u, uint.MaxValue, 2) + 1);
     }
     /// <summary>
     /// The position holds an index plus one, so the value read back minus one is the current index.
     /// The next search starts from it and stores its result plus one. A -1 result therefore leaves
     /// a null position, which ends the walk. Returns the index the position held on entry.
     /// </summary>
-    internal static unsafe int a(asc* self, a9n** position) {
+    internal static unsafe int a(CListCtrl* self, __POSITION** position) {
         uint start = (uint)(*(int*)position - 1);
-        d4x* handle = (d4x*) *(int*)((byte*)self + 32);
+        HWND__* handle = (HWND__*) *(int*)((byte*)self + 32);
         *(int*)position = a(handle, 4108u, start, 2) + 1;
         return (int)start;
     }
-    internal static unsafe uint f(asc* self) {
+    internal static unsafe uint f(CListCtrl* self) {
         return (uint)a(*(int*)((byte*)self + 32), 4146u, 0u, 0);
     }
     internal static unsafe int a(es1* self, int index, d6r* item) {
@@ -316,13 +316,13 @@ internal partial class Module1 {
     internal static unsafe int kid(es1* self, int index, d6r* item) {
         return a(*(int*)((byte*)self + 32), 4620u, (uint)index, item);
     }
-    internal static unsafe int b(asc* self, int value) {
+    internal static unsafe int b(CListCtrl* self, int value) {
         return a(*(int*)((byte*)self + 32), 4163u, 0u, value);
     }
-    internal static unsafe int e(asc* self) {
+    internal static unsafe int e(CListCtrl* self) {
         return a(*(int*)((byte*)self + 32), 4162u, 0u, 0);
     }
-    internal static unsafe int a(es1* self, int index, ffp* item) {
+    internal static unsafe int a(es1* self, int index, RECT* item) {
         return a(*(int*)((byte*)self + 32), 4615u, (uint)index, item);
     }
     internal static unsafe a7o* a(es1* self, a7o* text, int index) {
@@ -365,7 +365,7 @@ internal partial class Module1 {
     /// either side is all zero there, that part is ignored.
     /// </summary>
     internal static unsafe int kif(b09.b* left, b09.b* right) {
-        if (*(int*)((byte*)left + 8) == *(int*)((byte*)right + 8) && kvs((bjy*) ((byte*)left + 4), e((dw9*) ((byte*)right + 4))) == 0) {
+        if (*(int*)((byte*)left + 8) == *(int*)((byte*)right + 8) && kvs((CString*) ((byte*)left + 4), e((CSimpleStringT*) ((byte*)right + 4))) == 0) {
             if ((byte)(*((byte*)left + 29) | *((byte*)left + 27) | *((byte*)left + 25) | *((byte*)left + 28) | *((byte*)left + 24) | *((byte*)left + 26)) != 0 && (byte)(*((byte*)right + 29) | *((byte*)right + 27) | *((byte*)right + 25) | *((byte*)right + 28) | *((byte*)right + 24) | *((byte*)right + 26)) != 0) {
                 int firstDiffers;
                 if (*(short*)((byte*)left + 24) == *(short*)((byte*)right + 24)) {
@@ -419,7 +419,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void e(d7s* self) {
         int index = 0;
-        d4x* handle = (d4x*) *(int*)((byte*)self + 32);
+        HWND__* handle = (HWND__*) *(int*)((byte*)self + 32);
         if (0 < a(handle, 4608u, 0u, 0)) {
             do {
                 d7s.a* state = d(self, index);
@@ -428,7 +428,7 @@ internal partial class Module1 {
                     a(self, index, 0u);
                 }
                 index++;
-                handle = (d4x*) *(int*)((byte*)self + 32);
+                handle = (HWND__*) *(int*)((byte*)self + 32);
             } while (index < a(handle, 4608u, 0u, 0));
         }
     }
@@ -442,7 +442,7 @@ internal partial class Module1 {
         uint window = (uint)(*(int*)((byte*)self + 32));
         if (window != 0u) {
             index = 0;
-            d4x* handle = (d4x*) window;
+            HWND__* handle = (HWND__*) window;
             if (0 < a(handle, 4608u, 0u, 0)) {
                 do {
                     d7s.a* state = d(self, index);
@@ -456,7 +456,7 @@ internal partial class Module1 {
                         }
                     }
                     index++;
-                    handle = (d4x*) *(int*)((byte*)self + 32);
+                    handle = (HWND__*) *(int*)((byte*)self + 32);
                 } while (index < a(handle, 4608u, 0u, 0));
             }
         }
@@ -467,7 +467,7 @@ internal partial class Module1 {
     /// so the value survives a later re-enable.
     /// </summary>
     internal static unsafe void a(d7s* self, int index, int enabled) {
-        d4x* handle = (d4x*) *(int*)((byte*)self + 32);
+        HWND__* handle = (HWND__*) *(int*)((byte*)self + 32);
         if (index < a(handle, 4608u, 0u, 0)) {
             d7s.a* state = d(self, index);
             if (state != null && *(int*)state != enabled) {
@@ -486,7 +486,7 @@ internal partial class Module1 {
     /// enabled (1). Otherwise the stored flag is returned.
     /// </summary>
     internal static unsafe int c(d7s* self, int index) {
-        d4x* handle = (d4x*) *(int*)((byte*)self + 32);
+        HWND__* handle = (HWND__*) *(int*)((byte*)self + 32);
         if (index < a(handle, 4608u, 0u, 0) && index >= 0) {
             d7s.a* state = d(self, index);
             if (state == null) {
@@ -513,7 +513,7 @@ internal partial class Module1 {
             start = -start;
         }
         if (backwards != 0) {
-            d4x* handle = (d4x*) *(int*)((byte*)self + 32);
+            HWND__* handle = (HWND__*) *(int*)((byte*)self + 32);
             if (start >= a(handle, 4608u, 0u, 0)) {
                 start = a(*(int*)((byte*)self + 32), 4608u, 0u, 0) - 1;
             }
@@ -527,14 +527,14 @@ internal partial class Module1 {
             }
         } else {
             int index = start;
-            d4x* handle = (d4x*) *(int*)((byte*)self + 32);
+            HWND__* handle = (HWND__*) *(int*)((byte*)self + 32);
             if (start < a(handle, 4608u, 0u, 0)) {
                 do {
                     if (c(self, index) != 0) {
                         return index;
                     }
                     index++;
-                    handle = (d4x*) *(int*)((byte*)self + 32);
+                    handle = (HWND__*) *(int*)((byte*)self + 32);
                 } while (index < a(handle, 4608u, 0u, 0));
             }
         }
@@ -545,17 +545,17 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void c(d7s* self) {
         e(self);
-        h((acg*) self);
+        h((CWnd*) self);
     }
     /// <summary>
     /// A pending index at +116 (&gt;= 0) is closed through a(self, 0) unless other is this same
     /// object.
     /// </summary>
-    internal static unsafe void a(d7s* self, acg* other) {
+    internal static unsafe void a(d7s* self, CWnd* other) {
         if ((byte*)other != (byte*)self && *(int*)((byte*)self + 116) >= 0) {
             a(self, 0);
         }
-        k((acg*) self);
+        k((CWnd*) self);
     }
     /// <summary>
     /// Runs kii first when +124 is zero. On commit with +124 zero, the new value is +144 - +128 +
@@ -612,7 +612,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe dum* b(dum* self, dum* source) {
         *(int*)self = *(int*)source;
-        khw((bjy*) ((byte*)self + 4), (bjy*) ((byte*)source + 4));
+        khw((CString*) ((byte*)self + 4), (CString*) ((byte*)source + 4));
         *(int*)((byte*)self + 8) = *(int*)((byte*)source + 8);
         *(int*)((byte*)self + 12) = *(int*)((byte*)source + 12);
         *(int*)((byte*)self + 16) = *(int*)((byte*)source + 16);
@@ -711,7 +711,7 @@ internal partial class Module1 {
         return result;
     }
     internal static unsafe int e(void* left, void* right) {
-        return kio((bjy*) ((byte*)left + 44), e((dw9*) ((byte*)right + 44)));
+        return kio((CString*) ((byte*)left + 44), e((CSimpleStringT*) ((byte*)right + 44)));
     }
     /// <summary>
     /// Ascending on +40.
@@ -806,7 +806,7 @@ internal partial class Module1 {
                         }
                         b09.b* existing = (b09.b*)(*(int*)((byte*)self + 188 + 4) + rowOffset);
                         if (kif(entry, existing) != 0) {
-                            a((asc*) self, row, 3u, 3u);
+                            a((CListCtrl*) self, row, 3u, 3u);
                             break;
                         }
                         row--;
@@ -836,14 +836,14 @@ internal partial class Module1 {
         b(self);
         b09* states = (b09*) ((byte*)self + 284);
         e((d7s*) states);
-        acg* window = (acg*) states;
+        CWnd* window = (CWnd*) states;
         if (window != null && *(int*)((byte*)window + 32) != 0) {
-            kjl((acg*) states);
+            kjl((CWnd*) states);
         }
-        h((acg*) self);
+        h((CWnd*) self);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool b(bjy* self, char* text) {
+    internal static unsafe bool b(CString* self, char* text) {
         return kvs(self, text) == 0;
     }
     internal static unsafe int b(a6y* self) {
@@ -909,7 +909,7 @@ internal partial class Module1 {
     /// to it. Clear means the count is written. The same call then transfers count elements in both
     /// directions.
     /// </summary>
-    internal static unsafe void a(a6y* self, fz* archive) {
+    internal static unsafe void a(a6y* self, CArchive* archive) {
         if ((*(int*)((byte*)archive + 24) & 1) == 0) {
             a(archive, (uint)(*(int*)((byte*)self + 8)));
         } else {
@@ -971,7 +971,7 @@ internal partial class Module1 {
     /// Same count handling as the a6y version: bit 0 set reads and resizes, clear writes. Then the
     /// elements follow.
     /// </summary>
-    internal static unsafe void a(flv* self, fz* archive) {
+    internal static unsafe void a(flv* self, CArchive* archive) {
         if ((*(int*)((byte*)archive + 24) & 1) == 0) {
             a(archive, (uint)(*(int*)((byte*)self + 8)));
         } else {

@@ -35,7 +35,7 @@ internal unsafe partial class Module1
 	}
 
 
-	internal static unsafe ant* InitIterator(ant* self, acg** position, c3c* container)
+	internal static unsafe ant* InitIterator(ant* self, CWnd** position, c3c* container)
 	{
 		(*(uint*)self) = 0U;
 		// position must lie between the words at offsets 12 and 16 of the container, both ends
@@ -182,7 +182,7 @@ internal unsafe partial class Module1
 	/// a(). When set, a count comes from e() and the array is resized to it first, so
 	/// SerializeElements sees the final size.
 	/// </summary>
-	internal static unsafe void Serialize(l1* self, fz* archive)
+	internal static unsafe void Serialize(l1* self, CArchive* archive)
 	{
 		if ((1 & (*(int*)(((byte*)archive) + 24))) == 0)
 			a(archive, (uint)(*(int*)(((byte*)self) + 8)));
@@ -210,7 +210,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The count is handled as in the l1 overload. Entries here are 12 bytes.
 	/// </summary>
-	internal static unsafe void Serialize(ann* self, fz* archive)
+	internal static unsafe void Serialize(ann* self, CArchive* archive)
 	{
 		if ((1 & (*(int*)(((byte*)archive) + 24))) == 0)
 			a(archive, (uint)(*(int*)(((byte*)self) + 8)));
@@ -233,7 +233,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The count is handled as in the l1 overload, but b() does the resize. Entries are 100 bytes.
 	/// </summary>
-	internal static unsafe void Serialize(es4* self, fz* archive)
+	internal static unsafe void Serialize(es4* self, CArchive* archive)
 	{
 		if ((1 & (*(int*)(((byte*)archive) + 24))) == 0)
 			a(archive, (uint)(*(int*)(((byte*)self) + 8)));
@@ -250,7 +250,7 @@ internal unsafe partial class Module1
 		cew* current;
 		long offset;
 		// The end pointer is computed before the loop, so an empty range returns dest. Each 8-byte
-		// entry is a bjy copied by khw, followed by a 4-byte int.
+		// entry is a CString copied by khw, followed by a 4-byte int.
 		cew* result = (cew*)(((byte*)dest) + (((((byte*)last) - ((byte*)first)) >> 3) * 8));
 		current = first;
 		if (first != last)
@@ -260,7 +260,7 @@ internal unsafe partial class Module1
 			offset = ((byte*)dest) - ((byte*)first);
 			do
 			{
-				khw((bjy*)(((byte*)current) + offset), (bjy*)current);
+				khw((CString*)(((byte*)current) + offset), (CString*)current);
 				(*(int*)(((byte*)current) + offset + 4)) = (*(int*)(((byte*)current) + 4));
 				current = (cew*)(((byte*)current) + 8);
 			} while (current != last);
@@ -268,7 +268,7 @@ internal unsafe partial class Module1
 		return result;
 	}
 
-	internal static unsafe acg** UninitializedCopy(acg** first, acg** last, acg** dest)
+	internal static unsafe CWnd** UninitializedCopy(CWnd** first, CWnd** last, CWnd** dest)
 	{
 		int byteCount;
 		// The count is in 4-byte entries. The result is dest + count * 4 even when nothing is
@@ -278,7 +278,7 @@ internal unsafe partial class Module1
 		void* result = (void*)(((byte*)dest) + byteCount);
 		if (count > 0)
 			a((void*)dest, (uint)byteCount, (void*)first, (uint)byteCount);
-		return (acg**)result;
+		return (CWnd**)result;
 	}
 
 	internal static unsafe void DestroyRange(cew* first, cew* last, axa* allocator)
@@ -287,18 +287,18 @@ internal unsafe partial class Module1
 		if (first != last)
 			do
 			{
-				kvk((bjy*)current);
+				kvk((CString*)current);
 				current = (cew*)(((byte*)current) + 8);
 			} while (current != last);
 	}
 
-	internal static unsafe void DestroyRange(acg** first, acg** last, dfq* allocator)
+	internal static unsafe void DestroyRange(CWnd** first, CWnd** last, dfq* allocator)
 	{
 	}
 
-	internal static unsafe void UninitializedFill(acg** dest, uint count, acg** value, dfq* allocator)
+	internal static unsafe void UninitializedFill(CWnd** dest, uint count, CWnd** value, dfq* allocator)
 	{
-		acg** current;
+		CWnd** current;
 		uint remaining = count;
 		current = dest;
 		// The guard matters because, with count 0, the do/while would first decrement remaining to
@@ -308,7 +308,7 @@ internal unsafe partial class Module1
 			{
 				(*(uint*)current) = (*(uint*)value);
 				remaining -= (uint)1;
-				current = ((acg**)(((byte*)current) + 4));
+				current = ((CWnd**)(((byte*)current) + 4));
 			} while (remaining > 0);
 	}
 
@@ -320,7 +320,7 @@ internal unsafe partial class Module1
 			cew* valueSecond = (cew*)(((byte*)value) + 4);
 			do
 			{
-				khw((bjy*)current, (bjy*)value);
+				khw((CString*)current, (CString*)value);
 				(*(int*)(((byte*)current) + 4)) = (*(int*)valueSecond);
 				current = (cew*)(((byte*)current) + 8);
 			} while (current != last);
@@ -343,7 +343,7 @@ internal unsafe partial class Module1
 			do
 			{
 				current = (cew*)(((byte*)current) - 8);
-				khw((bjy*)(((byte*)current) + offset), (bjy*)current);
+				khw((CString*)(((byte*)current) + offset), (CString*)current);
 				(*(int*)(((byte*)current) + offset + 4)) = (*(int*)(((byte*)current) + 4));
 			} while (current != first);
 		}
@@ -355,7 +355,7 @@ internal unsafe partial class Module1
 		return self;
 	}
 
-	internal static unsafe acg** UninitializedCopy(cwa* container, acg** first, acg** last, acg** dest)
+	internal static unsafe CWnd** UninitializedCopy(cwa* container, CWnd** first, CWnd** last, CWnd** dest)
 	{
 		int byteCount;
 		uint count = (uint)(int)((((byte*)last) - ((byte*)first)) >> 2);
@@ -363,30 +363,30 @@ internal unsafe partial class Module1
 		void* result = (void*)(((byte*)dest) + byteCount);
 		if (count > 0)
 			a((void*)dest, (uint)byteCount, (void*)first, (uint)byteCount);
-		return (acg**)result;
+		return (CWnd**)result;
 	}
 
-	internal static unsafe void FillRange(acg** first, acg** last, acg** value)
+	internal static unsafe void FillRange(CWnd** first, CWnd** last, CWnd** value)
 	{
-		acg** current = first;
+		CWnd** current = first;
 		if (first != last)
 			do
 			{
 				(*(uint*)current) = (*(uint*)value);
-				current = ((acg**)(((byte*)current) + 4));
+				current = ((CWnd**)(((byte*)current) + 4));
 			} while (current != last);
 	}
 
 	/// <summary>
 	/// The result is destEnd - byteCount, and a() gets it as the target with first as the source.
 	/// </summary>
-	internal static unsafe acg** CopyBackward(acg** first, acg** last, acg** destEnd)
+	internal static unsafe CWnd** CopyBackward(CWnd** first, CWnd** last, CWnd** destEnd)
 	{
 		int byteCount;
-		acg** result;
+		CWnd** result;
 		int count = (int)((((byte*)last) - ((byte*)first)) >> 2);
 		byteCount = count * 4;
-		result = (acg**)(((byte*)destEnd) - byteCount);
+		result = (CWnd**)(((byte*)destEnd) - byteCount);
 		if (count > 0)
 			a((void*)result, (uint)byteCount, (void*)first, (uint)byteCount);
 		return result;
@@ -424,7 +424,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static unsafe void SerializeElements(fz* archive, fle* elements, int count)
+	internal static unsafe void SerializeElements(CArchive* archive, fle* elements, int count)
 	{
 		if ((count != 0) && (elements == null))
 			at();
@@ -478,7 +478,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static unsafe void SerializeElements(fz* archive, dtn* elements, int count)
+	internal static unsafe void SerializeElements(CArchive* archive, dtn* elements, int count)
 	{
 		if ((count != 0) && (elements == null))
 			at();
@@ -527,7 +527,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static unsafe void SerializeElements(fz* archive, eak* elements, int count)
+	internal static unsafe void SerializeElements(CArchive* archive, eak* elements, int count)
 	{
 		if ((count != 0) && (elements == null))
 			at();
@@ -602,7 +602,7 @@ internal unsafe partial class Module1
 			offset = ((byte*)dest) - ((byte*)first);
 			do
 			{
-				khw((bjy*)(((byte*)current) + offset), (bjy*)current);
+				khw((CString*)(((byte*)current) + offset), (CString*)current);
 				(*(int*)(((byte*)current) + offset + 4)) = (*(int*)(((byte*)current) + 4));
 				current = (cew*)(((byte*)current) + 8);
 			} while (current != last);
@@ -610,22 +610,22 @@ internal unsafe partial class Module1
 		return result;
 	}
 
-	internal static unsafe acg** Unchecked(acg*** iterator)
+	internal static unsafe CWnd** Unchecked(CWnd*** iterator)
 	{
-		return ((acg**)*(int*)((acg***)iterator));
+		return ((CWnd**)*(int*)((CWnd***)iterator));
 	}
 
-	internal static unsafe j2* IteratorCategory(j2* self, acg*** first, acg*** last)
+	internal static unsafe j2* IteratorCategory(j2* self, CWnd*** first, CWnd*** last)
 	{
 		return self;
 	}
 
-	internal static unsafe dq5 PointerCategory(acg*** first, acg*** last)
+	internal static unsafe dq5 PointerCategory(CWnd*** first, CWnd*** last)
 	{
 		return default(dq5);
 	}
 
-	internal static unsafe acg** UninitializedCopy(acg** first, acg** last, acg** dest, j2 category, dq5 pointerTag, cvz rangeTag)
+	internal static unsafe CWnd** UninitializedCopy(CWnd** first, CWnd** last, CWnd** dest, j2 category, dq5 pointerTag, cvz rangeTag)
 	{
 		int byteCount;
 		int count = (int)((((byte*)last) - ((byte*)first)) >> 2);
@@ -633,7 +633,7 @@ internal unsafe partial class Module1
 		void* result = (void*)(((byte*)dest) + byteCount);
 		if (count > 0)
 			a((void*)dest, (uint)byteCount, (void*)first, (uint)byteCount);
-		return (acg**)result;
+		return (CWnd**)result;
 	}
 
 	internal static unsafe void DestroyRange(cew* first, cew* last, axa* allocator, ey7 pointerTag)
@@ -641,18 +641,18 @@ internal unsafe partial class Module1
 		if (first != last)
 			do
 			{
-				kvk((bjy*)first);
+				kvk((CString*)first);
 				first = (cew*)(((byte*)first) + 8);
 			} while (first != last);
 	}
 
-	internal static unsafe void DestroyRange(acg** first, acg** last, dfq* allocator, dq5 pointerTag)
+	internal static unsafe void DestroyRange(CWnd** first, CWnd** last, dfq* allocator, dq5 pointerTag)
 	{
 	}
 
-	internal static unsafe void UninitializedFill(acg** dest, uint count, acg** value, dfq* allocator, dq5 pointerTag, cvz rangeTag)
+	internal static unsafe void UninitializedFill(CWnd** dest, uint count, CWnd** value, dfq* allocator, dq5 pointerTag, cvz rangeTag)
 	{
-		acg** current;
+		CWnd** current;
 		uint remaining = count;
 		current = dest;
 		if (0 < count)
@@ -660,7 +660,7 @@ internal unsafe partial class Module1
 			{
 				(*(uint*)current) = (*(uint*)value);
 				remaining -= (uint)1;
-				current = ((acg**)(((byte*)current) + 4));
+				current = ((CWnd**)(((byte*)current) + 4));
 			} while (remaining > 0);
 	}
 
@@ -671,7 +671,7 @@ internal unsafe partial class Module1
 			cew* valueSecond = (cew*)(((byte*)value) + 4);
 			do
 			{
-				khw((bjy*)first, (bjy*)value);
+				khw((CString*)first, (CString*)value);
 				(*(int*)(((byte*)first) + 4)) = (*(int*)valueSecond);
 				first = (cew*)(((byte*)first) + 8);
 			} while (first != last);
@@ -695,14 +695,14 @@ internal unsafe partial class Module1
 			do
 			{
 				current = (cew*)(((byte*)current) - 8);
-				khw((bjy*)(((byte*)current) + offset), (bjy*)current);
+				khw((CString*)(((byte*)current) + offset), (CString*)current);
 				(*(int*)(((byte*)current) + offset + 4)) = (*(int*)(((byte*)current) + 4));
 			} while (current != first);
 		}
 		return result;
 	}
 
-	internal static unsafe acg** UninitializedCopy(acg** first, acg** last, acg** dest, dfq* allocator)
+	internal static unsafe CWnd** UninitializedCopy(CWnd** first, CWnd** last, CWnd** dest, dfq* allocator)
 	{
 		int byteCount;
 		uint count = (uint)(int)((((byte*)last) - ((byte*)first)) >> 2);
@@ -710,31 +710,31 @@ internal unsafe partial class Module1
 		void* result = (void*)(((byte*)dest) + byteCount);
 		if (count > 0)
 			a((void*)dest, (uint)byteCount, (void*)first, (uint)byteCount);
-		return (acg**)result;
+		return (CWnd**)result;
 	}
 
-	internal static unsafe void FillRangeUnchecked(acg** first, acg** last, acg** value)
+	internal static unsafe void FillRangeUnchecked(CWnd** first, CWnd** last, CWnd** value)
 	{
 		if (first != last)
 			do
 			{
 				(*(uint*)first) = (*(uint*)value);
-				first = ((acg**)(((byte*)first) + 4));
+				first = ((CWnd**)(((byte*)first) + 4));
 			} while (first != last);
 	}
 
-	internal static unsafe dvy PointerCategory(acg*** iterator)
+	internal static unsafe dvy PointerCategory(CWnd*** iterator)
 	{
 		return default(dvy);
 	}
 
-	internal static unsafe acg** CopyBackward(acg** first, acg** last, acg** destEnd, j2 category, dvy pointerTag, cvz rangeTag)
+	internal static unsafe CWnd** CopyBackward(CWnd** first, CWnd** last, CWnd** destEnd, j2 category, dvy pointerTag, cvz rangeTag)
 	{
 		int byteCount;
-		acg** result;
+		CWnd** result;
 		int count = (int)((((byte*)last) - ((byte*)first)) >> 2);
 		byteCount = count * 4;
-		result = (acg**)(((byte*)destEnd) - byteCount);
+		result = (CWnd**)(((byte*)destEnd) - byteCount);
 		if (count > 0)
 			a((void*)result, (uint)byteCount, (void*)first, (uint)byteCount);
 		return result;
@@ -742,14 +742,14 @@ internal unsafe partial class Module1
 
 	internal static unsafe cew* Assign(cew* self, cew* source)
 	{
-		khw((bjy*)self, (bjy*)source);
+		khw((CString*)self, (CString*)source);
 		(*(int*)(((byte*)self) + 4)) = (*(int*)(((byte*)source) + 4));
 		return self;
 	}
 
 	internal static unsafe void Destroy(axa* allocator, cew* element)
 	{
-		kvk((bjy*)element);
+		kvk((CString*)element);
 	}
 
 	internal static unsafe cew* Unchecked(cew** iterator, dzl tag)
@@ -765,7 +765,7 @@ internal unsafe partial class Module1
 		if (first != last)
 			do
 			{
-				khw((bjy*)dest, (bjy*)first);
+				khw((CString*)dest, (CString*)first);
 				(*(int*)(((byte*)dest) + 4)) = (*(int*)(((byte*)first) + 4));
 				dest = (cew*)(((byte*)dest) + 8);
 				first = (cew*)(((byte*)first) + 8);
@@ -773,14 +773,14 @@ internal unsafe partial class Module1
 		return dest;
 	}
 
-	internal static unsafe acg** Unchecked(acg*** iterator, dzl tag)
+	internal static unsafe CWnd** Unchecked(CWnd*** iterator, dzl tag)
 	{
-		return ((acg**)*(int*)((acg***)iterator));
+		return ((CWnd**)*(int*)((CWnd***)iterator));
 	}
 
-	internal static unsafe void FillCount(acg** dest, uint count, acg** value)
+	internal static unsafe void FillCount(CWnd** dest, uint count, CWnd** value)
 	{
-		acg** current;
+		CWnd** current;
 		uint remaining = count;
 		current = dest;
 		if (0 < count)
@@ -788,7 +788,7 @@ internal unsafe partial class Module1
 			{
 				(*(uint*)current) = (*(uint*)value);
 				remaining -= (uint)1;
-				current = ((acg**)(((byte*)current) + 4));
+				current = ((CWnd**)(((byte*)current) + 4));
 			} while (remaining > 0);
 	}
 
@@ -804,14 +804,14 @@ internal unsafe partial class Module1
 			do
 			{
 				current = (cew*)(((byte*)current) - 8);
-				khw((bjy*)(((byte*)current) + offset), (bjy*)current);
+				khw((CString*)(((byte*)current) + offset), (CString*)current);
 				(*(int*)(((byte*)current) + offset + 4)) = (*(int*)(((byte*)current) + 4));
 			} while (current != first);
 		}
 		return result;
 	}
 
-	internal static unsafe acg** UninitializedCopy(acg** first, acg** last, acg** dest, dfq* allocator, dvy pointerTag, cvz rangeTag)
+	internal static unsafe CWnd** UninitializedCopy(CWnd** first, CWnd** last, CWnd** dest, dfq* allocator, dvy pointerTag, cvz rangeTag)
 	{
 		int byteCount;
 		uint count = (uint)(int)((((byte*)last) - ((byte*)first)) >> 2);
@@ -819,16 +819,16 @@ internal unsafe partial class Module1
 		void* result = (void*)(((byte*)dest) + byteCount);
 		if (count > 0)
 			a((void*)dest, (uint)byteCount, (void*)first, (uint)byteCount);
-		return (acg**)result;
+		return (CWnd**)result;
 	}
 
-	internal static unsafe acg** CopyBackward(acg** first, acg** last, acg** destEnd, j2 category, dq5 pointerTag, cvz rangeTag)
+	internal static unsafe CWnd** CopyBackward(CWnd** first, CWnd** last, CWnd** destEnd, j2 category, dq5 pointerTag, cvz rangeTag)
 	{
 		int byteCount;
-		acg** result;
+		CWnd** result;
 		int count = (int)((((byte*)last) - ((byte*)first)) >> 2);
 		byteCount = count * 4;
-		result = (acg**)(((byte*)destEnd) - byteCount);
+		result = (CWnd**)(((byte*)destEnd) - byteCount);
 		if (count > 0)
 			a((void*)result, (uint)byteCount, (void*)first, (uint)byteCount);
 		return result;
@@ -836,27 +836,27 @@ internal unsafe partial class Module1
 
 	internal static unsafe void Destruct(cew* self)
 	{
-		kvk((bjy*)self);
+		kvk((CString*)self);
 	}
 
 	internal static unsafe void* ScalarDelete(cew* self, uint flags)
 	{
 		// kvk always runs, but t() is called only when bit 0 of flags is set. Self is returned
 		// either way.
-		kvk((bjy*)self);
+		kvk((CString*)self);
 		if ((flags & 1) != 0)
 			t((void*)self);
 		return (void*)self;
 	}
 
-	internal static unsafe j2* IteratorCategory(j2* self, acg*** iterator)
+	internal static unsafe j2* IteratorCategory(j2* self, CWnd*** iterator)
 	{
 		return self;
 	}
 
-	internal static unsafe void FillCount(acg** dest, uint count, acg** value, j2 category, cvz rangeTag)
+	internal static unsafe void FillCount(CWnd** dest, uint count, CWnd** value, j2 category, cvz rangeTag)
 	{
-		acg** current;
+		CWnd** current;
 		uint remaining = count;
 		current = dest;
 		if (0 < count)
@@ -864,7 +864,7 @@ internal unsafe partial class Module1
 			{
 				(*(uint*)current) = (*(uint*)value);
 				remaining -= (uint)1;
-				current = ((acg**)(((byte*)current) + 4));
+				current = ((CWnd**)(((byte*)current) + 4));
 			} while (remaining > 0);
 	}
 
@@ -879,13 +879,13 @@ internal unsafe partial class Module1
 			{
 				last = (cew*)(((byte*)last) - 8);
 				destEnd = (cew*)(((byte*)destEnd) - 8);
-				khw((bjy*)destEnd, (bjy*)last);
+				khw((CString*)destEnd, (CString*)last);
 				(*(int*)(((byte*)destEnd) + 4)) = (*(int*)(((byte*)last) + 4));
 			} while (last != first);
 		return destEnd;
 	}
 
-	internal static unsafe acg** UninitializedMove(acg** first, acg** last, acg** dest, dfq* allocator)
+	internal static unsafe CWnd** UninitializedMove(CWnd** first, CWnd** last, CWnd** dest, dfq* allocator)
 	{
 		int byteCount;
 		uint count = (uint)(int)((((byte*)last) - ((byte*)first)) >> 2);
@@ -893,21 +893,21 @@ internal unsafe partial class Module1
 		void* result = (void*)(((byte*)dest) + byteCount);
 		if (count > 0)
 			a((void*)dest, (uint)byteCount, (void*)first, (uint)byteCount);
-		return (acg**)result;
+		return (CWnd**)result;
 	}
 
-	internal static unsafe void FillCount(acg** dest, uint count, acg** value, cvz rangeTag)
+	internal static unsafe void FillCount(CWnd** dest, uint count, CWnd** value, cvz rangeTag)
 	{
 		if (0 < count)
 			do
 			{
 				(*(uint*)dest) = (*(uint*)value);
 				count -= (uint)1;
-				dest = ((acg**)(((byte*)dest) + 4));
+				dest = ((CWnd**)(((byte*)dest) + 4));
 			} while (count > 0);
 	}
 
-	internal static unsafe acg** UninitializedCopy(acg** first, acg** last, acg** dest, dfq* allocator, dq5 pointerTag, cvz rangeTag)
+	internal static unsafe CWnd** UninitializedCopy(CWnd** first, CWnd** last, CWnd** dest, dfq* allocator, dq5 pointerTag, cvz rangeTag)
 	{
 		int byteCount;
 		uint count = (uint)(int)((((byte*)last) - ((byte*)first)) >> 2);
@@ -915,10 +915,10 @@ internal unsafe partial class Module1
 		void* result = (void*)(((byte*)dest) + byteCount);
 		if (count > 0)
 			a((void*)dest, (uint)byteCount, (void*)first, (uint)byteCount);
-		return (acg**)result;
+		return (CWnd**)result;
 	}
 
-	internal static unsafe int SetEditSelection(dze* self, int start, int end)
+	internal static unsafe int SetEditSelection(CComboBox* self, int start, int end)
 	{
 		// Start goes in the low 16 bits and end in the high 16, so start 2 and end 5 give
 		// 0x00050002. Each value is cut to 16 bits first, so -1 becomes 0xFFFF.
@@ -931,9 +931,9 @@ internal unsafe partial class Module1
 		return ((*(int*)(((byte*)self) + 184 + 16)) - (*(int*)(((byte*)self) + 184 + 12))) >> 2;
 	}
 
-	internal static unsafe void SetName(b09* self, bjy* name)
+	internal static unsafe void SetName(b09* self, CString* name)
 	{
-		khw((bjy*)(((byte*)self) + 456), name);
+		khw((CString*)(((byte*)self) + 456), name);
 	}
 
 	internal static unsafe void SetValue(dlz* self, int value)
@@ -1008,14 +1008,14 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe void DoDataExchange(bsf* self, fsw* exchange)
 	{
-		a(exchange, 4102, (acg*)(((byte*)self) + 176));
-		a(exchange, 4099, (acg*)(((byte*)self) + 324));
-		a(exchange, 4101, (acg*)(((byte*)self) + 576));
-		a(exchange, 4106, (acg*)(((byte*)self) + 408));
-		a(exchange, 4104, (acg*)(((byte*)self) + 660));
-		a(exchange, 4105, (acg*)(((byte*)self) + 1208));
-		a(exchange, 4103, (acg*)(((byte*)self) + 1124));
-		a(exchange, 4100, (acg*)(((byte*)self) + 1292));
+		a(exchange, 4102, (CWnd*)(((byte*)self) + 176));
+		a(exchange, 4099, (CWnd*)(((byte*)self) + 324));
+		a(exchange, 4101, (CWnd*)(((byte*)self) + 576));
+		a(exchange, 4106, (CWnd*)(((byte*)self) + 408));
+		a(exchange, 4104, (CWnd*)(((byte*)self) + 660));
+		a(exchange, 4105, (CWnd*)(((byte*)self) + 1208));
+		a(exchange, 4103, (CWnd*)(((byte*)self) + 1124));
+		a(exchange, 4100, (CWnd*)(((byte*)self) + 1292));
 	}
 
 	internal static unsafe eyf* GetMessageMap(bsf* self)
@@ -1027,7 +1027,7 @@ internal unsafe partial class Module1
 	{
 		// Returns 0 when k() succeeds and -1 when k() returns -1, since ~(-1) is 0.
 		int result = -1;
-		if (k((acg*)self) != -1)
+		if (k((CWnd*)self) != -1)
 			result = ~result;
 		return result;
 	}
@@ -1041,7 +1041,7 @@ internal unsafe partial class Module1
 		if (handle != ((uint)0))
 		{
 			h((ci7*)handle);
-			b((ci7*)*(int*)(((byte*)self) + 1516), (acg*)self);
+			b((ci7*)*(int*)(((byte*)self) + 1516), (CWnd*)self);
 		}
 		kfh((crq*)self);
 	}
@@ -1058,15 +1058,15 @@ internal unsafe partial class Module1
 		// A nonzero mode at 1472 acts on the control at 1124. Mode zero calls i() on the handle
 		// when one is set, then acts on the control at 660.
 		if ((*(int*)(((byte*)self) + 1472)) != 0)
-			kho((acg*)(((byte*)self) + 1124));
+			kho((CWnd*)(((byte*)self) + 1124));
 		else
 		{
 			int handle = *(int*)(((byte*)self) + 1516);
 			if (handle != 0)
 				i((ci7*)handle);
-			kho((acg*)(((byte*)self) + 660));
+			kho((CWnd*)(((byte*)self) + 660));
 		}
-		return f((cve*)self);
+		return f((CPropertyPage*)self);
 	}
 
 	internal static unsafe int OnKillActive(bsf* self)
@@ -1075,7 +1075,7 @@ internal unsafe partial class Module1
 		// h() runs only in mode zero, matching the branch of OnSetActive that calls i().
 		if (handle != 0 && (*(int*)(((byte*)self) + 1472)) == 0)
 			h((ci7*)handle);
-		return e((cve*)self);
+		return e((CPropertyPage*)self);
 	}
 
 	internal static unsafe int FindItem(bsf* self, uint itemData, int start)
@@ -1085,7 +1085,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe void ClearList(bsf* self)
 	{
-		d((acg*)(((byte*)self) + 1208), 1);
+		d((CWnd*)(((byte*)self) + 1208), 1);
 	}
 
 	internal static unsafe void OnItemChanged(bsf* self, b32* notification, int* result)
@@ -1113,17 +1113,17 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// The bjy at offset 36 is set up by kve here and handed to kvk in Destruct.
+	/// The CString at offset 36 is set up by kve here and handed to kvk in Destruct.
 	/// </summary>
 	internal static unsafe bml* Construct(bml* self)
 	{
-		kve((bjy*)(((byte*)self) + 36));
+		kve((CString*)(((byte*)self) + 36));
 		return self;
 	}
 
 	internal static unsafe void Destruct(bml* self)
 	{
-		kvk((bjy*)(((byte*)self) + 36));
+		kvk((CString*)(((byte*)self) + 36));
 	}
 
 };

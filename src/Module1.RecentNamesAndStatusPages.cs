@@ -34,7 +34,7 @@ internal partial class Module1 {
         at();
         return null;
     }
-    internal static unsafe d4x* GetChild(d4x* window, uint id) {
+    internal static unsafe HWND__* GetChild(HWND__* window, uint id) {
         return a(window, id);
     }
     internal static unsafe b1a* ClassInit(b1a* init, acv* runtimeClass) {
@@ -52,40 +52,40 @@ internal partial class Module1 {
         *result = (uint)product;
         return 0;
     }
-    internal static unsafe int IsLoading(fz* archive) {
+    internal static unsafe int IsLoading(CArchive* archive) {
         // When bit 0 of the flags at 24 is set, the archive is loading. Serialize below stores
         // when the bit is clear.
         return *(int*)((nint)archive + 24) & 1;
     }
-    internal static unsafe uint GetItemValue(et3* item) {
+    internal static unsafe uint GetItemValue(CDC* item) {
         return (uint)a(*(int*)((nint)item + 8));
     }
-    internal static unsafe int SendToHandle(atk* target, uint first, uint second) {
+    internal static unsafe int SendToHandle(CMenu* target, uint first, uint second) {
         return a(*(int*)((nint)target + 4), first, second);
     }
-    internal static unsafe acg* GetDlgItem(acg* window, uint id) {
+    internal static unsafe CWnd* GetDlgItem(CWnd* window, uint id) {
         return j(a(*(int*)((nint)window + 32), id));
     }
-    internal static unsafe acg* GetDlgItemControl(acg* window, uint id) {
+    internal static unsafe CWnd* GetDlgItemControl(CWnd* window, uint id) {
         return j(a(*(int*)((nint)window + 32), id));
     }
-    internal static unsafe int GetItemRect(akm* list, int index, ffp* rect) {
+    internal static unsafe int GetItemRect(akm* list, int index, RECT* rect) {
         return a(*(int*)((nint)list + 32), 408u, (uint)index, rect);
     }
-    internal static unsafe int DeleteString(dze* combo, uint index) {
+    internal static unsafe int DeleteString(CComboBox* combo, uint index) {
         return a(*(int*)((nint)combo + 32), 324u, index, 0);
     }
-    internal static unsafe int InsertString(dze* combo, int index, char* text) {
+    internal static unsafe int InsertString(CComboBox* combo, int index, char* text) {
         return a(*(int*)((nint)combo + 32), 330u, (uint)index, text);
     }
-    internal static unsafe int SetItemHeight(dze* combo, int index, uint height) {
+    internal static unsafe int SetItemHeight(CComboBox* combo, int index, uint height) {
         // The height is passed as 16 bits, so values above 65535 wrap.
         return a(*(int*)((nint)combo + 32), 339u, (uint)index, (int)(ushort)height);
     }
-    internal static unsafe int GetItemHeight(dze* combo, int index) {
+    internal static unsafe int GetItemHeight(CComboBox* combo, int index) {
         return a(*(int*)((nint)combo + 32), 340u, (uint)index, 0);
     }
-    internal static unsafe int GetComboInfo(dze* combo, c07* info) {
+    internal static unsafe int GetComboInfo(CComboBox* combo, c07* info) {
         if (info == null) {
             at();
         }
@@ -183,7 +183,7 @@ internal partial class Module1 {
     internal static unsafe void RegisterRuntimeClass() {
         lab(a9n());
     }
-    internal static unsafe fz* ReadObject(fz* archive, atw** combo) {
+    internal static unsafe CArchive* ReadObject(CArchive* archive, atw** combo) {
         *(int*)combo = (int)b(archive, a9n());
         return archive;
     }
@@ -191,11 +191,11 @@ internal partial class Module1 {
         return a9l();
     }
     internal static unsafe void InitializeBase(atw* combo) {
-        kzn((acg*)combo);
+        kzn((CWnd*)combo);
     }
-    internal static unsafe int InsertItem(atw* combo, int index, bjy* text, int image, int overlay) {
+    internal static unsafe int InsertItem(atw* combo, int index, CString* text, int image, int overlay) {
         atw.a* itemData;
-        char* buffer = e((dw9*)text);
+        char* buffer = e((CSimpleStringT*)text);
         index = a(*(int*)((nint)combo + 32), 330u, (uint)index, buffer);
         // Each item gets eight bytes: the image index at offset 0 and the overlay index at offset
         // 4. The pointer is attached even when allocation fails; image and overlay are then left
@@ -260,18 +260,18 @@ internal partial class Module1 {
             *(int*)((nint)combo + 88) = height;
         }
         int index = 0;
-        d4x* window = (d4x*)*(int*)((nint)combo + 32);
+        HWND__* window = (HWND__*)*(int*)((nint)combo + 32);
         if (0 < a(window, 326u, 0u, 0)) {
             do {
                 a(*(int*)((nint)combo + 32), 339u, (uint)index, (int)(ushort)(*(int*)((nint)combo + 88) + 6));
                 index = index + 1;
-                window = (d4x*)*(int*)((nint)combo + 32);
+                window = (HWND__*)*(int*)((nint)combo + 32);
             } while (index < a(window, 326u, 0u, 0));
         }
     }
-    internal static unsafe int AddMruItem(atw* combo, bjy* text, int image, int overlay) {
+    internal static unsafe int AddMruItem(atw* combo, CString* text, int image, int overlay) {
         int found, limit, first, count, start;
-        char* buffer = e((dw9*)text);
+        char* buffer = e((CSimpleStringT*)text);
         start = *(int*)((nint)combo + 120);
         // The search starts at the first recent entry. A match is removed only when it falls
         // inside the recent range, so adding a name again moves it to the top instead of
@@ -305,7 +305,7 @@ internal partial class Module1 {
         int count = *(int*)((nint)combo + 124);
         a(combo, 1, count);
     }
-    internal static unsafe void Serialize(atw* combo, fz* archive) {
+    internal static unsafe void Serialize(atw* combo, CArchive* archive) {
         if ((*(int*)((nint)archive + 24) & 1) == 0) {
             c(combo, archive);
         } else {
@@ -317,7 +317,7 @@ internal partial class Module1 {
         // after that the items can no longer be queried.
         c(combo);
         int index = 0;
-        d4x* window = (d4x*)*(int*)((nint)combo + 32);
+        HWND__* window = (HWND__*)*(int*)((nint)combo + 32);
         if (0 < a(window, 326u, 0u, 0)) {
             do {
                 atw.a* itemData = (atw.a*)a(*(int*)((nint)combo + 32), 336u, (uint)index, 0);
@@ -326,28 +326,28 @@ internal partial class Module1 {
                     t((void*)itemData);
                 }
                 index = index + 1;
-                window = (d4x*)*(int*)((nint)combo + 32);
+                window = (HWND__*)*(int*)((nint)combo + 32);
             } while (index < a(window, 326u, 0u, 0));
         }
-        h((acg*)combo);
+        h((CWnd*)combo);
     }
     internal static unsafe int PreTranslateMessage(atw* combo, b1j* message) {
         // For this one message and key pair, the parent gets a command and 1 is returned, so the
         // combo box never processes it. All other messages go to the base handler.
         if (*(int*)((nint)message + 4) == 256 && *(int*)((nint)message + 8) == 13) {
-            acg* parent = j(i(*(int*)((nint)combo + 32)));
+            CWnd* parent = j(i(*(int*)((nint)combo + 32)));
             if (parent != null) {
                 b(*(int*)((nint)parent + 32), 273u, 4105u, 0);
             }
             return 1;
         }
-        return a((acg*)combo, message);
+        return a((CWnd*)combo, message);
     }
     internal static unsafe eyf* GetRuntimeClass(eod* dialog) {
         return a9k();
     }
-    internal static unsafe void SetText(eod* dialog, bjy* text) {
-        a((acg*)dialog, e((dw9*)text));
+    internal static unsafe void SetText(eod* dialog, CString* text) {
+        a((CWnd*)dialog, e((CSimpleStringT*)text));
     }
     internal static unsafe eyf* GetRuntimeClass(dco* page) {
         return a9j();
@@ -386,14 +386,14 @@ internal partial class Module1 {
     }
     internal static unsafe int OnCreate(dco* page, bnc* createStruct) {
         int result = -1;
-        if (k((acg*)page) != -1) {
+        if (k((CWnd*)page) != -1) {
             // ~(-1) is 0, so this returns 0 when base creation succeeds and -1 when it fails.
             result = ~result;
         }
         return result;
     }
     internal static unsafe void Destroy(dco* page) {
-        h((acg*)page);
+        h((CWnd*)page);
     }
     internal static unsafe int GetCount(al9* array) {
         return *(int*)((nint)array + 8);
@@ -434,7 +434,7 @@ internal partial class Module1 {
         }
         at();
     }
-    internal static unsafe void Serialize(al9* array, fz* archive) {
+    internal static unsafe void Serialize(al9* array, CArchive* archive) {
         // Storing writes the count first. Loading reads it and resizes the array to match.
         if ((*(int*)((nint)archive + 24) & 1) == 0) {
             a(archive, (uint)(*(int*)((nint)array + 8)));
@@ -446,11 +446,11 @@ internal partial class Module1 {
         // above, so the buffer already holds count elements.
         kgr(archive, *(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
-    internal static unsafe fz* WriteString(fz* archive, bjy* text) {
+    internal static unsafe CArchive* WriteString(CArchive* archive, CString* text) {
         // This writes the character count, then length times 2 bytes of characters. For "abc" that
         // is 3, then 6 bytes.
-        a(archive, (uint)d((dw9*)text), 1);
-        kzy(archive, (void*)e((dw9*)text), (uint)(d((dw9*)text) << 1));
+        a(archive, (uint)d((CSimpleStringT*)text), 1);
+        kzy(archive, (void*)e((CSimpleStringT*)text), (uint)(d((CSimpleStringT*)text) << 1));
         return archive;
     }
     internal static unsafe fqd* Construct(fqd* buffer, uint count) {
@@ -634,7 +634,7 @@ internal partial class Module1 {
         return (e7w*)((nint)list + 4);
     }
     internal static unsafe void CopyName(cq0* profile) {
-        khw((bjy*)((nint)profile + 240), (bjy*)((nint)profile + 168));
+        khw((CString*)((nint)profile + 240), (CString*)((nint)profile + 168));
     }
     internal static unsafe void SetState(cq0* profile, int state) {
         *(int*)((nint)profile + 192) = state;
@@ -678,16 +678,16 @@ internal partial class Module1 {
         *(int*)((nint)page + 668) = pageId;
     }
     internal static unsafe void DoDataExchange(gi* page, fsw* exchange) {
-        a(exchange, 4375, (acg*)((nint)page + 176));
-        a(exchange, 4376, (acg*)((nint)page + 260));
-        a(exchange, 4377, (acg*)((nint)page + 344));
+        a(exchange, 4375, (CWnd*)((nint)page + 176));
+        a(exchange, 4376, (CWnd*)((nint)page + 260));
+        a(exchange, 4377, (CWnd*)((nint)page + 344));
     }
     internal static unsafe eyf* GetRuntimeClass(gi* page) {
         return a8k();
     }
     internal static unsafe int OnInitDialog(gi* page) {
         c((crq*)page);
-        a((acg*)page, 1);
+        a((CWnd*)page, 1);
         int extended = *(int*)((nint)page + 440);
         vn* owner = (vn*)*(int*)((nint)j(i(*(int*)((nint)page + 32))) + 180);
         drb* memory = (drb*)e(256u);
@@ -712,10 +712,10 @@ internal partial class Module1 {
         // Only these two page IDs hook list control 4388 to the member at 444, which ForwardToList
         // uses.
         if (pageId == 4417 || pageId == 4386) {
-            acg* list = kuv((acg*)page, 4388);
+            CWnd* list = kuv((CWnd*)page, 4388);
             if (list != null) {
-                d4x* handle = (d4x*)*(int*)((nint)list + 32);
-                a((acg*)((nint)page + 444), handle);
+                HWND__* handle = (HWND__*)*(int*)((nint)list + 32);
+                a((CWnd*)((nint)page + 444), handle);
             }
         }
         // Page 4417 does extra setup using the option saved by Initialize.
@@ -728,7 +728,7 @@ internal partial class Module1 {
     internal static unsafe int OnSetActive(gi* page) {
         *(int*)((nint)page + 432) = (int)a(*(int*)((nint)page + 32), 1u, 500u, 0);
         *(int*)((nint)page + 436) = (int)a(*(int*)((nint)page + 32), 2u, 10u, 0);
-        return f((cve*)page);
+        return f((CPropertyPage*)page);
     }
     internal static unsafe int OnKillActive(gi* page) {
         if (g(*(int*)((nint)page + 32)) != 0) {
@@ -746,23 +746,23 @@ internal partial class Module1 {
                 *(int*)((nint)page + 436) = 0;
             }
         }
-        return e((cve*)page);
+        return e((CPropertyPage*)page);
     }
     internal static unsafe void DisableControls(gi* page) {
         // This runs only after the dialog is initialized. The extended-mode step comes after all
         // other controls are disabled.
         if (*(int*)((nint)page + 164) != 0) {
-            a(kuv((acg*)page, 4374), 0);
-            a((acg*)((nint)page + 176), 0);
-            a((acg*)((nint)page + 260), 0);
-            a((acg*)((nint)page + 344), 0);
-            a(kuv((acg*)page, 4378), 0);
-            a(kuv((acg*)page, 4379), 0);
-            a(kuv((acg*)page, 4380), 0);
-            a(kuv((acg*)page, 4382), 0);
-            a(kuv((acg*)page, 4383), 0);
-            a(kuv((acg*)page, 4384), 0);
-            a(kuv((acg*)page, 4385), 0);
+            a(kuv((CWnd*)page, 4374), 0);
+            a((CWnd*)((nint)page + 176), 0);
+            a((CWnd*)((nint)page + 260), 0);
+            a((CWnd*)((nint)page + 344), 0);
+            a(kuv((CWnd*)page, 4378), 0);
+            a(kuv((CWnd*)page, 4379), 0);
+            a(kuv((CWnd*)page, 4380), 0);
+            a(kuv((CWnd*)page, 4382), 0);
+            a(kuv((CWnd*)page, 4383), 0);
+            a(kuv((CWnd*)page, 4384), 0);
+            a(kuv((CWnd*)page, 4385), 0);
             if (*(int*)((nint)page + 440) != 0) {
                 f(page);
             }
@@ -774,10 +774,10 @@ internal partial class Module1 {
     internal static unsafe int ForwardToList(gi* page, uint message, int value) {
         return a((cqr*)((nint)page + 444), message, value);
     }
-    internal static unsafe ffp* GetControlRect(gi* page, int controlId) {
-        ffp* rect = (ffp*)e(16u);
-        b(*(int*)((nint)kuv((acg*)page, controlId) + 32), rect);
-        a((acg*)page, rect);
+    internal static unsafe RECT* GetControlRect(gi* page, int controlId) {
+        RECT* rect = (RECT*)e(16u);
+        b(*(int*)((nint)kuv((CWnd*)page, controlId) + 32), rect);
+        a((CWnd*)page, rect);
         return rect;
     }
     internal static unsafe void Destroy(gi* page) {

@@ -13,9 +13,9 @@ internal partial class Module1
     /// those whose value read at -16 has low four bits of 2, 3, 5 or 6 get checkState. All other
     /// kinds are skipped.
     /// </summary>
-    internal static unsafe void kbw(acg* dialog, uint checkState)
+    internal static unsafe void kbw(CWnd* dialog, uint checkState)
     {
-        acg* child;
+        CWnd* child;
         uint buttonType;
         child = j(a(*(int*)((nint)dialog + 32), 5u));
         if (child != null)
@@ -41,7 +41,7 @@ internal partial class Module1
 
                         {
                             int controlId = c(child);
-                            kja((e3y*)kuv(dialog, controlId), checkState);
+                            kja((CButton*)kuv(dialog, controlId), checkState);
                             break;
                         }
                 }
@@ -61,15 +61,15 @@ internal partial class Module1
     /// The target is emptied first, so a length of 0 or less leaves it empty. The buffer has length
     /// + 1 chars, and the terminator goes in the last slot.
     /// </summary>
-    internal static unsafe void a(byte* source, int length, bjy* target)
+    internal static unsafe void a(byte* source, int length, CString* target)
     {
-        c((dw9*)target);
+        c((CSimpleStringT*)target);
         if (length > 0)
         {
-            char* buffer = kzd((dw9*)target, length + 1);
+            char* buffer = kzd((CSimpleStringT*)target, length + 1);
             a(0u, 0u, (sbyte*)source, length, buffer, length);
             *(short*)(length * 2 + (nint)buffer) = 0;
-            c((dw9*)target, -1);
+            c((CSimpleStringT*)target, -1);
         }
     }
 
@@ -83,17 +83,17 @@ internal partial class Module1
         return a(flags, source, messageId, languageId, buffer, size, arguments);
     }
 
-    internal static unsafe int a(xu* block)
+    internal static unsafe int a(CByteArray* block)
     {
         return *(int*)((nint)block + 8);
     }
 
-    internal static unsafe byte* e(xu* block)
+    internal static unsafe byte* e(CByteArray* block)
     {
         return (byte*)*(int*)((nint)block + 4);
     }
 
-    internal static unsafe cov* kux(atk* owner)
+    internal static unsafe cov* kux(CMenu* owner)
     {
         int result;
         if (owner == null)
@@ -184,7 +184,7 @@ internal partial class Module1
     /// Removes repeated, leading and trailing entries whose state has bit 2048. A state of
     /// 0xFFFFFFFF counts as no flags. The list is skipped when a(...) returns zero.
     /// </summary>
-    internal static unsafe void kuy(atk* owner)
+    internal static unsafe void kuy(CMenu* owner)
     {
         if (owner != null && a(*(int*)((nint)owner + 4)) != 0)
         {
@@ -274,12 +274,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe int a(eny* list)
+    internal static unsafe int a(CPtrList* list)
     {
         return *(int*)((nint)list + 12);
     }
 
-    internal static unsafe void** d(eny* list)
+    internal static unsafe void** d(CPtrList* list)
     {
         return (void**)(*(int*)((nint)list + 4) + 8);
     }
@@ -305,13 +305,13 @@ internal partial class Module1
     internal static unsafe void wr()
     {
         wt();
-        a9n* node = (a9n*)*(int*)((nint)cvc + 4);
+        __POSITION* node = (__POSITION*)*(int*)((nint)cvc + 4);
         while (node != null)
         {
-            eny.a* entry = (eny.a*)(node);
-            node = (a9n*)*(int*)node;
+            CPtrList.a* entry = (CPtrList.a*)(node);
+            node = (__POSITION*)*(int*)node;
 
-            bjy* item = (bjy*)*(int*)((nint)entry + 8);
+            CString* item = (CString*)*(int*)((nint)entry + 8);
             if (item != null)
             {
                 kvk(item);
@@ -319,8 +319,8 @@ internal partial class Module1
             }
         }
 
-        c((eny*)cvc);
-        c((dw9*)cvh);
+        c((CPtrList*)cvc);
+        c((CSimpleStringT*)cvh);
         ws();
     }
 
@@ -329,45 +329,45 @@ internal partial class Module1
         n(text);
     }
 
-    internal static unsafe a9n* a(fk6* list, bjy* item)
+    internal static unsafe __POSITION* a(fk6* list, CString* item)
     {
-        return a((eny*)list, item);
+        return a((CPtrList*)list, item);
     }
 
-    internal static unsafe bjy** c(b4k* list)
+    internal static unsafe CString** c(b4k* list)
     {
-        return (bjy**)(*(int*)((nint)list + 4) + 8);
+        return (CString**)(*(int*)((nint)list + 4) + 8);
     }
 
-    internal static unsafe bjy* b(b4k* list)
+    internal static unsafe CString* b(b4k* list)
     {
-        return ((bjy*)kvr((eny*)list));
+        return ((CString*)kvr((CPtrList*)list));
     }
 
     /// <summary>
     /// A null current entry reaches at(). Otherwise the position moves to the next link, and the
     /// returned slot is at +8 of the entry just left.
     /// </summary>
-    internal static unsafe bjy** a(b4k* list, a9n** position)
+    internal static unsafe CString** a(b4k* list, __POSITION** position)
     {
-        eny.a* entry = (eny.a*)*(int*)position;
+        CPtrList.a* entry = (CPtrList.a*)*(int*)position;
         if (entry == null)
         {
             at();
         }
 
         *(int*)position = *(int*)entry;
-        return (bjy**)((nint)entry + 8);
+        return (CString**)((nint)entry + 8);
     }
 
     internal static unsafe void a(b4k* list)
     {
-        koy((eny*)list);
+        koy((CPtrList*)list);
     }
 
     internal static unsafe void a(fk6* list)
     {
-        koy((eny*)list);
+        koy((CPtrList*)list);
     }
 
     internal static unsafe int b(char* first, char* second, sbyte* format)
@@ -392,12 +392,12 @@ internal partial class Module1
 
     internal static unsafe void c(bnv* target, bnv* source)
     {
-        khw((bjy*)((nint)target + 4), (bjy*)((nint)source + 4));
+        khw((CString*)((nint)target + 4), (CString*)((nint)source + 4));
         *(int*)((nint)target + 8) = *(int*)((nint)source + 8);
-        khw((bjy*)((nint)target + 12), (bjy*)((nint)source + 12));
-        khw((bjy*)((nint)target + 16), (bjy*)((nint)source + 16));
-        khw((bjy*)((nint)target + 20), (bjy*)((nint)source + 20));
-        khw((bjy*)((nint)target + 24), (bjy*)((nint)source + 24));
+        khw((CString*)((nint)target + 12), (CString*)((nint)source + 12));
+        khw((CString*)((nint)target + 16), (CString*)((nint)source + 16));
+        khw((CString*)((nint)target + 20), (CString*)((nint)source + 20));
+        khw((CString*)((nint)target + 24), (CString*)((nint)source + 24));
     }
 
     /// <summary>
@@ -405,7 +405,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int b(bnv* left, bnv* right)
     {
-        if (kio((bjy*)((nint)left + 4), e((dw9*)((nint)right + 4))) == 0 && *(int*)((nint)left + 8) == *(int*)((nint)right + 8) && kio((bjy*)((nint)left + 12), e((dw9*)((nint)right + 12))) == 0 && kio((bjy*)((nint)left + 16), e((dw9*)((nint)right + 16))) == 0 && kio((bjy*)((nint)left + 20), e((dw9*)((nint)right + 20))) == 0 && kio((bjy*)((nint)left + 24), e((dw9*)((nint)right + 24))) == 0)
+        if (kio((CString*)((nint)left + 4), e((CSimpleStringT*)((nint)right + 4))) == 0 && *(int*)((nint)left + 8) == *(int*)((nint)right + 8) && kio((CString*)((nint)left + 12), e((CSimpleStringT*)((nint)right + 12))) == 0 && kio((CString*)((nint)left + 16), e((CSimpleStringT*)((nint)right + 16))) == 0 && kio((CString*)((nint)left + 20), e((CSimpleStringT*)((nint)right + 20))) == 0 && kio((CString*)((nint)left + 24), e((CSimpleStringT*)((nint)right + 24))) == 0)
         {
             return 1;
         }
@@ -469,11 +469,11 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe void a(va* item, acg* control)
+    internal static unsafe void a(va* item, CWnd* control)
     {
         kuw(control, 1);
         b(control, 0u, 256u, 0u);
-        a((acg*)item, *(int*)((nint)control + 32));
+        a((CWnd*)item, *(int*)((nint)control + 32));
     }
 
     internal static unsafe eyf* a(va* item)
@@ -484,9 +484,9 @@ internal partial class Module1
     internal static unsafe void b(va* item)
     {
         kwc(item);
-        kuw((acg*)item, 1);
-        a(*(int*)((nint)item + 32), (ffp*)((nint)item + 84));
-        kzn((acg*)item);
+        kuw((CWnd*)item, 1);
+        a(*(int*)((nint)item + 32), (RECT*)((nint)item + 84));
+        kzn((CWnd*)item);
     }
 
     /// <summary>
@@ -494,15 +494,15 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int a(va* item, bnc* context)
     {
-        if (k((acg*)item) == -1)
+        if (k((CWnd*)item) == -1)
         {
             return -1;
         }
 
-        kjm((acg*)item, 0u, 516u, 32u);
+        kjm((CWnd*)item, 0u, 516u, 32u);
         kwc(item);
-        kuw((acg*)item, 1);
-        a(*(int*)((nint)item + 32), (ffp*)((nint)item + 84));
+        kuw((CWnd*)item, 1);
+        a(*(int*)((nint)item + 32), (RECT*)((nint)item + 84));
         return 0;
     }
 
@@ -513,18 +513,18 @@ internal partial class Module1
 
     internal static unsafe fby* d(fby* list)
     {
-        lai((eny*)list, 10);
+        lai((CPtrList*)list, 10);
         return list;
     }
 
     internal static unsafe void c(fby* list)
     {
-        koy((eny*)list);
+        koy((CPtrList*)list);
     }
 
-    internal static unsafe void c(fby* list, acg* dialog)
+    internal static unsafe void c(fby* list, CWnd* dialog)
     {
-        acg* child = j(a(*(int*)((nint)dialog + 32), 5u));
+        CWnd* child = j(a(*(int*)((nint)dialog + 32), 5u));
         if (child != null)
         {
             do
@@ -539,9 +539,9 @@ internal partial class Module1
     /// <summary>
     /// Only children for which c returns -1 are added. The overload above adds every child.
     /// </summary>
-    internal static unsafe void b(fby* list, acg* dialog)
+    internal static unsafe void b(fby* list, CWnd* dialog)
     {
-        acg* child = j(a(*(int*)((nint)dialog + 32), 5u));
+        CWnd* child = j(a(*(int*)((nint)dialog + 32), 5u));
         if (child != null)
         {
             do
@@ -562,7 +562,7 @@ internal partial class Module1
     /// false and the finally releases the memory through aq. A null allocation leaves item null, so
     /// nothing is added.
     /// </summary>
-    internal static unsafe void a(fby* list, acg* control)
+    internal static unsafe void a(fby* list, CWnd* control)
     {
         va* item = null;
         va* memory = ((va*)(e(104u)));
@@ -588,17 +588,17 @@ internal partial class Module1
         if (item != null)
         {
             a(item, control);
-            a((eny*)list, item);
+            a((CPtrList*)list, item);
         }
     }
 
     internal static unsafe void a(fby* list)
     {
-        a9n* node = (a9n*)*(int*)((nint)list + 4);
+        __POSITION* node = (__POSITION*)*(int*)((nint)list + 4);
         while (node != null)
         {
-            eny.a* entry = (eny.a*)(node);
-            node = (a9n*)*(int*)node;
+            CPtrList.a* entry = (CPtrList.a*)(node);
+            node = (__POSITION*)*(int*)node;
 
             va* item = (va*)*(int*)((nint)entry + 8);
             if (item != null)
@@ -655,10 +655,10 @@ internal partial class Module1
     /// <summary>
     /// Returns 1 only when the entry's first int is nonzero and the lookup is non-null.
     /// </summary>
-    internal static unsafe int a(d3w* entry, d4x* map, uint first, uint second)
+    internal static unsafe int a(d3w* entry, HWND__* map, uint first, uint second)
     {
         int result = 0;
-        if (*(int*)entry != 0 && a(map, e((dw9*)((nint)entry + 4)), first, second) != null)
+        if (*(int*)entry != 0 && a(map, e((CSimpleStringT*)((nint)entry + 4)), first, second) != null)
         {
             result = 1;
         }
@@ -927,7 +927,7 @@ internal partial class Module1
     /// The count always comes before the values in the stream. On load the array is resized to the
     /// stored count before its buffer is filled.
     /// </summary>
-    internal static unsafe void a(cg3* array, fz* archive)
+    internal static unsafe void a(cg3* array, CArchive* archive)
     {
         if ((*(int*)((nint)archive + 24) & 1) == 0)
         {
@@ -967,7 +967,7 @@ internal partial class Module1
     /// them. Chunks are capped at 536870911 values, so chunk * 4 is at most 2147483644 and fits
     /// both the uint byte count and the int cursor step.
     /// </summary>
-    internal static unsafe void a(fz* archive, uint* values, int count)
+    internal static unsafe void a(CArchive* archive, uint* values, int count)
     {
         if (count != 0 && values == null)
         {
@@ -1036,7 +1036,7 @@ internal partial class Module1
         if ((nint)target != (nint)source)
         {
             *(int*)((nint)target + 4) = *(int*)((nint)source + 4);
-            khw((bjy*)((nint)target + 8), (bjy*)((nint)source + 8));
+            khw((CString*)((nint)target + 8), (CString*)((nint)source + 8));
         }
 
         return target;
@@ -1064,12 +1064,12 @@ internal partial class Module1
 
     internal static unsafe int kwp(dtn* left, dtn* right)
     {
-        return (kvs((bjy*)((nint)left + 8), e((dw9*)((nint)right + 8))) == 0 ? 1 : 0);
+        return (kvs((CString*)((nint)left + 8), e((CSimpleStringT*)((nint)right + 8))) == 0 ? 1 : 0);
     }
 
     internal static unsafe void a(dtn* item, char* name)
     {
-        e((bjy*)((nint)item + 8), name);
+        e((CString*)((nint)item + 8), name);
     }
 
     internal static unsafe void a(dtn* item, aer kind)
@@ -1130,9 +1130,9 @@ internal partial class Module1
     /// UTF-16 with length &gt;&gt; 1 chars, so an odd final byte is ignored. Otherwise it is
     /// converted from bytes.
     /// </summary>
-    internal static unsafe void a(bl2* entry, int length, byte* data, bjy* target)
+    internal static unsafe void a(bl2* entry, int length, byte* data, CString* target)
     {
-        c((dw9*)target);
+        c((CSimpleStringT*)target);
         if (length > 0)
         {
             if (a(data, length, 0) != 0)
@@ -1288,23 +1288,23 @@ internal partial class Module1
         *(int*)((nint)key + 8) = 0;
     }
 
-    internal static unsafe void a(bk4* key, apm* handle, char* name, bjy* value)
+    internal static unsafe void a(bk4* key, apm* handle, char* name, CString* value)
     {
-        int length = d((dw9*)value);
-        *(int*)((nint)key + 4) = a(handle, name, 0u, 1u, (byte*)e((dw9*)value), ((uint)(length * 2 + 2)));
+        int length = d((CSimpleStringT*)value);
+        *(int*)((nint)key + 4) = a(handle, name, 0u, 1u, (byte*)e((CSimpleStringT*)value), ((uint)(length * 2 + 2)));
     }
 
-    internal static unsafe void kwu(bk4* key, bjy* name, bjy* value)
+    internal static unsafe void kwu(bk4* key, CString* name, CString* value)
     {
-        int length = d((dw9*)value);
-        char* buffer = b((dw9*)value, length);
+        int length = d((CSimpleStringT*)value);
+        char* buffer = b((CSimpleStringT*)value, length);
         // Same size rule as above. c is called with length after writing the buffer that b
         // returned.
         a(key, name, (byte*)buffer, ((uint)(length * 2 + 2)));
-        c((dw9*)value, length);
+        c((CSimpleStringT*)value, length);
     }
 
-    internal static unsafe void a(bk4* key, bjy* name, xu* block)
+    internal static unsafe void a(bk4* key, CString* name, CByteArray* block)
     {
         a(key, name, (byte*)*(int*)((nint)block + 4), ((uint)(*(int*)((nint)block + 8))));
     }

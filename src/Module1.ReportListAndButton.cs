@@ -16,7 +16,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe void a(eza* list, fz* archive)
+    internal static unsafe void a(eza* list, CArchive* archive)
     {
         // Only in the set-bit branch is the count taken from e(archive) and passed to a(list,
         // ...). kgr then reads both pointer and count back from the list, so whatever a stores
@@ -66,7 +66,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void a(fz* archive, b09.b* items, int count)
+    internal static unsafe void a(CArchive* archive, b09.b* items, int count)
     {
         if (count != 0 && items == null)
         {
@@ -123,7 +123,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe void a(fz* archive, dum* items, int count)
+    internal static unsafe void a(CArchive* archive, dum* items, int count)
     {
         if (count != 0 && items == null)
         {
@@ -187,7 +187,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe void kgr(fz* archive, int* values, int count)
+    internal static unsafe void kgr(CArchive* archive, int* values, int count)
     {
         if (count != 0 && values == null)
         {
@@ -242,25 +242,25 @@ internal partial class Module1
 
     internal static unsafe int a(aal* rect, fhg value)
     {
-        return a((ffp*)rect, value);
+        return a((RECT*)rect, value);
     }
 
     internal static unsafe void b(aal* rect, int x, int y)
     {
-        a((ffp*)rect, x, y);
+        a((RECT*)rect, x, y);
     }
 
     internal static unsafe void a(aal* rect, int x, int y)
     {
-        b((ffp*)rect, x, y);
+        b((RECT*)rect, x, y);
     }
 
-    internal static unsafe int b(dfu* target, int code, void* data)
+    internal static unsafe int b(CGdiObject* target, int code, void* data)
     {
         return a(*(int*)((byte*)target + 4), code, data);
     }
 
-    internal static unsafe int a(dfu* target, int code, void* data)
+    internal static unsafe int a(CGdiObject* target, int code, void* data)
     {
         return a(*(int*)((byte*)target + 4), code, data);
     }
@@ -270,7 +270,7 @@ internal partial class Module1
         return (zq*)n((void*)handle);
     }
 
-    internal static unsafe void a(et3* dc, ffp* rect, zq* source)
+    internal static unsafe void a(CDC* dc, RECT* rect, zq* source)
     {
         void* handle;
         if (source == null)
@@ -284,42 +284,42 @@ internal partial class Module1
         a(*(int*)((byte*)dc + 4), rect, (ad2*)handle);
     }
 
-    internal static unsafe int b(et3* dc, ffp* rect, uint edge, uint flags)
+    internal static unsafe int b(CDC* dc, RECT* rect, uint edge, uint flags)
     {
         return b(*(int*)((byte*)dc + 4), rect, edge, flags);
     }
 
-    internal static unsafe int a(et3* dc, ffp* rect, uint edge, uint flags)
+    internal static unsafe int a(CDC* dc, RECT* rect, uint edge, uint flags)
     {
         return a(*(int*)((byte*)dc + 4), rect, edge, flags);
     }
 
-    internal static unsafe void c(et3* dc, ffp* rect)
+    internal static unsafe void c(CDC* dc, RECT* rect)
     {
         a(*(int*)((byte*)dc + 4), rect);
     }
 
-    internal static unsafe int a(atk* target, uint first, uint second, uint third, char* text)
+    internal static unsafe int a(CMenu* target, uint first, uint second, uint third, char* text)
     {
         return a(*(int*)((byte*)target + 4), first, second, third, text);
     }
 
-    internal static unsafe void a(acg* window, fhg* text)
+    internal static unsafe void a(CWnd* window, fhg* text)
     {
         a(*(int*)((byte*)window + 32), text);
     }
 
-    internal static unsafe acg* b(fhg id)
+    internal static unsafe CWnd* b(fhg id)
     {
         return j(a(id));
     }
 
-    internal static unsafe void c(acg* window, acg* other)
+    internal static unsafe void c(CWnd* window, CWnd* other)
     {
         k(window);
     }
 
-    internal static unsafe uint n(acg* window)
+    internal static unsafe uint n(CWnd* window)
     {
         return (uint)k(window);
     }
@@ -331,13 +331,13 @@ internal partial class Module1
 
     internal static unsafe void d(c65* button)
     {
-        b((acg*)button, 0u, 11u, 0u);
-        kzn((acg*)button);
+        b((CWnd*)button, 0u, 11u, 0u);
+        kzn((CWnd*)button);
     }
 
     internal static unsafe uint c(c65* button)
     {
-        uint style = (uint)k((acg*)button);
+        uint style = (uint)k((CWnd*)button);
         // One of two flag bits is added to the style, depending on whether the field at 156 is
         // zero.
         int extra = (*(int*)((byte*)button + 156) == 0) ? 32 : 16;
@@ -346,7 +346,7 @@ internal partial class Module1
 
     internal static unsafe void c(c65* button, uint flags, eu2 point)
     {
-        kho((acg*)button);
+        kho((CWnd*)button);
         // A set flag at offset 148 swallows this click: the flag is cleared and only a redraw
         // follows.
         if (*(int*)((byte*)button + 148) != 0)
@@ -362,7 +362,7 @@ internal partial class Module1
         {
             *(int*)((byte*)button + 144) = 1;
             a(*(int*)((byte*)button + 32), 0, 1);
-            k((acg*)button);
+            k((CWnd*)button);
         }
     }
 
@@ -374,14 +374,14 @@ internal partial class Module1
             af();
             a(*(int*)((byte*)button + 32), 0, 1);
             int handle = *(int*)((byte*)button + 32);
-            d4x* control = (d4x*)handle;
-            acg* parent = j(i(handle));
+            HWND__* control = (HWND__*)handle;
+            CWnd* parent = j(i(handle));
             // WM_COMMAND (273) carries the control id in the low word. The ushort cast keeps the
             // high word, the notification code, at zero.
-            uint id = (ushort)c((acg*)button);
+            uint id = (ushort)c((CWnd*)button);
             b(*(int*)((byte*)parent + 32), 273u, id, control);
         }
-        k((acg*)button);
+        k((CWnd*)button);
     }
 
     internal static unsafe int b(c65* button, uint flags, int value)
@@ -399,20 +399,20 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe void b(c65* button, acg* other)
+    internal static unsafe void b(c65* button, CWnd* other)
     {
-        a((acg*)button, other);
+        a((CWnd*)button, other);
         a(*(int*)((byte*)button + 32), 0, 1);
     }
 
-    internal static unsafe void a(c65* button, acg* other)
+    internal static unsafe void a(c65* button, CWnd* other)
     {
-        k((acg*)button);
+        k((CWnd*)button);
     }
 
     internal static unsafe void kjb(c65* button)
     {
-        kzq((acg*)button);
+        kzq((CWnd*)button);
         a(*(int*)((byte*)button + 32), 0, 1);
     }
 
@@ -433,7 +433,7 @@ internal partial class Module1
             }
             return 1;
         }
-        return a((acg*)button, message);
+        return a((CWnd*)button, message);
     }
 
     internal static unsafe int a(sbyte* buffer, char* text, uint size)
@@ -464,14 +464,14 @@ internal partial class Module1
         return size;
     }
 
-    internal static unsafe ffp* kbq(aal* rect)
+    internal static unsafe RECT* kbq(aal* rect)
     {
-        return (ffp*)rect;
+        return (RECT*)rect;
     }
 
-    internal static unsafe int c(aal* rect, ffp* first, ffp* second)
+    internal static unsafe int c(aal* rect, RECT* first, RECT* second)
     {
-        return c((ffp*)rect, first, second);
+        return c((RECT*)rect, first, second);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -488,7 +488,7 @@ internal partial class Module1
 
     internal static unsafe int a(c5g* target, e8j* data)
     {
-        return a((dfu*)target, (void*)a(data));
+        return a((CGdiObject*)target, (void*)a(data));
     }
 
     internal static unsafe int kjg(c5g* target, e8j* data)
@@ -496,67 +496,67 @@ internal partial class Module1
         return a(*(int*)((byte*)target + 4), 92, (void*)data);
     }
 
-    internal static unsafe uint c(et3* dc)
+    internal static unsafe uint c(CDC* dc)
     {
         return (uint)b(*(int*)((byte*)dc + 8));
     }
 
-    internal static unsafe c5g* b(et3* dc)
+    internal static unsafe c5g* b(CDC* dc)
     {
         return (c5g*)n(a(*(int*)((byte*)dc + 8), 6u));
     }
 
-    internal static unsafe void m(acg* window)
+    internal static unsafe void m(CWnd* window)
     {
         b(*(int*)((byte*)window + 32));
     }
 
-    internal static unsafe void a(acg* window, ffp* rect, int value)
+    internal static unsafe void a(CWnd* window, RECT* rect, int value)
     {
         a(*(int*)((byte*)window + 32), rect, value);
     }
 
-    internal static unsafe int d(acg* window)
+    internal static unsafe int d(CWnd* window)
     {
         return c(*(int*)((byte*)window + 32));
     }
 
-    internal static unsafe acg* bdz()
+    internal static unsafe CWnd* bdz()
     {
         return j(ad());
     }
 
-    internal static unsafe void a(acg* window, uint first, uint second, uint third)
+    internal static unsafe void a(CWnd* window, uint first, uint second, uint third)
     {
         k(window);
     }
 
-    internal static unsafe int a(acg* window, uint flags, short delta, eu2 point)
+    internal static unsafe int a(CWnd* window, uint flags, short delta, eu2 point)
     {
         return k(window);
     }
 
-    internal static unsafe a7o* khb(asc* list, int index)
+    internal static unsafe a7o* khb(CListCtrl* list, int index)
     {
         return (a7o*)a(a(*(int*)((byte*)list + 32), 4098u, (uint)index, 0));
     }
 
-    internal static unsafe uint d(asc* list)
+    internal static unsafe uint d(CListCtrl* list)
     {
         return (uint)a(*(int*)((byte*)list + 32), 4131u, 0u, 0);
     }
 
-    internal static unsafe int kgu(asc* list)
+    internal static unsafe int kgu(CListCtrl* list)
     {
         return a(*(int*)((byte*)list + 32), 4135u, 0u, 0);
     }
 
-    internal static unsafe uint a(asc* list, int index, uint mask)
+    internal static unsafe uint a(CListCtrl* list, int index, uint mask)
     {
         return (uint)a(*(int*)((byte*)list + 32), 4140u, (uint)index, (int)mask);
     }
 
-    internal static unsafe int kgw(asc* list)
+    internal static unsafe int kgw(CListCtrl* list)
     {
         return a(*(int*)((byte*)list + 32), 4157u, 0u, 0);
     }
@@ -566,7 +566,7 @@ internal partial class Module1
         return bdw();
     }
 
-    internal static unsafe int a(d3l* window, et3* dc)
+    internal static unsafe int a(d3l* window, CDC* dc)
     {
         return 1;
     }
@@ -599,7 +599,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void kjq(bm0.d* item)
     {
-        c((dw9*)item);
+        c((CSimpleStringT*)item);
         byte* data = (byte*)item;
         *(int*)(data + 140) = 0;
         *(int*)(data + 136) = 0;
@@ -691,7 +691,7 @@ internal partial class Module1
         }
         else if (196609u == stage)
         {
-            et3* dc = d(*(int*)((byte*)drawInfo + 16));
+            CDC* dc = d(*(int*)((byte*)drawInfo + 16));
             // Offset 36 holds the row index and offset 56 the sub-item index in the custom-draw
             // record.
             a(list, *(int*)((byte*)drawInfo + 36), *(int*)((byte*)drawInfo + 56), dc);
@@ -828,7 +828,7 @@ internal partial class Module1
                 // instead of being true.
                 if (*(int*)((byte*)list + 32) != (int)ad())
                 {
-                    return ((kfk((acg*)list) >> 3) & 1u) != 0;
+                    return ((kfk((CWnd*)list) >> 3) & 1u) != 0;
                 }
                 return true;
             }
@@ -836,9 +836,9 @@ internal partial class Module1
         return false;
     }
 
-    internal static unsafe void a(bm0* list, bjy* font)
+    internal static unsafe void a(bm0* list, CString* font)
     {
-        khw((bjy*)((byte*)list + 96), font);
+        khw((CString*)((byte*)list + 96), font);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -882,7 +882,7 @@ internal partial class Module1
 
         if (shrink && *(int*)((byte*)item + 100) != 0)
         {
-            a((ffp*)rect, -2, -2);
+            a((RECT*)rect, -2, -2);
         }
         return true;
     }
@@ -905,7 +905,7 @@ internal partial class Module1
         return filled;
     }
 
-    internal static unsafe void a(bm0* list, et3* dc, ffp* rect, uint color)
+    internal static unsafe void a(bm0* list, CDC* dc, RECT* rect, uint color)
     {
         // uint.MaxValue means no fill. Any other value is painted.
         if (color != uint.MaxValue)
@@ -937,8 +937,8 @@ internal partial class Module1
         *(int*)((byte*)info + 16) = (int)d(list, subItem) | 32804;
 
         int handle = *(int*)((byte*)list + 32);
-        d4x* control = (d4x*)handle;
-        acg* parent = j(i(handle));
+        HWND__* control = (HWND__*)handle;
+        CWnd* parent = j(i(handle));
         int parentHandle;
         if (parent == null)
         {
@@ -996,7 +996,7 @@ internal partial class Module1
         // 24.
         int topIndex = a(*(int*)((byte*)list + 32), 4135u, 0u, 0);
         int bottomIndex = a(*(int*)((byte*)list + 32), 4136u, 0u, 0) + topIndex;
-        d4x* control = (d4x*)*(int*)((byte*)list + 32);
+        HWND__* control = (HWND__*)*(int*)((byte*)list + 32);
         if (bottomIndex >= a(control, 4100u, 0u, 0))
         {
             bottomIndex = a(*(int*)((byte*)list + 32), 4100u, 0u, 0) - 1;
@@ -1031,17 +1031,17 @@ internal partial class Module1
 
     internal static unsafe int a(bm0* list, uint flags, short delta, eu2 point)
     {
-        return k((acg*)list);
+        return k((CWnd*)list);
     }
 
     internal static unsafe void b(bm0* list, uint flags, uint value, oi* data)
     {
-        a((acg*)list, flags, value, data);
+        a((CWnd*)list, flags, value, data);
     }
 
     internal static unsafe void a(bm0* list, uint flags, uint value, oi* data)
     {
-        b((acg*)list, flags, value, data);
+        b((CWnd*)list, flags, value, data);
     }
 
     internal static unsafe void a(bm0* list, [MarshalAs(UnmanagedType.U1)] bool value) { }
@@ -1081,7 +1081,7 @@ internal partial class Module1
                 return;
             }
         }
-        k((acg*)list);
+        k((CWnd*)list);
     }
 
     internal static unsafe void kjz(bm0* list, [MarshalAs(UnmanagedType.U1)] bool value)

@@ -53,7 +53,7 @@ internal static unsafe class SheetClasses
 		Crr.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("crr", 124, null, Module1.GetPanelBaseClass());
 		Crr.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.b90();
 		Crr.V["DoDataExchange"] = (s, a, b, c) => { Module1.DoDataExchange((crr*)s, (fsw*)a); return 0; };
-		Crr.V["Destroy"] = (s, a, b, c) => { Module1.kvk((bjy*)(s + 116)); Module1.kvk((bjy*)(s + 120)); return 0; };
+		Crr.V["Destroy"] = (s, a, b, c) => { Module1.kvk((CString*)(s + 116)); Module1.kvk((CString*)(s + 120)); return 0; };
 		Bjg.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("bjg", 204, null, Module1.GetPageBaseClass());
 		Bjg.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.b8v();
 		Z6.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.bmx();
@@ -111,7 +111,7 @@ internal partial class Module1
 	/// <summary>1031 is the result message erk receives (timeout: success 0).</summary>
 	internal static unsafe eyf* cb3() => (eyf*)Once(ref mAxr, () => Maps.Make(Mfc.Map(Lib.CDialog),
 		Maps.On(0x0002, (s, w, l) => { OnDestroy((axr*)s); return 0; }),
-		Maps.On(0x0020, (s, w, l) => OnSetCursor((axr*)s, j((d4x*)w), (uint)(l & 0xFFFF), (uint)l >> 16)),
+		Maps.On(0x0020, (s, w, l) => OnSetCursor((axr*)s, j((HWND__*)w), (uint)(l & 0xFFFF), (uint)l >> 16)),
 		Maps.On(0x0113, (s, w, l) => { OnTimer((axr*)s, (uint)w); return 0; }),
 		Maps.On(1031, (s, w, l) => OnResult((axr*)s, (uint)w, l))));
 
@@ -137,7 +137,7 @@ internal partial class Module1
 
 	internal static unsafe eyf* bfw() => (eyf*)Once(ref mD7s, () => Maps.Make((int)bfx(),
 		Maps.On(0x0002, (s, w, l) => { c((d7s*)s); return 0; }),
-		Maps.On(0x0215, (s, w, l) => { a((d7s*)s, j((d4x*)l)); return 0; })));
+		Maps.On(0x0215, (s, w, l) => { a((d7s*)s, j((HWND__*)l)); return 0; })));
 
 	internal static unsafe eyf* bgw() => (eyf*)Once(ref mD42, () => Maps.Make(Mfc.Map(Lib.CWnd)));
 
@@ -180,10 +180,10 @@ internal partial class Module1
 		{
 			va* item = (va*)*(int*)(n + 8);
 			if (item == null) continue;
-			if (Mfc.Hwnd(item) != 0) kjl((acg*)item);
+			if (Mfc.Hwnd(item) != 0) kjl((CWnd*)item);
 			t(item);
 		}
-		c((eny*)list);
+		c((CPtrList*)list);
 	}
 
 	// ---- esr: the main property sheet (228 bytes) ----
@@ -195,7 +195,7 @@ internal partial class Module1
 	internal static unsafe esr* s(esr* self)
 	{
 		Mfc.InitSheet((int)self, SheetClasses.Esr);
-		kve((bjy*)((byte*)self + 188));
+		kve((CString*)((byte*)self + 188));
 		Cs.Set((byte*)self + 188, Afx.HelpFile);
 		*(int*)((byte*)self + 184) = 1;
 		return self;
@@ -204,7 +204,7 @@ internal partial class Module1
 	/// <summary>Help for topic id: HtmlHelp HH_HELP_CONTEXT through the sheet's d3w.</summary>
 	internal static unsafe void a(esr* self, uint id)
 	{
-		a((d3w*)((byte*)self + 184), (d4x*)Mfc.Hwnd(self), 15u, id);
+		a((d3w*)((byte*)self + 184), (HWND__*)Mfc.Hwnd(self), 15u, id);
 	}
 
 	/// <summary>Brings the sheet forward: ShowWindow(SW_SHOW) shows it and makes the top-level window active.</summary>
@@ -222,10 +222,10 @@ internal partial class Module1
 	/// <summary>Adds the pages the files hold: bsf, then the given pages (gi 4373/4386/4417, fo4, ...), then b3k and bdk.</summary>
 	internal static unsafe void AddPages(esr* sheet, params int[] pages)
 	{
-		a((a76*)sheet, (cve*)CreateObject());
-		foreach (int p in pages) a((a76*)sheet, (cve*)p);
-		a((a76*)sheet, (cve*)Construct((b3k*)e(428u)));
-		a((a76*)sheet, (cve*)Construct((bdk*)e(300u)));
+		a((CPropertySheet*)sheet, (CPropertyPage*)CreateObject());
+		foreach (int p in pages) a((CPropertySheet*)sheet, (CPropertyPage*)p);
+		a((CPropertySheet*)sheet, (CPropertyPage*)Construct((b3k*)e(428u)));
+		a((CPropertySheet*)sheet, (CPropertyPage*)Construct((bdk*)e(300u)));
 	}
 
 	// ---- b3k: check-all page (428 bytes), bdk: page (300 bytes) ----
@@ -270,7 +270,7 @@ internal partial class Module1
 	/// <summary>The wait dialog receives 1031 itself: erk is its window from creation on.</summary>
 	internal static unsafe int InitWait(axr* self)
 	{
-		d((e25*)self);
+		d((CDialog*)self);
 		erk = Mfc.Hwnd(self);
 		return 1;
 	}
@@ -292,8 +292,8 @@ internal partial class Module1
 	internal static unsafe crr* Construct(crr* self, int parent = 0)
 	{
 		Mfc.InitDialog((int)self, CrrTemplate, SheetClasses.Crr, parent);
-		kve((bjy*)((byte*)self + 116));
-		kve((bjy*)((byte*)self + 120));
+		kve((CString*)((byte*)self + 116));
+		kve((CString*)((byte*)self + 120));
 		return self;
 	}
 
@@ -336,9 +336,9 @@ internal partial class Module1
 	}
 
 	/// <summary>Paint: nothing is drawn by the plain renderer; the default handling validates.</summary>
-	internal static unsafe void kgl(z6* self) => k((acg*)self);
+	internal static unsafe void kgl(z6* self) => k((CWnd*)self);
 
-	internal static unsafe void kgm(z6* self) => k((acg*)self);
+	internal static unsafe void kgm(z6* self) => k((CWnd*)self);
 
 	// ---- cii: tab control that skips disabled tabs ----
 
@@ -427,11 +427,11 @@ internal partial class Module1
 	/// <summary>PreSubclassWindow: the list's header is subclassed by the member at +284.</summary>
 	internal static unsafe void HookHeader(b09* self)
 	{
-		kzn((acg*)self);
+		kzn((CWnd*)self);
 		int header = Host.Send(Mfc.Hwnd(self), 0x101F, 0, 0);
 		if (header != 0 && Mfc.Hwnd((byte*)self + 284) == 0)
 		{
-			a((acg*)((byte*)self + 284), (d4x*)header);
+			a((CWnd*)((byte*)self + 284), (HWND__*)header);
 			*(int*)((byte*)self + 280) = 1;
 		}
 	}
@@ -446,7 +446,7 @@ internal partial class Module1
 		a6y* keep = (a6y*)Native.Alloc(20);
 		a6y* rows = (a6y*)((byte*)self + 188);
 		int r = -1, n = 0;
-		while ((r = a((asc*)self, r, 2)) >= 0 && r < *(int*)((byte*)rows + 8))
+		while ((r = a((CListCtrl*)self, r, 2)) >= 0 && r < *(int*)((byte*)rows + 8))
 		{
 			a(keep, n + 1, -1);
 			b(a(keep, n++), a(rows, r));
@@ -458,10 +458,10 @@ internal partial class Module1
 		{
 			b09.b* key = a(rows, i);
 			fle* f = GetAt(entries, i); // the key from the network: name +4 (fle +8), kind +8 (fle +4), BSSID +24
-			khw((bjy*)((byte*)key + 4), (bjy*)((byte*)f + 8));
+			khw((CString*)((byte*)key + 4), (CString*)((byte*)f + 8));
 			*(int*)((byte*)key + 8) = *(int*)((byte*)f + 4);
 			System.Buffer.MemoryCopy((byte*)f + 24, (byte*)key + 24, 6, 6);
-			a((asc*)self, 5u, i, e((dw9*)((byte*)key + 4)), 0u, 0u, 0, i);
+			a((CListCtrl*)self, 5u, i, e((CSimpleStringT*)((byte*)key + 4)), 0u, 0u, 0, i);
 		}
 		kik((b09*)self, keep);
 		a(keep, 0, -1);
@@ -471,7 +471,7 @@ internal partial class Module1
 	/// <summary>Removes every row and its key.</summary>
 	internal static unsafe void b(b09* self)
 	{
-		b((asc*)self);
+		b((CListCtrl*)self);
 		a((a6y*)((byte*)self + 188), 0, -1);
 	}
 
@@ -545,7 +545,7 @@ internal partial class Module1
 	// ---- records and arrays of these classes ----
 
 	// The element destructor of the records below: their one CString sits at +4.
-	static unsafe void KeyD(int p) => kvk((bjy*)(p + 4));
+	static unsafe void KeyD(int p) => kvk((CString*)(p + 4));
 
 	/// <summary>CArray&lt;int&gt; SetSize and SetAtGrow.</summary>
 	internal static unsafe void b(e4v* self, int n, int grow) => Coll.SetSize(self, n, grow, 4, null);
@@ -572,7 +572,7 @@ internal partial class Module1
 	internal static unsafe void b(b09.b* target, b09.b* source)
 	{
 		*(int*)target = *(int*)source;
-		khw((bjy*)((byte*)target + 4), (bjy*)((byte*)source + 4));
+		khw((CString*)((byte*)target + 4), (CString*)((byte*)source + 4));
 		Buffer.MemoryCopy((byte*)source + 8, (byte*)target + 8, 68, 68);
 	}
 
@@ -592,17 +592,17 @@ internal partial class Module1
 	internal static unsafe int kde(fhk* service) => IsReady(service) != 0 ? 0 : 4812;
 
 	/// <summary>~CByteArray.</summary>
-	internal static unsafe void khj(xu* self) => a(self, 0, -1);
+	internal static unsafe void khj(CByteArray* self) => a(self, 0, -1);
 
 	/// <summary>xq (16 bytes): four CStrings.</summary>
 	internal static unsafe void a(xq* self)
 	{
-		for (int i = 0; i < 16; i += 4) kvk((bjy*)((byte*)self + i));
+		for (int i = 0; i < 16; i += 4) kvk((CString*)((byte*)self + i));
 	}
 
 	internal static unsafe void b(xq* target, xq* source)
 	{
-		for (int i = 0; i < 16; i += 4) kcm((bjy*)((byte*)target + i), (bjy*)((byte*)source + i));
+		for (int i = 0; i < 16; i += 4) kcm((CString*)((byte*)target + i), (CString*)((byte*)source + i));
 	}
 
 	internal static unsafe void a(xq* first, xq* last, fr2* allocator, ey7 tag)
@@ -618,10 +618,10 @@ internal partial class Module1
 		return (xq*)e(count * 16u);
 	}
 
-	internal static unsafe bjy* a(awt* allocator, uint count)
+	internal static unsafe CString* a(awt* allocator, uint count)
 	{
 		if (count > 1073741823u) ay();
-		return (bjy*)e(count * 4u);
+		return (CString*)e(count * 4u);
 	}
 
 	/// <summary>Checked iterators {owner, pointer}: += n elements of 16 (xq) or 4 (CString) bytes.</summary>

@@ -12,10 +12,10 @@ internal unsafe partial class Module1
 	{
 		while (first != last)
 		{
-			khw((bjy*)dest, (bjy*)first);
-			khw((bjy*)((nint)dest + 4), (bjy*)((nint)first + 4));
-			khw((bjy*)((nint)dest + 8), (bjy*)((nint)first + 8));
-			khw((bjy*)((nint)dest + 12), (bjy*)((nint)first + 12));
+			khw((CString*)dest, (CString*)first);
+			khw((CString*)((nint)dest + 4), (CString*)((nint)first + 4));
+			khw((CString*)((nint)dest + 8), (CString*)((nint)first + 8));
+			khw((CString*)((nint)dest + 12), (CString*)((nint)first + 12));
 			dest = (xq*)((nint)dest + 16);
 			first = (xq*)((nint)first + 16);
 		}
@@ -71,32 +71,32 @@ internal unsafe partial class Module1
 			// written range.
 			last = (xq*)((nint)last - 16);
 			destEnd = (xq*)((nint)destEnd - 16);
-			khw((bjy*)destEnd, (bjy*)last);
-			khw((bjy*)((nint)destEnd + 4), (bjy*)((nint)last + 4));
-			khw((bjy*)((nint)destEnd + 8), (bjy*)((nint)last + 8));
-			khw((bjy*)((nint)destEnd + 12), (bjy*)((nint)last + 12));
+			khw((CString*)destEnd, (CString*)last);
+			khw((CString*)((nint)destEnd + 4), (CString*)((nint)last + 4));
+			khw((CString*)((nint)destEnd + 8), (CString*)((nint)last + 8));
+			khw((CString*)((nint)destEnd + 12), (CString*)((nint)last + 12));
 		}
 		return destEnd;
 	}
 
-	internal static unsafe bjy* TextField4(d5t* record)
+	internal static unsafe CString* TextField4(d5t* record)
 	{
-		return (bjy*)((nint)record + 4);
+		return (CString*)((nint)record + 4);
 	}
 
-	internal static unsafe bjy* TextField8(d5t* record)
+	internal static unsafe CString* TextField8(d5t* record)
 	{
-		return (bjy*)((nint)record + 8);
+		return (CString*)((nint)record + 8);
 	}
 
-	internal static unsafe bjy* TextField12(d5t* record)
+	internal static unsafe CString* TextField12(d5t* record)
 	{
-		return (bjy*)((nint)record + 12);
+		return (CString*)((nint)record + 12);
 	}
 
-	internal static unsafe bjy* TextField76(d5t* record)
+	internal static unsafe CString* TextField76(d5t* record)
 	{
-		return (bjy*)((nint)record + 76);
+		return (CString*)((nint)record + 76);
 	}
 
 	internal static unsafe int IntField40(d5t* record)
@@ -104,19 +104,19 @@ internal unsafe partial class Module1
 		return *(int*)((nint)record + 40);
 	}
 
-	internal static unsafe bjy* TextField80(d5t* record)
+	internal static unsafe CString* TextField80(d5t* record)
 	{
-		return (bjy*)((nint)record + 80);
+		return (CString*)((nint)record + 80);
 	}
 
-	internal static unsafe bjy* TextField84(d5t* record)
+	internal static unsafe CString* TextField84(d5t* record)
 	{
-		return (bjy*)((nint)record + 84);
+		return (CString*)((nint)record + 84);
 	}
 
-	internal static unsafe bjy* TextField88(d5t* record)
+	internal static unsafe CString* TextField88(d5t* record)
 	{
-		return (bjy*)((nint)record + 88);
+		return (CString*)((nint)record + 88);
 	}
 
 	/// <summary>
@@ -163,12 +163,12 @@ internal unsafe partial class Module1
 		return ((bos*)*(int*)((nint)ax() + 12));
 	}
 
-	internal static unsafe void SplitIntoThree(bjy* source, char* delimiters, bjy* first, bjy* second, bjy* third)
+	internal static unsafe void SplitIntoThree(CString* source, char* delimiters, CString* first, CString* second, CString* third)
 	{
 		int index = 0;
 		// The first call gets the source text. Later calls pass null with the same delimiters to
 		// continue that scan.
-		char* token = b(e((dw9*)source), delimiters);
+		char* token = b(e((CSimpleStringT*)source), delimiters);
 		while (token != null)
 		{
 			// Only the first three tokens are kept. Further tokens are still scanned but dropped.
@@ -205,24 +205,24 @@ internal unsafe partial class Module1
 		return *(int*)((nint)settings + 104);
 	}
 
-	internal static unsafe bjy* TextField12(fc6* settings)
+	internal static unsafe CString* TextField12(fc6* settings)
 	{
-		return (bjy*)((nint)settings + 12);
+		return (CString*)((nint)settings + 12);
 	}
 
-	internal static unsafe bjy* TextField8(fc6* settings)
+	internal static unsafe CString* TextField8(fc6* settings)
 	{
-		return (bjy*)((nint)settings + 8);
+		return (CString*)((nint)settings + 8);
 	}
 
-	internal static unsafe bjy* TextField16(fc6* settings)
+	internal static unsafe CString* TextField16(fc6* settings)
 	{
-		return (bjy*)((nint)settings + 16);
+		return (CString*)((nint)settings + 16);
 	}
 
-	internal static unsafe bjy* TextField20(fc6* settings)
+	internal static unsafe CString* TextField20(fc6* settings)
 	{
-		return (bjy*)((nint)settings + 20);
+		return (CString*)((nint)settings + 20);
 	}
 
 	internal static unsafe int IntField24(fc6* settings)
@@ -245,9 +245,9 @@ internal unsafe partial class Module1
 		return (uint)(*(int*)((nint)settings + 36));
 	}
 
-	internal static unsafe bjy* TextField40(fc6* settings)
+	internal static unsafe CString* TextField40(fc6* settings)
 	{
-		return (bjy*)((nint)settings + 40);
+		return (CString*)((nint)settings + 40);
 	}
 
 	internal static unsafe aqr* AqrField44(fc6* settings)
@@ -255,9 +255,9 @@ internal unsafe partial class Module1
 		return (aqr*)((nint)settings + 44);
 	}
 
-	internal static unsafe bjy* TextField56(fc6* settings)
+	internal static unsafe CString* TextField56(fc6* settings)
 	{
-		return (bjy*)((nint)settings + 56);
+		return (CString*)((nint)settings + 56);
 	}
 
 	internal static unsafe uint UIntField60(fc6* settings)
@@ -290,9 +290,9 @@ internal unsafe partial class Module1
 		return *(int*)((nint)settings + 100);
 	}
 
-	internal static unsafe bjy* TextField68(fc6* settings)
+	internal static unsafe CString* TextField68(fc6* settings)
 	{
-		return (bjy*)((nint)settings + 68);
+		return (CString*)((nint)settings + 68);
 	}
 
 	internal static unsafe int IntField72(fc6* settings)
@@ -327,7 +327,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// A null object yields a null handle. Otherwise the handle is read from offset 4.
 	/// </summary>
-	internal static unsafe void* GetNativeHandle(dfu* obj)
+	internal static unsafe void* GetNativeHandle(CGdiObject* obj)
 	{
 		if (obj == null)
 		{
@@ -336,45 +336,45 @@ internal unsafe partial class Module1
 		return ((void*)*(int*)((nint)obj + 4));
 	}
 
-	internal static unsafe int DeleteItem(atk* menu, uint position, uint flags)
+	internal static unsafe int DeleteItem(CMenu* menu, uint position, uint flags)
 	{
 		return e(*(int*)((nint)menu + 4), position, flags);
 	}
 
-	internal static unsafe int AppendItem(atk* menu, uint flags, uint itemId, char* text)
+	internal static unsafe int AppendItem(CMenu* menu, uint flags, uint itemId, char* text)
 	{
 		return a(*(int*)((nint)menu + 4), flags, itemId, text);
 	}
 
-	internal static unsafe uint CheckItem(atk* menu, uint itemId, uint check)
+	internal static unsafe uint CheckItem(CMenu* menu, uint itemId, uint check)
 	{
 		return b(*(int*)((nint)menu + 4), itemId, check);
 	}
 
-	internal static unsafe uint EnableItem(atk* menu, uint itemId, uint enable)
+	internal static unsafe uint EnableItem(CMenu* menu, uint itemId, uint enable)
 	{
 		return (uint)d(*(int*)((nint)menu + 4), itemId, enable);
 	}
 
-	internal static unsafe uint GetItemCount(atk* menu)
+	internal static unsafe uint GetItemCount(CMenu* menu)
 	{
 		return (uint)b(*(int*)((nint)menu + 4));
 	}
 
-	internal static unsafe uint GetItemState(atk* menu, uint itemId, uint flags)
+	internal static unsafe uint GetItemState(CMenu* menu, uint itemId, uint flags)
 	{
 		return c(*(int*)((nint)menu + 4), itemId, flags);
 	}
 
-	internal static unsafe atk* GetSubMenu(atk* menu, int position)
+	internal static unsafe CMenu* GetSubMenu(CMenu* menu, int position)
 	{
-		return (atk*)c(a(*(int*)((nint)menu + 4), position));
+		return (CMenu*)c(a(*(int*)((nint)menu + 4), position));
 	}
 
 	/// <summary>
 	/// A null bitmap passes a null handle. The unchecked bitmap is passed before the checked one.
 	/// </summary>
-	internal static unsafe int SetItemBitmaps(atk* menu, uint position, uint flags, ch2* uncheckedBitmap, ch2* checkedBitmap)
+	internal static unsafe int SetItemBitmaps(CMenu* menu, uint position, uint flags, ch2* uncheckedBitmap, ch2* checkedBitmap)
 	{
 		void* checkedHandle;
 		void* uncheckedHandle;
@@ -397,14 +397,14 @@ internal unsafe partial class Module1
 		return a(*(int*)((nint)menu + 4), position, flags, (cph*)uncheckedHandle, (cph*)checkedHandle);
 	}
 
-	internal static unsafe int LoadMenu(atk* menu, uint resourceId)
+	internal static unsafe int LoadMenu(CMenu* menu, uint resourceId)
 	{
 		// Only the low 16 bits of the resource id are used. 0x10065 is treated as 0x0065.
 		ushort id = (ushort)resourceId;
 		return a(menu, c(g(id, 4), id));
 	}
 
-	internal static unsafe int InsertItem(atk* menu, uint position, uint flags, uint itemId, uint item)
+	internal static unsafe int InsertItem(CMenu* menu, uint position, uint flags, uint itemId, uint item)
 	{
 		return a(*(int*)((nint)menu + 4), position, flags, itemId, item);
 	}
@@ -412,16 +412,16 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// A null window yields null. Otherwise the value is read from offset 32.
 	/// </summary>
-	internal static unsafe d4x* GetSafeHandle(acg* window)
+	internal static unsafe HWND__* GetSafeHandle(CWnd* window)
 	{
 		if (window == null)
 		{
 			return null;
 		}
-		return ((d4x*)*(int*)((nint)window + 32));
+		return ((HWND__*)*(int*)((nint)window + 32));
 	}
 
-	internal static unsafe void UpdateWindow(acg* window)
+	internal static unsafe void UpdateWindow(CWnd* window)
 	{
 		h(*(int*)((nint)window + 32));
 	}
@@ -430,7 +430,7 @@ internal unsafe partial class Module1
 	/// The rect holds left, top, right and bottom at offsets 0, 4, 8 and 12. The call receives
 	/// width and height. Left 10, top 20, right 110 and bottom 70 become width 100 and height 50.
 	/// </summary>
-	internal static unsafe void MoveWindow(acg* window, ffp* rect, int repaint)
+	internal static unsafe void MoveWindow(CWnd* window, RECT* rect, int repaint)
 	{
 		int top = *(int*)((nint)rect + 4);
 		int left = *(int*)rect;
@@ -456,7 +456,7 @@ internal unsafe partial class Module1
 	/// An empty submenu leaves the submenu alone and gives main-menu item 1 the flags 3. Otherwise
 	/// main-menu item 1 gets 0.
 	/// </summary>
-	internal static unsafe void UpdateMenuItems(el2* owner, atk* mainMenu, atk* subMenu)
+	internal static unsafe void UpdateMenuItems(el2* owner, CMenu* mainMenu, CMenu* subMenu)
 	{
 		int flags;
 		int count = b(*(int*)((nint)subMenu + 4));
@@ -489,9 +489,9 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe b92* Begin(e1l* vector, b92* result)
 	{
-		bjy* first = ((bjy*)*(int*)((nint)vector + 12));
+		CString* first = ((CString*)*(int*)((nint)vector + 12));
 		*(int*)result = 0;
-		if (first > ((bjy*)*(int*)((nint)vector + 16)))
+		if (first > ((CString*)*(int*)((nint)vector + 16)))
 		{
 			am();
 		}
@@ -502,9 +502,9 @@ internal unsafe partial class Module1
 
 	internal static unsafe b92* End(e1l* vector, b92* result)
 	{
-		bjy* last = ((bjy*)*(int*)((nint)vector + 16));
+		CString* last = ((CString*)*(int*)((nint)vector + 16));
 		*(int*)result = 0;
-		if (((bjy*)*(int*)((nint)vector + 12)) > last)
+		if (((CString*)*(int*)((nint)vector + 12)) > last)
 		{
 			am();
 		}
@@ -522,7 +522,7 @@ internal unsafe partial class Module1
 		return (uint)(*(int*)((nint)vector + 16) - *(int*)((nint)vector + 12) >> 2);
 	}
 
-	internal static unsafe bjy* At(e1l* vector, uint index)
+	internal static unsafe CString* At(e1l* vector, uint index)
 	{
 		// The comparison is unsigned, so an index that was negative before conversion is also
 		// routed to am().
@@ -530,7 +530,7 @@ internal unsafe partial class Module1
 		{
 			am();
 		}
-		return (bjy*)(*(int*)((nint)vector + 12) + (int)(index * 4u));
+		return (CString*)(*(int*)((nint)vector + 12) + (int)(index * 4u));
 	}
 
 	/// <summary>
@@ -583,20 +583,20 @@ internal unsafe partial class Module1
 		{
 			bzz();
 		}
-		bjy* storage = a((awt*)((nint)vector + 8), count);
+		CString* storage = a((awt*)((nint)vector + 8), count);
 		*(int*)((nint)vector + 12) = (int)(storage);
 		*(int*)((nint)vector + 16) = (int)(storage);
-		*(int*)((nint)vector + 20) = (int)((bjy*)((nint)storage + (int)count * 4));
+		*(int*)((nint)vector + 20) = (int)((CString*)((nint)storage + (int)count * 4));
 		return true;
 	}
 
-	internal static unsafe void DestroyRange(e1l* vector, bjy* first, bjy* last)
+	internal static unsafe void DestroyRange(e1l* vector, CString* first, CString* last)
 	{
-		bjy* current = first;
+		CString* current = first;
 		while (current != last)
 		{
 			kvk(current);
-			current = (bjy*)((nint)current + 4);
+			current = (CString*)((nint)current + 4);
 		}
 	}
 
@@ -606,15 +606,15 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe void ReleaseStorage(e1l* vector)
 	{
-		bjy* first = ((bjy*)*(int*)((nint)vector + 12));
+		CString* first = ((CString*)*(int*)((nint)vector + 12));
 		if (first != null)
 		{
-			bjy* last = ((bjy*)*(int*)((nint)vector + 16));
-			bjy* current = first;
+			CString* last = ((CString*)*(int*)((nint)vector + 16));
+			CString* current = first;
 			while (current != last)
 			{
 				kvk(current);
-				current = (bjy*)((nint)current + 4);
+				current = (CString*)((nint)current + 4);
 			}
 			t(*(int*)((nint)vector + 12));
 		}
@@ -665,12 +665,12 @@ internal unsafe partial class Module1
 		return allocator;
 	}
 
-	internal static unsafe b92* InitializeIterator(b92* iterator, bjy* position, c3c* container)
+	internal static unsafe b92* InitializeIterator(b92* iterator, CString* position, c3c* container)
 	{
 		*(int*)iterator = 0;
 		// The position must lie within start..end inclusive, so the end position is accepted. A
 		// null container also goes to am().
-		if (container == null || ((bjy*)*(int*)((nint)container + 12)) > position || position > ((bjy*)*(int*)((nint)container + 16)))
+		if (container == null || ((CString*)*(int*)((nint)container + 12)) > position || position > ((CString*)*(int*)((nint)container + 16)))
 		{
 			am();
 		}
@@ -719,7 +719,7 @@ internal unsafe partial class Module1
 		return owner;
 	}
 
-	internal static unsafe void Deallocate(awt* allocator, bjy* storage, uint count)
+	internal static unsafe void Deallocate(awt* allocator, CString* storage, uint count)
 	{
 		t((void*)storage);
 	}
@@ -729,10 +729,10 @@ internal unsafe partial class Module1
 		t((void*)storage);
 	}
 
-	internal static unsafe ctt* InitializeIterator(ctt* iterator, bjy* position, c3c* container)
+	internal static unsafe ctt* InitializeIterator(ctt* iterator, CString* position, c3c* container)
 	{
 		*(int*)iterator = 0;
-		if (container == null || ((bjy*)*(int*)((nint)container + 12)) > position || position > ((bjy*)*(int*)((nint)container + 16)))
+		if (container == null || ((CString*)*(int*)((nint)container + 12)) > position || position > ((CString*)*(int*)((nint)container + 16)))
 		{
 			am();
 		}
@@ -776,53 +776,53 @@ internal unsafe partial class Module1
 		return iterator;
 	}
 
-	internal static unsafe bjy* CopyConstructTexts(bjy* first, bjy* last, bjy* dest)
+	internal static unsafe CString* CopyConstructTexts(CString* first, CString* last, CString* dest)
 	{
 		// The result is computed up front from the element count. First 0x100, last 0x10C and dest
 		// 0x200 give 3 elements and a result of 0x20C.
-		bjy* result = (bjy*)(((nint)last - (nint)first >> 2) * 4 + (nint)dest);
-		bjy* current = first;
+		CString* result = (CString*)(((nint)last - (nint)first >> 2) * 4 + (nint)dest);
+		CString* current = first;
 		// One constant byte offset maps each source slot to its destination slot.
 		nint offset = (nint)dest - (nint)first;
 		while (current != last)
 		{
-			khw((bjy*)(offset + (nint)current), current);
-			current = (bjy*)((nint)current + 4);
+			khw((CString*)(offset + (nint)current), current);
+			current = (CString*)((nint)current + 4);
 		}
 		return result;
 	}
 
-	internal static unsafe void DestroyTexts(bjy* first, bjy* last, awt* allocator)
+	internal static unsafe void DestroyTexts(CString* first, CString* last, awt* allocator)
 	{
-		bjy* current = first;
+		CString* current = first;
 		while (current != last)
 		{
 			kvk(current);
-			current = (bjy*)((nint)current + 4);
+			current = (CString*)((nint)current + 4);
 		}
 	}
 
-	internal static unsafe void FillTexts(bjy* first, bjy* last, bjy* value)
+	internal static unsafe void FillTexts(CString* first, CString* last, CString* value)
 	{
-		bjy* current = first;
+		CString* current = first;
 		while (current != last)
 		{
 			khw(current, value);
-			current = (bjy*)((nint)current + 4);
+			current = (CString*)((nint)current + 4);
 		}
 	}
 
-	internal static unsafe bjy* CopyConstructTextsBackward(bjy* first, bjy* last, bjy* destEnd)
+	internal static unsafe CString* CopyConstructTextsBackward(CString* first, CString* last, CString* destEnd)
 	{
 		// The byte span is rounded down to whole 4-byte elements. destEnd 0x300 with a 12-byte
 		// span gives a result of 0x2F4.
-		bjy* result = (bjy*)((nint)destEnd - ((nint)last - (nint)first >> 2 << 2));
-		bjy* current = last;
+		CString* result = (CString*)((nint)destEnd - ((nint)last - (nint)first >> 2 << 2));
+		CString* current = last;
 		nint offset = (nint)destEnd - (nint)last;
 		while (current != first)
 		{
-			current = (bjy*)((nint)current - 4);
-			khw((bjy*)(offset + (nint)current), current);
+			current = (CString*)((nint)current - 4);
+			khw((CString*)(offset + (nint)current), current);
 		}
 		return result;
 	}
@@ -832,71 +832,71 @@ internal unsafe partial class Module1
 		return allocator;
 	}
 
-	internal static unsafe bjy* Dereference(bjy** position)
+	internal static unsafe CString* Dereference(CString** position)
 	{
-		return ((bjy*)*(int*)(position));
+		return ((CString*)*(int*)(position));
 	}
 
-	internal static unsafe j2* InitializeRangeTag(j2* tag, bjy** first, bjy** last)
+	internal static unsafe j2* InitializeRangeTag(j2* tag, CString** first, CString** last)
 	{
 		return tag;
 	}
 
-	internal static unsafe ey7 IteratorCategory(bjy** first, bjy** last)
+	internal static unsafe ey7 IteratorCategory(CString** first, CString** last)
 	{
 		return default(ey7);
 	}
 
-	internal static unsafe bjy* CopyConstructTexts(bjy* first, bjy* last, bjy* dest, j2 allocator, ey7 category, cvz scalarTag)
+	internal static unsafe CString* CopyConstructTexts(CString* first, CString* last, CString* dest, j2 allocator, ey7 category, cvz scalarTag)
 	{
-		bjy* result = (bjy*)(((nint)last - (nint)first >> 2) * 4 + (nint)dest);
-		bjy* current = first;
+		CString* result = (CString*)(((nint)last - (nint)first >> 2) * 4 + (nint)dest);
+		CString* current = first;
 		nint offset = (nint)dest - (nint)first;
 		while (current != last)
 		{
-			khw((bjy*)(offset + (nint)current), current);
-			current = (bjy*)((nint)current + 4);
+			khw((CString*)(offset + (nint)current), current);
+			current = (CString*)((nint)current + 4);
 		}
 		return result;
 	}
 
-	internal static unsafe void DestroyTexts(bjy* first, bjy* last, awt* allocator, ey7 category)
+	internal static unsafe void DestroyTexts(CString* first, CString* last, awt* allocator, ey7 category)
 	{
 		while (first != last)
 		{
 			kvk(first);
-			first = (bjy*)((nint)first + 4);
+			first = (CString*)((nint)first + 4);
 		}
 	}
 
-	internal static unsafe void FillTextRange(bjy* first, bjy* last, bjy* value)
+	internal static unsafe void FillTextRange(CString* first, CString* last, CString* value)
 	{
 		while (first != last)
 		{
 			khw(first, value);
-			first = (bjy*)((nint)first + 4);
+			first = (CString*)((nint)first + 4);
 		}
 	}
 
-	internal static unsafe dvy ScalarCategory(bjy** position)
+	internal static unsafe dvy ScalarCategory(CString** position)
 	{
 		return default(dvy);
 	}
 
-	internal static unsafe bjy* CopyConstructTextsBackward(bjy* first, bjy* last, bjy* destEnd, j2 allocator, dvy category, cvz scalarTag)
+	internal static unsafe CString* CopyConstructTextsBackward(CString* first, CString* last, CString* destEnd, j2 allocator, dvy category, cvz scalarTag)
 	{
-		bjy* result = (bjy*)((nint)destEnd - ((nint)last - (nint)first >> 2 << 2));
-		bjy* current = last;
+		CString* result = (CString*)((nint)destEnd - ((nint)last - (nint)first >> 2 << 2));
+		CString* current = last;
 		nint offset = (nint)destEnd - (nint)last;
 		while (current != first)
 		{
-			current = (bjy*)((nint)current - 4);
-			khw((bjy*)(offset + (nint)current), current);
+			current = (CString*)((nint)current - 4);
+			khw((CString*)(offset + (nint)current), current);
 		}
 		return result;
 	}
 
-	internal static unsafe void Construct(awt* allocator, bjy* target, bjy* value)
+	internal static unsafe void Construct(awt* allocator, CString* target, CString* value)
 	{
 		if (target == null)
 		{
@@ -917,41 +917,41 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static unsafe void Destroy(awt* allocator, bjy* target)
+	internal static unsafe void Destroy(awt* allocator, CString* target)
 	{
 		kvk(target);
 	}
 
-	internal static unsafe bjy* Dereference(bjy** position, dzl tag)
+	internal static unsafe CString* Dereference(CString** position, dzl tag)
 	{
-		return ((bjy*)*(int*)(position));
+		return ((CString*)*(int*)(position));
 	}
 
-	internal static unsafe bjy* CopyConstructTexts(bjy* first, bjy* last, bjy* dest, bqj allocator, ey7 category, cvz scalarTag)
+	internal static unsafe CString* CopyConstructTexts(CString* first, CString* last, CString* dest, bqj allocator, ey7 category, cvz scalarTag)
 	{
 		while (first != last)
 		{
 			khw(dest, first);
-			dest = (bjy*)((nint)dest + 4);
-			first = (bjy*)((nint)first + 4);
+			dest = (CString*)((nint)dest + 4);
+			first = (CString*)((nint)first + 4);
 		}
 		return dest;
 	}
 
-	internal static unsafe bjy* CopyConstructTextsBackward(bjy* first, bjy* last, bjy* destEnd, j2 allocator, ey7 category, cvz scalarTag)
+	internal static unsafe CString* CopyConstructTextsBackward(CString* first, CString* last, CString* destEnd, j2 allocator, ey7 category, cvz scalarTag)
 	{
-		bjy* result = (bjy*)((nint)destEnd - ((nint)last - (nint)first >> 2 << 2));
-		bjy* current = last;
+		CString* result = (CString*)((nint)destEnd - ((nint)last - (nint)first >> 2 << 2));
+		CString* current = last;
 		nint offset = (nint)destEnd - (nint)last;
 		while (current != first)
 		{
-			current = (bjy*)((nint)current - 4);
-			khw((bjy*)(offset + (nint)current), current);
+			current = (CString*)((nint)current - 4);
+			khw((CString*)(offset + (nint)current), current);
 		}
 		return result;
 	}
 
-	internal static unsafe void ConstructText(bjy* target, bjy* value)
+	internal static unsafe void ConstructText(CString* target, CString* value)
 	{
 		if (target == null)
 		{
@@ -972,17 +972,17 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static unsafe void DestroyText(bjy* target)
+	internal static unsafe void DestroyText(CString* target)
 	{
 		kvk(target);
 	}
 
-	internal static unsafe bjy* CopyConstructTextsBackward(bjy* first, bjy* last, bjy* destEnd, bqj allocator, ey7 category, cvz scalarTag)
+	internal static unsafe CString* CopyConstructTextsBackward(CString* first, CString* last, CString* destEnd, bqj allocator, ey7 category, cvz scalarTag)
 	{
 		while (last != first)
 		{
-			last = (bjy*)((nint)last - 4);
-			destEnd = (bjy*)((nint)destEnd - 4);
+			last = (CString*)((nint)last - 4);
+			destEnd = (CString*)((nint)destEnd - 4);
 			khw(destEnd, last);
 		}
 		return destEnd;
@@ -993,12 +993,12 @@ internal unsafe partial class Module1
 		return ((bos*)*(int*)((nint)ax() + 8));
 	}
 
-	internal static unsafe dce* SetIcon(acg* window, dce* icon, int bigIcon)
+	internal static unsafe dce* SetIcon(CWnd* window, dce* icon, int bigIcon)
 	{
 		return (dce*)a(*(int*)((nint)window + 32), 128u, (uint)bigIcon, icon);
 	}
 
-	internal static unsafe int OnCreate(acg* window, bnc* createInfo)
+	internal static unsafe int OnCreate(CWnd* window, bnc* createInfo)
 	{
 		return k(window);
 	}
@@ -1015,7 +1015,7 @@ internal unsafe partial class Module1
 		return state;
 	}
 
-	internal static unsafe a4w* GetTabControl(a76* sheet)
+	internal static unsafe a4w* GetTabControl(CPropertySheet* sheet)
 	{
 		return (a4w*)j(a(*(int*)((nint)sheet + 32), 1140u, 0u, 0));
 	}
@@ -1120,17 +1120,17 @@ internal unsafe partial class Module1
 
 	internal static unsafe void DestroySheet(esr* sheet)
 	{
-		h((acg*)sheet);
+		h((CWnd*)sheet);
 	}
 
 	internal static unsafe int OnCreate(esr* sheet, bnc* createInfo)
 	{
 		// This call runs before the window-level creation, not after it.
-		c((a76*)sheet, 0);
+		c((CPropertySheet*)sheet, 0);
 		int result = -1;
 		// The result starts at -1, and ~(-1) is 0, so this returns 0 when window creation succeeds
 		// and -1 when k reports -1.
-		if (k((acg*)sheet) != -1)
+		if (k((CWnd*)sheet) != -1)
 		{
 			result = ~result;
 		}
@@ -1144,7 +1144,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe void DestroyText(d3w* owner)
 	{
-		kvk((bjy*)((nint)owner + 4));
+		kvk((CString*)((nint)owner + 4));
 	}
 
 	/// <summary>
@@ -1159,7 +1159,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Every text is accepted.
 	/// </summary>
-	internal static unsafe int AcceptText(esr* sheet, bjy* text)
+	internal static unsafe int AcceptText(esr* sheet, CString* text)
 	{
 		return 1;
 	}
@@ -1229,7 +1229,7 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe int Activate(crq* page)
 	{
-		d((e25*)page);
+		d((CDialog*)page);
 		*(int*)((nint)page + 164) = 1;
 		return 1;
 	}
@@ -1240,7 +1240,7 @@ internal unsafe partial class Module1
 	internal static unsafe void DestroyPage(crq* page)
 	{
 		b((fby*)((nint)page + 136));
-		h((acg*)page);
+		h((CWnd*)page);
 	}
 
 	internal static unsafe en1 GetManagedTarget(h6* holder)

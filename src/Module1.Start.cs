@@ -20,8 +20,8 @@ internal partial class Module1
 		int page = Sheets.Of((int)sheet).Pages[0];
 		*(int*)(page + 1516) = (int)holder;
 		SetValue((dlz*)(page + 660), (int)holder);
-		a(holder, (acg*)page);
-		return kzt((a76*)sheet);
+		a(holder, (CWnd*)page);
+		return kzt((CPropertySheet*)sheet);
 	}
 }
 

@@ -13,11 +13,9 @@ internal struct a5a { }
 internal struct A5H_COMMONAPP { }
 internal struct a5m { }
 internal struct a5q { internal struct a { } }
-internal struct A6j { }
 internal struct a6k { }
 internal struct a6y { }
 internal struct a74 { }
-internal struct a76 { }
 internal struct a7o { }
 internal struct a83 { }
 internal struct a92 { }
@@ -31,7 +29,6 @@ internal struct abf { }
 internal struct acv { }
 internal struct ad2 { }
 internal struct ade { }
-internal struct ady { internal struct a { } }
 internal enum aer { }
 internal struct ahb { }
 internal struct ai6 { }
@@ -48,13 +45,10 @@ internal struct all { }
 internal struct ami { }
 internal struct ann { }
 internal struct ant { }
-internal struct ao8 { }
 internal struct apm { }
 internal struct aqr { }
 internal struct ar8 { }
-internal struct asc { }
 internal struct asq { }
-internal struct atk { }
 internal struct atw { internal struct a { } }
 internal struct avf { }
 internal struct avz { }
@@ -205,7 +199,6 @@ internal struct dco { }
 internal struct de { }
 internal struct dfq { }
 internal struct dft { }
-internal struct dfu { }
 internal struct DGF_COMMONAPP { }
 internal struct dgt { }
 internal struct din { }
@@ -235,14 +228,12 @@ internal struct dw3 { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct DWA_COMMONAPP { }
 internal struct dxb { }
 internal struct dxx { }
-internal struct dze { }
 internal struct dzf { }
 internal struct dzk { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct dzl { }
 internal struct e0f { }
 internal struct e0z { }
 internal struct e1l { }
-internal struct e25 { }
 internal struct e2a { }
 internal struct e3t { }
 internal struct e4 { }
@@ -278,7 +269,6 @@ internal struct el2 { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct EME_COMMONAPP { }
 internal sealed class en1 { }
 internal struct enf { }
-internal struct eny { internal struct a { } }
 internal struct eo9 { }
 internal struct eod { }
 internal struct eom { }
@@ -289,7 +279,6 @@ internal struct es4 { }
 internal struct esq { }
 internal struct esr { }
 internal struct esu { }
-internal struct et3 { }
 internal struct ete { }
 internal struct eto { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct eu2 { }
@@ -369,7 +358,6 @@ internal struct vm { }
 internal struct vn { }
 internal struct WH_COMMONAPP { }
 internal struct xq { }
-internal struct xu { }
 internal struct yr { }
 internal struct yw { internal struct a { } }
 internal struct z6 { }

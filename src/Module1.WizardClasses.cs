@@ -176,10 +176,10 @@ internal partial class Module1
 	/// Constructor (not in the files): the library sheet, the page array at +176 (CPtrArray, 20 bytes),
 	/// +196 the first page's index (0; ksq gives it no Back), then c(egi*) clears the list and sets the Wizard97 mode.
 	/// </summary>
-	internal static unsafe egi* a(egi* self, uint captionId, acg* parent)
+	internal static unsafe egi* a(egi* self, uint captionId, CWnd* parent)
 	{
 		Mfc.InitSheet((int)self, WizardAndHintTables.egi, (int)parent, 0, (int)captionId);
-		a((ao8*)((byte*)self + 176));
+		a((CPtrArray*)((byte*)self + 176));
 		*(int*)((byte*)self + 196) = 0;
 		c(self);
 		return self;
@@ -189,7 +189,7 @@ internal partial class Module1
 	/// ccw, the wizard its pages read as their parent (c(esq*), ksg, d(yr*)): the egi sheet, +236 what krc
 	/// reads (nothing sets it: 0), +240 the settings holder the caller hands in (null: de's style 0).
 	/// </summary>
-	internal static unsafe ccw* a(ccw* self, uint captionId, acg* parent, dw3* settings)
+	internal static unsafe ccw* a(ccw* self, uint captionId, CWnd* parent, dw3* settings)
 	{
 		a((egi*)self, captionId, parent);
 		*(int*)self = Vt.Of(WizardAndHintTables.ccw);
@@ -201,7 +201,7 @@ internal partial class Module1
 	/// <summary>The index of a page in the wizard's own list, or -1.</summary>
 	internal static unsafe int a(egi* self, b3d* page)
 	{
-		ao8* list = (ao8*)((byte*)self + 176);
+		CPtrArray* list = (CPtrArray*)((byte*)self + 176);
 		for (int n = 0; n < *(int*)((byte*)list + 8); n++)
 			if (*(int*)(*(int*)((byte*)list + 4) + n * 4) == (int)page) return n;
 		return -1;
@@ -256,7 +256,7 @@ internal partial class Module1
 	/// <summary>OnSetActive: the library's, then the wizard buttons for the page's position.</summary>
 	internal static unsafe int g(b3d* self)
 	{
-		int result = f((cve*)self);
+		int result = f((CPropertyPage*)self);
 		ksq((B3D_COMMONAPP*)self);
 		return result;
 	}
@@ -301,8 +301,8 @@ internal partial class Module1
 	/// <summary>fan shows a profile's two names in its controls 4466 and 4465.</summary>
 	internal static unsafe void a(fan* self, e72* profile)
 	{
-		a(*(int*)((byte*)self + 192 + 32), e((dw9*)((byte*)profile + 4)));
-		a(*(int*)((byte*)self + 284 + 32), e((dw9*)((byte*)profile + 8)));
+		a(*(int*)((byte*)self + 192 + 32), e((CSimpleStringT*)((byte*)profile + 4)));
+		a(*(int*)((byte*)self + 284 + 32), e((CSimpleStringT*)((byte*)profile + 8)));
 	}
 
 	// ---- eyn: the page hosting a settings sub-dialog ----
@@ -312,10 +312,10 @@ internal partial class Module1
 	/// <summary>OnInitDialog: the library's, then the sub-dialog from the page's factory, made as a child.</summary>
 	internal static unsafe int InitHost(eyn* self)
 	{
-		int result = d((e25*)self);
+		int result = d((CDialog*)self);
 		int child = Vt.Call((int)self, "CreateChild");
 		*(int*)((byte*)self + 224) = child;
-		if (child != 0) a((e25*)child, *(int*)(child + 84), (acg*)self);
+		if (child != 0) a((CDialog*)child, *(int*)(child + 84), (CWnd*)self);
 		return result;
 	}
 
@@ -323,7 +323,7 @@ internal partial class Module1
 	internal static unsafe void l(eyn* self)
 	{
 		int child = *(int*)((byte*)self + 224);
-		if (child != 0 && *(int*)(child + 32) != 0) c((acg*)child, 1);
+		if (child != 0 && *(int*)(child + 32) != 0) c((CWnd*)child, 1);
 	}
 
 	/// <summary>"Modified" from the sub-dialog: the page may go on, and the buttons follow.</summary>
@@ -340,28 +340,28 @@ internal partial class Module1
 	/// initialised (0), +132 a CString, +140 the data (ayg*), +156 the data's profile name as handed in
 	/// (the changed checks compare with it), +176 mg's value; bound CWnds.
 	/// </summary>
-	static unsafe T* Sub<T>(T* self, ClassTable t, int templateId, acg* parent, ayg* data, params int[] wnds) where T : unmanaged
+	static unsafe T* Sub<T>(T* self, ClassTable t, int templateId, CWnd* parent, ayg* data, params int[] wnds) where T : unmanaged
 	{
 		int p = (int)self;
 		Mfc.InitDialog(p, templateId, t, (int)parent);
 		*(int*)(p + 120) = (int)parent;
-		kve((bjy*)(p + 132));
+		kve((CString*)(p + 132));
 		*(int*)(p + 140) = (int)data;
-		kcm((bjy*)(p + 156), (bjy*)((byte*)data + 12));
+		kcm((CString*)(p + 156), (CString*)((byte*)data + 12));
 		foreach (int w in wnds) Mfc.InitWnd(p + w, Lib.CWnd);
 		return self;
 	}
 
-	internal static unsafe a1l* a(a1l* self, acg* parent, ayg* data) => Sub(self, WizardAndHintTables.a1l, 4600, parent, data, 180, 264);
+	internal static unsafe a1l* a(a1l* self, CWnd* parent, ayg* data) => Sub(self, WizardAndHintTables.a1l, 4600, parent, data, 180, 264);
 
-	internal static unsafe ai7* a(ai7* self, acg* parent, ayg* data) => Sub(self, WizardAndHintTables.ai7, 4601, parent, data, 180, 268);
+	internal static unsafe ai7* a(ai7* self, CWnd* parent, ayg* data) => Sub(self, WizardAndHintTables.ai7, 4601, parent, data, 180, 268);
 
-	internal static unsafe dw* a(dw* self, acg* parent, ayg* data) => Sub(self, WizardAndHintTables.dw, 4602, parent, data, 196);
+	internal static unsafe dw* a(dw* self, CWnd* parent, ayg* data) => Sub(self, WizardAndHintTables.dw, 4602, parent, data, 196);
 
-	internal static unsafe a0q* a(a0q* self, acg* parent, ayg* data) => Sub(self, WizardAndHintTables.a0q, 4604, parent, data, 180, 264, 352, 440, 524, 608);
+	internal static unsafe a0q* a(a0q* self, CWnd* parent, ayg* data) => Sub(self, WizardAndHintTables.a0q, 4604, parent, data, 180, 264, 352, 440, 524, 608);
 
 	/// <summary>de: the style from the wizard's settings kept at +520.</summary>
-	internal static unsafe de* a(de* self, acg* parent, ayg* data, int style)
+	internal static unsafe de* a(de* self, CWnd* parent, ayg* data, int style)
 	{
 		Sub(self, WizardAndHintTables.de, 4603, parent, data, 180, 264, 352, 436);
 		*(int*)((byte*)self + 520) = style;
@@ -369,11 +369,11 @@ internal partial class Module1
 	}
 
 	/// <summary>ade (no maker in the files; 360 bytes): bound controls at +180 and +276, names at +264 and +268.</summary>
-	internal static unsafe ade* a(ade* self, acg* parent, ayg* data)
+	internal static unsafe ade* a(ade* self, CWnd* parent, ayg* data)
 	{
 		Sub(self, WizardAndHintTables.ade, 4605, parent, data, 180, 276);
-		kve((bjy*)((byte*)self + 264));
-		kve((bjy*)((byte*)self + 268));
+		kve((CString*)((byte*)self + 264));
+		kve((CString*)((byte*)self + 268));
 		return self;
 	}
 
@@ -381,7 +381,7 @@ internal partial class Module1
 	static unsafe int InitSub(int self, int nameControl, Action follow = null)
 	{
 		d((aas*)self);
-		a((acg*)(self + nameControl), e((dw9*)(*(int*)(self + 140) + 12)));
+		a((CWnd*)(self + nameControl), e((CSimpleStringT*)(*(int*)(self + 140) + 12)));
 		follow?.Invoke();
 		*(int*)(self + 128) = 1;
 		return 1;
@@ -397,23 +397,23 @@ internal partial class Module1
 	/// <summary>a1l: control 4284 follows check box 4289.</summary>
 	internal static unsafe void g(a1l* self)
 	{
-		c((acg*)self, 1);
-		d(kuv((acg*)self, 4284), *(int*)((byte*)self + 348));
+		c((CWnd*)self, 1);
+		d(kuv((CWnd*)self, 4284), *(int*)((byte*)self + 348));
 	}
 
 	/// <summary>de: 4198 and 4200 follow check box 4395 (as dtf's follow 4288).</summary>
 	internal static unsafe void h(de* self)
 	{
-		c((acg*)self, 1);
-		d(kuv((acg*)self, 4198), *(int*)((byte*)self + 348));
-		d(kuv((acg*)self, 4200), *(int*)((byte*)self + 348));
+		c((CWnd*)self, 1);
+		d(kuv((CWnd*)self, 4198), *(int*)((byte*)self + 348));
+		d(kuv((CWnd*)self, 4200), *(int*)((byte*)self + 348));
 	}
 
 	/// <summary>de: 4394 is usable only with a nonzero style.</summary>
-	internal static unsafe void i(de* self) => d(kuv((acg*)self, 4394), *(int*)((byte*)self + 520) != 0 ? 1 : 0);
+	internal static unsafe void i(de* self) => d(kuv((CWnd*)self, 4394), *(int*)((byte*)self + 520) != 0 ? 1 : 0);
 
 	/// <summary>ai6's OnInitDialog: the library dialog's.</summary>
-	internal static unsafe void b(ai6* self) => d((e25*)self);
+	internal static unsafe void b(ai6* self) => d((CDialog*)self);
 
 	/// <summary>The wizard's settings object: the style the sub-dialog de is made with (+4).</summary>
 	internal static unsafe int a(dw3* holder) => holder == null ? 0 : *(int*)((byte*)holder + 4);

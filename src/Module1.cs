@@ -108,9 +108,9 @@ internal partial class Module1
 	/// <summary>
 	/// The source is not read. Only the field at offset 20 is set up, by kve.
 	/// </summary>
-	internal static unsafe fz* CopyConstruct(fz* target, fz* source)
+	internal static unsafe CArchive* CopyConstruct(CArchive* target, CArchive* source)
 	{
-		kve((bjy*)((nint)target + 20));
+		kve((CString*)((nint)target + 20));
 		return target;
 	}
 
@@ -172,12 +172,12 @@ internal partial class Module1
 		return *(int*)((nint)rect + 12) - *(int*)((nint)rect + 4);
 	}
 
-	internal static unsafe ffp* AsRectPointer(aal* rect)
+	internal static unsafe RECT* AsRectPointer(aal* rect)
 	{
-		return (ffp*)rect;
+		return (RECT*)rect;
 	}
 
-	internal static unsafe void Construct(cvg* target, fz* source)
+	internal static unsafe void Construct(cvg* target, CArchive* source)
 	{
 	}
 
@@ -190,21 +190,21 @@ internal partial class Module1
 	}
 
 
-	internal static unsafe void GetRect(acg* window, ffp* rect)
+	internal static unsafe void GetRect(CWnd* window, RECT* rect)
 	{
 		b(*(int*)((nint)window + 32), rect);
 	}
 
-	internal static unsafe void DoDataExchange(acg* window, fsw* exchange)
+	internal static unsafe void DoDataExchange(CWnd* window, fsw* exchange)
 	{
 	}
 
-	internal static unsafe void Hide(acg* window)
+	internal static unsafe void Hide(CWnd* window)
 	{
 		f(*(int*)((nint)window + 32), 0);
 	}
 
-	internal static unsafe void Show(acg* window)
+	internal static unsafe void Show(CWnd* window)
 	{
 		f(*(int*)((nint)window + 32), 1);
 	}
@@ -212,14 +212,14 @@ internal partial class Module1
 	/// <summary>
 	/// The id is cut to 16 bits, so 0x10005 becomes 5.
 	/// </summary>
-	internal static unsafe int CreateFromTemplate(e25* dialog, uint templateId, acg* parent)
+	internal static unsafe int CreateFromTemplate(CDialog* dialog, uint templateId, CWnd* parent)
 	{
 		return a(dialog, (ushort)templateId, parent);
 	}
 
 	internal static unsafe void Destroy(ai6* dialog)
 	{
-		c((e25*)dialog);
+		c((CDialog*)dialog);
 	}
 
 	internal static unsafe eyf* GetMessageMap(ai6* dialog)
@@ -232,12 +232,12 @@ internal partial class Module1
 		return 1;
 	}
 
-	internal static unsafe int ForwardMessage(d4x* target, uint message, uint wParam, int lParam)
+	internal static unsafe int ForwardMessage(HWND__* target, uint message, uint wParam, int lParam)
 	{
 		return a(target, message, wParam, lParam);
 	}
 
-	internal static unsafe int ForwardMessage(d4x* target, char* first, char* second, uint flags)
+	internal static unsafe int ForwardMessage(HWND__* target, char* first, char* second, uint flags)
 	{
 		return a(target, first, second, flags);
 	}
@@ -252,52 +252,52 @@ internal partial class Module1
 		return (e0f*)*(int*)((nint)ax() + 4);
 	}
 
-	internal static unsafe int SendToWindow(acg* window, uint value)
+	internal static unsafe int SendToWindow(CWnd* window, uint value)
 	{
 		return b(*(int*)((nint)window + 32), value);
 	}
 
-	internal static unsafe int ForwardMessage(acg* window, char* first, char* second, uint flags)
+	internal static unsafe int ForwardMessage(CWnd* window, char* first, char* second, uint flags)
 	{
 		return a(window, first, second, flags);
 	}
 
-	internal static unsafe void RunDefault(acg* window)
+	internal static unsafe void RunDefault(CWnd* window)
 	{
 		k(window);
 	}
 
-	internal static unsafe int OnSetCursorDefault(acg* window, acg* source, uint hitTest, uint message)
+	internal static unsafe int OnSetCursorDefault(CWnd* window, CWnd* source, uint hitTest, uint message)
 	{
 		return k(window);
 	}
 
-	internal static unsafe void OnTimerDefault(acg* window, uint timerId)
+	internal static unsafe void OnTimerDefault(CWnd* window, uint timerId)
 	{
 		k(window);
 	}
 
-	internal static unsafe int GetSelection(dze* list)
+	internal static unsafe int GetSelection(CComboBox* list)
 	{
 		return a(*(int*)((nint)list + 32), 327u, 0u, null);
 	}
 
-	internal static unsafe int SetSelection(dze* list, int index)
+	internal static unsafe int SetSelection(CComboBox* list, int index)
 	{
 		return a(*(int*)((nint)list + 32), 334u, (uint)index, null);
 	}
 
-	internal static unsafe int AddItem(dze* list, char* text)
+	internal static unsafe int AddItem(CComboBox* list, char* text)
 	{
 		return a(*(int*)((nint)list + 32), 323u, 0u, text);
 	}
 
-	internal static unsafe void ClearText(dze* list)
+	internal static unsafe void ClearText(CComboBox* list)
 	{
 		a(*(int*)((nint)list + 32), 771u, 0u, null);
 	}
 
-	internal static unsafe int FindExactItem(dze* list, int start, char* text)
+	internal static unsafe int FindExactItem(CComboBox* list, int start, char* text)
 	{
 		return a(*(int*)((nint)list + 32), 344u, (uint)start, text);
 	}
@@ -317,14 +317,14 @@ internal partial class Module1
 		return (uint)(*(int*)((nint)entry + 4));
 	}
 
-	internal static unsafe void SetFirstText(crr* panel, bjy* text)
+	internal static unsafe void SetFirstText(crr* panel, CString* text)
 	{
-		khw((bjy*)((nint)panel + 116), text);
+		khw((CString*)((nint)panel + 116), text);
 	}
 
-	internal static unsafe void SetSecondText(crr* panel, bjy* text)
+	internal static unsafe void SetSecondText(crr* panel, CString* text)
 	{
-		khw((bjy*)((nint)panel + 120), text);
+		khw((CString*)((nint)panel + 120), text);
 	}
 
 	internal static unsafe acv* GetWaitDialogBaseClass()
@@ -353,9 +353,9 @@ internal partial class Module1
 		*(int*)((nint)dialog + 120) = 1;
 		*(int*)((nint)dialog + 2224) = 1;
 		*(int*)((nint)dialog + 2228) = 0;
-		d(kuv((acg*)dialog, 4349), 0);
-		d(kuv((acg*)dialog, 2), 0);
-		d(kuv((acg*)dialog, 4348), 0);
+		d(kuv((CWnd*)dialog, 4349), 0);
+		d(kuv((CWnd*)dialog, 2), 0);
+		d(kuv((CWnd*)dialog, 4348), 0);
 		// Starts timer id 1 with an interval of 30000. OnTimer counts these ticks.
 		a(*(int*)((nint)dialog + 32), 1u, 30000u, null);
 		return 0u;
@@ -365,7 +365,7 @@ internal partial class Module1
 	{
 		// Counterpart of a((a13)1) in StartWait.
 		a((a13)0);
-		e((acg*)dialog, 9);
+		e((CWnd*)dialog, 9);
 		return 0;
 	}
 
@@ -392,7 +392,7 @@ internal partial class Module1
 	{
 		// The member at offset 128 is released before the base handler k runs.
 		b((axt*)((nint)dialog + 128));
-		k((acg*)dialog);
+		k((CWnd*)dialog);
 	}
 
 	internal static unsafe void OnCancel(axr* dialog)
@@ -403,7 +403,7 @@ internal partial class Module1
 	/// While offset 120 is nonzero, sets the cursor from d(null, 32514) and returns 1 so the
 	/// default handling is skipped.
 	/// </summary>
-	internal static unsafe int OnSetCursor(axr* dialog, acg* source, uint hitTest, uint message)
+	internal static unsafe int OnSetCursor(axr* dialog, CWnd* source, uint hitTest, uint message)
 	{
 		if (*(int*)((nint)dialog + 120) != 0)
 		{
@@ -411,7 +411,7 @@ internal partial class Module1
 			b(d((void*)null, 32514));
 			return 1;
 		}
-		return k((acg*)dialog);
+		return k((CWnd*)dialog);
 	}
 
 	internal static unsafe void OnTimer(axr* dialog, uint timerId)
@@ -424,12 +424,12 @@ internal partial class Module1
 			*(int*)((nint)dialog + 2224) = 0;
 			b(erk, 1031u, 0u, null);
 		}
-		k((acg*)dialog);
+		k((CWnd*)dialog);
 	}
 
-	internal static unsafe bool AreEqual(bjy* left, bjy* right)
+	internal static unsafe bool AreEqual(CString* left, CString* right)
 	{
-		return kvs(left, e((dw9*)right)) == 0;
+		return kvs(left, e((CSimpleStringT*)right)) == 0;
 	}
 
 	internal static unsafe tf* GetBaseMessageMap()
@@ -437,7 +437,7 @@ internal partial class Module1
 		return av();
 	}
 
-	internal static unsafe int GetWindowState(acg* window)
+	internal static unsafe int GetWindowState(CWnd* window)
 	{
 		return k(*(int*)((nint)window + 32));
 	}
@@ -449,8 +449,8 @@ internal partial class Module1
 
 	internal static unsafe int OnInitDialog(bxf* dialog)
 	{
-		d((e25*)dialog);
-		a((acg*)dialog, 1);
+		d((CDialog*)dialog);
+		a((CWnd*)dialog, 1);
 		// The static era keeps the handle of the most recently initialized dialog. It is stored
 		// before k is called on that handle.
 		era = *(int*)((nint)dialog + 32);
@@ -477,7 +477,7 @@ internal partial class Module1
 		return a(value);
 	}
 
-	internal static unsafe void GotoControl(e25* dialog, acg* control)
+	internal static unsafe void GotoControl(CDialog* dialog, CWnd* control)
 	{
 		a(*(int*)((nint)dialog + 32), 40u, (uint)(*(int*)((nint)control + 32)), 1);
 	}
@@ -514,7 +514,7 @@ internal partial class Module1
 	/// Bit 1 of flags also frees the memory after kvk. Without it the object is only destroyed in
 	/// place.
 	/// </summary>
-	internal static unsafe void* DeleteString(bjy* text, uint flags)
+	internal static unsafe void* DeleteString(CString* text, uint flags)
 	{
 		kvk(text);
 		if ((flags & 1u) != 0u)
@@ -558,13 +558,13 @@ internal partial class Module1
 		if (*(int*)((nint)loader + 4) == 0)
 		{
 			frd* name = (frd*)((nint)loader + 12);
-			bos* module = (bos*)k(kzg((dw9*)name));
+			bos* module = (bos*)k(kzg((CSimpleStringT*)name));
 			*(int*)((nint)loader + 4) = (int)module;
 			// The second lookup runs only when the first yields null. The byte at offset 8 is
 			// written only on this path, so it keeps its old value when the first lookup succeeds.
 			if (module == null)
 			{
-				bos* loaded = (bos*)l(kzg((dw9*)name));
+				bos* loaded = (bos*)l(kzg((CSimpleStringT*)name));
 				*(int*)((nint)loader + 4) = (int)loaded;
 				int isLoaded;
 				if (loaded == null)
@@ -635,16 +635,16 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe a9n* GetHeadPosition(a5q* list)
+	internal static unsafe __POSITION* GetHeadPosition(a5q* list)
 	{
-		return (a9n*)*(int*)((nint)list + 4);
+		return (__POSITION*)*(int*)((nint)list + 4);
 	}
 
 	/// <summary>
 	/// Nodes keep the next link at offset 0 and the data at offset 8. The position moves on before
 	/// the data slot is returned. A null position calls at().
 	/// </summary>
-	internal static unsafe cvg** GetNext(a5q* list, a9n** position)
+	internal static unsafe cvg** GetNext(a5q* list, __POSITION** position)
 	{
 		a5q.a* node = (a5q.a*)*(int*)position;
 		if (node == null)
@@ -655,7 +655,7 @@ internal partial class Module1
 		return (cvg**)((nint)node + 8);
 	}
 
-	internal static unsafe cvg** GetAt(a5q* list, a9n* position)
+	internal static unsafe cvg** GetAt(a5q* list, __POSITION* position)
 	{
 		if (position == null)
 		{
@@ -694,13 +694,13 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void ReleaseItems(cjz* owner)
 	{
-		a9n* position = (a9n*)*(int*)((nint)owner + 168);
+		__POSITION* position = (__POSITION*)*(int*)((nint)owner + 168);
 		if (position != null)
 		{
 			do
 			{
 				a5q.a* node = (a5q.a*)position;
-				position = (a9n*)*(int*)position;
+				position = (__POSITION*)*(int*)position;
 				vn* item = (vn*)*(int*)((nint)node + 8);
 				if (item != null)
 				{
@@ -723,11 +723,11 @@ internal partial class Module1
 		if (flaggedOnly != 0)
 		{
 			uint count = 0u;
-			a9n* position = (a9n*)*(int*)((nint)owner + 168);
+			__POSITION* position = (__POSITION*)*(int*)((nint)owner + 168);
 			while (position != null)
 			{
 				a5q.a* node = (a5q.a*)position;
-				position = (a9n*)*(int*)position;
+				position = (__POSITION*)*(int*)position;
 				item = (vn*)*(int*)((nint)node + 8);
 				if (*(int*)((nint)item + 44) != 0)
 				{
@@ -874,9 +874,9 @@ internal partial class Module1
 		return point;
 	}
 
-	internal static unsafe aal* AssignRect(aal* target, ffp* source)
+	internal static unsafe aal* AssignRect(aal* target, RECT* source)
 	{
-		a((ffp*)target, source);
+		a((RECT*)target, source);
 		return target;
 	}
 
@@ -885,9 +885,9 @@ internal partial class Module1
 		return (eu2*)rect;
 	}
 
-	internal static unsafe void SetRect(aal* target, ffp* source)
+	internal static unsafe void SetRect(aal* target, RECT* source)
 	{
-		a((ffp*)target, source);
+		a((RECT*)target, source);
 	}
 
 	internal static unsafe bool IsEmpty(dv.i* value)
@@ -900,7 +900,7 @@ internal partial class Module1
 		return *(int*)value == 0;
 	}
 
-	internal static unsafe fd3* GetData(et3* entry)
+	internal static unsafe fd3* GetData(CDC* entry)
 	{
 		int result;
 		if (entry == null)
@@ -914,22 +914,22 @@ internal partial class Module1
 		return (fd3*)result;
 	}
 
-	internal static unsafe int SendMessage(acg* window, uint message, uint wParam, int lParam)
+	internal static unsafe int SendMessage(CWnd* window, uint message, uint wParam, int lParam)
 	{
 		return a(*(int*)((nint)window + 32), message, wParam, lParam);
 	}
 
-	internal static unsafe int SendMessageTo(acg* window, uint message, uint wParam, int lParam)
+	internal static unsafe int SendMessageTo(CWnd* window, uint message, uint wParam, int lParam)
 	{
 		return a(*(int*)((nint)window + 32), message, wParam, lParam);
 	}
 
-	internal static unsafe void QueryInfo(acg* window, fhg* info)
+	internal static unsafe void QueryInfo(CWnd* window, fhg* info)
 	{
 		b(*(int*)((nint)window + 32), info);
 	}
 
-	internal static unsafe acg* GetParent(acg* window)
+	internal static unsafe CWnd* GetParent(CWnd* window)
 	{
 		return j(i(*(int*)((nint)window + 32)));
 	}
@@ -1010,7 +1010,7 @@ internal partial class Module1
 				return 1;
 			}
 		}
-		return a((acg*)tabs, message);
+		return a((CWnd*)tabs, message);
 	}
 
 	internal static unsafe int HandleShortcut(cii* tabs, b1j* message)
@@ -1307,7 +1307,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Each element holds four 4-byte bjy fields, and each field is assigned through khw. The loop
+	/// Each element holds four 4-byte CString fields, and each field is assigned through khw. The loop
 	/// stops only when first equals last exactly, so last must be a whole number of 16-byte steps
 	/// past first.
 	/// </summary>
@@ -1320,10 +1320,10 @@ internal partial class Module1
 			xq* fourth = (xq*)((nint)value + 12);
 			do
 			{
-				khw((bjy*)first, (bjy*)value);
-				khw((bjy*)((nint)first + 4), (bjy*)second);
-				khw((bjy*)((nint)first + 8), (bjy*)third);
-				khw((bjy*)((nint)first + 12), (bjy*)fourth);
+				khw((CString*)first, (CString*)value);
+				khw((CString*)((nint)first + 4), (CString*)second);
+				khw((CString*)((nint)first + 8), (CString*)third);
+				khw((CString*)((nint)first + 12), (CString*)fourth);
 				first = (xq*)((nint)first + 16);
 			}
 			while (first != last);
@@ -1337,10 +1337,10 @@ internal partial class Module1
 
 	internal static unsafe xq* CopyElement(xq* target, xq* source)
 	{
-		khw((bjy*)target, (bjy*)source);
-		khw((bjy*)((nint)target + 4), (bjy*)((nint)source + 4));
-		khw((bjy*)((nint)target + 8), (bjy*)((nint)source + 8));
-		khw((bjy*)((nint)target + 12), (bjy*)((nint)source + 12));
+		khw((CString*)target, (CString*)source);
+		khw((CString*)((nint)target + 4), (CString*)((nint)source + 4));
+		khw((CString*)((nint)target + 8), (CString*)((nint)source + 8));
+		khw((CString*)((nint)target + 12), (CString*)((nint)source + 12));
 		return target;
 	}
 

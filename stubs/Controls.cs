@@ -190,7 +190,7 @@ internal static unsafe class Controls
 					if (wp < 0 || wp >= it.Count) return -1;
 					int top = 0;
 					for (int i = X(w, "top"); i < wp; i++) top += it[i].Height;
-					User.Put((ffp*)lp, 0, top, w.Right - w.Left, top + it[wp].Height);
+					User.Put((RECT*)lp, 0, top, w.Right - w.Left, top + it[wp].Height);
 					return 0;
 				}
 			case 0x18C: // SELECTSTRING: FINDSTRING, then SETCURSEL on a match
@@ -332,7 +332,7 @@ internal static unsafe class Controls
 			case 0x00F5: Click(w); return 0; // BM_CLICK
 			case 0x00F7: { int old = X(w, "image"); w.Extra["image"] = lp; return old; } // BM_SETIMAGE
 			case 0x00F6: return X(w, "image");
-			case 0x1605: User.Put((ffp*)lp, 0, 0, 0, 0); return 1; // BCM_GETTEXTMARGIN
+			case 0x1605: User.Put((RECT*)lp, 0, 0, 0, 0); return 1; // BCM_GETTEXTMARGIN
 			case 0x1609: w.Extra["note"] = 1; w.Items.Clear(); w.Items.Add(new Item { Text = Str(lp) ?? "" }); return 1; // BCM_SETNOTE
 			case 0x160C: w.Extra["shield"] = lp; return 1;
 		}
@@ -443,7 +443,7 @@ internal static unsafe class Controls
 					if (wp < 0 || wp >= rows.Count) return 0;
 					int top = 20 + (wp - X(w, "top")) * 16, width = 0;
 					foreach (Item c in w.Columns) width += c.Width;
-					User.Put((ffp*)lp, 0, top, width, top + 16);
+					User.Put((RECT*)lp, 0, top, width, top + 16);
 					return 1;
 				}
 			case 0x1038: // GETSUBITEMRECT (top = column)
@@ -451,7 +451,7 @@ internal static unsafe class Controls
 					if (wp < 0 || wp >= rows.Count) return 0;
 					int col = x[1], left = 0, top = 20 + (wp - X(w, "top")) * 16;
 					for (int i = 0; i < col && i < w.Columns.Count; i++) left += w.Columns[i].Width;
-					User.Put((ffp*)lp, left, top, left + (col < w.Columns.Count ? w.Columns[col].Width : 0), top + 16);
+					User.Put((RECT*)lp, left, top, left + (col < w.Columns.Count ? w.Columns[col].Width : 0), top + 16);
 					return 1;
 				}
 			case 0x1013: w.Extra["visible"] = wp; return 1; // ENSUREVISIBLE
@@ -566,7 +566,7 @@ internal static unsafe class Controls
 					if (wp < 0 || wp >= it.Count) return 0;
 					int left = 0;
 					for (int i = 0; i < wp; i++) left += it[i].Width;
-					User.Put((ffp*)lp, left, 0, left + it[wp].Width, 20);
+					User.Put((RECT*)lp, left, 0, left + it[wp].Width, 20);
 					return 1;
 				}
 			case 0x1208: { int old = X(w, "imagelist"); w.Extra["imagelist"] = lp; return old; } // SETIMAGELIST
@@ -626,7 +626,7 @@ internal static unsafe class Controls
 			case 0x1306: case 0x133D: if (wp < 0 || wp >= it.Count) return 0; TcItem(it[wp], x, true); return 1; // SETITEM
 			case 0x1308: if (wp < 0 || wp >= it.Count) return 0; it.RemoveAt(wp); if (w.Sel >= it.Count) w.Sel = it.Count - 1; return 1;
 			case 0x1309: it.Clear(); w.Sel = -1; return 1;
-			case 0x130A: User.Put((ffp*)lp, wp * 80, 0, wp * 80 + 80, 20); return wp >= 0 && wp < it.Count ? 1 : 0; // GETITEMRECT
+			case 0x130A: User.Put((RECT*)lp, wp * 80, 0, wp * 80 + 80, 20); return wp >= 0 && wp < it.Count ? 1 : 0; // GETITEMRECT
 			case 0x130B: return w.Sel; // GETCURSEL
 			case 0x130C: { int old = w.Sel; if (wp < 0 || wp >= it.Count) return -1; w.Sel = wp; w.Extra["focus"] = wp; return old; } // SETCURSEL
 			case 0x130D: // HITTEST: TCHITTESTINFO pt, flags
@@ -676,7 +676,7 @@ internal static unsafe class Controls
 			case 0x0401: case 0x040B: w.Items[part].Text = Str(lp) ?? ""; return 1; // SB_SETTEXT
 			case 0x0402: case 0x040D: return Copy(w.Items[part].Text, lp) & 0xFFFF; // SB_GETTEXT
 			case 0x0403: case 0x040C: return w.Items[part].Text.Length; // SB_GETTEXTLENGTH
-			case 0x040A: User.Put((ffp*)lp, part * 100, 0, part * 100 + 100, 20); return 1; // SB_GETRECT
+			case 0x040A: User.Put((RECT*)lp, part * 100, 0, part * 100 + 100, 20); return 1; // SB_GETRECT
 			case 0x040F: w.Items[part].Image = lp; return 1; // SB_SETICON
 			case 0x0414: return w.Items[part].Image; // SB_GETICON
 			case 0x0409: w.Extra["simple"] = wp; return 0; // SB_SIMPLE

@@ -117,14 +117,14 @@ internal partial class Module1
 	internal static unsafe int a(int hdc, int x, int y, char* text, int count) => Gdi.Dc(hdc) != null ? 1 : 0;
 
 	/// <summary>ExtTextOutW.</summary>
-	internal static unsafe int a(int hdc, int x, int y, uint options, ffp* rect, char* text, uint count, int* dx) => Gdi.Dc(hdc) != null ? 1 : 0;
+	internal static unsafe int a(int hdc, int x, int y, uint options, RECT* rect, char* text, uint count, int* dx) => Gdi.Dc(hdc) != null ? 1 : 0;
 
 	/// <summary>TabbedTextOutW: the extent, height in the high word.</summary>
 	internal static unsafe int a(int hdc, int x, int y, char* text, int count, int tabs, int* positions, int origin) =>
 		(Gdi.Height(hdc) << 16) | (Gdi.Width(hdc, Gdi.Len(text, count)) & 0xFFFF);
 
 	/// <summary>DrawTextW: the text height; DT_CALCRECT (0x400) sizes the rect to the text.</summary>
-	internal static unsafe int a(int hdc, char* text, int count, ffp* rect, uint format)
+	internal static unsafe int a(int hdc, char* text, int count, RECT* rect, uint format)
 	{
 		int h = Gdi.Height(hdc);
 		if ((format & 0x400u) != 0 && rect != null)
@@ -137,7 +137,7 @@ internal partial class Module1
 	}
 
 	/// <summary>DrawTextExW.</summary>
-	internal static unsafe int a(int hdc, char* text, int count, ffp* rect, uint format, ekz* pars) => a(hdc, text, count, rect, format);
+	internal static unsafe int a(int hdc, char* text, int count, RECT* rect, uint format, ekz* pars) => a(hdc, text, count, rect, format);
 
 	/// <summary>Escape: no escape is implemented, so 0.</summary>
 	internal static unsafe int a(int hdc, int escape, int count, sbyte* input, void* output) => 0;
@@ -154,23 +154,23 @@ internal partial class Module1
 	}
 
 	/// <summary>CDC::SetTextColor: on the output DC (+4) and the attribute DC (+8), where GetTextColor reads it.</summary>
-	internal static unsafe void SetTextColor(et3* dc, uint colour)
+	internal static unsafe void SetTextColor(CDC* dc, uint colour)
 	{
 		for (int at = 4; at <= 8; at += 4)
 			if (Gdi.Dc(*(int*)((byte*)dc + at)) is GdiObj d) d.B = (int)colour;
 	}
 
 	/// <summary>FillRect.</summary>
-	internal static unsafe void a(int hdc, ffp* rect, ad2* brush) { }
+	internal static unsafe void a(int hdc, RECT* rect, ad2* brush) { }
 
 	/// <summary>FrameRect.</summary>
-	internal static unsafe void b(int hdc, ffp* rect, ad2* brush) { }
+	internal static unsafe void b(int hdc, RECT* rect, ad2* brush) { }
 
 	/// <summary>DrawEdge.</summary>
-	internal static unsafe int a(int hdc, ffp* rect, uint edge, uint flags) => Gdi.Dc(hdc) != null ? 1 : 0;
+	internal static unsafe int a(int hdc, RECT* rect, uint edge, uint flags) => Gdi.Dc(hdc) != null ? 1 : 0;
 
 	/// <summary>DrawFrameControl.</summary>
-	internal static unsafe int b(int hdc, ffp* rect, uint type, uint state) => Gdi.Dc(hdc) != null ? 1 : 0;
+	internal static unsafe int b(int hdc, RECT* rect, uint type, uint state) => Gdi.Dc(hdc) != null ? 1 : 0;
 
 	/// <summary>LoadImageW: a bitmap (type 0; cx x cy, 16 x 16 by default), icon (1) or cursor (2) entry.</summary>
 	internal static unsafe int a(int instance, int id, uint type, int cx, int cy, uint flags) =>

@@ -13,7 +13,7 @@ internal partial class Module1
 	static readonly Dictionary<int, int> dcs = new Dictionary<int, int>();
 
 	/// <summary>CDC::FromHandle: a CDC block with m_hDC at +4 and m_hAttribDC at +8.</summary>
-	internal static unsafe et3* d(int hdc)
+	internal static unsafe CDC* d(int hdc)
 	{
 		if (hdc == 0) return null;
 		if (!dcs.TryGetValue(hdc, out int dc))
@@ -23,21 +23,21 @@ internal partial class Module1
 			*(int*)(dc + 8) = hdc;
 			dcs[hdc] = dc;
 		}
-		return (et3*)dc;
+		return (CDC*)dc;
 	}
 
 	/// <summary>CGdiObject::FromHandle (a font, brush or bitmap wrapper with the handle at +4).</summary>
 	internal static unsafe void* n(void* handle) => (void*)Gdi.Wrap((int)handle);
 
 	/// <summary>CGdiObject::Attach.</summary>
-	internal static unsafe int a(dfu* self, void* handle)
+	internal static unsafe int a(CGdiObject* self, void* handle)
 	{
 		*(int*)((byte*)self + 4) = (int)handle;
 		return handle != null ? 1 : 0;
 	}
 
 	/// <summary>CGdiObject::DeleteObject.</summary>
-	internal static unsafe int kgg(dfu* self)
+	internal static unsafe int kgg(CGdiObject* self)
 	{
 		int h = *(int*)((byte*)self + 4);
 		*(int*)((byte*)self + 4) = 0;
@@ -45,7 +45,7 @@ internal partial class Module1
 	}
 
 	/// <summary>CMenu::Attach.</summary>
-	internal static unsafe int a(atk* self, int menu)
+	internal static unsafe int a(CMenu* self, int menu)
 	{
 		*(int*)((byte*)self + 4) = menu;
 		return menu != 0 ? 1 : 0;
@@ -67,7 +67,7 @@ internal partial class Module1
 	internal static unsafe fd3* f(fd3* hdc) => (fd3*)Gdi.NewDc(Gdi.Dc((int)hdc)?.Wnd ?? 0);
 
 	/// <summary>CDC::Attach.</summary>
-	internal static unsafe int a(et3* self, fd3* hdc)
+	internal static unsafe int a(CDC* self, fd3* hdc)
 	{
 		*(int*)((byte*)self + 4) = (int)hdc;
 		*(int*)((byte*)self + 8) = (int)hdc;

@@ -21,7 +21,7 @@ internal partial class Module1
 	/// null; any other command shows the help window (made with Host.Create on first use, captioned
 	/// with the file) and returns it.
 	/// </summary>
-	internal static unsafe d4x* a(d4x* caller, char* file, uint command, uint data)
+	internal static unsafe HWND__* a(HWND__* caller, char* file, uint command, uint data)
 	{
 		string name = Native.Str(file) ?? "";
 		HtmlHelp.Requests.Add(new HelpRequest { Caller = (int)caller, File = name, Command = command, Data = data });
@@ -34,6 +34,6 @@ internal partial class Module1
 		Wnd w = Host.Get(HtmlHelp.Window) ?? Host.Create("HH Parent", 0, 0, 0x10CF0000u, name, 0);
 		w.Text = name;
 		w.Visible = true;
-		return (d4x*)(HtmlHelp.Window = w.Handle);
+		return (HWND__*)(HtmlHelp.Window = w.Handle);
 	}
 }

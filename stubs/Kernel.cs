@@ -147,19 +147,19 @@ internal static unsafe class Kernel
 
 internal partial class Module1
 {
-	static unsafe bjy* cvhBlock;
+	static unsafe CString* cvhBlock;
 
 	/// <summary>The lock wr() holds: a block with its mutex handle at +4.</summary>
 	internal static unsafe int* cvu = Lock();
 
 	/// <summary>The two caches wr() empties: a pointer list (28 bytes, zeroed = empty) and a string.</summary>
-	internal static unsafe eny* cvc = (eny*)Native.Alloc(28);
+	internal static unsafe CPtrList* cvc = (CPtrList*)Native.Alloc(28);
 
-	internal static unsafe bjy* cvh
+	internal static unsafe CString* cvh
 	{
 		get
 		{
-			if (cvhBlock == null) kve(cvhBlock = (bjy*)Native.Alloc(4));
+			if (cvhBlock == null) kve(cvhBlock = (CString*)Native.Alloc(4));
 			return cvhBlock;
 		}
 	}

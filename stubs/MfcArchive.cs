@@ -1,4 +1,4 @@
-// Stand-in for MFC's CArchive (fz) over a host stream (a file or memory): counts, raw transfers,
+// Stand-in for MFC's CArchive over a host stream (a file or memory): counts, raw transfers,
 // string lengths and ReadObject.
 using System;
 using System.Collections.Generic;
@@ -19,21 +19,21 @@ internal static unsafe class Ar
 	static readonly List<State> all = new List<State>();
 
 	/// <summary>An archive over s; load = reading (CArchive::load).</summary>
-	public static fz* Make(Stream s, bool load)
+	public static CArchive* Make(Stream s, bool load)
 	{
 		all.Add(new State { S = s });
 		int* p = (int*)Native.Alloc(64);
 		p[0] = all.Count - 1;
 		p[6] = load ? 1 : 0;
-		return (fz*)p;
+		return (CArchive*)p;
 	}
 
 
 	/// <summary>The bytes written so far to a memory archive.</summary>
-	public static byte[] Bytes(fz* ar) => ((MemoryStream)Get(ar).S).ToArray();
+	public static byte[] Bytes(CArchive* ar) => ((MemoryStream)Get(ar).S).ToArray();
 
 	/// <summary>CArchive::Close plus the destructor: flushes, closes the stream and frees the block.</summary>
-	public static void Close(fz* ar)
+	public static void Close(CArchive* ar)
 	{
 		State st = Get(ar);
 		st.S.Flush();
@@ -42,17 +42,17 @@ internal static unsafe class Ar
 		Native.Free(ar);
 	}
 
-	static State Get(fz* ar) => all[*(int*)ar];
+	static State Get(CArchive* ar) => all[*(int*)ar];
 
-	static bool Loading(fz* ar) => (((int*)ar)[6] & 1) != 0;
+	static bool Loading(CArchive* ar) => (((int*)ar)[6] & 1) != 0;
 
-	public static void Write(fz* ar, void* p, uint n)
+	public static void Write(CArchive* ar, void* p, uint n)
 	{
 		if (Loading(ar)) throw new ArchiveException(2); // readOnly
 		Get(ar).S.Write(new ReadOnlySpan<byte>(p, (int)n));
 	}
 
-	public static uint Read(fz* ar, void* p, uint n)
+	public static uint Read(CArchive* ar, void* p, uint n)
 	{
 		if (!Loading(ar)) throw new ArchiveException(4); // writeOnly
 		Span<byte> span = new Span<byte>(p, (int)n);
@@ -66,7 +66,7 @@ internal static unsafe class Ar
 	/// bytes (the string's slot as 0), then the string as WriteString stores it. Returns the plain
 	/// bytes moved (count * size when whole).
 	/// </summary>
-	public static uint Records(fz* ar, void* items, uint count, int size, int text)
+	public static uint Records(CArchive* ar, void* items, uint count, int size, int text)
 	{
 		byte* rec = stackalloc byte[size];
 		for (uint i = 0; i < count; i++)
@@ -77,7 +77,7 @@ internal static unsafe class Ar
 				Buffer.MemoryCopy(p, rec, size, size);
 				*(int*)(rec + text) = 0;
 				Write(ar, rec, (uint)size);
-				Module1.WriteString(ar, (bjy*)(p + text));
+				Module1.WriteString(ar, (CString*)(p + text));
 				continue;
 			}
 			if (Read(ar, rec, (uint)size) != size) return i * (uint)size;
@@ -94,9 +94,9 @@ internal static unsafe class Ar
 		return count * (uint)size;
 	}
 
-	public static void Put<T>(fz* ar, T v) where T : unmanaged => Write(ar, &v, (uint)sizeof(T));
+	public static void Put<T>(CArchive* ar, T v) where T : unmanaged => Write(ar, &v, (uint)sizeof(T));
 
-	public static T Take<T>(fz* ar) where T : unmanaged
+	public static T Take<T>(CArchive* ar) where T : unmanaged
 	{
 		T v = default;
 		if (Read(ar, &v, (uint)sizeof(T)) != sizeof(T)) throw new ArchiveException(3);
@@ -108,7 +108,7 @@ internal static unsafe class Ar
 	/// length, the name in 8-bit characters) followed by a new object; 0x8000|i = a new object of
 	/// the class read as item i; any other i = the object read as item i. Items count from 1.
 	/// </summary>
-	public static int ReadObject(fz* ar, acv* required)
+	public static int ReadObject(CArchive* ar, acv* required)
 	{
 		State st = Get(ar);
 		ushort tag = Take<ushort>(ar);
@@ -148,34 +148,34 @@ internal static unsafe class Ar
 internal partial class Module1
 {
 	/// <summary>CArchive::WriteCount: a WORD below 0xFFFF, else 0xFFFF and a DWORD.</summary>
-	internal static unsafe void a(fz* ar, uint count)
+	internal static unsafe void a(CArchive* ar, uint count)
 	{
 		if (count < 0xFFFF) Ar.Put(ar, (ushort)count);
 		else { Ar.Put(ar, (ushort)0xFFFF); Ar.Put(ar, count); }
 	}
 
 	/// <summary>CArchive::ReadCount.</summary>
-	internal static unsafe uint e(fz* ar)
+	internal static unsafe uint e(CArchive* ar)
 	{
 		ushort w = Ar.Take<ushort>(ar);
 		return w != 0xFFFF ? w : Ar.Take<uint>(ar);
 	}
 
 	/// <summary>CArchive::Write.</summary>
-	internal static unsafe void kzy(fz* ar, void* data, uint size) => Ar.Write(ar, data, size);
+	internal static unsafe void kzy(CArchive* ar, void* data, uint size) => Ar.Write(ar, data, size);
 
-	internal static unsafe void kzy(fz* ar, uint* data, uint size) => Ar.Write(ar, data, size);
+	internal static unsafe void kzy(CArchive* ar, uint* data, uint size) => Ar.Write(ar, data, size);
 
 	/// <summary>CArchive::Read: the number of bytes read (short at the end of the stream).</summary>
-	internal static unsafe uint a(fz* ar, void* data, uint size) => Ar.Read(ar, data, size);
+	internal static unsafe uint a(CArchive* ar, void* data, uint size) => Ar.Read(ar, data, size);
 
-	internal static unsafe uint a(fz* ar, uint* data, uint size) => Ar.Read(ar, data, size);
+	internal static unsafe uint a(CArchive* ar, uint* data, uint size) => Ar.Read(ar, data, size);
 
 	/// <summary>
 	/// AfxWriteStringLength: for wide text a byte 0xFF and a WORD 0xFFFE first; then the length as
 	/// a byte below 0xFF, else 0xFF and a WORD below 0xFFFE, else 0xFFFF and a DWORD.
 	/// </summary>
-	internal static unsafe void a(fz* ar, uint length, int unicode)
+	internal static unsafe void a(CArchive* ar, uint length, int unicode)
 	{
 		if (unicode != 0) { Ar.Put(ar, (byte)0xFF); Ar.Put(ar, (ushort)0xFFFE); }
 		if (length < 0xFF) { Ar.Put(ar, (byte)length); return; }
@@ -186,8 +186,8 @@ internal partial class Module1
 	}
 
 	/// <summary>SerializeElements of an int array given by address.</summary>
-	internal static unsafe void kgr(fz* ar, int values, int count) => kgr(ar, (int*)values, count);
+	internal static unsafe void kgr(CArchive* ar, int values, int count) => kgr(ar, (int*)values, count);
 
 	/// <summary>CArchive::ReadObject (operator &gt;&gt; for a CObject*).</summary>
-	internal static unsafe int b(fz* ar, acv* required) => Ar.ReadObject(ar, required);
+	internal static unsafe int b(CArchive* ar, acv* required) => Ar.ReadObject(ar, required);
 }

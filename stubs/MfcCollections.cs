@@ -91,14 +91,14 @@ internal static unsafe class Coll
 		while (((int*)list)[1] != 0)
 		{
 			int* n = Unhead(list);
-			if (strings) Module1.kvk((bjy*)(n + 2));
+			if (strings) Module1.kvk((CString*)(n + 2));
 			Native.Free(n);
 		}
 	}
 
 	static void Fle(int p) => Module1.a((fle*)p);
 	static void Eak(int p) => Module1.a((eak*)p);
-	static void Str8(int p) => Module1.kvk((bjy*)(p + 8));
+	static void Str8(int p) => Module1.kvk((CString*)(p + 8));
 
 	public static readonly delegate*<int, void> FleD = &Fle, EakD = &Eak, Str8D = &Str8;
 }
@@ -121,13 +121,13 @@ internal static unsafe class StrMap
 	}
 
 	/// <summary>GetNextAssoc: pos -1 (BEFORE_START_POSITION) starts at the first association.</summary>
-	public static void Next(void* map, a9n** pos, bjy* key, void** value)
+	public static void Next(void* map, __POSITION** pos, CString* key, void** value)
 	{
-		int* a = (int*)((a9n*)*(int*)(pos)) == (int*)-1 ? (int*)((int*)map)[1] : (int*)((a9n*)*(int*)(pos));
+		int* a = (int*)((__POSITION*)*(int*)(pos)) == (int*)-1 ? (int*)((int*)map)[1] : (int*)((__POSITION*)*(int*)(pos));
 		if (a == null) Module1.at();
-		Module1.khw(key, (bjy*)(a + 1));
+		Module1.khw(key, (CString*)(a + 1));
 		*(int*)(value) = (int)((void*)a[2]);
-		*(int*)(pos) = (int)((a9n*)a[0]);
+		*(int*)(pos) = (int)((__POSITION*)a[0]);
 	}
 
 	public static void RemoveAll(void* map)
@@ -135,7 +135,7 @@ internal static unsafe class StrMap
 		for (int* a = (int*)((int*)map)[1]; a != null;)
 		{
 			int* next = (int*)a[0];
-			Module1.kvk((bjy*)(a + 1));
+			Module1.kvk((CString*)(a + 1));
 			Native.Free(a);
 			a = next;
 		}
@@ -150,13 +150,13 @@ internal partial class Module1
 	internal static unsafe void b(es4* arr, int n, int grow) => Coll.SetSize(arr, n, grow, 100, Coll.EakD);
 	internal static unsafe void a(ann* arr, int n, int grow) => Coll.SetSize(arr, n, grow, 12, Coll.Str8D);
 	internal static unsafe void a(al9* arr, int n, int grow) => Coll.SetSize(arr, n, grow, 4, null);
-	internal static unsafe void b(ao8* arr, int n, int grow) => Coll.SetSize(arr, n, grow, 4, null);
+	internal static unsafe void b(CPtrArray* arr, int n, int grow) => Coll.SetSize(arr, n, grow, 4, null);
 	internal static unsafe void a(cg3* arr, int n, uint grow) => Coll.SetSize(arr, n, (int)grow, 4, null);
-	internal static unsafe void a(xu* arr, int n, int grow) => Coll.SetSize(arr, n, grow, 1, null);
+	internal static unsafe void a(CByteArray* arr, int n, int grow) => Coll.SetSize(arr, n, grow, 1, null);
 
 	// SetAtGrow(index, element).
 	internal static unsafe void a(al9* arr, int index, int* value) { int v = *value; *(int*)Coll.Grow(arr, index, 4, null) = v; }
-	internal static unsafe void a(ao8* arr, int index, void* value) => *(int*)Coll.Grow(arr, index, 4, null) = (int)value;
+	internal static unsafe void a(CPtrArray* arr, int index, void* value) => *(int*)Coll.Grow(arr, index, 4, null) = (int)value;
 
 	/// <summary>CArray&lt;fle&gt;::ElementAt (index checked).</summary>
 	internal static unsafe eak* klm(l1* arr, int index) => (eak*)Coll.At(arr, index, 104);
@@ -171,7 +171,7 @@ internal partial class Module1
 	}
 
 	/// <summary>CByteArray::Copy.</summary>
-	internal static unsafe void b(xu* arr, xu* src)
+	internal static unsafe void b(CByteArray* arr, CByteArray* src)
 	{
 		if (arr == src) return;
 		int n = ((int*)src)[2];
@@ -180,10 +180,10 @@ internal partial class Module1
 	}
 
 	/// <summary>CByteArray::FreeExtra.</summary>
-	internal static unsafe void kvg(xu* arr) => Coll.FreeExtra(arr, 1);
+	internal static unsafe void kvg(CByteArray* arr) => Coll.FreeExtra(arr, 1);
 
 	/// <summary>CPtrList(nBlockSize).</summary>
-	internal static unsafe void lai(eny* list, int blockSize)
+	internal static unsafe void lai(CPtrList* list, int blockSize)
 	{
 		int* l = (int*)list;
 		l[1] = l[2] = l[3] = 0;
@@ -191,21 +191,21 @@ internal partial class Module1
 	}
 
 	/// <summary>~CPtrList / RemoveAll.</summary>
-	internal static unsafe void koy(eny* list) => Coll.RemoveAll(list, false);
+	internal static unsafe void koy(CPtrList* list) => Coll.RemoveAll(list, false);
 
-	internal static unsafe void c(eny* list) => Coll.RemoveAll(list, false);
+	internal static unsafe void c(CPtrList* list) => Coll.RemoveAll(list, false);
 
 	/// <summary>CPtrList::RemoveHead.</summary>
-	internal static unsafe bjy* kvr(eny* list)
+	internal static unsafe CString* kvr(CPtrList* list)
 	{
 		int* n = Coll.Unhead(list);
 		int data = n[2];
 		Native.Free(n);
-		return (bjy*)data;
+		return (CString*)data;
 	}
 
 	/// <summary>CPtrList::AddTail.</summary>
-	internal static unsafe a9n* a(eny* list, void* item) => (a9n*)Coll.AddTail(list, (int)item);
+	internal static unsafe __POSITION* a(CPtrList* list, void* item) => (__POSITION*)Coll.AddTail(list, (int)item);
 
 	/// <summary>CObList::FindIndex: null when out of range.</summary>
 	internal static unsafe a5q.a* kzl(a5q* list, int index)
@@ -217,29 +217,28 @@ internal partial class Module1
 	}
 
 	/// <summary>CStringList::RemoveAll.</summary>
-	internal static unsafe void kfv(ady* list) => Coll.RemoveAll(list, true);
+	internal static unsafe void kfv(CStringList* list) => Coll.RemoveAll(list, true);
 
 	/// <summary>CStringList::AddTail(const CString&amp;).</summary>
-	internal static unsafe void b(ady* list, bjy* text)
+	internal static unsafe void b(CStringList* list, CString* text)
 	{
 		int* n = (int*)Coll.AddTail(list, 0);
-		kcm((bjy*)(n + 2), text);
+		kcm((CString*)(n + 2), text);
 	}
 
-	internal static unsafe void b(bt7* list, bjy* text) => b((ady*)list, text);
+	internal static unsafe void b(bt7* list, CString* text) => b((CStringList*)list, text);
 
-	// CMapStringToPtr (a6j in one part of the code, A6j in the other).
-	internal static unsafe void a(a6j* map, a9n** pos, bjy* key, void** value) => StrMap.Next(map, pos, key, value);
-	internal static unsafe void a(A6j* map, a9n** pos, bjy* key, void** value) => StrMap.Next(map, pos, key, value);
+	// CMapStringToPtr.
+	internal static unsafe void a(CMapStringToPtr* map, __POSITION** pos, CString* key, void** value) => StrMap.Next(map, pos, key, value);
 
 	/// <summary>operator[]: the value slot, made for a new key.</summary>
-	internal static unsafe int* a(A6j* map, char* key) => StrMap.Find(map, key, true) + 2;
+	internal static unsafe int* a(CMapStringToPtr* map, char* key) => StrMap.Find(map, key, true) + 2;
 
 	/// <summary>RemoveAll.</summary>
-	internal static unsafe void b(A6j* map) => StrMap.RemoveAll(map);
+	internal static unsafe void b(CMapStringToPtr* map) => StrMap.RemoveAll(map);
 
 	/// <summary>CStringList(nBlockSize = 10).</summary>
-	internal static unsafe void Construct(ady* list)
+	internal static unsafe void Construct(CStringList* list)
 	{
 		int* l = (int*)list;
 		l[1] = l[2] = l[3] = 0;
@@ -247,7 +246,7 @@ internal partial class Module1
 	}
 
 	/// <summary>CPtrArray().</summary>
-	internal static unsafe void a(ao8* arr)
+	internal static unsafe void a(CPtrArray* arr)
 	{
 		int* a = (int*)arr;
 		a[1] = a[2] = a[3] = a[4] = 0;

@@ -121,12 +121,12 @@ internal static unsafe class Dialogs
 internal partial class Module1
 {
 	// CDialog::OnInitDialog (base)
-	internal static unsafe int d(e25* self) => Dialogs.InitBase((int)self);
+	internal static unsafe int d(CDialog* self) => Dialogs.InitBase((int)self);
 
 	// CDialog::Create (modeless, from a template id)
-	internal static unsafe int a(e25* self, ushort templateId, acg* parent) => a(self, (int)templateId, parent);
+	internal static unsafe int a(CDialog* self, ushort templateId, CWnd* parent) => a(self, (int)templateId, parent);
 
-	internal static unsafe int a(e25* self, int templateId, acg* parent)
+	internal static unsafe int a(CDialog* self, int templateId, CWnd* parent)
 	{
 		*(int*)((byte*)self + 84) = templateId;
 		*(int*)((byte*)self + 100) = (int)parent;
@@ -134,7 +134,7 @@ internal partial class Module1
 	}
 
 	// CDialog's destructor: the window goes with the object
-	internal static unsafe void c(e25* self)
+	internal static unsafe void c(CDialog* self)
 	{
 		int hwnd = Mfc.Hwnd(self);
 		if (hwnd != 0) Mfc.Destroy(hwnd);
@@ -142,10 +142,10 @@ internal partial class Module1
 	}
 
 	// CWnd::UpdateData
-	internal static unsafe int c(acg* self, int save) => Dialogs.UpdateData((int)self, save);
+	internal static unsafe int c(CWnd* self, int save) => Dialogs.UpdateData((int)self, save);
 
 	// DDX_Control: the control becomes the member object's window the first time
-	internal static unsafe void a(fsw* dx, int id, acg* control)
+	internal static unsafe void a(fsw* dx, int id, CWnd* control)
 	{
 		int hwnd = Dialogs.Control(dx, id, 0);
 		if (Mfc.Hwnd(control) == 0 && hwnd != 0) Mfc.Attach((int)control, hwnd);
@@ -160,7 +160,7 @@ internal partial class Module1
 	}
 
 	// DDX_Text (CString)
-	internal static unsafe void a(fsw* dx, int id, bjy* value)
+	internal static unsafe void a(fsw* dx, int id, CString* value)
 	{
 		int hwnd = Dialogs.Control(dx, id, 1);
 		if (*(int*)dx == 0)
@@ -176,7 +176,7 @@ internal partial class Module1
 	}
 
 	// DDV_MaxChars: on load it limits the last control; on save a longer text fails the exchange
-	internal static unsafe void a(fsw* dx, bjy* value, int max)
+	internal static unsafe void a(fsw* dx, CString* value, int max)
 	{
 		int* p = (int*)dx;
 		int hwnd = Mfc.DlgItem(*(int*)(p[1] + 32), p[2]);

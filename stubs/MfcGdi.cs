@@ -11,7 +11,7 @@ internal partial class Module1
 	};
 
 	/// <summary>
-	/// GetSysColor (a colour index); in GetTabControl(a76*) the same signature is CWnd::FromHandle of the
+	/// GetSysColor (a colour index); in GetTabControl(CPropertySheet*) the same signature is CWnd::FromHandle of the
 	/// tab control's handle: a live window gives its CWnd's address.
 	/// </summary>
 	internal static uint j(int value)
@@ -21,20 +21,20 @@ internal partial class Module1
 	}
 
 	// SendMessage / PostMessage / GetDlgItem / MessageBox with the HWND typed as a pointer
-	internal static unsafe int a(d4x* hwnd, uint msg, uint wParam, int lParam) => a((int)hwnd, msg, wParam, lParam);
+	internal static unsafe int a(HWND__* hwnd, uint msg, uint wParam, int lParam) => a((int)hwnd, msg, wParam, lParam);
 
-	internal static unsafe void b(d4x* hwnd, uint msg, uint wParam, int lParam) => b((int)hwnd, msg, wParam, lParam);
+	internal static unsafe void b(HWND__* hwnd, uint msg, uint wParam, int lParam) => b((int)hwnd, msg, wParam, lParam);
 
-	internal static unsafe d4x* a(d4x* hwnd, uint id) => (d4x*)Mfc.DlgItem((int)hwnd, (int)id);
+	internal static unsafe HWND__* a(HWND__* hwnd, uint id) => (HWND__*)Mfc.DlgItem((int)hwnd, (int)id);
 
-	internal static unsafe int a(d4x* hwnd, char* text, char* caption, uint type) =>
+	internal static unsafe int a(HWND__* hwnd, char* text, char* caption, uint type) =>
 		Mfc.MessageBox(Native.Str(text), Native.Str(caption), type);
 
 	// AfxFindResourceHandle: the module's resource handle serves every resource type
 	internal static unsafe void* g(ushort id, int type) => (void*)*(int*)(Afx.State + 12);
 
 	/// <summary>CDC::FillSolidRect: the background colour is set and the rect filled opaque (ExtTextOut).</summary>
-	internal static unsafe void a(et3* dc, ffp* rect, uint color)
+	internal static unsafe void a(CDC* dc, RECT* rect, uint color)
 	{
 		int hdc = *(int*)((byte*)dc + 4);
 		GdiObj d = Gdi.Dc(hdc);

@@ -3,7 +3,7 @@
 internal partial class Module1
 {
 	/// <summary>CListCtrl::InsertItem(mask, item, text, state, stateMask, image, lParam): the new row's index or -1.</summary>
-	internal static unsafe int a(asc* list, uint mask, int item, char* text, uint state, uint stateMask, int image, int data)
+	internal static unsafe int a(CListCtrl* list, uint mask, int item, char* text, uint state, uint stateMask, int image, int data)
 	{
 		int* lv = (int*)Native.Alloc(60);
 		lv[0] = (int)mask;
@@ -19,7 +19,7 @@ internal partial class Module1
 	}
 
 	/// <summary>CListCtrl::SetItemState(item, state, mask).</summary>
-	internal static unsafe void a(asc* list, int item, uint state, uint mask)
+	internal static unsafe void a(CListCtrl* list, int item, uint state, uint mask)
 	{
 		int* lv = (int*)Native.Alloc(60);
 		lv[3] = (int)state;

@@ -212,7 +212,7 @@ internal static unsafe class Sheets
 internal partial class Module1
 {
 	// CPropertySheet::AddPage
-	internal static unsafe void a(a76* self, cve* page)
+	internal static unsafe void a(CPropertySheet* self, CPropertyPage* page)
 	{
 		Sheet s = Sheets.Of((int)self);
 		s.Pages.Add((int)page);
@@ -221,13 +221,13 @@ internal partial class Module1
 	}
 
 	// CPropertySheet::GetPage
-	internal static unsafe cve* a(a76* self, int index) => (cve*)Sheets.Page((int)self, index);
+	internal static unsafe CPropertyPage* a(CPropertySheet* self, int index) => (CPropertyPage*)Sheets.Page((int)self, index);
 
 	// CPropertySheet::EnableStackedTabs
-	internal static unsafe void c(a76* self, int stacked) => *(int*)((byte*)self + 164) = stacked;
+	internal static unsafe void c(CPropertySheet* self, int stacked) => *(int*)((byte*)self + 164) = stacked;
 
 	// CPropertySheet::SetActivePage: before the window exists it is the start page
-	internal static unsafe int d(a76* self, int index)
+	internal static unsafe int d(CPropertySheet* self, int index)
 	{
 		if (Mfc.Hwnd(self) == 0)
 		{
@@ -238,16 +238,16 @@ internal partial class Module1
 	}
 
 	// CPropertySheet::DoModal
-	internal static unsafe int kzt(a76* self) => Sheets.DoModal((int)self);
+	internal static unsafe int kzt(CPropertySheet* self) => Sheets.DoModal((int)self);
 
 	// CPropertyPage::OnSetActive / OnKillActive / OnWizardNext / OnWizardBack (base) and GetPSP
-	internal static unsafe int f(cve* self) => Sheets.PageSetActive((int)self);
+	internal static unsafe int f(CPropertyPage* self) => Sheets.PageSetActive((int)self);
 
-	internal static unsafe int e(cve* self) => Dialogs.UpdateData((int)self, 1);
+	internal static unsafe int e(CPropertyPage* self) => Dialogs.UpdateData((int)self, 1);
 
-	internal static unsafe int b(cve* self) => 0;
+	internal static unsafe int b(CPropertyPage* self) => 0;
 
-	internal static unsafe int c(cve* self) => 0;
+	internal static unsafe int c(CPropertyPage* self) => 0;
 
-	internal static unsafe nint h(cve* self) => *(int*)((byte*)self + 116);
+	internal static unsafe nint h(CPropertyPage* self) => *(int*)((byte*)self + 116);
 }

@@ -1,4 +1,4 @@
-// Stand-in for MFC 9's CString (bjy) and its CSimpleStringT view (dw9), UTF-16 characters.
+// Stand-in for MFC 9's CString and its CSimpleStringT view, UTF-16 characters.
 using System;
 
 /// <summary>
@@ -84,33 +84,33 @@ internal static unsafe class Cs
 internal partial class Module1
 {
 	/// <summary>CString::CString().</summary>
-	internal static unsafe void kve(bjy* s) => *(int*)s = (int)Cs.Nil;
+	internal static unsafe void kve(CString* s) => *(int*)s = (int)Cs.Nil;
 
 	/// <summary>CString copy constructor.</summary>
-	internal static unsafe void kcm(bjy* s, bjy* src)
+	internal static unsafe void kcm(CString* s, CString* src)
 	{
 		*(int*)s = 0;
 		Cs.Set(s, Cs.P(src), Cs.Len(src));
 	}
 
 	/// <summary>CString::operator=(const CString&amp;).</summary>
-	internal static unsafe void khw(bjy* s, bjy* src)
+	internal static unsafe void khw(CString* s, CString* src)
 	{
 		if (s != src) Cs.Set(s, Cs.P(src), Cs.Len(src));
 	}
 
 	/// <summary>CString::~CString.</summary>
-	internal static unsafe void kvk(bjy* s)
+	internal static unsafe void kvk(CString* s)
 	{
 		Cs.Free(s);
 		*(int*)s = 0;
 	}
 
 	/// <summary>CString::operator=(LPCWSTR).</summary>
-	internal static unsafe void e(bjy* s, char* text) => Cs.Set(s, text, Cs.Length(text));
+	internal static unsafe void e(CString* s, char* text) => Cs.Set(s, text, Cs.Length(text));
 
 	/// <summary>CString::operator=(LPCSTR): the narrow text is in the ANSI code page (Kernel.Code(0)).</summary>
-	internal static unsafe void kdl(bjy* s, sbyte* text)
+	internal static unsafe void kdl(CString* s, sbyte* text)
 	{
 		int n = 0;
 		if (text != null) while (text[n] != 0) n++;
@@ -118,10 +118,10 @@ internal partial class Module1
 	}
 
 	/// <summary>CString(LPCWSTR, int length).</summary>
-	internal static unsafe void a(char* text, int length, bjy* s) => Cs.Set(s, text, length);
+	internal static unsafe void a(char* text, int length, CString* s) => Cs.Set(s, text, length);
 
 	/// <summary>CString::operator+=(const CSimpleStringT&amp;).</summary>
-	internal static unsafe void a(bjy* s, dw9* more)
+	internal static unsafe void a(CString* s, CSimpleStringT* more)
 	{
 		int n = Cs.Len(s), m = Cs.Len(more);
 		if (m == 0) return;
@@ -134,32 +134,32 @@ internal partial class Module1
 	}
 
 	/// <summary>CString::Compare: ordinal, &lt;0, 0 or &gt;0.</summary>
-	internal static unsafe int kvs(bjy* s, char* text) => string.CompareOrdinal(Cs.Get(s), Native.Str(text) ?? "");
+	internal static unsafe int kvs(CString* s, char* text) => string.CompareOrdinal(Cs.Get(s), Native.Str(text) ?? "");
 
-	internal static unsafe int kvs(int s, char* text) => kvs((bjy*)s, text);
+	internal static unsafe int kvs(int s, char* text) => kvs((CString*)s, text);
 
 	/// <summary>CString::CompareNoCase (_wcsicmp: both sides lower-cased, then compared; the sign orders a sort).</summary>
-	internal static unsafe int kio(bjy* s, char* text) => string.CompareOrdinal(Cs.Get(s).ToLowerInvariant(), (Native.Str(text) ?? "").ToLowerInvariant());
+	internal static unsafe int kio(CString* s, char* text) => string.CompareOrdinal(Cs.Get(s).ToLowerInvariant(), (Native.Str(text) ?? "").ToLowerInvariant());
 
 	/// <summary>CSimpleStringT::GetString (operator LPCWSTR).</summary>
-	internal static unsafe char* e(dw9* s) => Cs.P(s);
+	internal static unsafe char* e(CSimpleStringT* s) => Cs.P(s);
 
-	internal static unsafe char* kzg(dw9* s) => Cs.P(s);
+	internal static unsafe char* kzg(CSimpleStringT* s) => Cs.P(s);
 
-	internal static unsafe int d(dw9* s) => Cs.Len(s);
+	internal static unsafe int d(CSimpleStringT* s) => Cs.Len(s);
 
-	internal static unsafe bool kze(dw9* s) => Cs.Len(s) == 0;
+	internal static unsafe bool kze(CSimpleStringT* s) => Cs.Len(s) == 0;
 
 	/// <summary>CSimpleStringT::Empty.</summary>
-	internal static unsafe void c(dw9* s) => Cs.Free(s);
+	internal static unsafe void c(CSimpleStringT* s) => Cs.Free(s);
 
 	/// <summary>GetBuffer(nMinBufferLength).</summary>
-	internal static unsafe char* kzd(dw9* s, int length) => Cs.Buffer0(s, length);
+	internal static unsafe char* kzd(CSimpleStringT* s, int length) => Cs.Buffer0(s, length);
 
-	internal static unsafe char* b(dw9* s, int length) => Cs.Buffer0(s, length);
+	internal static unsafe char* b(CSimpleStringT* s, int length) => Cs.Buffer0(s, length);
 
 	/// <summary>ReleaseBuffer(nNewLength): -1 measures up to the terminator.</summary>
-	internal static unsafe void c(dw9* s, int length)
+	internal static unsafe void c(CSimpleStringT* s, int length)
 	{
 		char* p = Cs.P(s);
 		if (p == Cs.Nil) return;

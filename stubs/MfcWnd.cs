@@ -292,36 +292,36 @@ internal static partial class Lib
 internal partial class Module1
 {
 	// CWnd::FromHandle
-	internal static unsafe acg* j(d4x* hwnd) => (acg*)Mfc.FromHandle((int)hwnd);
+	internal static unsafe CWnd* j(HWND__* hwnd) => (CWnd*)Mfc.FromHandle((int)hwnd);
 
 	// CWnd::GetDlgItem
-	internal static unsafe acg* kuv(acg* self, int id) => (acg*)Mfc.FromHandle(Mfc.DlgItem(Mfc.Hwnd(self), id));
+	internal static unsafe CWnd* kuv(CWnd* self, int id) => (CWnd*)Mfc.FromHandle(Mfc.DlgItem(Mfc.Hwnd(self), id));
 
 	// CWnd::Default, and the base handlers that run it (OnCreate, OnDestroy, OnSetFocus/OnKillFocus,
 	// OnHScroll/OnVScroll, OnMouseLeave)
-	internal static unsafe int k(acg* self) => Mfc.Default((int)self);
+	internal static unsafe int k(CWnd* self) => Mfc.Default((int)self);
 
-	internal static unsafe int kfb(acg* self, bnc* create) => Mfc.Default((int)self);
+	internal static unsafe int kfb(CWnd* self, bnc* create) => Mfc.Default((int)self);
 
-	internal static unsafe void h(acg* self) => Mfc.Default((int)self);
+	internal static unsafe void h(CWnd* self) => Mfc.Default((int)self);
 
-	internal static unsafe void a(acg* self, acg* other) => Mfc.Default((int)self);
+	internal static unsafe void a(CWnd* self, CWnd* other) => Mfc.Default((int)self);
 
-	internal static unsafe void a(acg* self, uint code, uint pos, oi* bar) => Mfc.Default((int)self);
+	internal static unsafe void a(CWnd* self, uint code, uint pos, oi* bar) => Mfc.Default((int)self);
 
-	internal static unsafe void b(acg* self, uint code, uint pos, oi* bar) => Mfc.Default((int)self);
+	internal static unsafe void b(CWnd* self, uint code, uint pos, oi* bar) => Mfc.Default((int)self);
 
-	internal static unsafe void kzq(acg* self) => Mfc.Default((int)self);
+	internal static unsafe void kzq(CWnd* self) => Mfc.Default((int)self);
 
 	// CWnd::DefWindowProc
-	internal static unsafe int kds(acg* self, uint msg, uint wParam, int lParam)
+	internal static unsafe int kds(CWnd* self, uint msg, uint wParam, int lParam)
 	{
 		Wnd w = Host.Get(Mfc.Hwnd(self));
 		return w == null ? 0 : Mfc.Default(w, msg, (int)wParam, lParam);
 	}
 
 	// CWnd::PreTranslateMessage (base): nothing to translate
-	internal static unsafe int a(acg* self, b1j* msg) => 0;
+	internal static unsafe int a(CWnd* self, b1j* msg) => 0;
 
 	// TranslateMessage: a key-down of a character key posts WM_CHAR
 	internal static unsafe void b(b1j* msg)
@@ -339,22 +339,22 @@ internal partial class Module1
 		return Host.Send(m[0], (uint)m[1], m[2], m[3]);
 	}
 
-	internal static unsafe void kho(acg* self) => Mfc.SetFocus(Mfc.Hwnd(self));
+	internal static unsafe void kho(CWnd* self) => Mfc.SetFocus(Mfc.Hwnd(self));
 
 	// CWnd::PreSubclassWindow (base): nothing
-	internal static unsafe void kzn(acg* self) { }
+	internal static unsafe void kzn(CWnd* self) { }
 
 	// CWnd::SubclassWindow
-	internal static unsafe int a(acg* self, d4x* hwnd) => Mfc.Attach((int)self, (int)hwnd);
+	internal static unsafe int a(CWnd* self, HWND__* hwnd) => Mfc.Attach((int)self, (int)hwnd);
 
-	internal static unsafe int kjl(acg* self) => Mfc.Detach((int)self);
+	internal static unsafe int kjl(CWnd* self) => Mfc.Detach((int)self);
 
-	internal static unsafe uint kfk(acg* self) => Host.Get(Mfc.Hwnd(self))?.Style ?? 0u;
+	internal static unsafe uint kfk(CWnd* self) => Host.Get(Mfc.Hwnd(self))?.Style ?? 0u;
 
-	internal static unsafe int c(acg* self) => Host.Get(Mfc.Hwnd(self))?.Id ?? 0;
+	internal static unsafe int c(CWnd* self) => Host.Get(Mfc.Hwnd(self))?.Id ?? 0;
 
 	// CWnd::ModifyStyle / ModifyStyleEx (remove, add, SWP flags)
-	internal static unsafe int b(acg* self, uint remove, uint add, uint flags)
+	internal static unsafe int b(CWnd* self, uint remove, uint add, uint flags)
 	{
 		Wnd w = Host.Get(Mfc.Hwnd(self));
 		if (w == null) return 0;
@@ -366,7 +366,7 @@ internal partial class Module1
 		return 1;
 	}
 
-	internal static unsafe int kjm(acg* self, uint remove, uint add, uint flags)
+	internal static unsafe int kjm(CWnd* self, uint remove, uint add, uint flags)
 	{
 		Wnd w = Host.Get(Mfc.Hwnd(self));
 		if (w == null) return 0;
@@ -377,30 +377,30 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// EnableWindow; in a(va*, acg*) the same signature is SubclassWindow with a window handle, told
+	/// EnableWindow; in a(va*, CWnd*) the same signature is SubclassWindow with a window handle, told
 	/// apart by the argument being a live window.
 	/// </summary>
-	internal static unsafe int a(acg* self, int value)
+	internal static unsafe int a(CWnd* self, int value)
 	{
 		if (value != 0 && value != 1 && Host.Get(value) != null) return Mfc.Attach((int)self, value);
 		return d(self, value);
 	}
 
 	// CWnd::EnableWindow: returns whether it was disabled before
-	internal static unsafe int d(acg* self, int enable) => f(Mfc.Hwnd(self), enable);
+	internal static unsafe int d(CWnd* self, int enable) => f(Mfc.Hwnd(self), enable);
 
 	// CWnd::ShowWindow: returns whether it was visible before
-	internal static unsafe int e(acg* self, int cmd) => b((uint)Mfc.Hwnd(self), cmd);
+	internal static unsafe int e(CWnd* self, int cmd) => b((uint)Mfc.Hwnd(self), cmd);
 
 	// CWnd::SetWindowText
-	internal static unsafe void a(acg* self, char* text) => a(Mfc.Hwnd(self), text);
+	internal static unsafe void a(CWnd* self, char* text) => a(Mfc.Hwnd(self), text);
 
 	// CWnd::MessageBox
-	internal static unsafe int a(acg* self, char* text, char* caption, uint type) =>
+	internal static unsafe int a(CWnd* self, char* text, char* caption, uint type) =>
 		Mfc.MessageBox(Native.Str(text), Native.Str(caption), type);
 
 	// CWnd::MoveWindow
-	internal static unsafe void a(acg* self, int x, int y, int width, int height, int repaint)
+	internal static unsafe void a(CWnd* self, int x, int y, int width, int height, int repaint)
 	{
 		Wnd w = Host.Get(Mfc.Hwnd(self));
 		if (w == null) return;
@@ -409,7 +409,7 @@ internal partial class Module1
 	}
 
 	// CWnd::ScreenToClient(LPRECT)
-	internal static unsafe void a(acg* self, ffp* rect)
+	internal static unsafe void a(CWnd* self, RECT* rect)
 	{
 		Wnd w = Host.Get(Mfc.Hwnd(self));
 		if (w == null) return;
@@ -419,7 +419,7 @@ internal partial class Module1
 	}
 
 	// CWnd::EnableToolTips
-	internal static unsafe int kuw(acg* self, int enable)
+	internal static unsafe int kuw(CWnd* self, int enable)
 	{
 		Wnd w = Host.Get(Mfc.Hwnd(self));
 		if (w == null) return 0;
@@ -432,5 +432,5 @@ internal partial class Module1
 	internal static unsafe tf* av() => (tf*)Mfc.Map(Lib.CDialog);
 
 	/// <summary>CButton::SetCheck (BM_SETCHECK).</summary>
-	internal static unsafe void kja(e3y* button, uint state) => a(*(int*)((byte*)button + 32), 241u, state, 0);
+	internal static unsafe void kja(CButton* button, uint state) => a(*(int*)((byte*)button + 32), 241u, state, 0);
 }

@@ -87,10 +87,10 @@ internal partial class Module1
 	}
 
 	/// <summary>allocator&lt;CWnd*&gt;::allocate.</summary>
-	internal static unsafe acg** a(dfq* al, uint count)
+	internal static unsafe CWnd** a(dfq* al, uint count)
 	{
 		if (count > 1073741823u) ay();
-		return (acg**)e(count * 4u);
+		return (CWnd**)e(count * 4u);
 	}
 
 	/// <summary>std::copy over cew {CString, int}: the end of the destination range.</summary>
@@ -98,7 +98,7 @@ internal partial class Module1
 	{
 		for (; first != last; first = (cew*)((byte*)first + 8), dest = (cew*)((byte*)dest + 8))
 		{
-			khw((bjy*)dest, (bjy*)first);
+			khw((CString*)dest, (CString*)first);
 			*(int*)((byte*)dest + 4) = *(int*)((byte*)first + 4);
 		}
 		return dest;
@@ -109,7 +109,7 @@ internal partial class Module1
 	{
 		for (; first != last; first = (cew*)((byte*)first + 8), dest = (cew*)((byte*)dest + 8))
 		{
-			kcm((bjy*)dest, (bjy*)first);
+			kcm((CString*)dest, (CString*)first);
 			*(int*)((byte*)dest + 4) = *(int*)((byte*)first + 4);
 		}
 		return dest;
@@ -119,7 +119,7 @@ internal partial class Module1
 	internal static unsafe void b(byl* v)
 	{
 		int* p = (int*)v;
-		for (int i = p[3]; i != p[4]; i += 8) kvk((bjy*)i);
+		for (int i = p[3]; i != p[4]; i += 8) kvk((CString*)i);
 		p[4] = p[3];
 	}
 
@@ -163,7 +163,7 @@ internal partial class Module1
 	internal static unsafe void b(e1l* vector)
 	{
 		int* v = (int*)((byte*)vector + 12);
-		for (int p = v[0]; p != 0 && p != v[1]; p += 4) kvk((bjy*)p);
+		for (int p = v[0]; p != 0 && p != v[1]; p += 4) kvk((CString*)p);
 		v[1] = v[0];
 	}
 }

@@ -26,7 +26,7 @@ internal static unsafe class User
 		for (Wnd p = w; p != null; p = W(p.Parent)) { x += p.Left; y += p.Top; }
 	}
 
-	public static void Put(ffp* rect, int l, int t, int r, int b)
+	public static void Put(RECT* rect, int l, int t, int r, int b)
 	{
 		if (rect == null) return;
 		int* p = (int*)rect;
@@ -90,33 +90,33 @@ internal partial class Module1
 
 	// ---- window tree
 	/// <summary>GetWindow (GW_HWNDNEXT 2, GW_CHILD 5 ...; commands 0-6), GetDlgItem (an id), GetCurrentObject (a DC).</summary>
-	internal static unsafe d4x* a(int handle, uint value)
+	internal static unsafe HWND__* a(int handle, uint value)
 	{
 		GdiObj d = Gdi.Dc(handle);
-		if (d != null) return (d4x*)(d.Sel.TryGetValue((int)value, out int o) ? o : 0);
+		if (d != null) return (HWND__*)(d.Sel.TryGetValue((int)value, out int o) ? o : 0);
 		Wnd w = User.W(handle);
 		if (w == null) return null;
-		if (value > 6) return (d4x*)(User.Child(handle, (int)value)?.Handle ?? 0);
+		if (value > 6) return (HWND__*)(User.Child(handle, (int)value)?.Handle ?? 0);
 		List<Wnd> kids = new List<Wnd>(Host.Children(value == 5 ? handle : w.Parent));
 		kids.Sort((x, y) => x.Handle.CompareTo(y.Handle));
-		if (value == 5) return (d4x*)(kids.Count > 0 ? kids[0].Handle : 0);
+		if (value == 5) return (HWND__*)(kids.Count > 0 ? kids[0].Handle : 0);
 		int i = kids.IndexOf(w);
 		int at = value == 0 ? 0 : value == 1 ? kids.Count - 1 : value == 2 ? i + 1 : value == 3 ? i - 1 : -1;
-		if (value == 4) return (d4x*)w.Parent;
-		return (d4x*)(at >= 0 && at < kids.Count ? kids[at].Handle : 0);
+		if (value == 4) return (HWND__*)w.Parent;
+		return (HWND__*)(at >= 0 && at < kids.Count ? kids[at].Handle : 0);
 	}
 
 	/// <summary>GetDlgItem.</summary>
-	internal static unsafe d4x* d(int dialog, int id) => (d4x*)(User.Child(dialog, id)?.Handle ?? 0);
+	internal static unsafe HWND__* d(int dialog, int id) => (HWND__*)(User.Child(dialog, id)?.Handle ?? 0);
 
 	/// <summary>GetParent.</summary>
-	internal static unsafe d4x* i(int hwnd) => (d4x*)(User.W(hwnd)?.Parent ?? 0);
+	internal static unsafe HWND__* i(int hwnd) => (HWND__*)(User.W(hwnd)?.Parent ?? 0);
 
 	/// <summary>GetFocus.</summary>
-	internal static unsafe d4x* ad() => (d4x*)Host.Focus;
+	internal static unsafe HWND__* ad() => (HWND__*)Host.Focus;
 
 	/// <summary>WindowFromPoint: the deepest visible window whose screen rect holds the point.</summary>
-	internal static unsafe d4x* a(fhg point)
+	internal static unsafe HWND__* a(fhg point)
 	{
 		int x = *(int*)&point, y = *((int*)&point + 1), found = 0;
 		foreach (Wnd w in Host.Windows.Values)
@@ -125,7 +125,7 @@ internal partial class Module1
 			User.Origin(w, out int l, out int t);
 			if (x >= l && y >= t && x < l + w.Right - w.Left && y < t + w.Bottom - w.Top && (found == 0 || w.Parent == found)) found = w.Handle;
 		}
-		return (d4x*)found;
+		return (HWND__*)found;
 	}
 
 	/// <summary>GetWindowLongW: GWL_STYLE -16, GWL_EXSTYLE -20, GWL_ID -12, GWL_USERDATA -21, GWL_HWNDPARENT -8.</summary>
@@ -156,7 +156,7 @@ internal partial class Module1
 		return was ? 0 : 1;
 	}
 
-	internal static unsafe int f(d4x* hwnd, int enable) => f((int)hwnd, enable);
+	internal static unsafe int f(HWND__* hwnd, int enable) => f((int)hwnd, enable);
 
 	/// <summary>ShowWindow: nonzero when the window was visible before; WM_SHOWWINDOW when that changes.</summary>
 	internal static int b(uint hwnd, int show)
@@ -257,7 +257,7 @@ internal partial class Module1
 
 	// ---- rects and points
 	/// <summary>GetClientRect (a window), DrawFocusRect (a DC).</summary>
-	internal static unsafe int a(int handle, ffp* rect)
+	internal static unsafe int a(int handle, RECT* rect)
 	{
 		Wnd w = User.W(handle);
 		if (w == null) return Gdi.Dc(handle) != null ? 1 : 0;
@@ -266,7 +266,7 @@ internal partial class Module1
 	}
 
 	/// <summary>GetWindowRect (a window, screen coordinates), RectVisible (a DC).</summary>
-	internal static unsafe int b(int handle, ffp* rect)
+	internal static unsafe int b(int handle, RECT* rect)
 	{
 		Wnd w = User.W(handle);
 		if (w == null) return Gdi.Dc(handle) != null ? 1 : 0;
@@ -296,14 +296,14 @@ internal partial class Module1
 	}
 
 	/// <summary>InvalidateRect.</summary>
-	internal static unsafe int a(int hwnd, ffp* rect, int erase)
+	internal static unsafe int a(int hwnd, RECT* rect, int erase)
 	{
 		User.Invalidate(hwnd);
 		return User.W(hwnd) != null ? 1 : 0;
 	}
 
 	/// <summary>InvalidateRect (the CWnd::InvalidateRect path).</summary>
-	internal static unsafe int lac(int hwnd, ffp* rect, int erase) => a(hwnd, rect, erase);
+	internal static unsafe int lac(int hwnd, RECT* rect, int erase) => a(hwnd, rect, erase);
 
 	/// <summary>RedrawWindow(hwnd, NULL, NULL, flags).</summary>
 	internal static int a(int hwnd, int rect, int region, uint flags)
@@ -320,8 +320,8 @@ internal partial class Module1
 		if (w == null || info == null) return 0;
 		int* p = (int*)info;
 		int cx = w.Right - w.Left;
-		User.Put((ffp*)(p + 1), 0, 0, cx, 20);
-		User.Put((ffp*)(p + 5), cx - 18, 0, cx, 20);
+		User.Put((RECT*)(p + 1), 0, 0, cx, 20);
+		User.Put((RECT*)(p + 5), cx - 18, 0, cx, 20);
 		p[9] = 0; p[10] = hwnd;
 		Wnd edit = null;
 		foreach (Wnd k in Host.Children(hwnd)) if (k.Class.ToLowerInvariant() == "edit") edit = k;
@@ -334,7 +334,7 @@ internal partial class Module1
 {
 	// ---- rect helpers (RECT: left, top, right, bottom)
 	/// <summary>CopyRect.</summary>
-	internal static unsafe int a(ffp* target, ffp* source)
+	internal static unsafe int a(RECT* target, RECT* source)
 	{
 		if (target == null || source == null) return 0;
 		*(Rc*)target = *(Rc*)source;
@@ -342,7 +342,7 @@ internal partial class Module1
 	}
 
 	/// <summary>InflateRect.</summary>
-	internal static unsafe int a(ffp* rect, int dx, int dy)
+	internal static unsafe int a(RECT* rect, int dx, int dy)
 	{
 		Rc* r = (Rc*)rect;
 		r->L -= dx; r->T -= dy; r->R += dx; r->B += dy;
@@ -350,7 +350,7 @@ internal partial class Module1
 	}
 
 	/// <summary>OffsetRect.</summary>
-	internal static unsafe int b(ffp* rect, int dx, int dy)
+	internal static unsafe int b(RECT* rect, int dx, int dy)
 	{
 		Rc* r = (Rc*)rect;
 		r->L += dx; r->T += dy; r->R += dx; r->B += dy;
@@ -358,7 +358,7 @@ internal partial class Module1
 	}
 
 	/// <summary>PtInRect.</summary>
-	internal static unsafe int a(ffp* rect, fhg point)
+	internal static unsafe int a(RECT* rect, fhg point)
 	{
 		Rc* r = (Rc*)rect;
 		int x = *(int*)&point, y = *((int*)&point + 1);
@@ -366,7 +366,7 @@ internal partial class Module1
 	}
 
 	/// <summary>IntersectRect: 0 and an empty rect when they do not meet.</summary>
-	internal static unsafe int a(ffp* target, ffp* first, ffp* second)
+	internal static unsafe int a(RECT* target, RECT* first, RECT* second)
 	{
 		Rc a1 = *(Rc*)first, b1 = *(Rc*)second;
 		Rc r = new Rc { L = System.Math.Max(a1.L, b1.L), T = System.Math.Max(a1.T, b1.T), R = System.Math.Min(a1.R, b1.R), B = System.Math.Min(a1.B, b1.B) };
@@ -376,7 +376,7 @@ internal partial class Module1
 	}
 
 	/// <summary>UnionRect.</summary>
-	internal static unsafe int b(ffp* target, ffp* first, ffp* second)
+	internal static unsafe int b(RECT* target, RECT* first, RECT* second)
 	{
 		Rc a1 = *(Rc*)first, b1 = *(Rc*)second;
 		Rc r = a1.Empty ? b1 : b1.Empty ? a1 : new Rc { L = System.Math.Min(a1.L, b1.L), T = System.Math.Min(a1.T, b1.T), R = System.Math.Max(a1.R, b1.R), B = System.Math.Max(a1.B, b1.B) };
@@ -385,7 +385,7 @@ internal partial class Module1
 	}
 
 	/// <summary>SubtractRect: the first rect, cut only where the second covers a whole side of it.</summary>
-	internal static unsafe int c(ffp* target, ffp* first, ffp* second)
+	internal static unsafe int c(RECT* target, RECT* first, RECT* second)
 	{
 		Rc r = *(Rc*)first, s = *(Rc*)second;
 		if (s.T <= r.T && s.B >= r.B) { if (s.L <= r.L && s.R > r.L) r.L = System.Math.Min(s.R, r.R); else if (s.R >= r.R && s.L < r.R) r.R = System.Math.Max(s.L, r.L); }

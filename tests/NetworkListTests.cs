@@ -53,7 +53,7 @@ public unsafe class NetworkListTests
 		if (size == 12) Module1.a((ann*)list, n + 1, -1); else Module1.a((l1*)list, n + 1, -1);
 		byte* r = (byte*)((int*)list)[1] + n * size;
 		*(int*)(r + 4) = kind;
-		Module1.e((bjy*)(r + 8), Native.Text(name));
+		Module1.e((CString*)(r + 8), Native.Text(name));
 		return r;
 	}
 
@@ -86,7 +86,7 @@ public unsafe class NetworkListTests
 
 	static void Add(atw* combo, string name, int image = -1, int overlay = -1)
 	{
-		bjy* s = (bjy*)Native.Alloc(4);
+		CString* s = (CString*)Native.Alloc(4);
 		Module1.e(s, Native.Text(name));
 		Module1.AddMruItem(combo, s, image, overlay);
 	}
@@ -282,12 +282,12 @@ public unsafe class NetworkListTests
 		Add(combo, "Old", 1, 2);
 		Add(combo, "New", 4);
 		MemoryStream ms = new MemoryStream();
-		fz* store = Ar.Make(ms, false);
+		CArchive* store = Ar.Make(ms, false);
 		Module1.Serialize(combo, store);
 		Ar.Close(store);
 		Module1.RemoveMruItem(combo, 0);
 		Add(combo, "Other");
-		fz* load = Ar.Make(new MemoryStream(ms.ToArray()), true);
+		CArchive* load = Ar.Make(new MemoryStream(ms.ToArray()), true);
 		Module1.Serialize(combo, load);
 		Ar.Close(load);
 		Assert.Equal(new[] { "New", "Old", "Home" }, Texts(w));

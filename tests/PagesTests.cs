@@ -18,7 +18,7 @@ public unsafe class PagesTests
 	static axr* Wait()
 	{
 		axr* d = Module1.Construct((axr*)Module1.e(2244u));
-		Assert.Equal(1, Module1.a((e25*)d, Module1.AxrTemplate, (acg*)null));
+		Assert.Equal(1, Module1.a((CDialog*)d, Module1.AxrTemplate, (CWnd*)null));
 		return d;
 	}
 
@@ -137,7 +137,7 @@ public unsafe class PagesTests
 		Screen.Input("page 5");
 		b3k* page = (b3k*)Sheets.Of(sheet).Pages[5];
 		// a caller's inserts: nothing in the files fills the list or the combo
-		for (int i = 0; i < 3; i++) Module1.a((asc*)((byte*)page + 260), 1u, i, Native.Text("row" + i), 0u, 0u, 0, 0);
+		for (int i = 0; i < 3; i++) Module1.a((CListCtrl*)((byte*)page + 260), 1u, i, Native.Text("row" + i), 0u, 0u, 0, 0);
 		Wnd combo = Ctl((int)page, 4207), list = Ctl((int)page, 4070), apply = Ctl(sheet, 12321);
 		for (int i = 0; i < 3; i++)
 		{
@@ -153,7 +153,7 @@ public unsafe class PagesTests
 		Screen.Input("select 4207 1");
 		Assert.True(apply.Enabled);
 		Assert.Equal(101, (int)Module1.p(page));
-		Module1.kbw((acg*)page, 1);
+		Module1.kbw((CWnd*)page, 1);
 		Assert.Equal(1, Ctl((int)page, 4091).Check);
 	}
 
@@ -174,7 +174,7 @@ public unsafe class PagesTests
 		T.Up();
 		Wnd dlg = Host.Create("#32770", 0, 0, 0x90C80000u, "", 0);
 		for (uint style = 0; style <= 9; style++) Host.Create("Button", dlg.Handle, 5000 + (int)style, 0x50010000u | style, "", 0);
-		Module1.kbw((acg*)Mfc.FromHandle(dlg.Handle), 1);
+		Module1.kbw((CWnd*)Mfc.FromHandle(dlg.Handle), 1);
 		foreach (Wnd b in Host.Children(dlg.Handle))
 			Assert.Equal(b.Id is 5002 or 5003 or 5005 or 5006 ? 1 : 0, b.Check);
 		Mfc.Destroy(dlg.Handle);

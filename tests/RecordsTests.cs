@@ -29,7 +29,7 @@ public unsafe class RecordsTests
 
 	static int[] Flags(e7w* arr) => Enumerable.Range(0, ((int*)arr)[2]).Select(i => (int)((byte*)Module1.a(arr, i))[4]).ToArray();
 
-	static int Hint(enf* hints, int hwnd) => (int)Module1.a(hints, (acg*)Mfc.FromHandle(hwnd));
+	static int Hint(enf* hints, int hwnd) => (int)Module1.a(hints, (CWnd*)Mfc.FromHandle(hwnd));
 
 	static Wnd Dialog(params (string cls, int id)[] kids)
 	{
@@ -44,7 +44,7 @@ public unsafe class RecordsTests
 		T.Up();
 		Wnd dlg = Dialog(("Static", 4601), ("Static", 4602), ("Static", 4603));
 		enf* hints = Module1.Construct((enf*)Module1.e(44u));
-		Assert.Equal(1, Module1.a(hints, (acg*)Mfc.FromHandle(dlg.Handle), 1, null));
+		Assert.Equal(1, Module1.a(hints, (CWnd*)Mfc.FromHandle(dlg.Handle), 1, null));
 		Module1.a(hints, 4601, Native.Text(""));
 		Module1.a(hints, 4602, Native.Text("Second"));
 		Module1.a(hints, 4603, Native.Text("Third"));
@@ -96,7 +96,7 @@ public unsafe class RecordsTests
 		Assert.Equal(0, *(int*)((byte*)hints + 32));
 		Module1.a(hints, 4604, Native.Text("Tip"));
 		Assert.Equal(0, *(int*)((byte*)hints + 4));
-		Module1.a(hints, (acg*)Mfc.FromHandle(dlg.Handle), 0, null);
+		Module1.a(hints, (CWnd*)Mfc.FromHandle(dlg.Handle), 0, null);
 		Module1.a(hints, 4604, Native.Text("Tip"));
 		int hint = Hint(hints, Mfc.DlgItem(dlg.Handle, 4604));
 		*(int*)(hint + 116) = 7;
@@ -117,7 +117,7 @@ public unsafe class RecordsTests
 		if (kind == "eay")
 		{
 			enf* hints = Module1.Construct((enf*)Module1.e(44u));
-			Module1.a(hints, (acg*)Mfc.FromHandle(dlg.Handle), 1, null);
+			Module1.a(hints, (CWnd*)Mfc.FromHandle(dlg.Handle), 1, null);
 			icon = *(int*)(Hint(hints, icon) + 32);
 		}
 		else if (kind == "a5m") Mfc.Attach((int)Module1.Construct((a5m*)Module1.e(88u)), icon);
@@ -136,7 +136,7 @@ public unsafe class RecordsTests
 		{
 			bte* r = (bte*)Module1.e(28u);
 			Module1.a(r);
-			Module1.e((bjy*)((byte*)r + 8), Native.Text(name));
+			Module1.e((CString*)((byte*)r + 8), Native.Text(name));
 			Module1.a(box, r);
 		}
 		Assert.Equal(new[] { "Home", "Office" }, list.Items.Select(i => i.Text));
@@ -162,7 +162,7 @@ public unsafe class RecordsTests
 		T.Up();
 		fc6* s = (fc6*)Module1.e(152u);
 		*(int*)((byte*)s + 4) = 7;
-		Module1.e((bjy*)((byte*)s + 12), Native.Text("Net"));
+		Module1.e((CString*)((byte*)s + 12), Native.Text("Net"));
 		Add((e7w*)((byte*)s + 132), Bss(1, 1));
 		Module1.d(s);
 		Assert.Equal((0, 1, "", 0), (*(int*)((byte*)s + 4), *(int*)((byte*)s + 104), S((byte*)s + 12), ((int*)((byte*)s + 132))[2]));
@@ -177,16 +177,16 @@ public unsafe class RecordsTests
 		Assert.Equal(3, *(int*)((byte*)s + 108));
 
 		cq0* p = (cq0*)Module1.e(256u);
-		Module1.e((bjy*)((byte*)p + 168), Native.Text("Office"));
+		Module1.e((CString*)((byte*)p + 168), Native.Text("Office"));
 		Module1.CopyName(p);
 		Assert.Equal("Office", S((byte*)p + 240));
 
 		eto* named = (eto*)Module1.e(32u);
 		bnv* home = (bnv*)Module1.e(28u);
-		Module1.e((bjy*)((byte*)home + 4), Native.Text("Home"));
+		Module1.e((CString*)((byte*)home + 4), Native.Text("Home"));
 		*(int*)((byte*)home + 8) = 2;
 		Assert.Equal(1, Module1.a(named, Native.Text("J20 Home"), home));
-		Module1.e((bjy*)((byte*)named + 8), Native.Text("Other"));
+		Module1.e((CString*)((byte*)named + 8), Native.Text("Other"));
 		Assert.Equal(1, Module1.kvu(named, Native.Text("J20 Home"), null));
 		Assert.Equal(1, Module1.b((bnv*)((byte*)named + 4), home));
 	}
@@ -220,13 +220,13 @@ public unsafe class RecordsTests
 	{
 		e72* p = (e72*)Module1.e(80u);
 		Module1.a(p);
-		Module1.e((bjy*)((byte*)p + 4), Native.Text("Office"));
+		Module1.e((CString*)((byte*)p + 4), Native.Text("Office"));
 		foreach (int list in new[] { 16, 44 })
 			foreach (string n in names.Split(','))
 			{
-				bjy* t = (bjy*)Module1.e(4u);
+				CString* t = (CString*)Module1.e(4u);
 				Module1.e(t, Native.Text(n));
-				Module1.b((ady*)((byte*)p + list), t);
+				Module1.b((CStringList*)((byte*)p + list), t);
 			}
 		return p;
 	}
@@ -267,7 +267,7 @@ public unsafe class RecordsTests
 	{
 		eak* e = Module1.b((eak*)Module1.e(100u));
 		*(int*)((byte*)e + 4) = kind;
-		Module1.e((bjy*)((byte*)e + 8), Native.Text(name));
+		Module1.e((CString*)((byte*)e + 8), Native.Text(name));
 		for (int i = 0; i < 6; i++) ((byte*)e)[24 + i] = (byte)(i + 1);
 		return e;
 	}
@@ -309,7 +309,7 @@ public unsafe class RecordsTests
 	public void ScanRecords_SsidAsUtf16OrAnsi(byte[] data, string ssid)
 	{
 		T.Up();
-		bjy* text = (bjy*)Module1.e(4u);
+		CString* text = (CString*)Module1.e(4u);
 		Module1.e(text, Native.Text("old"));
 		Module1.a(Bss(1, 0), data.Length, Bytes(data), text);
 		Assert.Equal(ssid, S(text));
@@ -322,8 +322,8 @@ public unsafe class RecordsTests
 	static eom* Elements(byte[] data)
 	{
 		eom* p = (eom*)Module1.e(32u);
-		Module1.a((xu*)p, data.Length, -1);
-		for (int i = 0; i < data.Length; i++) Module1.b((xu*)p)[i] = data[i];
+		Module1.a((CByteArray*)p, data.Length, -1);
+		for (int i = 0; i < data.Length; i++) Module1.b((CByteArray*)p)[i] = data[i];
 		Module1.m(p);
 		return p;
 	}
@@ -333,7 +333,7 @@ public unsafe class RecordsTests
 	{
 		T.Up();
 		eom* p = Elements(ies);
-		bjy* text = (bjy*)Module1.e(4u);
+		CString* text = (CString*)Module1.e(4u);
 		Assert.Equal(1, Module1.a(p, (byte)0));
 		Assert.Equal(1, Module1.a(p, text));
 		Assert.Equal("Café", S(text));
@@ -344,11 +344,11 @@ public unsafe class RecordsTests
 		Module1.m(p);
 		Assert.Equal(1, Module1.a(p, (byte)221, wpa, (byte)1));
 		Assert.Equal(8u, Module1.h(p));
-		Assert.Equal(ies.Length - 8, Module1.c((xu*)p));
+		Assert.Equal(ies.Length - 8, Module1.c((CByteArray*)p));
 		Module1.m(p);
 		Assert.Equal(0, Module1.a(p, (byte)221, wpa, (byte)1));
 		Assert.Equal(1, Module1.a(p, (byte)48));
-		xu* add = (xu*)Module1.e(20u);
+		CByteArray* add = (CByteArray*)Module1.e(20u);
 		Module1.a(add, 3, -1);
 		Module1.b(add)[0] = 3; Module1.b(add)[1] = 1; Module1.b(add)[2] = 6;
 		Module1.a(p, add);
@@ -359,7 +359,7 @@ public unsafe class RecordsTests
 		Assert.Equal(9, *(int*)((byte*)p + 20));
 		// The last element can be removed too.
 		Assert.Equal(22u, Module1.h(p));
-		Assert.Equal(9, Module1.c((xu*)p));
+		Assert.Equal(9, Module1.c((CByteArray*)p));
 	}
 
 	[Fact]
@@ -377,7 +377,7 @@ public unsafe class RecordsTests
 		Assert.Equal((0u, 0u), (Module1.a(p, null, 3), Module1.b(p, 0, Bytes(0, 0, 0, 0, 1, 0), 6)));
 		eom* cut = Elements(new byte[] { 0, 9, 1, 2 });
 		Assert.Equal(0, Module1.a(cut, (byte)0));
-		bjy* text = (bjy*)Module1.e(4u);
+		CString* text = (CString*)Module1.e(4u);
 		Module1.e(text, Native.Text("x"));
 		Assert.Equal(0, Module1.a(cut, text));
 		Assert.Equal("", S(text));

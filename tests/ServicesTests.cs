@@ -6,18 +6,18 @@ using Xunit;
 
 public unsafe class ServicesTests
 {
-	static bjy* S(string text)
+	static CString* S(string text)
 	{
-		bjy* s = (bjy*)Native.Alloc(4);
+		CString* s = (CString*)Native.Alloc(4);
 		Cs.Set(s, text);
 		return s;
 	}
 
 	static int I(void* p, int at) => *(int*)((byte*)p + at);
 
-	static atk* NewMenu(params string[] items)
+	static CMenu* NewMenu(params string[] items)
 	{
-		atk* m = (atk*)Native.Alloc(8);
+		CMenu* m = (CMenu*)Native.Alloc(8);
 		*(int*)((byte*)m + 4) = Menus.New();
 		foreach (string t in items)
 		{
@@ -27,7 +27,7 @@ public unsafe class ServicesTests
 		return m;
 	}
 
-	static string Items(atk* m) => string.Concat(Menus.Get(I(m, 4)).Items.Select(i => (i.State & 0x800) != 0 ? "-" : i.Text));
+	static string Items(CMenu* m) => string.Concat(Menus.Get(I(m, 4)).Items.Select(i => (i.State & 0x800) != 0 ? "-" : i.Text));
 
 	[Fact]
 	public void J23_RegistryKey_OpenWriteNotifyDelete()
@@ -48,7 +48,7 @@ public unsafe class ServicesTests
 		Assert.Equal((1u, "Home"), (k.Values["Name"].Type, k.Values["Name"].Text));
 		Assert.Equal(1, Module1.a(key));
 		Assert.Equal(0, Module1.a(key));
-		xu* block = (xu*)Native.Alloc(20);
+		CByteArray* block = (CByteArray*)Native.Alloc(20);
 		byte* data = (byte*)Native.Alloc(3);
 		data[0] = 1; data[1] = 2; data[2] = 3;
 		*(int*)((byte*)block + 4) = (int)data;
@@ -93,7 +93,7 @@ public unsafe class ServicesTests
 		Assert.Equal((segment, sizeAfter, rest), (new string(seg), size, new string(remainder)));
 	}
 
-	static void Store(int kind, void* array, fz* ar)
+	static void Store(int kind, void* array, CArchive* ar)
 	{
 		switch (kind)
 		{
@@ -139,7 +139,7 @@ public unsafe class ServicesTests
 			*(int*)((byte*)I(source, 4) + i * size + text) = 0;
 			Cs.Set((byte*)I(source, 4) + i * size + text, "Net" + i);
 		}
-		fz* ar = Ar.Make(new MemoryStream(), false);
+		CArchive* ar = Ar.Make(new MemoryStream(), false);
 		Store(kind, source, ar);
 		byte[] bytes = Ar.Bytes(ar);
 		Ar.Close(ar);
@@ -162,7 +162,7 @@ public unsafe class ServicesTests
 		cg3* values = (cg3*)Native.Alloc(20), loaded = (cg3*)Native.Alloc(20);
 		Module1.a(values, 3, 0xFFFFFFFFu);
 		for (int i = 0; i < 3; i++) *Module1.ElementAt(values, i) = (uint)(i * 1000);
-		fz* ar = Ar.Make(new MemoryStream(), false);
+		CArchive* ar = Ar.Make(new MemoryStream(), false);
 		Module1.a(values, ar);
 		Module1.WriteString(ar, S("abc"));
 		byte[] bytes = Ar.Bytes(ar);
@@ -179,7 +179,7 @@ public unsafe class ServicesTests
 	{
 		T.Up();
 		ann* loaded = (ann*)Native.Alloc(20);
-		fz* ar = Ar.Make(new MemoryStream(new byte[] { 1, 0, 0, 0 }), true);
+		CArchive* ar = Ar.Make(new MemoryStream(new byte[] { 1, 0, 0, 0 }), true);
 		Assert.Equal(3, Assert.Throws<ArchiveException>(() => Module1.Serialize(loaded, ar)).Cause);
 		Ar.Close(ar);
 	}
@@ -188,7 +188,7 @@ public unsafe class ServicesTests
 	public void J25_Menu_TidySeparators()
 	{
 		T.Up();
-		atk* m = NewMenu("-", "Open", "-", "-", "Close", "-", "-");
+		CMenu* m = NewMenu("-", "Open", "-", "-", "Close", "-", "-");
 		Module1.kuy(m);
 		Assert.Equal("Open-Close", Items(m));
 		Assert.Equal(3u, Module1.GetItemCount(m));
@@ -202,7 +202,7 @@ public unsafe class ServicesTests
 	public void J25_Menu_GreyBySubmenuContents(int count, int main, int sub)
 	{
 		T.Up();
-		atk* mainMenu = NewMenu("File", "Recent"), subMenu = NewMenu(new[] { "A", "B" }.Take(count).ToArray());
+		CMenu* mainMenu = NewMenu("File", "Recent"), subMenu = NewMenu(new[] { "A", "B" }.Take(count).ToArray());
 		Module1.UpdateMenuItems(null, mainMenu, subMenu);
 		Assert.Equal(main, Menus.Get(I(mainMenu, 4)).Items[1].State & 3);
 		Assert.Equal(sub, count == 0 ? -1 : Menus.Get(I(subMenu, 4)).Items[0].State & 3);
@@ -240,7 +240,7 @@ public unsafe class ServicesTests
 		label.Right = 80; label.Bottom = 20; edit.Left = 10; edit.Right = 60; edit.Bottom = 14;
 		fby* list = (fby*)Native.Alloc(28);
 		Module1.d(list);
-		Module1.c(list, (acg*)Mfc.FromHandle(dialog.Handle));
+		Module1.c(list, (CWnd*)Mfc.FromHandle(dialog.Handle));
 		Assert.Equal(2, I(list, 12));
 		va* first = (va*)I((void*)I(list, 4), 8), second = (va*)I((void*)I((void*)I(list, 4), 0), 8);
 		Assert.Equal((label.Handle, (int)first), (I(first, 32), label.Owner));
@@ -249,7 +249,7 @@ public unsafe class ServicesTests
 		Assert.True((label.Style & 0x100) != 0 && label.Extra["tips"] == 1);
 		Module1.b(list);
 		Assert.Equal((0, 0), (label.Owner, I(list, 12)));
-		Module1.b(list, (acg*)Mfc.FromHandle(dialog.Handle));
+		Module1.b(list, (CWnd*)Mfc.FromHandle(dialog.Handle));
 		Assert.Equal(1, I(list, 12));
 		Assert.Equal(label.Handle, I((void*)I((void*)I(list, 4), 8), 32));
 		Module1.b(list);
@@ -263,7 +263,7 @@ public unsafe class ServicesTests
 		long seconds = 93784;
 		fqp* span = (fqp*)&seconds;
 		Assert.Equal((1L, 2, 3, 4), (Module1.GetDays(span), Module1.GetHours(span), Module1.GetMinutes(span), Module1.GetSeconds(span)));
-		bjy* first = S(""), second = S(""), third = S("keep");
+		CString* first = S(""), second = S(""), third = S("keep");
 		Module1.SplitIntoThree(S("a,b"), Native.Text(",;"), first, second, third);
 		Assert.Equal(("a", "b", "keep"), (Cs.Get(first), Cs.Get(second), Cs.Get(third)));
 		Module1.SplitIntoThree(S("x;y,,z;w"), Native.Text(",;"), first, second, third);
@@ -299,7 +299,7 @@ public unsafe class ServicesTests
 	{
 		T.Up();
 		bp0* stream = (bp0*)Native.Alloc(64);
-		xu* buffer = (xu*)Native.Alloc(20);
+		CByteArray* buffer = (CByteArray*)Native.Alloc(20);
 		Module1.a(buffer, 10, -1);
 		Module1.a(stream, buffer, 1);
 		Assert.Equal((10, I(buffer, 4), 1), (I(stream, 28), I(stream, 32), I(stream, 40)));

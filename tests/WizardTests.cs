@@ -53,9 +53,9 @@ public unsafe class WizardTests
 	{
 		ClassTable t = kind switch { "b25" => Module1.WizardAndHintTables.b25, "qs" => Module1.WizardAndHintTables.qs, "esq" => Module1.WizardAndHintTables.esq, "dju" => Module1.WizardAndHintTables.dju, _ => Module1.WizardAndHintTables.i5 };
 		host = Module1.a((eyn*)null, t, 1, (uint)Module1.HostTemplate);
-		Module1.e((bjy*)((byte*)host + 204), Native.Text("Home"));
-		int sub = kind == "ade" ? (int)Module1.a((ade*)Module1.e(360u), (acg*)host, (ayg*)((byte*)host + 192)) : Vt.Call((int)host, "CreateChild");
-		if (create) Module1.a((e25*)sub, *(int*)(sub + 84), (acg*)host);
+		Module1.e((CString*)((byte*)host + 204), Native.Text("Home"));
+		int sub = kind == "ade" ? (int)Module1.a((ade*)Module1.e(360u), (CWnd*)host, (ayg*)((byte*)host + 192)) : Vt.Call((int)host, "CreateChild");
+		if (create) Module1.a((CDialog*)sub, *(int*)(sub + 84), (CWnd*)host);
 		return sub;
 	}
 
@@ -110,7 +110,7 @@ public unsafe class WizardTests
 		T.Up();
 		egi* w = Wizard();
 		eyn* host = Module1.a((eyn*)null, Module1.WizardAndHintTables.i5, 1, (uint)Module1.HostTemplate);
-		Module1.e((bjy*)((byte*)host + 204), Native.Text("Home"));
+		Module1.e((CString*)((byte*)host + 204), Native.Text("Home"));
 		Module1.b(w, (b3d*)host);
 		Page(w, 2, 3);
 		RunWizard(w,
@@ -137,7 +137,7 @@ public unsafe class WizardTests
 		Assert.Equal(0, Module1.l((b3d*)host));
 		Type(dlg, 4257, "Work");
 		Assert.Equal(1, Module1.l((b3d*)host));
-		Module1.e((bjy*)((byte*)host + 204), Native.Text("Work"));
+		Module1.e((CString*)((byte*)host + 204), Native.Text("Work"));
 		Assert.Equal(checks, Vt.Call(sub, "IsChanged"));
 	}
 
@@ -148,7 +148,7 @@ public unsafe class WizardTests
 		int sub = HostedSub("i5", out eyn* host, create: false);
 		Module1.a((aas*)sub, 1);
 		Assert.Equal(0, Module1.l((b3d*)host));
-		Module1.a((e25*)sub, *(int*)(sub + 84), (acg*)host);
+		Module1.a((CDialog*)sub, *(int*)(sub + 84), (CWnd*)host);
 		Type(Mfc.Hwnd((void*)sub), 4257, "Work");
 		Assert.Equal(1, Module1.l((b3d*)host));
 	}
