@@ -1,8 +1,6 @@
 // The upper-case *_COMMONAPP spellings are the same types as the names they stand for.
-global using B3D_COMMONAPP = b3d;
 global using BSD_COMMONAPP = bnc;
 global using CHR_COMMONAPP = chr;
 global using FFI_COMMONAPP = ffi;
 global using KQ_COMMONAPP = kq;
 global using B3V_COMMONAPP = b3v;
-global using EGI_COMMONAPP = egi;

@@ -7,7 +7,7 @@ internal partial class Module1
 	/// Returns 0 when k gives anything but -1, and -1 otherwise, because ~(-1) is 0. ksq compares
 	/// this result with a stored int.
 	/// </summary>
-	internal static unsafe int a(B3D_COMMONAPP* A_0, BSD_COMMONAPP* A_1)
+	internal static unsafe int a(WizardPage* A_0, BSD_COMMONAPP* A_1)
 	{
 		int num = -1;
 		if (k((CWnd*)A_0) != -1)
@@ -17,20 +17,20 @@ internal partial class Module1
 		return num;
 	}
 
-	internal static unsafe int ksr(B3D_COMMONAPP* A_0, BSD_COMMONAPP* A_1)
+	internal static unsafe int ksr(WizardPage* A_0, BSD_COMMONAPP* A_1)
 	{
 		return kfb((CWnd*)A_0, A_1);
 	}
 
-	internal static unsafe int ksp(B3D_COMMONAPP* A_0)
+	internal static unsafe int ksp(WizardPage* A_0)
 	{
 		return 1;
 	}
 
-	internal static unsafe void ksq(B3D_COMMONAPP* A_0)
+	internal static unsafe void ksq(WizardPage* A_0)
 	{
 		// A null pointer at offset 156 means no code is sent.
-		EGI_COMMONAPP* ptr = (EGI_COMMONAPP*)*(int*)((byte*)(void*)A_0 + 156);
+		WizardSheet* ptr = (WizardSheet*)*(int*)((byte*)(void*)A_0 + 156);
 		if (ptr != null)
 		{
 			int num = *(int*)((byte*)(void*)A_0 + 184);

@@ -733,7 +733,7 @@ internal partial class Module1
 
     internal static unsafe void k(b3k* self)
     {
-        a((esr*)j(i((((int*)self)[8]))), 0x3EAu);
+        a((MainSheet*)j(i((((int*)self)[8]))), 0x3EAu);
     }
 
     internal static unsafe int g(b3k* self)

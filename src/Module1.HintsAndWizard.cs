@@ -5,7 +5,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void a(fan* obj_p, fsw* table_p)
     {
-        a((b3d*)obj_p, table_p);
+        a((WizardPage*)obj_p, table_p);
         a(table_p, 4466, (CWnd*)((nint)obj_p + 192));
         a(table_p, 4465, (CWnd*)((nint)obj_p + 284));
     }
@@ -598,7 +598,7 @@ internal partial class Module1
 
     internal static unsafe int krt(i5* obj_p)
     {
-        return g((b3d*)obj_p);
+        return g((WizardPage*)obj_p);
     }
 
     internal static unsafe int kru(i5* obj_p)
@@ -848,7 +848,7 @@ internal partial class Module1
 
     internal static unsafe int ksc(esq* obj_p)
     {
-        return g((b3d*)obj_p);
+        return g((WizardPage*)obj_p);
     }
 
     /// <summary>
@@ -874,12 +874,12 @@ internal partial class Module1
         return a(*(int*)((nint)obj_p + 32), 1794u, 0u, data_p);
     }
 
-    internal static unsafe int o(b3d* obj_p)
+    internal static unsafe int o(WizardPage* obj_p)
     {
         return *(int*)((nint)obj_p + 160);
     }
 
-    internal static unsafe int n(b3d* obj_p)
+    internal static unsafe int n(WizardPage* obj_p)
     {
         return *(int*)((nint)obj_p + 176);
     }
@@ -906,7 +906,7 @@ internal partial class Module1
 
     internal static unsafe void a(yr* obj_p, fsw* table_p)
     {
-        a((b3d*)obj_p, table_p);
+        a((WizardPage*)obj_p, table_p);
     }
 
     internal static unsafe eyf* a(yr* obj_p)
@@ -920,7 +920,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int d(yr* obj_p)
     {
-        int result = g((b3d*)obj_p);
+        int result = g((WizardPage*)obj_p);
         ccw* parent_p = (ccw*)*(int*)((nint)obj_p + 156);
         if (parent_p != null)
         {
@@ -937,7 +937,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void c(yr* obj_p)
     {
-        egi* parent_p = (egi*)*(int*)((nint)obj_p + 156);
+        WizardSheet* parent_p = (WizardSheet*)*(int*)((nint)obj_p + 156);
         if (parent_p != null)
         {
             if (*(int*)((nint)obj_p + 192) != 0)
@@ -976,7 +976,7 @@ internal partial class Module1
 
     internal static unsafe void ksf(yr* obj_p)
     {
-        egi* parent_p = (egi*)*(int*)((nint)obj_p + 156);
+        WizardSheet* parent_p = (WizardSheet*)*(int*)((nint)obj_p + 156);
         if (parent_p != null)
         {
             ksn(parent_p, 1015u);
@@ -1007,7 +1007,7 @@ internal partial class Module1
         ccw* parent_p = (ccw*)*(int*)((nint)obj_p + 156);
         if (parent_p != null)
         {
-            b3d* page_p = b((egi*)parent_p, 3);
+            WizardPage* page_p = b((WizardSheet*)parent_p, 3);
             if (page_p != null)
             {
                 *(int*)((nint)page_p + 172) = *(int*)((nint)obj_p + 160);
@@ -1138,27 +1138,27 @@ internal partial class Module1
         *(int*)((nint)obj_p + 88) = *(int*)((nint)obj_p + 88) | 32;
     }
 
-    internal static unsafe int f(egi* obj_p)
+    internal static unsafe int f(WizardSheet* obj_p)
     {
         return *(int*)((nint)obj_p + 196);
     }
 
-    internal static unsafe void a(b3d* obj_p, egi* parent_p)
+    internal static unsafe void a(WizardPage* obj_p, WizardSheet* parent_p)
     {
         *(int*)((nint)obj_p + 156) = (int)parent_p;
     }
 
-    internal static unsafe int m(b3d* obj_p)
+    internal static unsafe int m(WizardPage* obj_p)
     {
         return *(int*)((nint)obj_p + 172);
     }
 
-    internal static unsafe void b(b3d* obj_p, int value)
+    internal static unsafe void b(WizardPage* obj_p, int value)
     {
         *(int*)((nint)obj_p + 184) = value;
     }
 
-    internal static unsafe int l(b3d* obj_p)
+    internal static unsafe int l(WizardPage* obj_p)
     {
         return *(int*)((nint)obj_p + 184);
     }
@@ -1168,12 +1168,12 @@ internal partial class Module1
         return ak();
     }
 
-    internal static unsafe eyf* a(egi* obj_p)
+    internal static unsafe eyf* a(WizardSheet* obj_p)
     {
         return ac7();
     }
 
-    internal static unsafe void d(egi* obj_p)
+    internal static unsafe void d(WizardSheet* obj_p)
     {
         h((CWnd*)obj_p);
         b((CPtrArray*)((nint)obj_p + 176), 0, -1);
@@ -1182,24 +1182,24 @@ internal partial class Module1
     /// <summary>
     /// The list is cleared before mode 1 is set, with no header or subheader IDs.
     /// </summary>
-    internal static unsafe void c(egi* obj_p)
+    internal static unsafe void c(WizardSheet* obj_p)
     {
         b((CPtrArray*)((nint)obj_p + 176), 0, -1);
-        a(obj_p, (egi.a)1, 0u, 0u);
+        a(obj_p, (WizardSheet.a)1, 0u, 0u);
     }
 
     /// <summary>
     /// The page is added to the control and appended at the end of the list (count at +184). Its
     /// parent pointer is then set, because the navigation walk reads +156 to find the parent.
     /// </summary>
-    internal static unsafe void b(egi* obj_p, b3d* page_p)
+    internal static unsafe void b(WizardSheet* obj_p, WizardPage* page_p)
     {
         a((CPropertySheet*)obj_p, (CPropertyPage*)page_p);
         a((CPtrArray*)((nint)obj_p + 176), *(int*)((nint)obj_p + 176 + 8), (void*)page_p);
         *(int*)((nint)page_p + 156) = (int)obj_p;
     }
 
-    internal static unsafe void a(egi* obj_p, egi.a mode, uint header_id, uint subheader_id)
+    internal static unsafe void a(WizardSheet* obj_p, WizardSheet.a mode, uint header_id, uint subheader_id)
     {
         *(int*)((nint)obj_p + 172) = (int)mode;
         *(int*)((nint)obj_p + 88) = *(int*)((nint)obj_p + 88) & -17350689;
@@ -1208,7 +1208,7 @@ internal partial class Module1
         {
             *(int*)((nint)obj_p + 88) = (int)flags | 32;
         }
-        else if (mode == (egi.a)1)
+        else if (mode == (WizardSheet.a)1)
         {
             uint updated = flags | 16777216u;
             *(int*)((nint)obj_p + 88) = (int)updated;
@@ -1225,7 +1225,7 @@ internal partial class Module1
                 *(int*)((nint)obj_p + 132) = (ushort)subheader_id;
             }
         }
-        else if (mode == (egi.a)2)
+        else if (mode == (WizardSheet.a)2)
         {
             *(int*)((nint)obj_p + 88) = (int)flags | 16793600;
         }
@@ -1233,7 +1233,7 @@ internal partial class Module1
         *(int*)((nint)obj_p + 96) = *(int*)((nint)ax() + 8);
     }
 
-    internal static unsafe int a(egi* obj_p, bnc* msg_p)
+    internal static unsafe int a(WizardSheet* obj_p, bnc* msg_p)
     {
         return kfb((CWnd*)obj_p, msg_p);
     }
@@ -1242,7 +1242,7 @@ internal partial class Module1
     /// Bit 16384 is read once before the run, so the call after the run pairs with the call before
     /// it even if the flags change meanwhile.
     /// </summary>
-    internal static unsafe int ksm(egi* obj_p)
+    internal static unsafe int ksm(WizardSheet* obj_p)
     {
         int modal = (*(int*)((nint)obj_p + 88) & 16384) != 0 ? 1 : 0;
         if (modal != 0)
@@ -1267,19 +1267,19 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void kso(egi* obj_p)
+    internal static unsafe void kso(WizardSheet* obj_p)
     {
         ksn(obj_p, 1006u);
     }
 
     internal static unsafe cvg* ac5()
     {
-        b3d* memory_p = (b3d*)e(192u);
+        WizardPage* memory_p = (WizardPage*)e(192u);
         bool constructed = false;
-        b3d* result;
+        WizardPage* result;
         try
         {
-            result = memory_p != null ? a(memory_p, -2, (b3d.a)2, 0u, 0u, 0u, 0u) : null;
+            result = memory_p != null ? a(memory_p, -2, (WizardPage.a)2, 0u, 0u, 0u, 0u) : null;
             constructed = true;
         }
         finally
@@ -1312,11 +1312,11 @@ internal partial class Module1
         return (void*)obj_p;
     }
 
-    internal static unsafe void a(b3d* obj_p, fsw* table_p)
+    internal static unsafe void a(WizardPage* obj_p, fsw* table_p)
     {
     }
 
-    internal static unsafe eyf* a(b3d* obj_p)
+    internal static unsafe eyf* a(WizardPage* obj_p)
     {
         return ac2();
     }
@@ -1325,7 +1325,7 @@ internal partial class Module1
     /// Header bits 4096 and 8192 are set only for nonzero IDs. The IDs are cut to 16 bits in the
     /// header but kept whole at +148 and +152.
     /// </summary>
-    internal static unsafe void a(b3d* obj_p, uint title_id, uint subtitle_id)
+    internal static unsafe void a(WizardPage* obj_p, uint title_id, uint subtitle_id)
     {
         h((CPropertyPage*)obj_p);
         if (title_id != 0u)
@@ -1353,9 +1353,9 @@ internal partial class Module1
     /// whose +168 field is zero is passed over and the walk continues from it. So the result is
     /// always the index of a page with +168 nonzero, or -1.
     /// </summary>
-    internal static unsafe int a(b3d* obj_p, int forward)
+    internal static unsafe int a(WizardPage* obj_p, int forward)
     {
-        egi* parent_p = (egi*)*(int*)((nint)obj_p + 156);
+        WizardSheet* parent_p = (WizardSheet*)*(int*)((nint)obj_p + 156);
         while (parent_p != null)
         {
             int target = forward != 0 ? *(int*)((nint)obj_p + 176) : *(int*)((nint)obj_p + 172);
@@ -1383,7 +1383,7 @@ internal partial class Module1
             // Selection happens before the +168 check, so every page passed over is also selected
             // briefly on the way.
             d((CPropertySheet*)parent_p, index);
-            b3d* page_p = (b3d*)a((CPropertySheet*)parent_p, index);
+            WizardPage* page_p = (WizardPage*)a((CPropertySheet*)parent_p, index);
             if (page_p == null)
             {
                 return -1;
@@ -1397,18 +1397,18 @@ internal partial class Module1
             // Continuing from the reached page means its own +172/+176 targets decide the next
             // step, not this page's.
             obj_p = page_p;
-            parent_p = (egi*)*(int*)((nint)page_p + 156);
+            parent_p = (WizardSheet*)*(int*)((nint)page_p + 156);
         }
 
         return -1;
     }
 
-    internal static unsafe int j(b3d* obj_p)
+    internal static unsafe int j(WizardPage* obj_p)
     {
         return a(obj_p, 0);
     }
 
-    internal static unsafe int i(b3d* obj_p)
+    internal static unsafe int i(WizardPage* obj_p)
     {
         return a(obj_p, 1);
     }
@@ -1416,9 +1416,9 @@ internal partial class Module1
     /// <summary>
     /// The result of c is returned whether or not a parent exists.
     /// </summary>
-    internal static unsafe int e(b3d* obj_p)
+    internal static unsafe int e(WizardPage* obj_p)
     {
-        egi* parent_p = (egi*)*(int*)((nint)obj_p + 156);
+        WizardSheet* parent_p = (WizardSheet*)*(int*)((nint)obj_p + 156);
         if (parent_p != null)
         {
             int index = j(obj_p);
@@ -1434,9 +1434,9 @@ internal partial class Module1
     /// <summary>
     /// The result of b is returned whether or not a parent exists.
     /// </summary>
-    internal static unsafe int d(b3d* obj_p)
+    internal static unsafe int d(WizardPage* obj_p)
     {
-        egi* parent_p = (egi*)*(int*)((nint)obj_p + 156);
+        WizardSheet* parent_p = (WizardSheet*)*(int*)((nint)obj_p + 156);
         if (parent_p != null)
         {
             int index = i(obj_p);

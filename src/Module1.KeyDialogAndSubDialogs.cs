@@ -379,13 +379,13 @@ internal partial class Module1
 
   internal static unsafe void e(fo4* self)
   {
-      a((esr*)j(i(*(int*)((sbyte*)self + 32))), 1011u);
+      a((MainSheet*)j(i(*(int*)((sbyte*)self + 32))), 1011u);
   }
 
   internal static unsafe void b(fo4* self)
   {
       g(self);
-      kfh((crq*)self);
+      kfh((BasePage*)self);
   }
 
   /// <summary>
@@ -398,7 +398,7 @@ internal partial class Module1
       {
           b((dzf*)(buffer + 108u));
       }
-      d((crq*)self);
+      d((BasePage*)self);
   }
 
   internal static unsafe int khg(e7w* self)
@@ -406,12 +406,12 @@ internal partial class Module1
       return *(int*)((sbyte*)self + 8);
   }
 
-  internal static unsafe char* h(yw* self)
+  internal static unsafe char* h(NetworkKeyDialog* self)
   {
       return (char*)((sbyte*)self + 52);
   }
 
-  internal static unsafe void d(yw* self, int value)
+  internal static unsafe void d(NetworkKeyDialog* self, int value)
   {
       *(int*)((sbyte*)self + 188) = value;
   }
@@ -421,7 +421,7 @@ internal partial class Module1
   /// and +16). It copies the enabled flag from 196 into entry+20 and clears entry+28 before loading
   /// the stored text.
   /// </summary>
-  internal static unsafe void f(yw* self)
+  internal static unsafe void f(NetworkKeyDialog* self)
   {
       *(int*)((sbyte*)self + 24) = (int)d(*(int*)((sbyte*)self + 8), 4067);
       *(int*)((sbyte*)self + 32) = (int)d(*(int*)((sbyte*)self + 8), 4068);
@@ -431,7 +431,7 @@ internal partial class Module1
       *(int*)((sbyte*)self + 48) = 0;
       // This seeds the entry from the stored text at 200 and the stored flag at 192, which the
       // compare routine later treats as the originals.
-      a(self, (yw.a*)((sbyte*)self + 20), (char*)((sbyte*)self + 200), *(int*)((sbyte*)self + 192));
+      a(self, (NetworkKeyDialog.a*)((sbyte*)self + 20), (char*)((sbyte*)self + 200), *(int*)((sbyte*)self + 192));
   }
 
   /// <summary>
@@ -439,7 +439,7 @@ internal partial class Module1
   /// the flag at entry+24. With the entry at self+20, the buffer is self+52 and the flag is
   /// self+44.
   /// </summary>
-  internal static unsafe void a(yw* self, yw.a* entry, char* text, int flag)
+  internal static unsafe void a(NetworkKeyDialog* self, NetworkKeyDialog.a* entry, char* text, int flag)
   {
       char* end = text;
       // This check keeps the loop from stepping past the terminator when the string is empty.
@@ -466,7 +466,7 @@ internal partial class Module1
   /// Fills control 24 from the buffer at 52 and masks both edits. It then sets check box 4056 from
   /// the value at 16 (nonzero becomes 1) and refreshes the entry with both controls updated.
   /// </summary>
-  internal static unsafe void e(yw* self)
+  internal static unsafe void e(NetworkKeyDialog* self)
   {
       a(*(int*)((sbyte*)self + 24), (char*)((sbyte*)self + 52));
       a(self, (HWND__*)*(int*)((sbyte*)self + 24), 1);
@@ -482,16 +482,16 @@ internal partial class Module1
           checkState = 1;
       }
       a(*(int*)((sbyte*)self + 8), 4056, (uint)checkState);
-      yw* entry = (yw*)((sbyte*)self + 20);
-      e(self, (yw.a*)entry);
-      a(self, (yw.a*)entry, 1, 1);
+      NetworkKeyDialog* entry = (NetworkKeyDialog*)((sbyte*)self + 20);
+      e(self, (NetworkKeyDialog.a*)entry);
+      a(self, (NetworkKeyDialog.a*)entry, 1, 1);
   }
 
   /// <summary>
   /// A null entry is ignored. Both edit controls follow the flag at entry+20. Check box 4056 is
   /// enabled only while entry+28 is zero.
   /// </summary>
-  internal static unsafe void d(yw* self, yw.a* entry)
+  internal static unsafe void d(NetworkKeyDialog* self, NetworkKeyDialog.a* entry)
   {
       if (entry != null)
       {
@@ -548,7 +548,7 @@ internal partial class Module1
   /// <summary>
   /// 42 is '*'. Passing 0 instead removes the masking. Message 204 is EM_SETPASSWORDCHAR.
   /// </summary>
-  internal static unsafe void a(yw* self, HWND__* control, int masked)
+  internal static unsafe void a(NetworkKeyDialog* self, HWND__* control, int masked)
   {
       int passwordChar;
       if (masked == 0)
@@ -565,18 +565,18 @@ internal partial class Module1
   /// <summary>
   /// Only control ids 4036 and 4067 are dispatched. Every other id does nothing.
   /// </summary>
-  internal static unsafe void c(yw* self, int controlId)
+  internal static unsafe void c(NetworkKeyDialog* self, int controlId)
   {
       if (controlId != 4036)
       {
           if (controlId == 4067)
           {
-              c(self, (yw.a*)((sbyte*)self + 20));
+              c(self, (NetworkKeyDialog.a*)((sbyte*)self + 20));
           }
       }
       else
       {
-          b(self, (yw.a*)((sbyte*)self + 20));
+          b(self, (NetworkKeyDialog.a*)((sbyte*)self + 20));
       }
   }
 
@@ -584,7 +584,7 @@ internal partial class Module1
   /// When the flag at entry+24 is set, entry+28 is set to 1 and check box 4056 is disabled.
   /// Otherwise the stored text is written into the requested controls and 4056 is enabled.
   /// </summary>
-  internal static unsafe void a(yw* self, yw.a* entry, int updateFirst, int updateSecond)
+  internal static unsafe void a(NetworkKeyDialog* self, NetworkKeyDialog.a* entry, int updateFirst, int updateSecond)
   {
       if (entry != null)
       {
@@ -615,7 +615,7 @@ internal partial class Module1
       }
   }
 
-  internal static unsafe void b(yw* self, int controlId)
+  internal static unsafe void b(NetworkKeyDialog* self, int controlId)
   {
       HWND__* control = d(*(int*)((sbyte*)self + 8), controlId);
       // Only controls 4036 and 4067 get their text selected. Any other id is looked up but left
@@ -626,7 +626,7 @@ internal partial class Module1
       }
   }
 
-  internal static unsafe void a(yw* self, HWND__* control)
+  internal static unsafe void a(NetworkKeyDialog* self, HWND__* control)
   {
       // Message 177 (EM_SETSEL) with start 0 and end -1 selects the whole text.
       b(control, 177u, 0u, -1);
@@ -636,22 +636,22 @@ internal partial class Module1
   /// The check state read from 4056 is stored at 16 before the entry is updated, and visibility is
   /// refreshed last so it sees the new entry+28.
   /// </summary>
-  internal static unsafe void d(yw* self)
+  internal static unsafe void d(NetworkKeyDialog* self)
   {
       uint checkState = (uint)a(*(int*)((sbyte*)self + 8), 4056);
       *(int*)((sbyte*)self + 16) = (int)checkState;
-      yw* entry = (yw*)((sbyte*)self + 20);
-      a(self, (int)checkState, (yw.a*)entry, 1);
-      d(self, (yw.a*)entry);
+      NetworkKeyDialog* entry = (NetworkKeyDialog*)((sbyte*)self + 20);
+      a(self, (int)checkState, (NetworkKeyDialog.a*)entry, 1);
+      d(self, (NetworkKeyDialog.a*)entry);
   }
 
   /// <summary>
   /// A result of 0 sets the field at 188 to 1 and passes 1 on. Any nonzero result is handed to the
   /// other overload instead.
   /// </summary>
-  internal static unsafe void c(yw* self)
+  internal static unsafe void c(NetworkKeyDialog* self)
   {
-      int result = a(self, (yw.a*)((sbyte*)self + 20));
+      int result = a(self, (NetworkKeyDialog.a*)((sbyte*)self + 20));
       if (result == 0)
       {
           *(int*)((sbyte*)self + 188) = 1;
@@ -663,7 +663,7 @@ internal partial class Module1
       }
   }
 
-  internal static unsafe void b(yw* self)
+  internal static unsafe void b(NetworkKeyDialog* self)
   {
       *(int*)((sbyte*)self + 188) = 0;
       c(*(int*)((sbyte*)self + 8), 0);
@@ -674,7 +674,7 @@ internal partial class Module1
   /// compared with 192 first. When both flags are nonzero, the text is not compared and 0 is
   /// returned.
   /// </summary>
-  internal static unsafe int a(yw* self)
+  internal static unsafe int a(NetworkKeyDialog* self)
   {
       int stored = *(int*)((sbyte*)self + 44);
       if (stored != *(int*)((sbyte*)self + 192))
@@ -804,7 +804,7 @@ internal partial class Module1
       return (void*)((sbyte*)self + 4);
   }
 
-  internal static unsafe bkh* kfm(bjg* self)
+  internal static unsafe bkh* kfm(ClientApp* self)
   {
       return (bkh*)*(int*)((sbyte*)self + 200);
   }

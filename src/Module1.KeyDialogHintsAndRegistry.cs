@@ -1,17 +1,17 @@
-// The program's own classes outside the wizard: the network-key dialog yw, the hint icons and tips
+// The program's own classes outside the wizard: the NetworkKeyDialog, the hint icons and tips
 // (enf, eay, a5m, ehv, dnc), the record list box fbk, the control wrapper va, named settings eto,
 // the registry key bk4, the information-element parser eom and the records bte, e72, eak.
 using System.Collections.Generic;
 
 internal partial class Module1
 {
-	// ---- yw: the network-key dialog (plain Win32 dialog) ----
-	// +8 hDlg, +16 "hide characters" (4056), +20 entry yw.a: +4/+8 the key edits 4067/4036,
+	// ---- NetworkKeyDialog (a plain Win32 dialog) ----
+	// +8 hDlg, +16 "hide characters" (4056), +20 entry NetworkKeyDialog.a: +4/+8 the key edits 4067/4036,
 	// +12/+16 the windows 4068/4035, +20 edits enabled, +24 key stored, +28 stored key shown,
 	// +32 the key (65 chars); +188 result, +192 stored flag, +196 enabled, +200 the stored key.
 
 	/// <summary>Constructor (not in the files): the stored key (may be null), whether it is a stored one, whether it may be edited.</summary>
-	internal static unsafe yw* a(yw* self, char* key, int stored, int enabled)
+	internal static unsafe NetworkKeyDialog* a(NetworkKeyDialog* self, char* key, int stored, int enabled)
 	{
 		new System.Span<byte>(self, 332).Clear();
 		*(int*)((byte*)self + 16) = 1;
@@ -31,15 +31,15 @@ internal partial class Module1
 		{
 			if (own != null && Host.Dispatch == own) return;
 			chained = Host.Dispatch;
-			own = Host.Dispatch = (w, m, wp, lp) => Dialogs.TryGetValue(w.Handle, out int self) ? DlgProc((yw*)self, w.Handle, m, wp, lp) : chained(w, m, wp, lp);
+			own = Host.Dispatch = (w, m, wp, lp) => Dialogs.TryGetValue(w.Handle, out int self) ? DlgProc((NetworkKeyDialog*)self, w.Handle, m, wp, lp) : chained(w, m, wp, lp);
 		}
 	}
 
 	/// <summary>Template of the network-key dialog (id chosen here; the files give none).</summary>
 	internal const int YwTemplate = 4610;
 
-	/// <summary>DialogBoxParam for yw: makes the dialog from its template, runs it until EndDialog, returns +188.</summary>
-	internal static unsafe int DoModal(yw* self, int parent)
+	/// <summary>DialogBoxParam for NetworkKeyDialog: makes the dialog from its template, runs it until EndDialog, returns +188.</summary>
+	internal static unsafe int DoModal(NetworkKeyDialog* self, int parent)
 	{
 		YwC.Hook();
 		Template t = Templates.Get(YwTemplate);
@@ -54,9 +54,9 @@ internal partial class Module1
 	}
 
 	/// <summary>The dialog procedure: init, OK, Cancel, the check box and the two edits' changes.</summary>
-	internal static unsafe int DlgProc(yw* self, int hDlg, uint msg, int wParam, int lParam)
+	internal static unsafe int DlgProc(NetworkKeyDialog* self, int hDlg, uint msg, int wParam, int lParam)
 	{
-		yw.a* entry = (yw.a*)((byte*)self + 20);
+		NetworkKeyDialog.a* entry = (NetworkKeyDialog.a*)((byte*)self + 20);
 		switch (msg)
 		{
 			case 0x0110:
@@ -77,26 +77,26 @@ internal partial class Module1
 	}
 
 	/// <summary>Both key edits take at most 64 characters (EM_LIMITTEXT), the size of the key buffer.</summary>
-	internal static unsafe void e(yw* self, yw.a* entry)
+	internal static unsafe void e(NetworkKeyDialog* self, NetworkKeyDialog.a* entry)
 	{
 		Host.Send(*(int*)((byte*)entry + 4), 197, 64, 0);
 		Host.Send(*(int*)((byte*)entry + 8), 197, 64, 0);
 	}
 
 	/// <summary>Masks both edits while "hide characters" is checked.</summary>
-	internal static unsafe void a(yw* self, int masked, yw.a* entry, int redraw)
+	internal static unsafe void a(NetworkKeyDialog* self, int masked, NetworkKeyDialog.a* entry, int redraw)
 	{
 		a(self, (HWND__*)*(int*)((byte*)entry + 4), masked);
 		a(self, (HWND__*)*(int*)((byte*)entry + 8), masked);
 	}
 
 	/// <summary>Typing over the stored key (edit 4067): the key counts as new, the other edit is emptied.</summary>
-	internal static unsafe void c(yw* self, yw.a* entry) => Retype(self, entry, *(int*)((byte*)entry + 8));
+	internal static unsafe void c(NetworkKeyDialog* self, NetworkKeyDialog.a* entry) => Retype(self, entry, *(int*)((byte*)entry + 8));
 
 	/// <summary>The same for the confirmation edit 4036.</summary>
-	internal static unsafe void b(yw* self, yw.a* entry) => Retype(self, entry, *(int*)((byte*)entry + 4));
+	internal static unsafe void b(NetworkKeyDialog* self, NetworkKeyDialog.a* entry) => Retype(self, entry, *(int*)((byte*)entry + 4));
 
-	static unsafe void Retype(yw* self, yw.a* entry, int other)
+	static unsafe void Retype(NetworkKeyDialog* self, NetworkKeyDialog.a* entry, int other)
 	{
 		if (*(int*)((byte*)entry + 28) == 0) return;
 		*(int*)((byte*)entry + 24) = 0;
@@ -111,7 +111,7 @@ internal partial class Module1
 	/// OK check: 0 when the stored key stays or the edits are disabled, else the id of the edit to
 	/// correct: 4036 when the two differ, 4067 when the key breaks rule r; a good key goes into the entry.
 	/// </summary>
-	internal static unsafe int a(yw* self, yw.a* entry)
+	internal static unsafe int a(NetworkKeyDialog* self, NetworkKeyDialog.a* entry)
 	{
 		if (*(int*)((byte*)entry + 28) != 0 || *(int*)((byte*)entry + 20) == 0) return 0;
 		string key = Host.Get(*(int*)((byte*)entry + 4))?.Text ?? "";
@@ -127,7 +127,7 @@ internal partial class Module1
 	}
 
 	/// <summary>A rejected key: focus and select the edit the check named.</summary>
-	internal static unsafe void a(yw* self, int controlId)
+	internal static unsafe void a(NetworkKeyDialog* self, int controlId)
 	{
 		Mfc.SetFocus((int)d(*(int*)((byte*)self + 8), controlId));
 		b(self, controlId);

@@ -1,16 +1,16 @@
 // The program's own list, meter, scan and page classes: class tables, constructors, message maps, runtime
-// classes and the members the files call but do not hold: bm0, c65, bfv/dgt, d3l, ci7, bsf, atw,
-// dco, eod, gi, cqr, vn, drb and the records dtn, eak, fle, dum.
+// classes and the members the files call but do not hold: bm0, c65, bfv/dgt, d3l, ScanHolder, NetworkListPage, atw,
+// ConnectCommandWindow, eod, StatusPage, cqr, vn, drb and the records dtn, eak, fle, dum.
 using System.Runtime.InteropServices;
 
 /// <summary>These classes' tables and message maps (each map built once).</summary>
 internal static unsafe class ListClasses
 {
-	public static readonly ClassTable Bsf = new ClassTable { Name = "bsf", Base = SheetClasses.Crq };
-	public static readonly ClassTable Gi = new ClassTable { Name = "gi", Base = SheetClasses.Crq };
-	public static readonly ClassTable Ci7 = new ClassTable { Name = "ci7", Base = Lib.CWnd };
+	public static readonly ClassTable NetworkListPage = new ClassTable { Name = "NetworkListPage", Base = SheetClasses.BasePage };
+	public static readonly ClassTable StatusPage = new ClassTable { Name = "StatusPage", Base = SheetClasses.BasePage };
+	public static readonly ClassTable ScanHolder = new ClassTable { Name = "ScanHolder", Base = Lib.CWnd };
 	public static readonly ClassTable Atw = new ClassTable { Name = "atw", Base = Lib.CComboBox };
-	public static readonly ClassTable Dco = new ClassTable { Name = "dco", Base = Lib.CWnd };
+	public static readonly ClassTable ConnectCommandWindow = new ClassTable { Name = "ConnectCommandWindow", Base = Lib.CWnd };
 	public static readonly ClassTable Cqr = new ClassTable { Name = "cqr", Base = Lib.CListCtrl };
 	public static readonly ClassTable C65 = new ClassTable { Name = "c65", Base = Lib.CButton };
 	public static readonly ClassTable Bm0 = new ClassTable { Name = "bm0", Base = Lib.CListCtrl };
@@ -20,25 +20,25 @@ internal static unsafe class ListClasses
 
 	static ListClasses()
 	{
-		Bsf.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bao();
-		Bsf.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.byt();
-		Bsf.V["DoDataExchange"] = (s, a, b, c) => { Module1.DoDataExchange((bsf*)s, (fsw*)a); return 0; };
-		Bsf.V["OnSetActive"] = (s, a, b, c) => Module1.OnSetActive((bsf*)s);
-		Bsf.V["OnKillActive"] = (s, a, b, c) => Module1.OnKillActive((bsf*)s);
-		Gi.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.a8k();
-		Gi.V["DoDataExchange"] = (s, a, b, c) => { Module1.DoDataExchange((gi*)s, (fsw*)a); return 0; };
-		Gi.V["OnInitDialog"] = (s, a, b, c) => Module1.OnInitDialog((gi*)s);
-		Gi.V["OnSetActive"] = (s, a, b, c) => Module1.OnSetActive((gi*)s);
-		Gi.V["OnKillActive"] = (s, a, b, c) => Module1.OnKillActive((gi*)s);
-		Gi.V["Destroy"] = (s, a, b, c) => { Module1.Destroy((gi*)s); return 0; };
-		Ci7.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bbs();
+		NetworkListPage.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bao();
+		NetworkListPage.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.byt();
+		NetworkListPage.V["DoDataExchange"] = (s, a, b, c) => { Module1.DoDataExchange((NetworkListPage*)s, (fsw*)a); return 0; };
+		NetworkListPage.V["OnSetActive"] = (s, a, b, c) => Module1.OnSetActive((NetworkListPage*)s);
+		NetworkListPage.V["OnKillActive"] = (s, a, b, c) => Module1.OnKillActive((NetworkListPage*)s);
+		StatusPage.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.a8k();
+		StatusPage.V["DoDataExchange"] = (s, a, b, c) => { Module1.DoDataExchange((StatusPage*)s, (fsw*)a); return 0; };
+		StatusPage.V["OnInitDialog"] = (s, a, b, c) => Module1.OnInitDialog((StatusPage*)s);
+		StatusPage.V["OnSetActive"] = (s, a, b, c) => Module1.OnSetActive((StatusPage*)s);
+		StatusPage.V["OnKillActive"] = (s, a, b, c) => Module1.OnKillActive((StatusPage*)s);
+		StatusPage.V["Destroy"] = (s, a, b, c) => { Module1.Destroy((StatusPage*)s); return 0; };
+		ScanHolder.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bbs();
 		Atw.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.a9l();
 		Atw.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.a9n();
 		Atw.V["PreSubclassWindow"] = (s, a, b, c) => { Module1.InitializeBase((atw*)s); return 0; };
 		Atw.V["PreTranslateMessage"] = (s, a, b, c) => Module1.PreTranslateMessage((atw*)s, (b1j*)a);
 		Atw.V["MeasureItem"] = (s, a, b, c) => { Module1.MeasureItem((atw*)s, (c89*)a); return 0; };
 		Atw.V["Serialize"] = (s, a, b, c) => { Module1.Serialize((atw*)s, (CArchive*)a); return 0; };
-		Dco.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.a9j();
+		ConnectCommandWindow.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.a9j();
 		Cqr.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.a((cqr*)s);
 		C65.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bew();
 		C65.V["PreSubclassWindow"] = (s, a, b, c) => { Module1.d((c65*)s); return 0; };
@@ -297,33 +297,33 @@ internal partial class Module1
 		k((CWnd*)meter);
 	}
 
-	// ---- ci7: scan-result holder ----
+	// ---- ScanHolder: scan-result holder ----
 
 	internal static unsafe eyf* bbs() => (eyf*)Once(ref ListClasses.bbs, () => Maps.Make(Mfc.Map(Lib.CWnd),
-		Maps.On(0x0001, (s, w, l) => a((ci7*)s, (bnc*)l)), // WM_CREATE
-		Maps.On(0x0002, (s, w, l) => { f((ci7*)s); return 0; }), // WM_DESTROY
-		Maps.On(37778, (s, w, l) => k((ci7*)s, (uint)w, l)), // start scan
-		Maps.On(37779, (s, w, l) => c((ci7*)s, (uint)w, l)), // stop scan
-		Maps.On(0x0113, (s, w, l) => { OnTimer((ci7*)s); return 0; }))); // WM_TIMER
+		Maps.On(0x0001, (s, w, l) => a((ScanHolder*)s, (bnc*)l)), // WM_CREATE
+		Maps.On(0x0002, (s, w, l) => { f((ScanHolder*)s); return 0; }), // WM_DESTROY
+		Maps.On(37778, (s, w, l) => k((ScanHolder*)s, (uint)w, l)), // start scan
+		Maps.On(37779, (s, w, l) => c((ScanHolder*)s, (uint)w, l)), // stop scan
+		Maps.On(0x0113, (s, w, l) => { OnTimer((ScanHolder*)s); return 0; }))); // WM_TIMER
 
 	/// <summary>Constructor (236 bytes): a CWnd; the lists at +92, +116, +136, +160, +184 start empty.</summary>
-	internal static unsafe ci7* k(ci7* self)
+	internal static unsafe ScanHolder* k(ScanHolder* self)
 	{
-		Mfc.InitWnd((int)self, ListClasses.Ci7);
+		Mfc.InitWnd((int)self, ListClasses.ScanHolder);
 		return self;
 	}
 
 	/// <summary>Creates the holder's hidden window under parent; returns its handle.</summary>
-	internal static unsafe int j(ci7* self, int parent)
+	internal static unsafe int j(ScanHolder* self, int parent)
 	{
-		Wnd w = Host.Create("ci7", parent, 0, 0x40000000u, "", (int)self);
+		Wnd w = Host.Create("ScanHolder", parent, 0, 0x40000000u, "", (int)self);
 		*(int*)((byte*)self + 32) = w.Handle;
 		Host.Send(w.Handle, 0x0001, 0, 0);
 		return w.Handle;
 	}
 
 	/// <summary>Runs after the stop handler has recorded its event; the files give it no further work.</summary>
-	internal static unsafe void c(ci7* self)
+	internal static unsafe void c(ScanHolder* self)
 	{
 	}
 
@@ -332,42 +332,42 @@ internal partial class Module1
 	/// files clear it as a vector of CStrings (g, b(e1l*)); they are kept in the 20 bytes at +116, which
 	/// the files never read, as a CArray of CWnd*.
 	/// </summary>
-	internal static unsafe void a(ci7* self, CWnd* page)
+	internal static unsafe void a(ScanHolder* self, CWnd* page)
 	{
 		int value = (int)page;
 		Add((al9*)((byte*)self + 116), &value);
 	}
 
 	/// <summary>The page (second) lets go of the holder when it is destroyed: it is no longer told.</summary>
-	internal static unsafe void b(ci7* self, CWnd* page)
+	internal static unsafe void b(ScanHolder* self, CWnd* page)
 	{
 		al9* attached = (al9*)((byte*)self + 116);
 		for (int index = GetCount(attached) - 1; index >= 0; index--)
 			if (*GetAt(attached, index) == (int)page) RemoveAt(attached, index, 1);
 	}
 
-	internal static unsafe void b(int hwnd, uint message, ci7* wParam, int lParam) => Host.Post(hwnd, message, (int)wParam, lParam);
+	internal static unsafe void b(int hwnd, uint message, ScanHolder* wParam, int lParam) => Host.Post(hwnd, message, (int)wParam, lParam);
 
-	// ---- bsf: network list page ----
+	// ---- NetworkListPage: network list page ----
 
 	internal static unsafe eyf* bao() => (eyf*)Once(ref ListClasses.bao, () => Maps.Make((int)bys(),
-		Maps.On(0x0001, (s, w, l) => OnCreate((bsf*)s, (bnc*)l)),
-		Maps.On(0x0002, (s, w, l) => { OnDestroy((bsf*)s); return 0; }),
-		Maps.Notify(4104, -101, (s, w, l) => { int r = 0; OnItemChanged((bsf*)s, (b32*)l, &r); return r; }), // LVN_ITEMCHANGED
-		Maps.On(37780, (s, w, l) => { ReloadEntries((bsf*)s); return 0; }), // the scan holder's new results
-		Maps.Command(IdHelp, (s, w, l) => { ShowHelp((bsf*)s); return 0; })));
+		Maps.On(0x0001, (s, w, l) => OnCreate((NetworkListPage*)s, (bnc*)l)),
+		Maps.On(0x0002, (s, w, l) => { OnDestroy((NetworkListPage*)s); return 0; }),
+		Maps.Notify(4104, -101, (s, w, l) => { int r = 0; OnItemChanged((NetworkListPage*)s, (b32*)l, &r); return r; }), // LVN_ITEMCHANGED
+		Maps.On(37780, (s, w, l) => { ReloadEntries((NetworkListPage*)s); return 0; }), // the scan holder's new results
+		Maps.Command(IdHelp, (s, w, l) => { ShowHelp((NetworkListPage*)s); return 0; })));
 
-	internal static unsafe acv* byt() => Rt.Make("bsf", 1808, () => (int)CreateObject(), PageRt());
+	internal static unsafe acv* byt() => Rt.Make("NetworkListPage", 1808, () => (int)CreateObject(), PageRt());
 
 	/// <summary>
 	/// Constructor (1808 bytes): page template 4098; the recent-names combo (+176), the controls the
 	/// DDX binds, the list (+660), the entries (+1476, empty), first-activation flag (+1800) set.
 	/// The scan holder (+1516) is attached by whoever creates it.
 	/// </summary>
-	internal static unsafe bsf* v(bsf* self)
+	internal static unsafe NetworkListPage* v(NetworkListPage* self)
 	{
-		a((crq*)self, 4098u, 0u, 56u);
-		*(int*)self = Vt.Of(ListClasses.Bsf);
+		a((BasePage*)self, 4098u, 0u, 56u);
+		*(int*)self = Vt.Of(ListClasses.NetworkListPage);
 		f((atw*)((byte*)self + 176));
 		Mfc.InitWnd((int)self + 324, Lib.CStatic);
 		Mfc.InitWnd((int)self + 408, Lib.CButton);
@@ -381,17 +381,17 @@ internal partial class Module1
 	}
 
 	/// <summary>Sets the selection (+1468) and enables the command button 4105 only while one is chosen.</summary>
-	internal static unsafe void a(bsf* self, int selection)
+	internal static unsafe void a(NetworkListPage* self, int selection)
 	{
 		*(int*)((byte*)self + 1468) = selection;
 		if (*(int*)((byte*)self + 1208 + 32) != 0) d((CWnd*)((byte*)self + 1208), selection != 0 ? 1 : 0);
 	}
 
 	/// <summary>The entry of the one selected row, or null: the selection follows it.</summary>
-	internal static unsafe void a(bsf* self, eak* entry) => a(self, entry != null ? 1 : 0);
+	internal static unsafe void a(NetworkListPage* self, eak* entry) => a(self, entry != null ? 1 : 0);
 
 	/// <summary>Leaving for good: the entries are released.</summary>
-	internal static unsafe void klx(bsf* self) => a((l1*)((byte*)self + 1476), 0, -1);
+	internal static unsafe void klx(NetworkListPage* self) => a((l1*)((byte*)self + 1476), 0, -1);
 
 	// ---- atw: recent-names combo ----
 
@@ -480,16 +480,16 @@ internal partial class Module1
 	}
 
 
-	// ---- dco: connect command window ----
+	// ---- ConnectCommandWindow ----
 
 	internal static unsafe eyf* a9j() => (eyf*)Once(ref ListClasses.a9j, () => Maps.Make(Mfc.Map(Lib.CWnd),
-		Maps.On(0x0001, (s, w, l) => OnCreate((dco*)s, (bnc*)l)),
-		Maps.On(0x0002, (s, w, l) => { Destroy((dco*)s); return 0; })));
+		Maps.On(0x0001, (s, w, l) => OnCreate((ConnectCommandWindow*)s, (bnc*)l)),
+		Maps.On(0x0002, (s, w, l) => { Destroy((ConnectCommandWindow*)s); return 0; })));
 
 	/// <summary>Constructor (212 bytes): a CWnd holding a copy of the chosen network (+92).</summary>
-	internal static unsafe dco* a(dco* self)
+	internal static unsafe ConnectCommandWindow* a(ConnectCommandWindow* self)
 	{
-		Mfc.InitWnd((int)self, ListClasses.Dco);
+		Mfc.InitWnd((int)self, ListClasses.ConnectCommandWindow);
 		b((fle*)((byte*)self + 92));
 		return self;
 	}
@@ -497,16 +497,16 @@ internal partial class Module1
 	// ---- eod: page with a text ----
 	internal static unsafe eyf* a9k() => (eyf*)Once(ref ListClasses.a9k, () => Maps.Make((int)bys()));
 
-	// ---- gi: status/settings pages 4373, 4386, 4417 ----
+	// ---- StatusPage: status/settings pages 4373, 4386, 4417 ----
 
 	internal static unsafe eyf* a8k() => (eyf*)Once(ref ListClasses.a8k, () => Maps.Make((int)bys(),
-		Maps.Command(IdHelp, (s, w, l) => { NotifyParent((gi*)s); return 0; })));
+		Maps.Command(IdHelp, (s, w, l) => { NotifyParent((StatusPage*)s); return 0; })));
 
 	/// <summary>Constructor (672 bytes): page template pageId, the three bound controls, the list hook (+444), then Initialize.</summary>
-	internal static unsafe gi* a(gi* self, int pageId, int option)
+	internal static unsafe StatusPage* a(StatusPage* self, int pageId, int option)
 	{
-		a((crq*)self, (uint)pageId, 0u, 56u);
-		*(int*)self = Vt.Of(ListClasses.Gi);
+		a((BasePage*)self, (uint)pageId, 0u, 56u);
+		*(int*)self = Vt.Of(ListClasses.StatusPage);
 		Mfc.InitWnd((int)self + 176, Lib.CButton);
 		Mfc.InitWnd((int)self + 260, Lib.CButton);
 		Mfc.InitWnd((int)self + 344, Lib.CButton);
@@ -516,17 +516,17 @@ internal partial class Module1
 	}
 
 	/// <summary>Page 4417's extra set-up; the files give it no body.</summary>
-	internal static unsafe void b(gi* self)
+	internal static unsafe void b(StatusPage* self)
 	{
 	}
 
 	/// <summary>Page 4417's set-up with the option kept at +664; the files give it no body.</summary>
-	internal static unsafe void b(gi* self, int option)
+	internal static unsafe void b(StatusPage* self, int option)
 	{
 	}
 
 	/// <summary>The extended-mode controls: the list 4388 and 4381, which DisableControls leaves out.</summary>
-	internal static unsafe void f(gi* self)
+	internal static unsafe void f(StatusPage* self)
 	{
 		CWnd* list = kuv((CWnd*)self, 4388);
 		if (list != null) d(list, 0);
@@ -534,7 +534,7 @@ internal partial class Module1
 		if (other != null) d(other, 0);
 	}
 
-	/// <summary>The worker gi starts; the files show only its 256-byte block, so nothing is kept.</summary>
+	/// <summary>The worker StatusPage starts; the files show only its 256-byte block, so nothing is kept.</summary>
 	internal static unsafe drb* a(drb* self, int owner, int extended) => self;
 
 	/// <summary>The current object handed to the worker.</summary>
@@ -548,9 +548,9 @@ internal partial class Module1
 		else t(item);
 	}
 
-	// ---- cqr: the list hooked by gi ----
+	// ---- cqr: the list hooked by StatusPage ----
 
-	/// <summary>The message gi forwards to its list (wParam, lParam); the files give it no body.</summary>
+	/// <summary>The message StatusPage forwards to its list (wParam, lParam); the files give it no body.</summary>
 	internal static unsafe int a(cqr* self, uint wParam, int lParam) => 0;
 
 	internal static unsafe void a(cqr.b* entry) => kvk((CString*)((byte*)entry + 4));

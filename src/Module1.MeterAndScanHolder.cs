@@ -439,22 +439,22 @@ internal partial class Module1
         *(int*)((byte*)rotation + 4) = 0;
     }
 
-    internal static unsafe eyf* a(ci7* dialog)
+    internal static unsafe eyf* a(ScanHolder* dialog)
     {
         return bbs();
     }
 
-    internal static unsafe void i(ci7* dialog)
+    internal static unsafe void i(ScanHolder* dialog)
     {
         b(*(int*)((byte*)dialog + 32), 37778u, dialog, 0);
     }
 
-    internal static unsafe void h(ci7* dialog)
+    internal static unsafe void h(ScanHolder* dialog)
     {
         b(*(int*)((byte*)dialog + 32), 37779u, dialog, 0);
     }
 
-    internal static unsafe void g(ci7* dialog)
+    internal static unsafe void g(ScanHolder* dialog)
     {
         b((e1l*)((byte*)dialog + 184));
         b(*(int*)((byte*)dialog + 88));
@@ -464,7 +464,7 @@ internal partial class Module1
     /// <summary>
     /// -1 flips to 0 with ~, so this returns 0 on success and -1 when k fails.
     /// </summary>
-    internal static unsafe int a(ci7* dialog, bnc* create)
+    internal static unsafe int a(ScanHolder* dialog, bnc* create)
     {
         int result = -1;
         if (k((CWnd*)dialog) != -1)
@@ -474,7 +474,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void f(ci7* dialog)
+    internal static unsafe void f(ScanHolder* dialog)
     {
         h((CWnd*)dialog);
     }
@@ -484,7 +484,7 @@ internal partial class Module1
     /// its id is zeroed so a second close does not kill it again. The flag 32 is recorded before
     /// c(dialog) runs.
     /// </summary>
-    internal static unsafe int c(ci7* dialog, uint message, int unused)
+    internal static unsafe int c(ScanHolder* dialog, uint message, int unused)
     {
         *(int*)((byte*)dialog + 220) = 1;
         uint timerId = (uint)*(int*)((byte*)dialog + 232);
@@ -503,7 +503,7 @@ internal partial class Module1
     /// (its device kept at +84) and starts a scan, sets the timer whose id +232 keeps, and records the
     /// flag 1. The files give neither the flag nor the period: 1 and 1000 ms are chosen.
     /// </summary>
-    internal static unsafe int k(ci7* dialog, uint message, int unused)
+    internal static unsafe int k(ScanHolder* dialog, uint message, int unused)
     {
         *(int*)((byte*)dialog + 220) = 0;
         if (abl() != 0 && cng((int*)((byte*)dialog + 84)) == 0)
@@ -520,7 +520,7 @@ internal partial class Module1
     /// security, name +8, signal +16/+20, BSSID +24, frequency +84, privacy bit 16 of +88), marked,
     /// then the attached windows get 37780 and the next scan starts.
     /// </summary>
-    internal static unsafe void OnTimer(ci7* dialog)
+    internal static unsafe void OnTimer(ScanHolder* dialog)
     {
         int device = *(int*)((byte*)dialog + 84);
         int count = 0;
@@ -558,12 +558,12 @@ internal partial class Module1
         cnd(device);
     }
 
-    internal static unsafe a5a* e(ci7* dialog)
+    internal static unsafe a5a* e(ScanHolder* dialog)
     {
         return (a5a*)((byte*)dialog + 136);
     }
 
-    internal static unsafe a5a* d(ci7* dialog)
+    internal static unsafe a5a* d(ScanHolder* dialog)
     {
         return (a5a*)((byte*)dialog + 160);
     }
@@ -572,7 +572,7 @@ internal partial class Module1
     /// The field at +112 selects which of the two lists is copied. The value 1 picks the one at
     /// +136; any other value picks the one at +160.
     /// </summary>
-    internal static unsafe void d(ci7* dialog, l1* target)
+    internal static unsafe void d(ScanHolder* dialog, l1* target)
     {
         if (*(int*)((byte*)dialog + 112) == 1)
         {
@@ -587,14 +587,14 @@ internal partial class Module1
     /// <summary>
     /// Known flags are refreshed before the copy, so target receives current marks.
     /// </summary>
-    internal static unsafe void c(ci7* dialog, l1* target)
+    internal static unsafe void c(ScanHolder* dialog, l1* target)
     {
         l1* list = (l1*)((byte*)dialog + 140);
         a(dialog, list);
         a(target, list);
     }
 
-    internal static unsafe void b(ci7* dialog, l1* target)
+    internal static unsafe void b(ScanHolder* dialog, l1* target)
     {
         l1* list = (l1*)((byte*)dialog + 164);
         a(dialog, list);
@@ -607,7 +607,7 @@ internal partial class Module1
     /// record. Entries are 104 bytes apart and known records 12. With an empty known list every
     /// entry is marked 0.
     /// </summary>
-    internal static unsafe void a(ci7* dialog, l1* list)
+    internal static unsafe void a(ScanHolder* dialog, l1* list)
     {
         byte* known = (byte*)dialog + 92;
         for (int index = 0; index < *(int*)((byte*)list + 8); index++)
@@ -629,13 +629,13 @@ internal partial class Module1
     /// <summary>
     /// Flags accumulate by OR and are never cleared here. The value at +216 is simply overwritten.
     /// </summary>
-    internal static unsafe void kkr(ci7* dialog, uint flags, int value)
+    internal static unsafe void kkr(ScanHolder* dialog, uint flags, int value)
     {
         *(int*)((byte*)dialog + 212) = *(int*)((byte*)dialog + 212) | (int)flags;
         *(int*)((byte*)dialog + 216) = value;
     }
 
-    internal static unsafe void b(ci7* dialog)
+    internal static unsafe void b(ScanHolder* dialog)
     {
     }
 

@@ -49,7 +49,7 @@ internal partial class Module1 {
         return bhv();
     }
     internal static unsafe void c(bdk* self) {
-        a((esr*) j(i(*(int*)((byte*)self + 32))), 1000u);
+        a((MainSheet*) j(i(*(int*)((byte*)self + 32))), 1000u);
     }
     internal static unsafe xq* b(esu* vector, uint index) {
         // The element count is (end - begin) >> 4, for 16-byte elements; for example, a 0x40-byte

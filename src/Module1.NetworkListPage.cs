@@ -925,7 +925,7 @@ internal unsafe partial class Module1
 		return a(*(int*)(((byte*)self) + 32), 322u, 0u, ((ushort)end << 16) | ((ushort)start));
 	}
 
-	internal static unsafe int GetItemCount(ci7* self)
+	internal static unsafe int GetItemCount(ScanHolder* self)
 	{
 		// Entries are 4 bytes, so 12 bytes between the words at 196 and 200 give 3 items.
 		return ((*(int*)(((byte*)self) + 184 + 16)) - (*(int*)(((byte*)self) + 184 + 12))) >> 2;
@@ -941,27 +941,27 @@ internal unsafe partial class Module1
 		(*(int*)(((byte*)self) + 460)) = value;
 	}
 
-	internal static unsafe void SetFirstValue(dco* self, int value)
+	internal static unsafe void SetFirstValue(ConnectCommandWindow* self, int value)
 	{
 		(*(int*)(((byte*)self) + 204)) = value;
 	}
 
-	internal static unsafe void SetSecondValue(dco* self, int value)
+	internal static unsafe void SetSecondValue(ConnectCommandWindow* self, int value)
 	{
 		(*(int*)(((byte*)self) + 208)) = value;
 	}
 
-	internal static unsafe int GetMode(bsf* self)
+	internal static unsafe int GetMode(NetworkListPage* self)
 	{
 		return (*(int*)(((byte*)self) + 1472));
 	}
 
-	internal static unsafe bsf.a GetSelection(bsf* self)
+	internal static unsafe NetworkListPage.a GetSelection(NetworkListPage* self)
 	{
-		return (bsf.a)(*(int*)(((byte*)self) + 1468));
+		return (NetworkListPage.a)(*(int*)(((byte*)self) + 1468));
 	}
 
-	internal static unsafe void SetSelection(bsf* self, bsf.a value)
+	internal static unsafe void SetSelection(NetworkListPage* self, NetworkListPage.a value)
 	{
 		(*(int*)(((byte*)self) + 1468)) = ((int)value);
 	}
@@ -969,16 +969,16 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Reads the same word at 1468 as GetSelection and SetSelection; only the value 1 yields 1.
 	/// </summary>
-	internal static unsafe int IsFirstSelection(bsf* self)
+	internal static unsafe int IsFirstSelection(NetworkListPage* self)
 	{
 		return ((*(int*)(((byte*)self) + 1468)) == 1) ? 1 : 0;
 	}
 
 	internal static unsafe cvg* CreateObject()
 	{
-		bsf* memory = (bsf*)e((uint)1808);
+		NetworkListPage* memory = (NetworkListPage*)e((uint)1808);
 		bool constructed = false;
-		bsf* instance;
+		NetworkListPage* instance;
 		try
 		{
 			// A null block gives a null result without calling v().
@@ -1006,7 +1006,7 @@ internal unsafe partial class Module1
 	/// These offsets are the ones used elsewhere: 176 and 1124 in OnSetActive, 660 in OnSetActive
 	/// and FindItem, 1208 in ClearList. They must stay in step.
 	/// </summary>
-	internal static unsafe void DoDataExchange(bsf* self, fsw* exchange)
+	internal static unsafe void DoDataExchange(NetworkListPage* self, fsw* exchange)
 	{
 		a(exchange, 4102, (CWnd*)(((byte*)self) + 176));
 		a(exchange, 4099, (CWnd*)(((byte*)self) + 324));
@@ -1018,12 +1018,12 @@ internal unsafe partial class Module1
 		a(exchange, 4100, (CWnd*)(((byte*)self) + 1292));
 	}
 
-	internal static unsafe eyf* GetMessageMap(bsf* self)
+	internal static unsafe eyf* GetMessageMap(NetworkListPage* self)
 	{
 		return bao();
 	}
 
-	internal static unsafe int OnCreate(bsf* self, bnc* createInfo)
+	internal static unsafe int OnCreate(NetworkListPage* self, bnc* createInfo)
 	{
 		// Returns 0 when k() succeeds and -1 when k() returns -1, since ~(-1) is 0.
 		int result = -1;
@@ -1032,7 +1032,7 @@ internal unsafe partial class Module1
 		return result;
 	}
 
-	internal static unsafe void OnDestroy(bsf* self)
+	internal static unsafe void OnDestroy(NetworkListPage* self)
 	{
 		// klx runs first and kfh last. In between, the handle at 1516 is passed to h() and b()
 		// only when it is nonzero.
@@ -1040,13 +1040,13 @@ internal unsafe partial class Module1
 		uint handle = (uint)(*(int*)(((byte*)self) + 1516));
 		if (handle != ((uint)0))
 		{
-			h((ci7*)handle);
-			b((ci7*)*(int*)(((byte*)self) + 1516), (CWnd*)self);
+			h((ScanHolder*)handle);
+			b((ScanHolder*)*(int*)(((byte*)self) + 1516), (CWnd*)self);
 		}
-		kfh((crq*)self);
+		kfh((BasePage*)self);
 	}
 
-	internal static unsafe int OnSetActive(bsf* self)
+	internal static unsafe int OnSetActive(NetworkListPage* self)
 	{
 		// The flag at 1800 makes this step run once. It is cleared right after a() gets the handle
 		// at 1516 plus 92.
@@ -1063,32 +1063,32 @@ internal unsafe partial class Module1
 		{
 			int handle = *(int*)(((byte*)self) + 1516);
 			if (handle != 0)
-				i((ci7*)handle);
+				i((ScanHolder*)handle);
 			kho((CWnd*)(((byte*)self) + 660));
 		}
 		return f((CPropertyPage*)self);
 	}
 
-	internal static unsafe int OnKillActive(bsf* self)
+	internal static unsafe int OnKillActive(NetworkListPage* self)
 	{
 		uint handle = (uint)(*(int*)(((byte*)self) + 1516));
 		// h() runs only in mode zero, matching the branch of OnSetActive that calls i().
 		if (handle != 0 && (*(int*)(((byte*)self) + 1472)) == 0)
-			h((ci7*)handle);
+			h((ScanHolder*)handle);
 		return e((CPropertyPage*)self);
 	}
 
-	internal static unsafe int FindItem(bsf* self, uint itemData, int start)
+	internal static unsafe int FindItem(NetworkListPage* self, uint itemData, int start)
 	{
 		return b((b09*)(((byte*)self) + 660), itemData, start);
 	}
 
-	internal static unsafe void ClearList(bsf* self)
+	internal static unsafe void ClearList(NetworkListPage* self)
 	{
 		d((CWnd*)(((byte*)self) + 1208), 1);
 	}
 
-	internal static unsafe void OnItemChanged(bsf* self, b32* notification, int* result)
+	internal static unsafe void OnItemChanged(NetworkListPage* self, b32* notification, int* result)
 	{
 		// The notification is handled only when the flag at 1804 is zero, bit 3 of the word at
 		// offset 28 is set, and the low two bits differ between the words at offsets 20 and 24.
@@ -1107,9 +1107,9 @@ internal unsafe partial class Module1
 		(*result) = 0;
 	}
 
-	internal static unsafe void ShowHelp(bsf* self)
+	internal static unsafe void ShowHelp(NetworkListPage* self)
 	{
-		a((esr*)j(i(*(int*)(((byte*)self) + 32))), 1003u);
+		a((MainSheet*)j(i(*(int*)(((byte*)self) + 32))), 1003u);
 	}
 
 	/// <summary>

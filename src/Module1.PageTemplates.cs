@@ -1,5 +1,5 @@
-// Templates of the network list page bsf (its id is not in the files: 4098 is chosen, next to
-// its controls 4099-4106) and the status/settings pages gi 4373, 4386 and 4417.
+// Templates of the NetworkListPage (its id is not in the files: 4098 is chosen, next to
+// its controls 4099-4106) and the StatusPage pages 4373, 4386 and 4417.
 internal partial class Module1
 {
 	static partial void PageTemplates()

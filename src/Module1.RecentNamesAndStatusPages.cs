@@ -1,11 +1,11 @@
 internal partial class Module1 {
-    internal static unsafe void RefreshIfInitialized(bsf* panel) {
+    internal static unsafe void RefreshIfInitialized(NetworkListPage* panel) {
         // Nothing happens until the dialog is initialized (the flag at 164).
         if (*(int*)((nint)panel + 164) != 0) {
-            h((ci7*)*(int*)((nint)panel + 1516));
+            h((ScanHolder*)*(int*)((nint)panel + 1516));
         }
     }
-    internal static unsafe void ReloadEntries(bsf* panel) {
+    internal static unsafe void ReloadEntries(NetworkListPage* panel) {
         if (*(int*)((nint)panel + 164) != 0) {
             *(int*)((nint)panel + 1804) = 1;
             l1* entries = (l1*)((nint)panel + 1476);
@@ -127,10 +127,10 @@ internal partial class Module1 {
     internal static unsafe int IsInitialized(eod* dialog) {
         return *(int*)((nint)dialog + 164);
     }
-    internal static unsafe int GetState(dco* page) {
+    internal static unsafe int GetState(ConnectCommandWindow* page) {
         return *(int*)((nint)page + 204);
     }
-    internal static unsafe int GetSubState(dco* page) {
+    internal static unsafe int GetSubState(ConnectCommandWindow* page) {
         return *(int*)((nint)page + 208);
     }
     internal static unsafe bjq* Construct(bjq* image) {
@@ -349,21 +349,21 @@ internal partial class Module1 {
     internal static unsafe void SetText(eod* dialog, CString* text) {
         a((CWnd*)dialog, e((CSimpleStringT*)text));
     }
-    internal static unsafe eyf* GetRuntimeClass(dco* page) {
+    internal static unsafe eyf* GetRuntimeClass(ConnectCommandWindow* page) {
         return a9j();
     }
-    internal static unsafe void OnActivate(dco* page) {
+    internal static unsafe void OnActivate(ConnectCommandWindow* page) {
     }
-    internal static unsafe void OnDeactivate(dco* page) {
+    internal static unsafe void OnDeactivate(ConnectCommandWindow* page) {
     }
-    internal static unsafe int ResetPending(dco* page, uint message, int value) {
+    internal static unsafe int ResetPending(ConnectCommandWindow* page, uint message, int value) {
         *(int*)((nint)page + 88) = 0;
         return 0;
     }
-    internal static unsafe void StopRefresh(dco* page) {
-        g((ci7*)*(int*)((nint)page + 196));
+    internal static unsafe void StopRefresh(ConnectCommandWindow* page) {
+        g((ScanHolder*)*(int*)((nint)page + 196));
     }
-    internal static unsafe int SelectNetwork(dco* page, fle* network, int connect) {
+    internal static unsafe int SelectNetwork(ConnectCommandWindow* page, fle* network, int connect) {
         uint commandId;
         // Connect commands need the flag at 84 and a nonzero connect argument; the field at 52
         // then picks 4180 or 4182. Any other case sends 4186.
@@ -384,7 +384,7 @@ internal partial class Module1 {
         a(*(int*)((nint)page + 32), 273u, commandId, 0);
         return 1;
     }
-    internal static unsafe int OnCreate(dco* page, bnc* createStruct) {
+    internal static unsafe int OnCreate(ConnectCommandWindow* page, bnc* createStruct) {
         int result = -1;
         if (k((CWnd*)page) != -1) {
             // ~(-1) is 0, so this returns 0 when base creation succeeds and -1 when it fails.
@@ -392,7 +392,7 @@ internal partial class Module1 {
         }
         return result;
     }
-    internal static unsafe void Destroy(dco* page) {
+    internal static unsafe void Destroy(ConnectCommandWindow* page) {
         h((CWnd*)page);
     }
     internal static unsafe int GetCount(al9* array) {
@@ -648,10 +648,10 @@ internal partial class Module1 {
     internal static unsafe void ClearPending(cq0* profile) {
         b((e7w*)((nint)profile + 220), 0, -1);
     }
-    internal static unsafe void SetExtendedMode(gi* page, int value) {
+    internal static unsafe void SetExtendedMode(StatusPage* page, int value) {
         *(int*)((nint)page + 440) = value;
     }
-    internal static unsafe int GetExtendedMode(gi* page) {
+    internal static unsafe int GetExtendedMode(StatusPage* page) {
         return *(int*)((nint)page + 440);
     }
     internal static unsafe void ApplyPending(cq0* profile) {
@@ -660,7 +660,7 @@ internal partial class Module1 {
         a(entries, (e7w*)((nint)profile + 220));
         a(entries, 3);
     }
-    internal static unsafe void Initialize(gi* page, int pageId, int option) {
+    internal static unsafe void Initialize(StatusPage* page, int pageId, int option) {
         *(int*)((nint)page + 428) = 0;
         *(int*)((nint)page + 432) = 0;
         *(int*)((nint)page + 436) = 0;
@@ -677,16 +677,16 @@ internal partial class Module1 {
         d((c1g*)((nint)page + 632));
         *(int*)((nint)page + 668) = pageId;
     }
-    internal static unsafe void DoDataExchange(gi* page, fsw* exchange) {
+    internal static unsafe void DoDataExchange(StatusPage* page, fsw* exchange) {
         a(exchange, 4375, (CWnd*)((nint)page + 176));
         a(exchange, 4376, (CWnd*)((nint)page + 260));
         a(exchange, 4377, (CWnd*)((nint)page + 344));
     }
-    internal static unsafe eyf* GetRuntimeClass(gi* page) {
+    internal static unsafe eyf* GetRuntimeClass(StatusPage* page) {
         return a8k();
     }
-    internal static unsafe int OnInitDialog(gi* page) {
-        c((crq*)page);
+    internal static unsafe int OnInitDialog(StatusPage* page) {
+        c((BasePage*)page);
         a((CWnd*)page, 1);
         int extended = *(int*)((nint)page + 440);
         vn* owner = (vn*)*(int*)((nint)j(i(*(int*)((nint)page + 32))) + 180);
@@ -725,12 +725,12 @@ internal partial class Module1 {
         }
         return 1;
     }
-    internal static unsafe int OnSetActive(gi* page) {
+    internal static unsafe int OnSetActive(StatusPage* page) {
         *(int*)((nint)page + 432) = (int)a(*(int*)((nint)page + 32), 1u, 500u, 0);
         *(int*)((nint)page + 436) = (int)a(*(int*)((nint)page + 32), 2u, 10u, 0);
         return f((CPropertyPage*)page);
     }
-    internal static unsafe int OnKillActive(gi* page) {
+    internal static unsafe int OnKillActive(StatusPage* page) {
         if (g(*(int*)((nint)page + 32)) != 0) {
             uint refreshTimer = (uint)(*(int*)((nint)page + 432));
             // Each timer is stopped only when its ID is nonzero, and the ID is then zeroed, so a
@@ -748,7 +748,7 @@ internal partial class Module1 {
         }
         return e((CPropertyPage*)page);
     }
-    internal static unsafe void DisableControls(gi* page) {
+    internal static unsafe void DisableControls(StatusPage* page) {
         // This runs only after the dialog is initialized. The extended-mode step comes after all
         // other controls are disabled.
         if (*(int*)((nint)page + 164) != 0) {
@@ -768,24 +768,24 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe void NotifyParent(gi* page) {
-        a((esr*)j(i(*(int*)((nint)page + 32))), 1014u);
+    internal static unsafe void NotifyParent(StatusPage* page) {
+        a((MainSheet*)j(i(*(int*)((nint)page + 32))), 1014u);
     }
-    internal static unsafe int ForwardToList(gi* page, uint message, int value) {
+    internal static unsafe int ForwardToList(StatusPage* page, uint message, int value) {
         return a((cqr*)((nint)page + 444), message, value);
     }
-    internal static unsafe RECT* GetControlRect(gi* page, int controlId) {
+    internal static unsafe RECT* GetControlRect(StatusPage* page, int controlId) {
         RECT* rect = (RECT*)e(16u);
         b(*(int*)((nint)kuv((CWnd*)page, controlId) + 32), rect);
         a((CWnd*)page, rect);
         return rect;
     }
-    internal static unsafe void Destroy(gi* page) {
+    internal static unsafe void Destroy(StatusPage* page) {
         uint worker = (uint)(*(int*)((nint)page + 428));
         if (worker != 0u) {
             b(worker + 196u);
         }
-        d((crq*)page);
+        d((BasePage*)page);
     }
     internal static unsafe c1g.c* GetEnd(c1g* map, c1g.c* iterator) {
         *(int*)((nint)iterator + 4) = *(int*)((nint)map + 24);

@@ -2,20 +2,20 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// Class tables of the main sheet esr, the base page crq and its pages b3k/bdk, the wait
-/// dialog axr, the dialogs bxf/crr, the app bjg, the history graph z6/cnx, the tab control cii and
+/// Class tables of the MainSheet, the BasePage and its pages b3k/bdk, the WaitDialog, the dialogs
+/// bxf/crr, the ClientApp, the history graph z6/cnx, the tab control cii and
 /// the network list control b09/dlz with its header eo9/d7s.
 /// </summary>
 internal static unsafe class SheetClasses
 {
-	public static readonly ClassTable Crq = new ClassTable { Name = "crq", Base = Lib.CPropertyPage };
-	public static readonly ClassTable Esr = new ClassTable { Name = "esr", Base = Lib.CPropertySheet };
-	public static readonly ClassTable B3k = new ClassTable { Name = "b3k", Base = Crq };
-	public static readonly ClassTable Bdk = new ClassTable { Name = "bdk", Base = Crq };
-	public static readonly ClassTable Axr = new ClassTable { Name = "axr", Base = Lib.CDialog };
+	public static readonly ClassTable BasePage = new ClassTable { Name = "BasePage", Base = Lib.CPropertyPage };
+	public static readonly ClassTable MainSheet = new ClassTable { Name = "MainSheet", Base = Lib.CPropertySheet };
+	public static readonly ClassTable B3k = new ClassTable { Name = "b3k", Base = BasePage };
+	public static readonly ClassTable Bdk = new ClassTable { Name = "bdk", Base = BasePage };
+	public static readonly ClassTable WaitDialog = new ClassTable { Name = "WaitDialog", Base = Lib.CDialog };
 	public static readonly ClassTable Bxf = new ClassTable { Name = "bxf", Base = Lib.CDialog };
 	public static readonly ClassTable Crr = new ClassTable { Name = "crr", Base = Lib.CDialog };
-	public static readonly ClassTable Bjg = new ClassTable { Name = "bjg", Base = Lib.CWinApp };
+	public static readonly ClassTable ClientApp = new ClassTable { Name = "ClientApp", Base = Lib.CWinApp };
 	public static readonly ClassTable Z6 = new ClassTable { Name = "z6", Base = Lib.CWnd };
 	public static readonly ClassTable Cnx = new ClassTable { Name = "cnx", Base = Z6 };
 	public static readonly ClassTable Cii = new ClassTable { Name = "cii", Base = Lib.CTabCtrl };
@@ -29,23 +29,23 @@ internal static unsafe class SheetClasses
 
 	static SheetClasses()
 	{
-		Crq.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.PageRt();
-		Crq.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bys();
-		Crq.V["OnInitDialog"] = (s, a, b, c) => Module1.Activate((crq*)s);
-		Crq.V["Destroy"] = (s, a, b, c) => { Module1.d((crq*)s); return 0; };
-		Esr.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.SheetRt();
-		Esr.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.byw();
-		Esr.V["Destroy"] = (s, a, b, c) => { Module1.DestroyText((d3w*)(s + 184)); return 0; };
+		BasePage.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.PageRt();
+		BasePage.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bys();
+		BasePage.V["OnInitDialog"] = (s, a, b, c) => Module1.Activate((BasePage*)s);
+		BasePage.V["Destroy"] = (s, a, b, c) => { Module1.d((BasePage*)s); return 0; };
+		MainSheet.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.SheetRt();
+		MainSheet.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.byw();
+		MainSheet.V["Destroy"] = (s, a, b, c) => { Module1.DestroyText((d3w*)(s + 184)); return 0; };
 		B3k.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.blu();
 		B3k.V["DoDataExchange"] = (s, a, b, c) => { Module1.a((b3k*)s, (fsw*)a); return 0; };
 		B3k.V["OnKillActive"] = (s, a, b, c) => Module1.g((b3k*)s);
 		Bdk.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bhv();
 		Bdk.V["DoDataExchange"] = (s, a, b, c) => { Module1.a((bdk*)s, (fsw*)a); return 0; };
-		Axr.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("axr", 2244, null, Module1.GetWaitDialogBaseClass());
-		Axr.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.cb3();
-		Axr.V["DoDataExchange"] = (s, a, b, c) => { Module1.DoDataExchange((axr*)s, (fsw*)a); return 0; };
-		Axr.V["OnInitDialog"] = (s, a, b, c) => Module1.InitWait((axr*)s);
-		Axr.V["OnCancel"] = (s, a, b, c) => { Module1.OnCancel((axr*)s); return 0; };
+		WaitDialog.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("WaitDialog", 2244, null, Module1.GetWaitDialogBaseClass());
+		WaitDialog.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.cb3();
+		WaitDialog.V["DoDataExchange"] = (s, a, b, c) => { Module1.DoDataExchange((WaitDialog*)s, (fsw*)a); return 0; };
+		WaitDialog.V["OnInitDialog"] = (s, a, b, c) => Module1.InitWait((WaitDialog*)s);
+		WaitDialog.V["OnCancel"] = (s, a, b, c) => { Module1.OnCancel((WaitDialog*)s); return 0; };
 		Bxf.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("bxf", 116, null, Module1.GetMainDialogBaseClass());
 		Bxf.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.ca1();
 		Bxf.V["DoDataExchange"] = (s, a, b, c) => { Module1.DoDataExchange((bxf*)s, (fsw*)a); return 0; };
@@ -54,8 +54,8 @@ internal static unsafe class SheetClasses
 		Crr.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.b90();
 		Crr.V["DoDataExchange"] = (s, a, b, c) => { Module1.DoDataExchange((crr*)s, (fsw*)a); return 0; };
 		Crr.V["Destroy"] = (s, a, b, c) => { Module1.kvk((CString*)(s + 116)); Module1.kvk((CString*)(s + 120)); return 0; };
-		Bjg.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("bjg", 204, null, Module1.GetPageBaseClass());
-		Bjg.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.b8v();
+		ClientApp.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("ClientApp", 204, null, Module1.GetPageBaseClass());
+		ClientApp.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.b8v();
 		Z6.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.bmx();
 		Z6.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bmw();
 		Z6.V["Destroy"] = (s, a, b, c) => { Module1.b((e4v*)(s + 108), 0, -1); return 0; };
@@ -76,9 +76,9 @@ internal partial class Module1
 {
 	// ---- runtime-class getters ----
 
-	internal static unsafe acv* PageRt() => Rt.Make("crq", 176, () => (int)CreatePageObject(), PageClassInfo());
+	internal static unsafe acv* PageRt() => Rt.Make("BasePage", 176, () => (int)CreatePageObject(), PageClassInfo());
 
-	internal static unsafe acv* SheetRt() => Rt.Make("esr", 228, () => (int)CreateSheetObject(), SheetClassInfo());
+	internal static unsafe acv* SheetRt() => Rt.Make("MainSheet", 228, () => (int)CreateSheetObject(), SheetClassInfo());
 
 	internal static unsafe acv* bmx() => Rt.Make("z6", 128, null, bmy());
 
@@ -92,12 +92,12 @@ internal partial class Module1
 	const int IdHelp = 0xE146;
 
 	internal static unsafe eyf* bys() => (eyf*)Once(ref mCrq, () => Maps.Make(Mfc.Map(Lib.CPropertyPage),
-		Maps.On(0x0002, (s, w, l) => { DestroyPage((crq*)s); return 0; })));
+		Maps.On(0x0002, (s, w, l) => { DestroyPage((BasePage*)s); return 0; })));
 
 	internal static unsafe eyf* byw() => (eyf*)Once(ref mEsr, () => Maps.Make(Mfc.Map(Lib.CPropertySheet),
-		Maps.On(0x0001, (s, w, l) => OnCreate((esr*)s, (bnc*)l)),
-		Maps.On(0x0002, (s, w, l) => { DestroySheet((esr*)s); return 0; }),
-		Maps.Command(IdHelp, (s, w, l) => { Finish((esr*)s); return 0; })));
+		Maps.On(0x0001, (s, w, l) => OnCreate((MainSheet*)s, (bnc*)l)),
+		Maps.On(0x0002, (s, w, l) => { DestroySheet((MainSheet*)s); return 0; }),
+		Maps.Command(IdHelp, (s, w, l) => { Finish((MainSheet*)s); return 0; })));
 
 	/// <summary>BN_CLICKED of 4091 (+176) checks every row when the box is now checked (BM_GETCHECK), else clears them; CBN_SELCHANGE of 4207 marks the page changed.</summary>
 	internal static unsafe eyf* blu() => (eyf*)Once(ref mB3k, () => Maps.Make((int)bys(),
@@ -110,10 +110,10 @@ internal partial class Module1
 
 	/// <summary>1031 is the result message erk receives (timeout: success 0).</summary>
 	internal static unsafe eyf* cb3() => (eyf*)Once(ref mAxr, () => Maps.Make(Mfc.Map(Lib.CDialog),
-		Maps.On(0x0002, (s, w, l) => { OnDestroy((axr*)s); return 0; }),
-		Maps.On(0x0020, (s, w, l) => OnSetCursor((axr*)s, j((HWND__*)w), (uint)(l & 0xFFFF), (uint)l >> 16)),
-		Maps.On(0x0113, (s, w, l) => { OnTimer((axr*)s, (uint)w); return 0; }),
-		Maps.On(1031, (s, w, l) => OnResult((axr*)s, (uint)w, l))));
+		Maps.On(0x0002, (s, w, l) => { OnDestroy((WaitDialog*)s); return 0; }),
+		Maps.On(0x0020, (s, w, l) => OnSetCursor((WaitDialog*)s, j((HWND__*)w), (uint)(l & 0xFFFF), (uint)l >> 16)),
+		Maps.On(0x0113, (s, w, l) => { OnTimer((WaitDialog*)s, (uint)w); return 0; }),
+		Maps.On(1031, (s, w, l) => OnResult((WaitDialog*)s, (uint)w, l))));
 
 	internal static unsafe eyf* ca1() => (eyf*)Once(ref mBxf, () => Maps.Make(Mfc.Map(Lib.CDialog)));
 
@@ -151,23 +151,23 @@ internal partial class Module1
 
 	internal static unsafe eyf* cdc() => (eyf*)Once(ref mAi6, () => Maps.Make(Mfc.Map(Lib.CDialog)));
 
-	// ---- crq: the base property page (176 bytes) ----
+	// ---- BasePage: the base property page (176 bytes) ----
 
 	/// <summary>CPropertyPage(template, caption) with PROPSHEETPAGE size psp; +136 the wrapper list, +164 initialised.</summary>
-	internal static unsafe crq* a(crq* self, uint template, uint caption, uint psp)
+	internal static unsafe BasePage* a(BasePage* self, uint template, uint caption, uint psp)
 	{
-		Mfc.InitPage((int)self, (int)template, SheetClasses.Crq, (int)caption);
+		Mfc.InitPage((int)self, (int)template, SheetClasses.BasePage, (int)caption);
 		d((fby*)((byte*)self + 136));
 		*(int*)((byte*)self + 164) = 0;
 		return self;
 	}
 
-	internal static unsafe int c(crq* self) => Activate(self);
+	internal static unsafe int c(BasePage* self) => Activate(self);
 
-	internal static unsafe void kfh(crq* self) => DestroyPage(self);
+	internal static unsafe void kfh(BasePage* self) => DestroyPage(self);
 
 	/// <summary>Destructor: the wrapper list's items and nodes go.</summary>
-	internal static unsafe void d(crq* self)
+	internal static unsafe void d(BasePage* self)
 	{
 		b((fby*)((byte*)self + 136));
 		c((fby*)((byte*)self + 136));
@@ -186,15 +186,15 @@ internal partial class Module1
 		c((CPtrList*)list);
 	}
 
-	// ---- esr: the main property sheet (228 bytes) ----
+	// ---- MainSheet: the main property sheet (228 bytes) ----
 
 	/// <summary>
 	/// +172, +176 states, +180 the current object the pages read, +184 the help holder d3w
 	/// {int enabled, CString file}: help is on from the start, in the application's help file.
 	/// </summary>
-	internal static unsafe esr* s(esr* self)
+	internal static unsafe MainSheet* s(MainSheet* self)
 	{
-		Mfc.InitSheet((int)self, SheetClasses.Esr);
+		Mfc.InitSheet((int)self, SheetClasses.MainSheet);
 		kve((CString*)((byte*)self + 188));
 		Cs.Set((byte*)self + 188, Afx.HelpFile);
 		*(int*)((byte*)self + 184) = 1;
@@ -202,16 +202,16 @@ internal partial class Module1
 	}
 
 	/// <summary>Help for topic id: HtmlHelp HH_HELP_CONTEXT through the sheet's d3w.</summary>
-	internal static unsafe void a(esr* self, uint id)
+	internal static unsafe void a(MainSheet* self, uint id)
 	{
 		a((d3w*)((byte*)self + 184), (HWND__*)Mfc.Hwnd(self), 15u, id);
 	}
 
 	/// <summary>Brings the sheet forward: ShowWindow(SW_SHOW) shows it and makes the top-level window active.</summary>
-	internal static unsafe void f(esr* self) => b((uint)Mfc.Hwnd(self), 5);
+	internal static unsafe void f(MainSheet* self) => b((uint)Mfc.Hwnd(self), 5);
 
 	/// <summary>+224 the managed-object holder (the files attach none).</summary>
-	internal static unsafe dw3* d(esr* self) => (dw3*)*(int*)((byte*)self + 224);
+	internal static unsafe dw3* d(MainSheet* self) => (dw3*)*(int*)((byte*)self + 224);
 
 	internal static unsafe cuy h(dw3* holder)
 	{
@@ -219,8 +219,8 @@ internal partial class Module1
 		return p == IntPtr.Zero ? null : GCHandle.FromIntPtr(p).Target as cuy;
 	}
 
-	/// <summary>Adds the pages the files hold: bsf, then the given pages (gi 4373/4386/4417, fo4, ...), then b3k and bdk.</summary>
-	internal static unsafe void AddPages(esr* sheet, params int[] pages)
+	/// <summary>Adds the pages the files hold: NetworkListPage, then the given pages (StatusPage 4373/4386/4417, fo4, ...), then b3k and bdk.</summary>
+	internal static unsafe void AddPages(MainSheet* sheet, params int[] pages)
 	{
 		a((CPropertySheet*)sheet, (CPropertyPage*)CreateObject());
 		foreach (int p in pages) a((CPropertySheet*)sheet, (CPropertyPage*)p);
@@ -235,7 +235,7 @@ internal partial class Module1
 	/// <summary>+176 control 4091, +260 list view 4070, +344 combo 4207.</summary>
 	internal static unsafe b3k* Construct(b3k* self)
 	{
-		a((crq*)self, B3kTemplate, 0u, 56u);
+		a((BasePage*)self, B3kTemplate, 0u, 56u);
 		*(int*)self = Vt.Of(SheetClasses.B3k);
 		Mfc.InitWnd((int)self + 176, Lib.CWnd);
 		Mfc.InitWnd((int)self + 260, Lib.CListCtrl);
@@ -253,22 +253,22 @@ internal partial class Module1
 
 	internal static unsafe bdk* Construct(bdk* self)
 	{
-		a((crq*)self, BdkTemplate, 0u, 56u);
+		a((BasePage*)self, BdkTemplate, 0u, 56u);
 		*(int*)self = Vt.Of(SheetClasses.Bdk);
 		return self;
 	}
 
-	// ---- axr: wait dialog (2244 bytes), bxf, crr ----
+	// ---- WaitDialog (2244 bytes), bxf, crr ----
 
 	/// <summary>+128 the axt member (holds nothing the files read), +2224..+2240 the wait state.</summary>
-	internal static unsafe axr* Construct(axr* self, int parent = 0)
+	internal static unsafe WaitDialog* Construct(WaitDialog* self, int parent = 0)
 	{
-		Mfc.InitDialog((int)self, AxrTemplate, SheetClasses.Axr, parent);
+		Mfc.InitDialog((int)self, AxrTemplate, SheetClasses.WaitDialog, parent);
 		return self;
 	}
 
 	/// <summary>The wait dialog receives 1031 itself: erk is its window from creation on.</summary>
-	internal static unsafe int InitWait(axr* self)
+	internal static unsafe int InitWait(WaitDialog* self)
 	{
 		d((CDialog*)self);
 		erk = Mfc.Hwnd(self);
@@ -297,12 +297,12 @@ internal partial class Module1
 		return self;
 	}
 
-	// ---- bjg: the application (204 bytes) ----
+	// ---- ClientApp: the application (204 bytes) ----
 
 	/// <summary>+196 bhc*, +200 bkh*: set by the start.</summary>
-	internal static unsafe bjg* Construct(bjg* self)
+	internal static unsafe ClientApp* Construct(ClientApp* self)
 	{
-		*(int*)self = Vt.Of(SheetClasses.Bjg);
+		*(int*)self = Vt.Of(SheetClasses.ClientApp);
 		return self;
 	}
 
@@ -442,7 +442,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void a(dlz* self, l1* entries)
 	{
-		c((ci7*)*(int*)((byte*)self + 460), entries);
+		c((ScanHolder*)*(int*)((byte*)self + 460), entries);
 		a6y* keep = (a6y*)Native.Alloc(20);
 		a6y* rows = (a6y*)((byte*)self + 188);
 		int r = -1, n = 0;

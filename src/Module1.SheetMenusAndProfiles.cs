@@ -190,9 +190,9 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static unsafe bjg* ModuleStateEntry4()
+	internal static unsafe ClientApp* ModuleStateEntry4()
 	{
-		return ((bjg*)*(int*)((nint)ax() + 4));
+		return ((ClientApp*)*(int*)((nint)ax() + 4));
 	}
 
 	internal static unsafe int IntField4(fc6* settings)
@@ -1036,47 +1036,47 @@ internal unsafe partial class Module1
 		return *(int*)((nint)owner + 12);
 	}
 
-	internal static unsafe void SetField180(esr* sheet, vn* value)
+	internal static unsafe void SetField180(MainSheet* sheet, vn* value)
 	{
 		*(int*)((nint)sheet + 180) = (int)(value);
 	}
 
-	internal static unsafe vn* Field180(esr* sheet)
+	internal static unsafe vn* Field180(MainSheet* sheet)
 	{
 		return ((vn*)*(int*)((nint)sheet + 180));
 	}
 
-	internal static unsafe void SetIntField172(esr* sheet, int value)
+	internal static unsafe void SetIntField172(MainSheet* sheet, int value)
 	{
 		*(int*)((nint)sheet + 172) = value;
 	}
 
-	internal static unsafe void SetIntField176(esr* sheet, int value)
+	internal static unsafe void SetIntField176(MainSheet* sheet, int value)
 	{
 		*(int*)((nint)sheet + 176) = value;
 	}
 
-	internal static unsafe int IntField176(esr* sheet)
+	internal static unsafe int IntField176(MainSheet* sheet)
 	{
 		return *(int*)((nint)sheet + 176);
 	}
 
-	internal static unsafe void SetIntField164(crq* page, int value)
+	internal static unsafe void SetIntField164(BasePage* page, int value)
 	{
 		*(int*)((nint)page + 164) = value;
 	}
 
-	internal static unsafe int IntField164(crq* page)
+	internal static unsafe int IntField164(BasePage* page)
 	{
 		return *(int*)((nint)page + 164);
 	}
 
-	internal static unsafe int IntField172(crq* page)
+	internal static unsafe int IntField172(BasePage* page)
 	{
 		return *(int*)((nint)page + 172);
 	}
 
-	internal static unsafe int IntField188(yw* view)
+	internal static unsafe int IntField188(NetworkKeyDialog* view)
 	{
 		return *(int*)((nint)view + 188);
 	}
@@ -1087,8 +1087,8 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe cvg* CreateSheetObject()
 	{
-		esr* memory = (esr*)e(228u);
-		esr* sheet = null;
+		MainSheet* memory = (MainSheet*)e(228u);
+		MainSheet* sheet = null;
 		bool constructed = false;
 		try
 		{
@@ -1113,17 +1113,17 @@ internal unsafe partial class Module1
 		return ak();
 	}
 
-	internal static unsafe eyf* GetClassInfo(esr* sheet)
+	internal static unsafe eyf* GetClassInfo(MainSheet* sheet)
 	{
 		return byw();
 	}
 
-	internal static unsafe void DestroySheet(esr* sheet)
+	internal static unsafe void DestroySheet(MainSheet* sheet)
 	{
 		h((CWnd*)sheet);
 	}
 
-	internal static unsafe int OnCreate(esr* sheet, bnc* createInfo)
+	internal static unsafe int OnCreate(MainSheet* sheet, bnc* createInfo)
 	{
 		// This call runs before the window-level creation, not after it.
 		c((CPropertySheet*)sheet, 0);
@@ -1137,7 +1137,7 @@ internal unsafe partial class Module1
 		return result;
 	}
 
-	internal static unsafe void Finish(esr* sheet)
+	internal static unsafe void Finish(MainSheet* sheet)
 	{
 		a(sheet, 1006u);
 	}
@@ -1150,7 +1150,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Code and value are ignored, and 0 is always returned.
 	/// </summary>
-	internal static unsafe int HandleRequest(esr* sheet, uint code, int value)
+	internal static unsafe int HandleRequest(MainSheet* sheet, uint code, int value)
 	{
 		f(sheet);
 		return 0;
@@ -1159,12 +1159,12 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Every text is accepted.
 	/// </summary>
-	internal static unsafe int AcceptText(esr* sheet, CString* text)
+	internal static unsafe int AcceptText(MainSheet* sheet, CString* text)
 	{
 		return 1;
 	}
 
-	internal static unsafe cuy GetManagedObject(esr* sheet)
+	internal static unsafe cuy GetManagedObject(MainSheet* sheet)
 	{
 		cuy result = null;
 		// A missing holder yields null rather than calling h.
@@ -1181,8 +1181,8 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe cvg* CreatePageObject()
 	{
-		crq* memory = (crq*)e(176u);
-		crq* page = null;
+		BasePage* memory = (BasePage*)e(176u);
+		BasePage* page = null;
 		bool constructed = false;
 		try
 		{
@@ -1207,27 +1207,27 @@ internal unsafe partial class Module1
 		return al();
 	}
 
-	internal static unsafe eyf* GetClassInfo(crq* page)
+	internal static unsafe eyf* GetClassInfo(BasePage* page)
 	{
 		return bys();
 	}
 
-	internal static unsafe void HandleValue(crq* page, int value)
+	internal static unsafe void HandleValue(BasePage* page, int value)
 	{
 	}
 
-	internal static unsafe void HandleFirstEvent(crq* page)
+	internal static unsafe void HandleFirstEvent(BasePage* page)
 	{
 	}
 
-	internal static unsafe void HandleSecondEvent(crq* page)
+	internal static unsafe void HandleSecondEvent(BasePage* page)
 	{
 	}
 
 	/// <summary>
 	/// The flag at offset 164 is set only after d returns. The method always reports 1.
 	/// </summary>
-	internal static unsafe int Activate(crq* page)
+	internal static unsafe int Activate(BasePage* page)
 	{
 		d((CDialog*)page);
 		*(int*)((nint)page + 164) = 1;
@@ -1237,7 +1237,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The member at offset 136 is torn down before the window-level teardown.
 	/// </summary>
-	internal static unsafe void DestroyPage(crq* page)
+	internal static unsafe void DestroyPage(BasePage* page)
 	{
 		b((fby*)((nint)page + 136));
 		h((CWnd*)page);

@@ -5,18 +5,18 @@ using System;
 internal partial class Module1
 {
 	/// <summary>
-	/// bjg's InitInstance: the main sheet esr through its own factory with the pages the files
-	/// hold (bsf, the gi pages for templates 4373/4386/4417, fo4, b3k, bdk), run modal. The scan
-	/// holder ci7 that bsf posts 37778/37779 to is created here, handed to the page and to its list
+	/// ClientApp's InitInstance: the MainSheet through its own factory with the pages the files
+	/// hold (NetworkListPage, the StatusPage pages for templates 4373/4386/4417, fo4, b3k, bdk), run modal. The scan
+	/// ScanHolder that NetworkListPage posts 37778/37779 to is created here, handed to the page and to its list
 	/// 4104 as the source, and the page is attached to it. Its saved profiles (+92) stay empty: the
 	/// files hold no code that loads them.
 	/// </summary>
-	internal static unsafe int InitInstance(bjg* app)
+	internal static unsafe int InitInstance(ClientApp* app)
 	{
-		esr* sheet = (esr*)CreateSheetObject();
-		ci7* holder = k((ci7*)e(236u));
+		MainSheet* sheet = (MainSheet*)CreateSheetObject();
+		ScanHolder* holder = k((ScanHolder*)e(236u));
 		j(holder, 0);
-		AddPages(sheet, (int)a((gi*)e(672u), 4373, 0), (int)a((gi*)e(672u), 4386, 0), (int)a((gi*)e(672u), 4417, 0), (int)Construct((fo4*)e(1104u)));
+		AddPages(sheet, (int)a((StatusPage*)e(672u), 4373, 0), (int)a((StatusPage*)e(672u), 4386, 0), (int)a((StatusPage*)e(672u), 4417, 0), (int)Construct((fo4*)e(1104u)));
 		int page = Sheets.Of((int)sheet).Pages[0];
 		*(int*)(page + 1516) = (int)holder;
 		SetValue((dlz*)(page + 660), (int)holder);
@@ -32,7 +32,7 @@ internal static class Program
 		Native.Map();
 		Controls.Install();
 		Mfc.Install();
-		bjg* app = Module1.Construct((bjg*)Module1.e(204u));
+		ClientApp* app = Module1.Construct((ClientApp*)Module1.e(204u));
 		Mfc.App = (int)app;
 		Mfc.ModalLoop = hwnd =>
 		{

@@ -54,7 +54,7 @@ internal struct avf { }
 internal struct avz { }
 internal struct awt { }
 internal struct axa { }
-internal struct axr { }
+internal struct WaitDialog { }
 internal struct axt { }
 internal struct ayc { }
 internal struct ayg { }
@@ -69,7 +69,7 @@ internal struct b25 { }
 internal struct b2f { }
 internal struct b32 { }
 internal struct B37_COMMONAPP { }
-internal struct b3d { internal enum a { } }
+internal struct WizardPage { internal enum a { } }
 internal struct b3k { }
 internal struct b3v { }
 internal struct b4k { }
@@ -90,7 +90,7 @@ internal struct BGL_COMMONAPP { }
 internal struct bhc { }
 internal struct BHV_COMMONAPP { }
 internal struct bil { }
-internal struct bjg { }
+internal struct ClientApp { }
 internal struct bjq { }
 internal struct bk4 { }
 internal struct bkh { }
@@ -108,7 +108,7 @@ internal struct bos { }
 internal struct bp0 { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct bqj { }
 internal struct bqz { }
-internal struct bsf { internal enum a { } }
+internal struct NetworkListPage { internal enum a { } }
 internal struct bsm { }
 internal struct bt7 { }
 internal struct bte { }
@@ -149,7 +149,7 @@ internal struct ch2 { }
 internal struct CH8_COMMONAPP { }
 [StructLayout(LayoutKind.Sequential, Size = 44)] internal struct chr { }
 internal struct ci1 { }
-internal struct ci7 { }
+internal struct ScanHolder { }
 internal struct CIG_COMMONAPP { }
 internal struct cii { }
 internal struct CJG_COMMONAPP { }
@@ -165,7 +165,7 @@ internal struct cph { }
 internal struct cq0 { }
 internal struct cqr { internal struct b { } }
 internal struct crj { }
-internal struct crq { }
+internal struct BasePage { }
 internal struct crr { }
 internal struct CRS_COMMONAPP { }
 [StructLayout(LayoutKind.Sequential, Size = 44)] internal struct csu { }
@@ -195,7 +195,7 @@ internal enum d8r { }
 internal struct d98 { }
 internal struct DAB_COMMONAPP { }
 internal struct dce { }
-internal struct dco { }
+internal struct ConnectCommandWindow { }
 internal struct de { }
 internal struct dfq { }
 internal struct dft { }
@@ -257,7 +257,7 @@ internal struct ECN_COMMONAPP { }
 internal struct ECW_a { }
 internal struct ECW_COMMONAPP { }
 internal struct ed { }
-internal struct egi { internal enum a { } }
+internal struct WizardSheet { internal enum a { } }
 internal struct EH2_COMMONAPP { }
 internal struct ehq { }
 internal struct ehv { }
@@ -277,7 +277,7 @@ internal struct erz { }
 internal struct es1 { }
 internal struct es4 { }
 internal struct esq { }
-internal struct esr { }
+internal struct MainSheet { }
 internal struct esu { }
 internal struct ete { }
 internal struct eto { }
@@ -334,7 +334,7 @@ internal struct fsw { }
 internal struct ft { }
 internal struct FTA_COMMONAPP { }
 internal struct fue { }
-internal struct gi { }
+internal struct StatusPage { }
 internal struct h6 { }
 internal struct i5 { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct j2 { }
@@ -359,7 +359,7 @@ internal struct vn { }
 internal struct WH_COMMONAPP { }
 internal struct xq { }
 internal struct yr { }
-internal struct yw { internal struct a { } }
+internal struct NetworkKeyDialog { internal struct a { } }
 internal struct z6 { }
 internal struct zq { }
 internal struct zv { }

@@ -1,4 +1,4 @@
-// The wizard (egi sheet, b3d pages, command-link pages yr/aim/fiq, fan, the host pages of eyn) and
+// The wizard (WizardSheet, WizardPage pages, command-link pages yr/aim/fiq, fan, the host pages of eyn) and
 // the settings sub-dialogs (aas, mg and their kinds): constructors, class tables, message maps,
 // runtime classes and the members the files call but do not hold.
 using System;
@@ -9,19 +9,19 @@ internal partial class Module1
 	internal static unsafe class WizardAndHintTables
 	{
 		static ClassTable T(string n, ClassTable b) => new ClassTable { Name = n, Base = b };
-		public static readonly ClassTable egi = T("egi", Lib.CPropertySheet), ccw = T("ccw", egi), b3d = T("b3d", Lib.CPropertyPage), eyn = T("eyn", b3d),
-			yr = T("yr", b3d), aim = T("aim", yr), fiq = T("fiq", yr), fan = T("fan", b3d),
+		public static readonly ClassTable WizardSheet = T("WizardSheet", Lib.CPropertySheet), ccw = T("ccw", WizardSheet), WizardPage = T("WizardPage", Lib.CPropertyPage), eyn = T("eyn", WizardPage),
+			yr = T("yr", WizardPage), aim = T("aim", yr), fiq = T("fiq", yr), fan = T("fan", WizardPage),
 			i5 = T("i5", eyn), b25 = T("b25", eyn), qs = T("qs", eyn), esq = T("esq", eyn), dju = T("dju", eyn),
 			aas = T("aas", Lib.CDialog), mg = T("mg", aas), a1l = T("a1l", mg), ai7 = T("ai7", mg),
 			dw = T("dw", mg), de = T("de", mg), a0q = T("a0q", mg), ade = T("ade", mg),
-			fo4 = T("fo4", SheetClasses.Crq), eay = T("eay", Lib.CWnd),
+			fo4 = T("fo4", SheetClasses.BasePage), eay = T("eay", Lib.CWnd),
 			a5m = T("a5m", Lib.CStatic), ehv = T("ehv", Lib.CStatic), dnc = T("dnc", Lib.CWnd), fbk = T("fbk", Lib.CListBox), va = T("va", Lib.CWnd);
 
 		static WizardAndHintTables()
 		{
-			Set(egi, "GetRuntimeClass", s => (int)ac8(), "GetMessageMap", s => (int)ac7(), "DoModal", s => ksm((egi*)s));
-			Set(b3d, "GetRuntimeClass", s => (int)ac3(), "GetMessageMap", s => (int)ac2(), "OnSetActive", s => g((b3d*)s), "OnWizardNext", s => d((b3d*)s), "OnWizardBack", s => e((b3d*)s), "OnQueryCancel", s => ksp((B3D_COMMONAPP*)s));
-			b3d.V["DoDataExchange"] = (s, x, y, z) => { a((b3d*)s, (fsw*)x); return 0; };
+			Set(WizardSheet, "GetRuntimeClass", s => (int)ac8(), "GetMessageMap", s => (int)ac7(), "DoModal", s => ksm((WizardSheet*)s));
+			Set(WizardPage, "GetRuntimeClass", s => (int)ac3(), "GetMessageMap", s => (int)ac2(), "OnSetActive", s => g((WizardPage*)s), "OnWizardNext", s => d((WizardPage*)s), "OnWizardBack", s => e((WizardPage*)s), "OnQueryCancel", s => ksp((WizardPage*)s));
+			WizardPage.V["DoDataExchange"] = (s, x, y, z) => { a((WizardPage*)s, (fsw*)x); return 0; };
 			eyn.V["GetRuntimeClass"] = (s, x, y, z) => (int)at7();
 			eyn.V["DoDataExchange"] = (s, x, y, z) => { a((eyn*)s, (fsw*)x); return 0; };
 			Set(eyn, "OnInitDialog", s => InitHost((eyn*)s));
@@ -86,9 +86,9 @@ internal partial class Module1
 	static unsafe acv* RtC(string name, acv* baseClass) => Rt.Make(name, 0, null, baseClass);
 
 	// ---- runtime classes ----
-	internal static unsafe acv* ac3() => Rt.Make("b3d", 192, () => (int)ac5(), al());
+	internal static unsafe acv* ac3() => Rt.Make("WizardPage", 192, () => (int)ac5(), al());
 
-	internal static unsafe acv* ac8() => Rt.Make("egi", 200, null, ak());
+	internal static unsafe acv* ac8() => Rt.Make("WizardSheet", 200, null, ak());
 
 	internal static unsafe acv* afi() => Rt.Make("yr", 200, null, ac3());
 
@@ -103,10 +103,10 @@ internal partial class Module1
 
 	static int Once(ref int map, Func<int> make) => map != 0 ? map : map = make();
 
-	internal static unsafe eyf* ac7() => (eyf*)Once(ref mapEgi, () => Maps.Make(Mfc.Map(Lib.CPropertySheet), Maps.On(0x0001, (s, w, l) => a((egi*)s, (bnc*)l)),
-		Maps.On(0x0002, (s, w, l) => { d((egi*)s); return 0; })));
+	internal static unsafe eyf* ac7() => (eyf*)Once(ref mapEgi, () => Maps.Make(Mfc.Map(Lib.CPropertySheet), Maps.On(0x0001, (s, w, l) => a((WizardSheet*)s, (bnc*)l)),
+		Maps.On(0x0002, (s, w, l) => { d((WizardSheet*)s); return 0; })));
 
-	internal static unsafe eyf* ac2() => (eyf*)Once(ref mapB3d, () => Maps.Make(Mfc.Map(Lib.CPropertyPage), Maps.On(0x0001, (s, w, l) => a((B3D_COMMONAPP*)s, (BSD_COMMONAPP*)l))));
+	internal static unsafe eyf* ac2() => (eyf*)Once(ref mapB3d, () => Maps.Make(Mfc.Map(Lib.CPropertyPage), Maps.On(0x0001, (s, w, l) => a((WizardPage*)s, (BSD_COMMONAPP*)l))));
 
 	/// <summary>yr's notify handler a(yr*, b32*, int*) and kse stay unmapped: the files give neither control nor code.</summary>
 	internal static unsafe eyf* afh() => (eyf*)Once(ref mapYr, () => Maps.Make((int)ac2()));
@@ -170,15 +170,15 @@ internal partial class Module1
 	internal static unsafe eyf* a7l() => (eyf*)Once(ref mapFo4, () => Maps.Make((int)bys(), Maps.On(0x0002, (s, w, l) => { b((fo4*)s); return 0; }),
 		Maps.Command(IdHelp, (s, w, l) => { e((fo4*)s); return 0; })));
 
-	// ---- egi: the wizard sheet ----
+	// ---- WizardSheet: the wizard sheet ----
 
 	/// <summary>
 	/// Constructor (not in the files): the library sheet, the page array at +176 (CPtrArray, 20 bytes),
-	/// +196 the first page's index (0; ksq gives it no Back), then c(egi*) clears the list and sets the Wizard97 mode.
+	/// +196 the first page's index (0; ksq gives it no Back), then c(WizardSheet*) clears the list and sets the Wizard97 mode.
 	/// </summary>
-	internal static unsafe egi* a(egi* self, uint captionId, CWnd* parent)
+	internal static unsafe WizardSheet* a(WizardSheet* self, uint captionId, CWnd* parent)
 	{
-		Mfc.InitSheet((int)self, WizardAndHintTables.egi, (int)parent, 0, (int)captionId);
+		Mfc.InitSheet((int)self, WizardAndHintTables.WizardSheet, (int)parent, 0, (int)captionId);
 		a((CPtrArray*)((byte*)self + 176));
 		*(int*)((byte*)self + 196) = 0;
 		c(self);
@@ -186,12 +186,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// ccw, the wizard its pages read as their parent (c(esq*), ksg, d(yr*)): the egi sheet, +236 what krc
+	/// ccw, the wizard its pages read as their parent (c(esq*), ksg, d(yr*)): the WizardSheet, +236 what krc
 	/// reads (nothing sets it: 0), +240 the settings holder the caller hands in (null: de's style 0).
 	/// </summary>
 	internal static unsafe ccw* a(ccw* self, uint captionId, CWnd* parent, dw3* settings)
 	{
-		a((egi*)self, captionId, parent);
+		a((WizardSheet*)self, captionId, parent);
 		*(int*)self = Vt.Of(WizardAndHintTables.ccw);
 		*(int*)((byte*)self + 236) = 0;
 		*(int*)((byte*)self + 240) = (int)settings;
@@ -199,7 +199,7 @@ internal partial class Module1
 	}
 
 	/// <summary>The index of a page in the wizard's own list, or -1.</summary>
-	internal static unsafe int a(egi* self, b3d* page)
+	internal static unsafe int a(WizardSheet* self, WizardPage* page)
 	{
 		CPtrArray* list = (CPtrArray*)((byte*)self + 176);
 		for (int n = 0; n < *(int*)((byte*)list + 8); n++)
@@ -208,14 +208,14 @@ internal partial class Module1
 	}
 
 	/// <summary>The page whose ID (+160) is id, or null.</summary>
-	internal static unsafe b3d* b(egi* self, int id)
+	internal static unsafe WizardPage* b(WizardSheet* self, int id)
 	{
 		int n = a(self, id);
-		return n < 0 ? null : ((b3d*)*(int*)(*(int*)((byte*)self + 180) + n * 4));
+		return n < 0 ? null : ((WizardPage*)*(int*)(*(int*)((byte*)self + 180) + n * 4));
 	}
 
 	/// <summary>The index of the page whose ID (+160) is id, or -1.</summary>
-	internal static unsafe int a(egi* self, int id)
+	internal static unsafe int a(WizardSheet* self, int id)
 	{
 		for (int n = 0; n < *(int*)((byte*)self + 184); n++)
 			if (*(int*)(*(int*)(*(int*)((byte*)self + 180) + n * 4) + 160) == id) return n;
@@ -223,28 +223,28 @@ internal partial class Module1
 	}
 
 	/// <summary>Help for the wizard (1006 finish, 1015 from a command-link page): the request is recorded.</summary>
-	internal static unsafe void ksn(egi* self, uint id) => WizardC.Help.Add((int)id);
+	internal static unsafe void ksn(WizardSheet* self, uint id) => WizardC.Help.Add((int)id);
 
 	/// <summary>Before and after an Aero wizard runs: the host has one visual style, so there is nothing to switch.</summary>
-	internal static unsafe void b(egi* self, egi* other) { }
+	internal static unsafe void b(WizardSheet* self, WizardSheet* other) { }
 
-	internal static unsafe void a(egi* self, egi* other) { }
+	internal static unsafe void a(WizardSheet* self, WizardSheet* other) { }
 
 	internal static class WizardC
 	{
 		public static readonly System.Collections.Generic.List<int> Help = new System.Collections.Generic.List<int>();
 	}
 
-	// ---- b3d: the wizard page ----
+	// ---- WizardPage: the wizard page ----
 
 	/// <summary>
 	/// Constructor: the library page with its template, caption and header ids; +160 the page's ID,
 	/// +164 the button kind that ksq reads, +168 included (1), +172/+176 back and next targets (0 =
 	/// neighbour), +184 the "may go on" flag: 1, as nothing but a host page's sub-dialog changes it.
 	/// </summary>
-	internal static unsafe b3d* a(b3d* self, int id, b3d.a kind, uint templateId, uint captionId, uint titleId, uint subtitleId)
+	internal static unsafe WizardPage* a(WizardPage* self, int id, WizardPage.a kind, uint templateId, uint captionId, uint titleId, uint subtitleId)
 	{
-		Mfc.InitPage((int)self, (int)templateId, WizardAndHintTables.b3d, (int)captionId);
+		Mfc.InitPage((int)self, (int)templateId, WizardAndHintTables.WizardPage, (int)captionId);
 		*(int*)((byte*)self + 160) = id;
 		*(int*)((byte*)self + 164) = (int)kind;
 		*(int*)((byte*)self + 168) = 1;
@@ -254,17 +254,17 @@ internal partial class Module1
 	}
 
 	/// <summary>OnSetActive: the library's, then the wizard buttons for the page's position.</summary>
-	internal static unsafe int g(b3d* self)
+	internal static unsafe int g(WizardPage* self)
 	{
 		int result = f((CPropertyPage*)self);
-		ksq((B3D_COMMONAPP*)self);
+		ksq((WizardPage*)self);
 		return result;
 	}
 
-	/// <summary>A page of the given kind (table and size) built on the b3d constructor.</summary>
+	/// <summary>A page of the given kind (table and size) built on the WizardPage constructor.</summary>
 	internal static unsafe int Page(uint size, ClassTable t, int id, int kind, uint templateId)
 	{
-		b3d* p = a((b3d*)e(size), id, (b3d.a)kind, templateId, 0u, 0u, 0u);
+		WizardPage* p = a((WizardPage*)e(size), id, (WizardPage.a)kind, templateId, 0u, 0u, 0u);
 		*(int*)p = Vt.Of(t);
 		return (int)p;
 	}
@@ -296,7 +296,7 @@ internal partial class Module1
 	/// <summary>yr: e is its own OnSetActive step (buttons, +192 cleared); h whether its links may be used (+184).</summary>
 	internal static unsafe void e(yr* self) => d(self);
 
-	internal static unsafe int h(yr* self) => l((b3d*)self);
+	internal static unsafe int h(yr* self) => l((WizardPage*)self);
 
 	/// <summary>fan shows a profile's two names in its controls 4466 and 4465.</summary>
 	internal static unsafe void a(fan* self, e72* profile)
@@ -307,7 +307,7 @@ internal partial class Module1
 
 	// ---- eyn: the page hosting a settings sub-dialog ----
 
-	internal static unsafe void a(eyn* self, fsw* exchange) => a((b3d*)self, exchange);
+	internal static unsafe void a(eyn* self, fsw* exchange) => a((WizardPage*)self, exchange);
 
 	/// <summary>OnInitDialog: the library's, then the sub-dialog from the page's factory, made as a child.</summary>
 	internal static unsafe int InitHost(eyn* self)
@@ -329,8 +329,8 @@ internal partial class Module1
 	/// <summary>"Modified" from the sub-dialog: the page may go on, and the buttons follow.</summary>
 	internal static unsafe void a(eyn* self, int modified)
 	{
-		b((b3d*)self, modified);
-		ksq((B3D_COMMONAPP*)self);
+		b((WizardPage*)self, modified);
+		ksq((WizardPage*)self);
 	}
 
 	// ---- the sub-dialogs ----
@@ -418,10 +418,10 @@ internal partial class Module1
 	/// <summary>The wizard's settings object: the style the sub-dialog de is made with (+4).</summary>
 	internal static unsafe int a(dw3* holder) => holder == null ? 0 : *(int*)((byte*)holder + 4);
 
-	/// <summary>fo4 (1104 bytes; no maker in the files): the crq page on its template, eleven bound CWnds, +1100 no record.</summary>
+	/// <summary>fo4 (1104 bytes; no maker in the files): the BasePage page on its template, eleven bound CWnds, +1100 no record.</summary>
 	internal static unsafe fo4* Construct(fo4* self)
 	{
-		a((crq*)self, (uint)Fo4Template, 0u, 56u);
+		a((BasePage*)self, (uint)Fo4Template, 0u, 56u);
 		*(int*)self = Vt.Of(WizardAndHintTables.fo4);
 		for (int off = 176; off < 1100; off += 84) Mfc.InitWnd((int)self + off, Lib.CWnd);
 		return self;

@@ -332,11 +332,11 @@ internal partial class Module1
 		return aw();
 	}
 
-	internal static unsafe void DoDataExchange(axr* dialog, fsw* exchange)
+	internal static unsafe void DoDataExchange(WaitDialog* dialog, fsw* exchange)
 	{
 	}
 
-	internal static unsafe eyf* GetMessageMap(axr* dialog)
+	internal static unsafe eyf* GetMessageMap(WaitDialog* dialog)
 	{
 		return cb3();
 	}
@@ -346,7 +346,7 @@ internal partial class Module1
 	/// OnSetCursor take the busy path. Offset 2228 is the tick counter that OnTimer compares
 	/// against 3. Offset 2224 is the flag that OnTimer and OnResult clear.
 	/// </summary>
-	internal static unsafe uint StartWait(axr* dialog)
+	internal static unsafe uint StartWait(WaitDialog* dialog)
 	{
 		a((a13)1);
 		*(int*)((nint)dialog + 2232) = 0;
@@ -361,7 +361,7 @@ internal partial class Module1
 		return 0u;
 	}
 
-	internal static unsafe int OnFinished(axr* dialog, uint code, int value)
+	internal static unsafe int OnFinished(WaitDialog* dialog, uint code, int value)
 	{
 		// Counterpart of a((a13)1) in StartWait.
 		a((a13)0);
@@ -373,7 +373,7 @@ internal partial class Module1
 	/// Stores success as exactly 0 or 1 at offset 2240. Sets the state at 2232 to 5 and clears the
 	/// same flag at 2224 that OnTimer clears.
 	/// </summary>
-	internal static unsafe int OnResult(axr* dialog, uint code, int success)
+	internal static unsafe int OnResult(WaitDialog* dialog, uint code, int success)
 	{
 		if (success != 0)
 		{
@@ -388,14 +388,14 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal static unsafe void OnDestroy(axr* dialog)
+	internal static unsafe void OnDestroy(WaitDialog* dialog)
 	{
 		// The member at offset 128 is released before the base handler k runs.
 		b((axt*)((nint)dialog + 128));
 		k((CWnd*)dialog);
 	}
 
-	internal static unsafe void OnCancel(axr* dialog)
+	internal static unsafe void OnCancel(WaitDialog* dialog)
 	{
 	}
 
@@ -403,7 +403,7 @@ internal partial class Module1
 	/// While offset 120 is nonzero, sets the cursor from d(null, 32514) and returns 1 so the
 	/// default handling is skipped.
 	/// </summary>
-	internal static unsafe int OnSetCursor(axr* dialog, CWnd* source, uint hitTest, uint message)
+	internal static unsafe int OnSetCursor(WaitDialog* dialog, CWnd* source, uint hitTest, uint message)
 	{
 		if (*(int*)((nint)dialog + 120) != 0)
 		{
@@ -414,7 +414,7 @@ internal partial class Module1
 		return k((CWnd*)dialog);
 	}
 
-	internal static unsafe void OnTimer(axr* dialog, uint timerId)
+	internal static unsafe void OnTimer(WaitDialog* dialog, uint timerId)
 	{
 		*(int*)((nint)dialog + 2228) = *(int*)((nint)dialog + 2228) + 1;
 		// The limit is reached on the third tick, 3 × 30000 = 90000 after StartWait. The counter
@@ -601,7 +601,7 @@ internal partial class Module1
 		*(int*)((nint)settings + 44) = value;
 	}
 
-	internal static unsafe bhc* GetOwner(bjg* page)
+	internal static unsafe bhc* GetOwner(ClientApp* page)
 	{
 		return (bhc*)*(int*)((nint)page + 196);
 	}
@@ -611,7 +611,7 @@ internal partial class Module1
 		return b7u();
 	}
 
-	internal static unsafe eyf* GetMessageMap(bjg* page)
+	internal static unsafe eyf* GetMessageMap(ClientApp* page)
 	{
 		return b8v();
 	}

@@ -14,18 +14,18 @@ internal static unsafe class T
 		Native.Map();
 		Controls.Install();
 		Mfc.Install();
-		Mfc.App = (int)Module1.Construct((bjg*)Module1.e(204u));
+		Mfc.App = (int)Module1.Construct((ClientApp*)Module1.e(204u));
 	}
 
 	/// <summary>
 	/// A scan holder as the start makes it, with the "net ..." lines in range: started (37778), its
 	/// timer run once, then stopped (37779).
 	/// </summary>
-	public static ci7* Scanned(params string[] nets)
+	public static ScanHolder* Scanned(params string[] nets)
 	{
 		Adapter.Networks.Clear();
 		foreach (string n in nets) Screen.Input(n);
-		ci7* holder = Module1.k((ci7*)Module1.e(236u));
+		ScanHolder* holder = Module1.k((ScanHolder*)Module1.e(236u));
 		int hwnd = Module1.j(holder, 0);
 		Host.Send(hwnd, 37778, 0, 0);
 		Host.Tick(1000);

@@ -34,17 +34,17 @@ public unsafe class NetworkListTests
 			((Action)step)();
 			return true;
 		};
-		try { Module1.InitInstance((bjg*)Mfc.App); }
+		try { Module1.InitInstance((ClientApp*)Mfc.App); }
 		finally { Mfc.ModalLoop = old; }
 		Assert.Equal(steps.Length, n);
 	}
 
-	/// <summary>The Networks page (bsf) of the running sheet.</summary>
+	/// <summary>The Networks page (NetworkListPage) of the running sheet.</summary>
 	static int Page() => Host.Get(Screen.Find(Screen.Top(), 4104).Parent).Owner;
 
-	static ci7* Holder(int page) => (ci7*)*(int*)(page + 1516);
+	static ScanHolder* Holder(int page) => (ScanHolder*)*(int*)(page + 1516);
 
-	static bool Scanning(ci7* holder) => Host.Timers.Any(t => t.Hwnd == *(int*)((byte*)holder + 32));
+	static bool Scanning(ScanHolder* holder) => Host.Timers.Any(t => t.Hwnd == *(int*)((byte*)holder + 32));
 
 	/// <summary>Appends a record (kind +4, name +8) to a CArray of size-byte dtn (12) or fle (104) records.</summary>
 	static byte* Record(void* list, int size, int kind, string name)
@@ -154,9 +154,9 @@ public unsafe class NetworkListTests
 		Assert.Equal(new[] { 1, 0, 1, 0 }, Marks((l1*)(h + 140)));
 
 		// the stop handler (leaving the page posts 37779) kills the pending timer once
-		Assert.True(Scanning((ci7*)h));
+		Assert.True(Scanning((ScanHolder*)h));
 		Screen.Input("page 1");
-		Assert.False(Scanning((ci7*)h));
+		Assert.False(Scanning((ScanHolder*)h));
 		Assert.Equal(0, *(int*)(h + 232));
 		Assert.Equal(1, *(int*)(h + 220));
 		Assert.Equal(32, *(int*)(h + 212) & 32);
@@ -175,19 +175,19 @@ public unsafe class NetworkListTests
 		Record(h + 164, 104, 1, "Other"); // a list nothing fills
 		*(int*)(h + 112) = which;
 		l1* copy = Networks();
-		Module1.d((ci7*)h, copy);
+		Module1.d((ScanHolder*)h, copy);
 		Assert.Equal(new[] { expected }, Names(copy));
 		l1* other = Networks();
-		Module1.b((ci7*)h, other); // the +160 list, marked against no saved profiles
+		Module1.b((ScanHolder*)h, other); // the +160 list, marked against no saved profiles
 		Assert.Equal(new[] { "Other" }, Names(other));
 		Assert.Equal(new[] { 0 }, Marks(other));
 	}
 
-	/// <summary>A dco window made as CreateWindow would (WM_CREATE); connect allowed at +84.</summary>
-	static dco* Connector(int allowed)
+	/// <summary>A ConnectCommandWindow window made as CreateWindow would (WM_CREATE); connect allowed at +84.</summary>
+	static ConnectCommandWindow* Connector(int allowed)
 	{
-		dco* d = Module1.a((dco*)Module1.e(212u));
-		Wnd w = Host.Create("dco", 0, 0, 0x40000000u, "", (int)d);
+		ConnectCommandWindow* d = Module1.a((ConnectCommandWindow*)Module1.e(212u));
+		Wnd w = Host.Create("ConnectCommandWindow", 0, 0, 0x40000000u, "", (int)d);
 		*(int*)((byte*)d + 32) = w.Handle;
 		Assert.Equal(0, Host.Send(w.Handle, 0x0001, 0, 0));
 		*(int*)((byte*)d + 84) = allowed;
@@ -198,7 +198,7 @@ public unsafe class NetworkListTests
 	public void J4_Connect_CopiesNetworkThenSendsKnownCommand()
 	{
 		T.Up();
-		dco* d = Connector(1);
+		ConnectCommandWindow* d = Connector(1);
 		byte* net = (byte*)Module1.GetAt(Networks((3, "Home")), 0);
 		*(int*)(net + 52) = 1;
 		*(int*)(net + 100) = 7;
@@ -217,7 +217,7 @@ public unsafe class NetworkListTests
 	public void Connect_CommandByRule(int allowed, int connect, int known, int expected)
 	{
 		T.Up();
-		dco* d = Connector(allowed);
+		ConnectCommandWindow* d = Connector(allowed);
 		byte* net = (byte*)Module1.GetAt(Networks((1, "Cafe")), 0);
 		*(int*)(net + 52) = known;
 		Logged(() => Module1.SelectNetwork(d, (fle*)net, connect));

@@ -3,11 +3,11 @@ using Xunit;
 
 public unsafe class PagesTests
 {
-	/// <summary>The program's start; returns its main sheet (esr*), the active window for the screen input.</summary>
+	/// <summary>The program's start; returns its main sheet (MainSheet*), the active window for the screen input.</summary>
 	static int Start()
 	{
-		Module1.InitInstance((bjg*)Mfc.App);
-		return Host.Windows.Values.Where(x => x.Owner != 0 && Vt.Table(x.Owner) == SheetClasses.Esr).OrderBy(x => x.Handle).Last().Owner;
+		Module1.InitInstance((ClientApp*)Mfc.App);
+		return Host.Windows.Values.Where(x => x.Owner != 0 && Vt.Table(x.Owner) == SheetClasses.MainSheet).OrderBy(x => x.Handle).Last().Owner;
 	}
 
 	static int Hwnd(int obj) => *(int*)(obj + 32);
@@ -15,9 +15,9 @@ public unsafe class PagesTests
 	static Wnd Ctl(int obj, int id) => Host.Get(Mfc.DlgItem(Hwnd(obj), id));
 
 	/// <summary>The wait dialog made modeless from its template (its OnInitDialog makes it erk).</summary>
-	static axr* Wait()
+	static WaitDialog* Wait()
 	{
-		axr* d = Module1.Construct((axr*)Module1.e(2244u));
+		WaitDialog* d = Module1.Construct((WaitDialog*)Module1.e(2244u));
 		Assert.Equal(1, Module1.a((CDialog*)d, Module1.AxrTemplate, (CWnd*)null));
 		return d;
 	}
@@ -28,7 +28,7 @@ public unsafe class PagesTests
 	public void J6_WaitDialog_TimesOutOnEachTickFromTheThird()
 	{
 		T.Up();
-		axr* d = Wait();
+		WaitDialog* d = Wait();
 		int h = Hwnd((int)d);
 		Assert.Equal(h, Module1.erk);
 		Module1.StartWait(d);
@@ -57,7 +57,7 @@ public unsafe class PagesTests
 	public void WaitDialog_ResultStoresSuccessAsZeroOrOne(int success, int stored)
 	{
 		T.Up();
-		axr* d = Wait();
+		WaitDialog* d = Wait();
 		Module1.StartWait(d);
 		Host.Send(Hwnd((int)d), 1031, 0, success);
 		Assert.Equal(stored, At(d, 2240));
@@ -71,7 +71,7 @@ public unsafe class PagesTests
 	public void WaitDialog_BusyCursorOnlyWhileWaiting(bool busy, int handled)
 	{
 		T.Up();
-		axr* d = Wait();
+		WaitDialog* d = Wait();
 		if (busy) Module1.StartWait(d);
 		User.Cursor = 0;
 		int h = Hwnd((int)d);
@@ -83,7 +83,7 @@ public unsafe class PagesTests
 	public void WaitDialog_EscDoesNotClose()
 	{
 		T.Up();
-		axr* d = Wait();
+		WaitDialog* d = Wait();
 		int h = Hwnd((int)d);
 		Mfc.Input(Ctl((int)d, 4349).Handle, 0x0100, 27, 1);
 		Assert.NotNull(Host.Get(h));
@@ -110,7 +110,7 @@ public unsafe class PagesTests
 		Wnd c = Ctl(page, 4380);
 		c.Left = 10; c.Top = 20; c.Right = 110; c.Bottom = 45;
 		Host.Get(h).Left = 5; Host.Get(h).Top = 7;
-		int* r = (int*)Module1.GetControlRect((gi*)page, 4380);
+		int* r = (int*)Module1.GetControlRect((StatusPage*)page, 4380);
 		Assert.Equal(new[] { 10, 20, 110, 45 }, new[] { r[0], r[1], r[2], r[3] });
 	}
 
@@ -123,7 +123,7 @@ public unsafe class PagesTests
 		int sheet = Start();
 		Screen.Input("page " + index);
 		int page = Sheets.Of(sheet).Pages[index];
-		Module1.DisableControls((gi*)page);
+		Module1.DisableControls((StatusPage*)page);
 		foreach (int id in new[] { 4374, 4375, 4376, 4377, 4378, 4379, 4380, 4382, 4383, 4384, 4385 })
 			Assert.False(Ctl(page, id).Enabled);
 		Assert.Equal(!extended, Ctl(page, 4381).Enabled);

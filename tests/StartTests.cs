@@ -7,7 +7,7 @@ public unsafe class StartTests
 	public void J1_Start_ShowsSheetWithPages()
 	{
 		T.Up();
-		Module1.InitInstance((bjg*)Mfc.App);
+		Module1.InitInstance((ClientApp*)Mfc.App);
 		Wnd tab = Host.Windows.Values.Last(w => w.Id == 12320 && w.Class == "SysTabControl32");
 		Assert.Equal(7, tab.Items.Count);
 		Assert.Equal("Networks", tab.Items[0].Text);

@@ -4,18 +4,18 @@ using Xunit;
 
 public unsafe class WizardTests
 {
-	static egi* Wizard() => (egi*)Module1.a((ccw*)Module1.e(244u), 0u, null, null);
+	static WizardSheet* Wizard() => (WizardSheet*)Module1.a((ccw*)Module1.e(244u), 0u, null, null);
 
-	static b3d* Page(egi* w, int id, int kind, int included = 1)
+	static WizardPage* Page(WizardSheet* w, int id, int kind, int included = 1)
 	{
-		b3d* p = Module1.a((b3d*)Module1.e(192u), id, (b3d.a)kind, (uint)Module1.HostTemplate, 0u, 0u, 0u);
+		WizardPage* p = Module1.a((WizardPage*)Module1.e(192u), id, (WizardPage.a)kind, (uint)Module1.HostTemplate, 0u, 0u, 0u);
 		*(int*)((byte*)p + 168) = included;
 		Module1.b(w, p);
 		return p;
 	}
 
 	/// <summary>The wizard run modal, with the user's steps, one per turn of its modal loop.</summary>
-	static void RunWizard(egi* w, params Action<int>[] steps) => Run(() => Module1.ksm(w), steps);
+	static void RunWizard(WizardSheet* w, params Action<int>[] steps) => Run(() => Module1.ksm(w), steps);
 
 	static void In(params string[] lines)
 	{
@@ -43,7 +43,7 @@ public unsafe class WizardTests
 		Host.Pump();
 	}
 
-	static int Active(egi* w) => Sheets.Of((int)w).Active;
+	static int Active(WizardSheet* w) => Sheets.Of((int)w).Active;
 
 	/// <summary>
 	/// A host page of the given kind for the profile "Home", outside any wizard, with its sub-dialog made by the
@@ -63,7 +63,7 @@ public unsafe class WizardTests
 	public void J15_Wizard_NextAndBackSkipExcludedPages()
 	{
 		T.Up();
-		egi* w = Wizard();
+		WizardSheet* w = Wizard();
 		Page(w, 1, 2);
 		Page(w, 2, 2, included: 0);
 		Page(w, 3, 3);
@@ -77,9 +77,9 @@ public unsafe class WizardTests
 	public void Wizard_CommandLinkPicksPageAndBackTarget()
 	{
 		T.Up();
-		egi* w = Wizard();
-		Module1.b(w, (b3d*)Module1.a((aim*)null, 1, (uint)Module1.AimTemplate));
-		Module1.b(w, (b3d*)Module1.a((fiq*)null, 2, (uint)Module1.FiqTemplate));
+		WizardSheet* w = Wizard();
+		Module1.b(w, (WizardPage*)Module1.a((aim*)null, 1, (uint)Module1.AimTemplate));
+		Module1.b(w, (WizardPage*)Module1.a((fiq*)null, 2, (uint)Module1.FiqTemplate));
 		Page(w, 12, 2);
 		Page(w, 13, 2);
 		Page(w, 3, 3);
@@ -98,9 +98,9 @@ public unsafe class WizardTests
 	public void Wizard_StyleBitsByMode(int mode, int bits)
 	{
 		T.Up();
-		egi* w = Wizard();
+		WizardSheet* w = Wizard();
 		*(int*)((byte*)w + 88) |= 0x0108C020;
-		Module1.a(w, (egi.a)mode, 7u, 8u);
+		Module1.a(w, (WizardSheet.a)mode, 7u, 8u);
 		Assert.Equal(bits, *(int*)((byte*)w + 88) & 0x0108C020);
 	}
 
@@ -108,10 +108,10 @@ public unsafe class WizardTests
 	public void J16_HostPage_SubDialogNameCheckAndModified()
 	{
 		T.Up();
-		egi* w = Wizard();
+		WizardSheet* w = Wizard();
 		eyn* host = Module1.a((eyn*)null, Module1.WizardAndHintTables.i5, 1, (uint)Module1.HostTemplate);
 		Module1.e((CString*)((byte*)host + 204), Native.Text("Home"));
-		Module1.b(w, (b3d*)host);
+		Module1.b(w, (WizardPage*)host);
 		Page(w, 2, 3);
 		RunWizard(w,
 			h => { Assert.Equal("Home", Shown(4257).Text); Assert.False(Shown(4284).Enabled || Shown(Sheets.Next).Enabled); In("click 4289"); },
@@ -134,9 +134,9 @@ public unsafe class WizardTests
 		int dlg = Mfc.Hwnd((void*)sub);
 		Assert.Equal("Home", Item(dlg, 4257).Text);
 		Assert.Equal(0, Vt.Call(sub, "IsChanged"));
-		Assert.Equal(0, Module1.l((b3d*)host));
+		Assert.Equal(0, Module1.l((WizardPage*)host));
 		Type(dlg, 4257, "Work");
-		Assert.Equal(1, Module1.l((b3d*)host));
+		Assert.Equal(1, Module1.l((WizardPage*)host));
 		Module1.e((CString*)((byte*)host + 204), Native.Text("Work"));
 		Assert.Equal(checks, Vt.Call(sub, "IsChanged"));
 	}
@@ -147,10 +147,10 @@ public unsafe class WizardTests
 		T.Up();
 		int sub = HostedSub("i5", out eyn* host, create: false);
 		Module1.a((aas*)sub, 1);
-		Assert.Equal(0, Module1.l((b3d*)host));
+		Assert.Equal(0, Module1.l((WizardPage*)host));
 		Module1.a((CDialog*)sub, *(int*)(sub + 84), (CWnd*)host);
 		Type(Mfc.Hwnd((void*)sub), 4257, "Work");
-		Assert.Equal(1, Module1.l((b3d*)host));
+		Assert.Equal(1, Module1.l((WizardPage*)host));
 	}
 
 	[Theory]
@@ -169,7 +169,7 @@ public unsafe class WizardTests
 		Assert.Equal(0, Item(dlg, check).Check);
 	}
 
-	static int RunKey(yw* key, params Action<int>[] steps) => Run(() => Module1.DoModal(key, 0), steps);
+	static int RunKey(NetworkKeyDialog* key, params Action<int>[] steps) => Run(() => Module1.DoModal(key, 0), steps);
 
 	/// <summary>Runs a modal dialog with the user's steps, one per turn of its modal loop; the result.</summary>
 	static int Run(Func<int> modal, params Action<int>[] steps)
@@ -187,10 +187,10 @@ public unsafe class WizardTests
 		finally { Mfc.ModalLoop = old; }
 	}
 
-	static yw* Key(string stored, int enabled = 1)
+	static NetworkKeyDialog* Key(string stored, int enabled = 1)
 	{
 		char* k = stored == null ? null : Native.Text(stored);
-		return Module1.a((yw*)Native.Alloc(332), k, stored == null ? 0 : 1, enabled);
+		return Module1.a((NetworkKeyDialog*)Native.Alloc(332), k, stored == null ? 0 : 1, enabled);
 	}
 
 	static int Masked(int dlg, int id) => Host.Send(Mfc.DlgItem(dlg, id), 0x00D2, 0, 0); // EM_GETPASSWORDCHAR
@@ -199,7 +199,7 @@ public unsafe class WizardTests
 	public void J17_NetworkKey_UnmaskTypeAndOk()
 	{
 		T.Up();
-		yw* key = Key(null);
+		NetworkKeyDialog* key = Key(null);
 		int result = RunKey(key,
 			h => { Assert.Equal('*', Masked(h, 4067)); Assert.Equal('*', Masked(h, 4036)); Click(Item(h, 4056)); },
 			h => { Assert.Equal(0, Masked(h, 4067) | Masked(h, 4036)); Type(h, 4067, "secret12"); Type(h, 4036, "secret12"); },
