@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 internal partial class Module1 {
 	private const int StatusNoMemory = -1073741801;
 
-	internal static unsafe uint b(eom* element, int index, byte* data, int length) {
+	internal static unsafe uint b(InformationElements* element, int index, byte* data, int length) {
 		uint value = 0u;
 		length -= 6;
 		if (length > 0) {
@@ -22,7 +22,7 @@ internal partial class Module1 {
 		return value;
 	}
 
-	internal static unsafe uint a(eom* element, int index, byte* data, int length) {
+	internal static unsafe uint a(InformationElements* element, int index, byte* data, int length) {
 		uint value = 0u;
 		byte* list = data + 4;
 		length -= 6;
@@ -47,7 +47,7 @@ internal partial class Module1 {
 		return value;
 	}
 
-	internal static unsafe int a(eom* element, byte id) {
+	internal static unsafe int a(InformationElements* element, byte id) {
 		int savedIndex = *(int*)((byte*)element + 20);
 		if (n(element) != 0) {
 			do {
@@ -59,7 +59,7 @@ internal partial class Module1 {
 		return 0;
 	}
 
-	internal static unsafe int a(eom* element, byte id, byte* oui, byte type) {
+	internal static unsafe int a(InformationElements* element, byte id, byte* oui, byte type) {
 		int savedIndex = *(int*)((byte*)element + 20);
 		if (n(element) != 0) {
 			do {
@@ -74,7 +74,7 @@ internal partial class Module1 {
 		return 0;
 	}
 
-	internal static unsafe uint h(eom* element) {
+	internal static unsafe uint h(InformationElements* element) {
 		int removed = 0;
 		byte* data = (byte*)*(int*)((byte*)element + 4);
 		int count = *(int*)((byte*)element + 8);
@@ -94,7 +94,7 @@ internal partial class Module1 {
 		return (uint)removed;
 	}
 
-	internal static unsafe void a(eom* element, CByteArray* insert) {
+	internal static unsafe void a(InformationElements* element, CByteArray* insert) {
 		int count = *(int*)((byte*)element + 8);
 		int index = *(int*)((byte*)element + 20);
 		if (index >= 0 && index <= count) {
@@ -107,7 +107,7 @@ internal partial class Module1 {
 		}
 	}
 
-	internal static unsafe int a(eom* element, CString* text) {
+	internal static unsafe int a(InformationElements* element, CString* text) {
 		sbyte* value = c(element);
 		if (value == null) {
 			c((CSimpleStringT*)text);
@@ -118,7 +118,7 @@ internal partial class Module1 {
 		return 1;
 	}
 
-	internal static unsafe int a(eom* element) {
+	internal static unsafe int a(InformationElements* element) {
 		if (*(int*)((byte*)element + 24) == 0)
 			return 0;
 		byte* entry = (byte*)*(int*)((byte*)element + 4) + *(int*)((byte*)element + 20);
@@ -129,7 +129,7 @@ internal partial class Module1 {
 		return 1;
 	}
 
-	internal static unsafe void kxa(eom* element, CByteArray* buffer) {
+	internal static unsafe void kxa(InformationElements* element, CByteArray* buffer) {
 		b(buffer, (CByteArray*)element);
 	}
 

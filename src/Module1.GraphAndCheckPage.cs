@@ -236,42 +236,42 @@ internal partial class Module1
         return ah();
     }
 
-    internal static unsafe eyf* a(z6* self)
+    internal static unsafe eyf* a(HistoryGraph* self)
     {
         return bmw();
     }
 
-    internal static unsafe int k(z6* self)
+    internal static unsafe int k(HistoryGraph* self)
     {
         return (((int*)self)[0x15]);
     }
 
-    internal static unsafe int j(z6* self)
+    internal static unsafe int j(HistoryGraph* self)
     {
         return (((int*)self)[0x16]);
     }
 
-    internal static unsafe void d(z6* self, int value)
+    internal static unsafe void d(HistoryGraph* self, int value)
     {
         (((int*)self)[0x15]) = value;
     }
 
-    internal static unsafe void c(z6* self, int value)
+    internal static unsafe void c(HistoryGraph* self, int value)
     {
         (((int*)self)[0x16]) = value;
     }
 
-    internal static unsafe int i(z6* self)
+    internal static unsafe int i(HistoryGraph* self)
     {
         return (((int*)self)[0x17]);
     }
 
-    internal static unsafe void b(z6* self, int value)
+    internal static unsafe void b(HistoryGraph* self, int value)
     {
         (((int*)self)[0x17]) = value;
     }
 
-    internal static unsafe fbn h(z6* self)
+    internal static unsafe fbn h(HistoryGraph* self)
     {
         return ((fbn)((((int*)self)[0x18])));
     }
@@ -280,27 +280,27 @@ internal partial class Module1
     /// Stores the new state, then reapplies the stored value and redraws, so the display always
     /// matches the state.
     /// </summary>
-    internal static unsafe void a(z6* self, fbn value)
+    internal static unsafe void a(HistoryGraph* self, fbn value)
     {
         (((int*)self)[0x18]) = ((int)value);
         a(self, (((int*)self)[0x1a]));
         a((((int*)self)[8]), 0, 0, 0x105u);
     }
 
-    internal static unsafe void a(z6* self, short value)
+    internal static unsafe void a(HistoryGraph* self, short value)
     {
         (((short*)self)[0x32]) = value;
     }
 
-    internal static unsafe short g(z6* self)
+    internal static unsafe short g(HistoryGraph* self)
     {
         return (((short*)self)[0x32]);
     }
 
-    internal static unsafe void f(z6* self)
+    internal static unsafe void f(HistoryGraph* self)
     {
         // The int array at byte offset 108 holds this object's value history.
-        z6* list = ((z6*)((byte*)self + 108));
+        HistoryGraph* list = ((HistoryGraph*)((byte*)self + 108));
         // Appends the current value at the end, then drops the first entry. The history keeps its
         // length and always ends with the newest value.
         kgq(((e4v*)list), (((int*)list)[2]), (((int*)self)[0x17]));
@@ -310,28 +310,28 @@ internal partial class Module1
         a((((int*)self)[8]), 0, 0, 0x105u);
     }
 
-    internal static unsafe void e(z6* self)
+    internal static unsafe void e(HistoryGraph* self)
     {
     }
 
-    internal static unsafe int d(z6* self)
+    internal static unsafe int d(HistoryGraph* self)
     {
         return 1;
     }
 
-    internal static unsafe void c(z6* self)
+    internal static unsafe void c(HistoryGraph* self)
     {
         b(((e4v*)((byte*)self + 108)), 0, -1);
         a((((int*)self)[8]), 0, 1);
     }
 
-    internal static unsafe int a(z6* self, uint first, int second)
+    internal static unsafe int a(HistoryGraph* self, uint first, int second)
     {
         f(self);
         return 1;
     }
 
-    internal static unsafe void a(z6* self, int value)
+    internal static unsafe void a(HistoryGraph* self, int value)
     {
         a(self, (((int*)self)[0x1a]), value);
     }
@@ -339,7 +339,7 @@ internal partial class Module1
     /// <summary>
     /// Cycles the state 0 -&gt; 1 -&gt; 2 -&gt; 0 on each call. Any other state is left unchanged.
     /// </summary>
-    internal static unsafe void a(z6* self, uint first, eu2 second)
+    internal static unsafe void a(HistoryGraph* self, uint first, eu2 second)
     {
         fbn state = h(self);
         if (state != (fbn)0)
@@ -384,17 +384,17 @@ internal partial class Module1
 
     internal static unsafe void kgn(cnx* self)
     {
-        kgl(((z6*)self));
+        kgl(((HistoryGraph*)self));
     }
 
     internal static unsafe void a(cnx* self, uint first, eu2 second)
     {
-        a(((z6*)self), first, second);
+        a(((HistoryGraph*)self), first, second);
     }
 
     internal static unsafe void kgo(cnx* self)
     {
-        kgm(((z6*)self));
+        kgm(((HistoryGraph*)self));
     }
 
     internal static unsafe int a(e4v* self)
@@ -1303,7 +1303,7 @@ internal partial class Module1
         return biw();
     }
 
-    internal static unsafe void o(eom* self)
+    internal static unsafe void o(InformationElements* self)
     {
         khj((CByteArray*)self);
     }

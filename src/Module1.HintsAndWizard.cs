@@ -360,7 +360,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// A page with no child counts as 1, so it is never the one picked by the loop in a(enf*).
+    /// A page with no child counts as 1, so it is never the one picked by the loop in a(HintManager*).
     /// </summary>
     internal static unsafe int c(eay* obj_p)
     {
@@ -440,7 +440,7 @@ internal partial class Module1
         return *(int*)((nint)obj_p + 120);
     }
 
-    internal static unsafe int f(enf* obj_p)
+    internal static unsafe int f(HintManager* obj_p)
     {
         return *(int*)((nint)obj_p + 36);
     }
@@ -448,7 +448,7 @@ internal partial class Module1
     /// <summary>
     /// A null window returns 0 and leaves all three fields unchanged.
     /// </summary>
-    internal static unsafe int a(enf* obj_p, CWnd* window_p, int flag, CWnd* owner_p)
+    internal static unsafe int a(HintManager* obj_p, CWnd* window_p, int flag, CWnd* owner_p)
     {
         if (window_p == null)
         {
@@ -461,7 +461,7 @@ internal partial class Module1
         return 1;
     }
 
-    internal static unsafe int c(enf* obj_p)
+    internal static unsafe int c(HintManager* obj_p)
     {
         // The result is offset from 4486. For example, +28 holding 2 gives 4488.
         return *(int*)((nint)obj_p + 28) + 4486;
@@ -471,7 +471,7 @@ internal partial class Module1
     /// Returns the first page in list order whose c value equals id, or null. Entries with a null
     /// page are skipped.
     /// </summary>
-    internal static unsafe eay* b(enf* obj_p, uint id)
+    internal static unsafe eay* b(HintManager* obj_p, uint id)
     {
         __POSITION* node_p = (__POSITION*)*(int*)((nint)obj_p + 4);
         while (node_p != null)
@@ -490,7 +490,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe eay* a(enf* obj_p, int value)
+    internal static unsafe eay* a(HintManager* obj_p, int value)
     {
         __POSITION* node_p = (__POSITION*)*(int*)((nint)obj_p + 4);
         while (node_p != null)
@@ -507,7 +507,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe void a(enf* obj_p, int id, char* text)
+    internal static unsafe void a(HintManager* obj_p, int id, char* text)
     {
         uint window = (uint)(*(int*)((nint)obj_p + 32));
         if (window != 0u)
@@ -522,7 +522,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void b(enf* obj_p)
+    internal static unsafe void b(HintManager* obj_p)
     {
     }
 
@@ -530,7 +530,7 @@ internal partial class Module1
     /// Runs only when the flag at +36 is set. The first page for which c returns 0 gets 1, and
     /// every other page gets 0, so at most one page is marked. If none qualifies, all get 0.
     /// </summary>
-    internal static unsafe void a(enf* obj_p)
+    internal static unsafe void a(HintManager* obj_p)
     {
         if (*(int*)((nint)obj_p + 36) != 0)
         {
@@ -643,12 +643,12 @@ internal partial class Module1
         return ajj();
     }
 
-    internal static unsafe void c(fbk* obj_p, int value)
+    internal static unsafe void c(RecordListBox* obj_p, int value)
     {
         *(int*)((nint)obj_p + 100) = value;
     }
 
-    internal static unsafe eyf* a(fbk* obj_p)
+    internal static unsafe eyf* a(RecordListBox* obj_p)
     {
         return aik();
     }
@@ -670,7 +670,7 @@ internal partial class Module1
     /// <summary>
     /// The value is stored before d runs and before message 388 is sent, so both see the new value.
     /// </summary>
-    internal static unsafe void b(fbk* obj_p, int value)
+    internal static unsafe void b(RecordListBox* obj_p, int value)
     {
         *(int*)((nint)obj_p + 100) = value;
         d(obj_p);
@@ -680,7 +680,7 @@ internal partial class Module1
     /// <summary>
     /// The list entry is given the copy made here, not item_p.
     /// </summary>
-    internal static unsafe void a(fbk* obj_p, bte* item_p)
+    internal static unsafe void a(RecordListBox* obj_p, bte* item_p)
     {
         char* text = e((CSimpleStringT*)((nint)item_p + 8));
         int index = a(*(int*)((nint)obj_p + 32), 384u, 0u, text);
@@ -709,7 +709,7 @@ internal partial class Module1
     /// An index at or past the count from message 395 returns -1 and leaves the selection
     /// unchanged.
     /// </summary>
-    internal static unsafe int a(fbk* obj_p, int index)
+    internal static unsafe int a(RecordListBox* obj_p, int index)
     {
         HWND__* list_p = (HWND__*)*(int*)((nint)obj_p + 32);
         if (index >= a(list_p, 395u, 0u, 0))
@@ -721,7 +721,7 @@ internal partial class Module1
         return index;
     }
 
-    internal static unsafe void krx(fbk* obj_p)
+    internal static unsafe void krx(RecordListBox* obj_p)
     {
         h((CWnd*)obj_p);
         b(obj_p);
@@ -731,7 +731,7 @@ internal partial class Module1
     /// <summary>
     /// Any result from k other than -1 becomes 0.
     /// </summary>
-    internal static unsafe int a(fbk* obj_p, bnc* msg_p)
+    internal static unsafe int a(RecordListBox* obj_p, bnc* msg_p)
     {
         int result = -1;
         if (k((CWnd*)obj_p) != -1)
@@ -745,7 +745,7 @@ internal partial class Module1
     /// <summary>
     /// The extra call on the child is made only while +100 is zero.
     /// </summary>
-    internal static unsafe void a(fbk* obj_p, CWnd* child_p)
+    internal static unsafe void a(RecordListBox* obj_p, CWnd* child_p)
     {
         a((CWnd*)obj_p, child_p);
         if (child_p != null && *(int*)((nint)obj_p + 100) == 0)
@@ -1301,7 +1301,7 @@ internal partial class Module1
     /// <summary>
     /// Bit 1 of flags frees the object after d has run. The same pointer is returned in both cases.
     /// </summary>
-    internal static unsafe void* a(enf* obj_p, uint flags)
+    internal static unsafe void* a(HintManager* obj_p, uint flags)
     {
         d(obj_p);
         if ((flags & 1u) != 0u)

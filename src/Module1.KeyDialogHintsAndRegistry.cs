@@ -1,6 +1,6 @@
 // The program's own classes outside the wizard: the NetworkKeyDialog, the hint icons and tips
-// (enf, eay, a5m, ehv, dnc), the record list box fbk, the control wrapper va, named settings eto,
-// the registry key bk4, the information-element parser eom and the records bte, e72, eak.
+// (HintManager, eay, a5m, ehv, dnc), the RecordListBox, the control wrapper va, named settings eto,
+// the RegistryKeyHandle, the 802.11 InformationElements parser and the records bte, e72, eak.
 using System.Collections.Generic;
 
 internal partial class Module1
@@ -133,19 +133,19 @@ internal partial class Module1
 		b(self, controlId);
 	}
 
-	// ---- hints: enf manager, eay/a5m/ehv icons, dnc tip window ----
-	// enf: +0 list of eay* (CPtrList), +28 kind, +32 window, +36 show flag, +40 owner.
+	// ---- hints: HintManager, eay/a5m/ehv icons, dnc tip window ----
+	// HintManager: +0 list of eay* (CPtrList), +28 kind, +32 window, +36 show flag, +40 owner.
 	// eay: +88 tip (dnc*), +116 enabled, +120 value, +124 the control it belongs to. dnc: +116 text,
 	// +120/+124 two ints, +128 the string id given.
 
-	internal static unsafe enf* Construct(enf* self)
+	internal static unsafe HintManager* Construct(HintManager* self)
 	{
 		lai((CPtrList*)self, 10);
 		return self;
 	}
 
 	/// <summary>The hint of a control or window, made on first use.</summary>
-	internal static unsafe eay* a(enf* self, CWnd* target)
+	internal static unsafe eay* a(HintManager* self, CWnd* target)
 	{
 		if (target == null) return null;
 		for (int node = *(int*)((byte*)self + 4); node != 0; node = *(int*)node)
@@ -167,7 +167,7 @@ internal partial class Module1
 	}
 
 	/// <summary>Destructor body: every hint and its tip is released with their windows, the list emptied.</summary>
-	internal static unsafe void d(enf* self)
+	internal static unsafe void d(HintManager* self)
 	{
 		for (int node = *(int*)((byte*)self + 4); node != 0; node = *(int*)node)
 		{
@@ -277,15 +277,15 @@ internal partial class Module1
 
 	internal static unsafe eyf* ams() => (eyf*)Once(ref mapDnc, () => Maps.Make(Mfc.Map(Lib.CWnd)));
 
-	// ---- fbk: the record list box; +100 enabled (focus kept) ----
+	// ---- RecordListBox: +100 enabled (focus kept) ----
 
 	internal static unsafe eyf* aik() => (eyf*)Once(ref mapFbk, () => Maps.Make(Mfc.Map(Lib.CListBox),
-		Maps.On(0x0001, (s, w, l) => a((fbk*)s, (bnc*)l)),
-		Maps.On(0x0002, (s, w, l) => { krx((fbk*)s); return 0; }),
-		Maps.On(0x0007, (s, w, l) => { a((fbk*)s, j((HWND__*)w)); return 0; })));
+		Maps.On(0x0001, (s, w, l) => a((RecordListBox*)s, (bnc*)l)),
+		Maps.On(0x0002, (s, w, l) => { krx((RecordListBox*)s); return 0; }),
+		Maps.On(0x0007, (s, w, l) => { a((RecordListBox*)s, j((HWND__*)w)); return 0; })));
 
 	/// <summary>Releases every item's record copy (LB_GETCOUNT, LB_GETITEMDATA) and clears the item data.</summary>
-	internal static unsafe void d(fbk* self)
+	internal static unsafe void d(RecordListBox* self)
 	{
 		int h = *(int*)((byte*)self + 32), count = Host.Send(h, 395, 0, 0);
 		for (int n = 0; n < count; n++)
@@ -299,17 +299,17 @@ internal partial class Module1
 	}
 
 	/// <summary>On destroy: the record copies, then the items.</summary>
-	internal static unsafe void b(fbk* self) => d(self);
+	internal static unsafe void b(RecordListBox* self) => d(self);
 
-	/// <summary>fbk (104 bytes): a list box; the files give +100 no start value: 1 (focus kept, as any window) is chosen here.</summary>
-	internal static unsafe fbk* Construct(fbk* self)
+	/// <summary>RecordListBox (104 bytes): a list box; the files give +100 no start value: 1 (focus kept, as any window) is chosen here.</summary>
+	internal static unsafe RecordListBox* Construct(RecordListBox* self)
 	{
-		Mfc.InitWnd((int)self, WizardAndHintTables.fbk);
+		Mfc.InitWnd((int)self, WizardAndHintTables.RecordListBox);
 		*(int*)((byte*)self + 100) = 1;
 		return self;
 	}
 
-	internal static unsafe void c(fbk* self) => Host.Send(*(int*)((byte*)self + 32), 388, 0, 0);
+	internal static unsafe void c(RecordListBox* self) => Host.Send(*(int*)((byte*)self + 32), 388, 0, 0);
 
 	// ---- va: a wrapped control (104 bytes: +84 its rect, +100 visible) ----
 
@@ -404,16 +404,16 @@ internal partial class Module1
 		return 1;
 	}
 
-	// ---- bk4: a registry key; +4 status, +8 key handle, +12 change event, +20 access ----
+	// ---- RegistryKeyHandle: +4 status, +8 key handle, +12 change event, +20 access ----
 
 	/// <summary>Writes a binary value under the key.</summary>
-	internal static unsafe void a(bk4* key, CString* name, byte* data, uint size) =>
+	internal static unsafe void a(RegistryKeyHandle* key, CString* name, byte* data, uint size) =>
 		*(int*)((byte*)key + 4) = a(((apm*)*(int*)((byte*)key + 8)), e((CSimpleStringT*)name), 0u, 3u, data, size);
 
-	// ---- eom: 802.11 information elements; +4 data, +8 length, +20 current offset (-1 none) ----
+	// ---- InformationElements: 802.11 information elements; +4 data, +8 length, +20 current offset (-1 none) ----
 
 	/// <summary>Steps to the next element (the first after m); 0 when none is left whole.</summary>
-	internal static unsafe int n(eom* self)
+	internal static unsafe int n(InformationElements* self)
 	{
 		byte* data = (byte*)*(int*)((byte*)self + 4);
 		int length = *(int*)((byte*)self + 8), at = *(int*)((byte*)self + 20);
@@ -424,14 +424,14 @@ internal partial class Module1
 	}
 
 	/// <summary>The current element's id.</summary>
-	internal static unsafe int l(eom* self)
+	internal static unsafe int l(InformationElements* self)
 	{
 		int at = *(int*)((byte*)self + 20);
 		return at < 0 || at >= *(int*)((byte*)self + 8) ? -1 : ((byte*)*(int*)((byte*)self + 4))[at];
 	}
 
 	/// <summary>The current element's body as a NUL-terminated byte string (freed by s), or null.</summary>
-	internal static unsafe sbyte* c(eom* self)
+	internal static unsafe sbyte* c(InformationElements* self)
 	{
 		int at = *(int*)((byte*)self + 20);
 		if (at < 0 || at + 2 > *(int*)((byte*)self + 8)) return null;

@@ -1,5 +1,5 @@
 // The program's own list, meter, scan and page classes: class tables, constructors, message maps, runtime
-// classes and the members the files call but do not hold: bm0, c65, bfv/dgt, d3l, ScanHolder, NetworkListPage, atw,
+// classes and the members the files call but do not hold: bm0, OwnerDrawButton, Meter/dgt, d3l, ScanHolder, NetworkListPage, RecentNamesCombo,
 // ConnectCommandWindow, eod, StatusPage, cqr, vn, drb and the records dtn, eak, fle, dum.
 using System.Runtime.InteropServices;
 
@@ -9,13 +9,13 @@ internal static unsafe class ListClasses
 	public static readonly ClassTable NetworkListPage = new ClassTable { Name = "NetworkListPage", Base = SheetClasses.BasePage };
 	public static readonly ClassTable StatusPage = new ClassTable { Name = "StatusPage", Base = SheetClasses.BasePage };
 	public static readonly ClassTable ScanHolder = new ClassTable { Name = "ScanHolder", Base = Lib.CWnd };
-	public static readonly ClassTable Atw = new ClassTable { Name = "atw", Base = Lib.CComboBox };
+	public static readonly ClassTable RecentNamesCombo = new ClassTable { Name = "RecentNamesCombo", Base = Lib.CComboBox };
 	public static readonly ClassTable ConnectCommandWindow = new ClassTable { Name = "ConnectCommandWindow", Base = Lib.CWnd };
 	public static readonly ClassTable Cqr = new ClassTable { Name = "cqr", Base = Lib.CListCtrl };
-	public static readonly ClassTable C65 = new ClassTable { Name = "c65", Base = Lib.CButton };
+	public static readonly ClassTable OwnerDrawButton = new ClassTable { Name = "OwnerDrawButton", Base = Lib.CButton };
 	public static readonly ClassTable Bm0 = new ClassTable { Name = "bm0", Base = Lib.CListCtrl };
-	public static readonly ClassTable Bfv = new ClassTable { Name = "bfv", Base = Lib.CWnd };
-	public static readonly ClassTable Dgt = new ClassTable { Name = "dgt", Base = Bfv };
+	public static readonly ClassTable Meter = new ClassTable { Name = "Meter", Base = Lib.CWnd };
+	public static readonly ClassTable Dgt = new ClassTable { Name = "dgt", Base = Meter };
 	public static int bew, bdv, bdw, bcu, bcr, bbs, bao, a9l, a9k, a9j, a8k;
 
 	static ListClasses()
@@ -32,21 +32,21 @@ internal static unsafe class ListClasses
 		StatusPage.V["OnKillActive"] = (s, a, b, c) => Module1.OnKillActive((StatusPage*)s);
 		StatusPage.V["Destroy"] = (s, a, b, c) => { Module1.Destroy((StatusPage*)s); return 0; };
 		ScanHolder.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bbs();
-		Atw.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.a9l();
-		Atw.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.a9n();
-		Atw.V["PreSubclassWindow"] = (s, a, b, c) => { Module1.InitializeBase((atw*)s); return 0; };
-		Atw.V["PreTranslateMessage"] = (s, a, b, c) => Module1.PreTranslateMessage((atw*)s, (b1j*)a);
-		Atw.V["MeasureItem"] = (s, a, b, c) => { Module1.MeasureItem((atw*)s, (c89*)a); return 0; };
-		Atw.V["Serialize"] = (s, a, b, c) => { Module1.Serialize((atw*)s, (CArchive*)a); return 0; };
+		RecentNamesCombo.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.a9l();
+		RecentNamesCombo.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.a9n();
+		RecentNamesCombo.V["PreSubclassWindow"] = (s, a, b, c) => { Module1.InitializeBase((RecentNamesCombo*)s); return 0; };
+		RecentNamesCombo.V["PreTranslateMessage"] = (s, a, b, c) => Module1.PreTranslateMessage((RecentNamesCombo*)s, (b1j*)a);
+		RecentNamesCombo.V["MeasureItem"] = (s, a, b, c) => { Module1.MeasureItem((RecentNamesCombo*)s, (c89*)a); return 0; };
+		RecentNamesCombo.V["Serialize"] = (s, a, b, c) => { Module1.Serialize((RecentNamesCombo*)s, (CArchive*)a); return 0; };
 		ConnectCommandWindow.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.a9j();
 		Cqr.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.a((cqr*)s);
-		C65.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bew();
-		C65.V["PreSubclassWindow"] = (s, a, b, c) => { Module1.d((c65*)s); return 0; };
-		C65.V["PreTranslateMessage"] = (s, a, b, c) => Module1.a((c65*)s, (b1j*)a);
+		OwnerDrawButton.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bew();
+		OwnerDrawButton.V["PreSubclassWindow"] = (s, a, b, c) => { Module1.d((OwnerDrawButton*)s); return 0; };
+		OwnerDrawButton.V["PreTranslateMessage"] = (s, a, b, c) => Module1.a((OwnerDrawButton*)s, (b1j*)a);
 		Bm0.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bdv();
 		Bm0.V["PreSubclassWindow"] = (s, a, b, c) => { Module1.kkc((bm0*)s); return 0; };
 		Bm0.V["PreTranslateMessage"] = (s, a, b, c) => Module1.a((bm0*)s, (b1j*)a);
-		Bfv.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bcu();
+		Meter.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bcu();
 		Dgt.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bcr();
 	}
 
@@ -61,26 +61,26 @@ internal static unsafe class ListClasses
 
 internal partial class Module1
 {
-	// ---- c65: owner-draw button ----
+	// ---- OwnerDrawButton ----
 
 	internal static unsafe eyf* bew() => (eyf*)Once(ref ListClasses.bew, () => Maps.Make(Mfc.Map(Lib.CButton),
-		Maps.On(0x0087, (s, w, l) => (int)c((c65*)s)), // WM_GETDLGCODE
-		Maps.On(0x0201, (s, w, l) => { c((c65*)s, (uint)w, ListClasses.Pt(l)); return 0; }), // WM_LBUTTONDOWN
-		Maps.On(0x0202, (s, w, l) => { b((c65*)s, (uint)w, ListClasses.Pt(l)); return 0; }), // WM_LBUTTONUP
-		Maps.On(0x02A1, (s, w, l) => b((c65*)s, (uint)w, l)), // WM_MOUSEHOVER
-		Maps.On(0x02A3, (s, w, l) => a((c65*)s, (uint)w, l)), // WM_MOUSELEAVE
-		Maps.On(0x0007, (s, w, l) => { b((c65*)s, (CWnd*)Mfc.FromHandle(w)); return 0; }), // WM_SETFOCUS
-		Maps.On(0x0008, (s, w, l) => { a((c65*)s, (CWnd*)Mfc.FromHandle(w)); return 0; }))); // WM_KILLFOCUS
+		Maps.On(0x0087, (s, w, l) => (int)c((OwnerDrawButton*)s)), // WM_GETDLGCODE
+		Maps.On(0x0201, (s, w, l) => { c((OwnerDrawButton*)s, (uint)w, ListClasses.Pt(l)); return 0; }), // WM_LBUTTONDOWN
+		Maps.On(0x0202, (s, w, l) => { b((OwnerDrawButton*)s, (uint)w, ListClasses.Pt(l)); return 0; }), // WM_LBUTTONUP
+		Maps.On(0x02A1, (s, w, l) => b((OwnerDrawButton*)s, (uint)w, l)), // WM_MOUSEHOVER
+		Maps.On(0x02A3, (s, w, l) => a((OwnerDrawButton*)s, (uint)w, l)), // WM_MOUSELEAVE
+		Maps.On(0x0007, (s, w, l) => { b((OwnerDrawButton*)s, (CWnd*)Mfc.FromHandle(w)); return 0; }), // WM_SETFOCUS
+		Maps.On(0x0008, (s, w, l) => { a((OwnerDrawButton*)s, (CWnd*)Mfc.FromHandle(w)); return 0; }))); // WM_KILLFOCUS
 
-	/// <summary>c65 (176 bytes): +84 has a drop-down part, +144 pressed, +148 swallow a click, +156 default button, +168 hover.</summary>
-	internal static unsafe c65* Construct(c65* self)
+	/// <summary>OwnerDrawButton (176 bytes): +84 has a drop-down part, +144 pressed, +148 swallow a click, +156 default button, +168 hover.</summary>
+	internal static unsafe OwnerDrawButton* Construct(OwnerDrawButton* self)
 	{
-		Mfc.InitWnd((int)self, ListClasses.C65);
+		Mfc.InitWnd((int)self, ListClasses.OwnerDrawButton);
 		return self;
 	}
 
 	/// <summary>The drop-down part: the square at the right end of the client area, as tall as the button.</summary>
-	internal static unsafe int a(c65* button, eu2 point)
+	internal static unsafe int a(OwnerDrawButton* button, eu2 point)
 	{
 		Wnd w = Host.Get(*(int*)((byte*)button + 32));
 		if (w == null) return 0;
@@ -89,7 +89,7 @@ internal partial class Module1
 	}
 
 	/// <summary>The drop-down: the parent gets BCN_DROPDOWN (NMBCDROPDOWN with the button's client rect), as a split button sends it.</summary>
-	internal static unsafe void b(c65* button)
+	internal static unsafe void b(OwnerDrawButton* button)
 	{
 		int hwnd = *(int*)((byte*)button + 32);
 		Wnd w = Host.Get(hwnd);
@@ -240,25 +240,25 @@ internal partial class Module1
 	internal static unsafe eyf* bdw() => (eyf*)Once(ref ListClasses.bdw, () => Maps.Make(Mfc.Map(Lib.CWnd),
 		Maps.On(0x0014, (s, w, l) => a((d3l*)s, d(w))))); // WM_ERASEBKGND
 
-	// ---- bfv/dgt: animated meter ----
+	// ---- Meter/dgt: animated meter ----
 
 	internal static unsafe eyf* bcu() => (eyf*)Once(ref ListClasses.bcu, () => Maps.Make(Mfc.Map(Lib.CWnd),
-		Maps.On(0x0001, (s, w, l) => a((bfv*)s, (bnc*)l)), // WM_CREATE
-		Maps.On(0x0002, (s, w, l) => { f((bfv*)s); return 0; }), // WM_DESTROY
-		Maps.On(0x000F, (s, w, l) => { kke((bfv*)s); return 0; }), // WM_PAINT
-		Maps.On(0x0113, (s, w, l) => a((bfv*)s, (uint)w, l)))); // WM_TIMER
+		Maps.On(0x0001, (s, w, l) => a((Meter*)s, (bnc*)l)), // WM_CREATE
+		Maps.On(0x0002, (s, w, l) => { f((Meter*)s); return 0; }), // WM_DESTROY
+		Maps.On(0x000F, (s, w, l) => { kke((Meter*)s); return 0; }), // WM_PAINT
+		Maps.On(0x0113, (s, w, l) => a((Meter*)s, (uint)w, l)))); // WM_TIMER
 
 	internal static unsafe eyf* bcr() => (eyf*)Once(ref ListClasses.bcr, () => Maps.Make((int)bcu(),
 		Maps.On(0x0001, (s, w, l) => a((dgt*)s, (bnc*)l)),
 		Maps.On(0x0002, (s, w, l) => { kkf((dgt*)s); return 0; }),
 		Maps.On(0x000F, (s, w, l) => { kkg((dgt*)s); return 0; })));
 
-	internal static unsafe acv* bcv() => Rt.Make("bfv", 148, null, bcw());
+	internal static unsafe acv* bcv() => Rt.Make("Meter", 148, null, bcw());
 
-	/// <summary>bfv (148 bytes): +120/+124 values, +128/+132 positions now, +136/+140 their targets, +144 steps (0: 100). dgt (172) adds +168.</summary>
-	internal static unsafe bfv* Construct(bfv* self)
+	/// <summary>Meter (148 bytes): +120/+124 values, +128/+132 positions now, +136/+140 their targets, +144 steps (0: 100). dgt (172) adds +168.</summary>
+	internal static unsafe Meter* Construct(Meter* self)
 	{
-		Mfc.InitWnd((int)self, ListClasses.Bfv);
+		Mfc.InitWnd((int)self, ListClasses.Meter);
 		return self;
 	}
 
@@ -272,7 +272,7 @@ internal partial class Module1
 	/// OnCreate: the value area (+88) is the client rect, the bar area (+104) its lower half; the
 	/// steps (+144) default to 100 and timer 1 drives the animation every 50 ms.
 	/// </summary>
-	internal static unsafe int a(bfv* meter, bnc* create)
+	internal static unsafe int a(Meter* meter, bnc* create)
 	{
 		if (k((CWnd*)meter) == -1) return -1;
 		int hwnd = *(int*)((byte*)meter + 32);
@@ -285,14 +285,14 @@ internal partial class Module1
 	}
 
 	/// <summary>OnDestroy: the animation timer goes with the window.</summary>
-	internal static unsafe void f(bfv* meter)
+	internal static unsafe void f(Meter* meter)
 	{
 		b(*(int*)((byte*)meter + 32), 1u);
 		h((CWnd*)meter);
 	}
 
 	/// <summary>OnPaint: the renderer draws nothing, so painting only validates the window.</summary>
-	internal static unsafe void kke(bfv* meter)
+	internal static unsafe void kke(Meter* meter)
 	{
 		k((CWnd*)meter);
 	}
@@ -368,11 +368,11 @@ internal partial class Module1
 	{
 		a((BasePage*)self, 4098u, 0u, 56u);
 		*(int*)self = Vt.Of(ListClasses.NetworkListPage);
-		f((atw*)((byte*)self + 176));
+		f((RecentNamesCombo*)((byte*)self + 176));
 		Mfc.InitWnd((int)self + 324, Lib.CStatic);
 		Mfc.InitWnd((int)self + 408, Lib.CButton);
 		Mfc.InitWnd((int)self + 576, Lib.CStatic);
-		Construct((dlz*)((byte*)self + 660));
+		Construct((NetworkListControl*)((byte*)self + 660));
 		Mfc.InitWnd((int)self + 1124, Lib.CEdit);
 		Mfc.InitWnd((int)self + 1208, Lib.CButton);
 		Mfc.InitWnd((int)self + 1292, Lib.CButton);
@@ -393,19 +393,19 @@ internal partial class Module1
 	/// <summary>Leaving for good: the entries are released.</summary>
 	internal static unsafe void klx(NetworkListPage* self) => a((l1*)((byte*)self + 1476), 0, -1);
 
-	// ---- atw: recent-names combo ----
+	// ---- RecentNamesCombo ----
 
 	internal static unsafe eyf* a9l() => (eyf*)Once(ref ListClasses.a9l, () => Maps.Make(Mfc.Map(Lib.CComboBox),
-		Maps.On(0x0002, (s, w, l) => { Destroy((atw*)s); return 0; }))); // WM_DESTROY
+		Maps.On(0x0002, (s, w, l) => { Destroy((RecentNamesCombo*)s); return 0; }))); // WM_DESTROY
 
 	internal static unsafe acv* ab() => Afx.Lib("CComboBox", 84, "CWnd");
 
-	internal static unsafe acv* a9n() => Rt.Make("atw", 148, () => (int)CreateComboObject(), ab());
+	internal static unsafe acv* a9n() => Rt.Make("RecentNamesCombo", 148, () => (int)CreateComboObject(), ab());
 
 	/// <summary>Constructor (148 bytes): a combo; the recent names start at item 0, at most 10 (+128), images 16 x 16 (+140, +144).</summary>
-	internal static unsafe atw* f(atw* self)
+	internal static unsafe RecentNamesCombo* f(RecentNamesCombo* self)
 	{
-		Mfc.InitWnd((int)self, ListClasses.Atw);
+		Mfc.InitWnd((int)self, ListClasses.RecentNamesCombo);
 		*(int*)((byte*)self + 128) = 10;
 		*(int*)((byte*)self + 140) = 16;
 		*(int*)((byte*)self + 144) = 16;
@@ -413,7 +413,7 @@ internal partial class Module1
 	}
 
 	/// <summary>Fills the combo with the names of a CArray of 12-byte saved profiles (its address as int).</summary>
-	internal static unsafe void a(atw* self, int profiles)
+	internal static unsafe void a(RecentNamesCombo* self, int profiles)
 	{
 		for (int i = 0; i < GetCount((ann*)profiles); i++)
 		{
@@ -423,12 +423,12 @@ internal partial class Module1
 	}
 
 	/// <summary>After the recent names change (the count); the files show no more work for it.</summary>
-	internal static unsafe void a(atw* self, int changed, int count)
+	internal static unsafe void a(RecentNamesCombo* self, int changed, int count)
 	{
 	}
 
 	/// <summary>Stores the recent names: count, then per name its length, characters, image and overlay.</summary>
-	internal static unsafe void c(atw* self, CArchive* archive)
+	internal static unsafe void c(RecentNamesCombo* self, CArchive* archive)
 	{
 		int count = *(int*)((byte*)self + 124), first = *(int*)((byte*)self + 120), hwnd = *(int*)((byte*)self + 32);
 		a(archive, (uint)count);
@@ -446,7 +446,7 @@ internal partial class Module1
 	}
 
 	/// <summary>Loads what c stored: the names go in again oldest first, so the order comes back.</summary>
-	internal static unsafe void b(atw* self, CArchive* archive)
+	internal static unsafe void b(RecentNamesCombo* self, CArchive* archive)
 	{
 		c(self);
 		int count = (int)e(archive);
@@ -474,7 +474,7 @@ internal partial class Module1
 	}
 
 	/// <summary>Removes every recent name.</summary>
-	internal static unsafe void c(atw* self)
+	internal static unsafe void c(RecentNamesCombo* self)
 	{
 		while (*(int*)((byte*)self + 124) > 0) RemoveMruItem(self, 0);
 	}

@@ -113,7 +113,7 @@ internal partial class Module1
         return ah();
     }
 
-    internal static unsafe eyf* a(bfv* progress)
+    internal static unsafe eyf* a(Meter* progress)
     {
         return bcu();
     }
@@ -123,7 +123,7 @@ internal partial class Module1
     /// therefore slides back to zero instead of jumping. The null rect with erase 1 repaints the
     /// whole window.
     /// </summary>
-    internal static unsafe void e(bfv* progress)
+    internal static unsafe void e(Meter* progress)
     {
         *(int*)((byte*)progress + 140) = 0;
         *(int*)((byte*)progress + 124) = 0;
@@ -132,25 +132,25 @@ internal partial class Module1
         a(*(int*)((byte*)progress + 32), (RECT*)null, 1);
     }
 
-    internal static unsafe void b(bfv* progress, int value, int percent)
+    internal static unsafe void b(Meter* progress, int value, int percent)
     {
         *(int*)((byte*)progress + 140) = (int)((float)percent / (100d / *(int*)((byte*)progress + 144)) + 0.5);
         *(int*)((byte*)progress + 124) = value;
         a(*(int*)((byte*)progress + 32), (RECT*)((byte*)progress + 88), 0);
     }
 
-    internal static unsafe void a(bfv* progress, int value, int percent)
+    internal static unsafe void a(Meter* progress, int value, int percent)
     {
         *(int*)((byte*)progress + 136) = (int)((float)percent / (100d / *(int*)((byte*)progress + 144)) + 0.5);
         *(int*)((byte*)progress + 120) = value;
         a(*(int*)((byte*)progress + 32), (RECT*)((byte*)progress + 88), 0);
     }
 
-    internal static unsafe void d(bfv* progress)
+    internal static unsafe void d(Meter* progress)
     {
     }
 
-    internal static unsafe int c(bfv* progress)
+    internal static unsafe int c(Meter* progress)
     {
         return 1;
     }
@@ -183,7 +183,7 @@ internal partial class Module1
     /// toward zero, so the step is 0 only when the gap is 1 or -1. The sign fallback then adds the
     /// last unit, which means the bar always reaches its target.
     /// </summary>
-    internal static unsafe void kkd(bfv* progress)
+    internal static unsafe void kkd(Meter* progress)
     {
         int changed = 0;
         int current = *(int*)((byte*)progress + 132);
@@ -221,7 +221,7 @@ internal partial class Module1
     /// <summary>
     /// Every tick advances the animation and reports the timer as handled.
     /// </summary>
-    internal static unsafe int a(bfv* progress, uint timerId, int unused)
+    internal static unsafe int a(Meter* progress, uint timerId, int unused)
     {
         kkd(progress);
         return 1;
@@ -249,17 +249,17 @@ internal partial class Module1
 
     internal static unsafe void kkf(dgt* page)
     {
-        f((bfv*)page);
+        f((Meter*)page);
     }
 
     internal static unsafe int a(dgt* page, bnc* create)
     {
-        return a((bfv*)page, create);
+        return a((Meter*)page, create);
     }
 
     internal static unsafe void kkg(dgt* page)
     {
-        kke((bfv*)page);
+        kke((Meter*)page);
     }
 
     internal static unsafe int a(bng* text)

@@ -338,7 +338,7 @@ internal partial class Module1 {
     /// Argument order does not follow the layout. third goes to +0, which other code reads as the
     /// enabled flag. first goes to +4, the saved item value.
     /// </summary>
-    internal static unsafe d7s.a* a(d7s.a* self, int first, int second, int third) {
+    internal static unsafe ColumnHeader.a* a(ColumnHeader.a* self, int first, int second, int third) {
         *(int*)((byte*)self + 4) = first;
         *(int*)((byte*)self + 8) = second;
         *(int*)self = third;
@@ -410,19 +410,19 @@ internal partial class Module1 {
             } while (++index < count);
         }
     }
-    internal static unsafe eyf* a(d7s* self) {
+    internal static unsafe eyf* a(ColumnHeader* self) {
         return bfw();
     }
     /// <summary>
     /// The count is reread on every pass because a(self, index, 0u) runs inside the loop. Each
     /// state is freed before its item value is cleared.
     /// </summary>
-    internal static unsafe void e(d7s* self) {
+    internal static unsafe void e(ColumnHeader* self) {
         int index = 0;
         HWND__* handle = (HWND__*) *(int*)((byte*)self + 32);
         if (0 < a(handle, 4608u, 0u, 0)) {
             do {
-                d7s.a* state = d(self, index);
+                ColumnHeader.a* state = d(self, index);
                 if (state != null) {
                     t((void*) state);
                     a(self, index, 0u);
@@ -437,7 +437,7 @@ internal partial class Module1 {
     /// that value written back, and disabled items get 0. Does nothing while the handle at +32 is
     /// zero.
     /// </summary>
-    internal static unsafe void d(d7s* self) {
+    internal static unsafe void d(ColumnHeader* self) {
         int index;
         uint window = (uint)(*(int*)((byte*)self + 32));
         if (window != 0u) {
@@ -445,7 +445,7 @@ internal partial class Module1 {
             HWND__* handle = (HWND__*) window;
             if (0 < a(handle, 4608u, 0u, 0)) {
                 do {
-                    d7s.a* state = d(self, index);
+                    ColumnHeader.a* state = d(self, index);
                     if (state != null) {
                         int data = e(self, index);
                         *(int*)((byte*)state + 4) = data;
@@ -466,10 +466,10 @@ internal partial class Module1 {
     /// value back to the item. Disabling first saves the item's current value at +4, then writes 0,
     /// so the value survives a later re-enable.
     /// </summary>
-    internal static unsafe void a(d7s* self, int index, int enabled) {
+    internal static unsafe void a(ColumnHeader* self, int index, int enabled) {
         HWND__* handle = (HWND__*) *(int*)((byte*)self + 32);
         if (index < a(handle, 4608u, 0u, 0)) {
-            d7s.a* state = d(self, index);
+            ColumnHeader.a* state = d(self, index);
             if (state != null && *(int*)state != enabled) {
                 *(int*)state = enabled;
                 if (enabled != 0) {
@@ -485,10 +485,10 @@ internal partial class Module1 {
     /// An index outside 0..count-1 reads as disabled (0). An item with no state object reads as
     /// enabled (1). Otherwise the stored flag is returned.
     /// </summary>
-    internal static unsafe int c(d7s* self, int index) {
+    internal static unsafe int c(ColumnHeader* self, int index) {
         HWND__* handle = (HWND__*) *(int*)((byte*)self + 32);
         if (index < a(handle, 4608u, 0u, 0) && index >= 0) {
-            d7s.a* state = d(self, index);
+            ColumnHeader.a* state = d(self, index);
             if (state == null) {
                 return 1;
             }
@@ -502,7 +502,7 @@ internal partial class Module1 {
     /// past the last item is clamped to the last item; for example, start -5 with 3 items begins at
     /// index 2. Returns the first index for which c reports enabled, or -1.
     /// </summary>
-    internal static unsafe int b(d7s* self, int start) {
+    internal static unsafe int b(ColumnHeader* self, int start) {
         int backwards;
         if (start >= 0) {
             backwards = 0;
@@ -543,7 +543,7 @@ internal partial class Module1 {
     /// <summary>
     /// States are freed before h runs.
     /// </summary>
-    internal static unsafe void c(d7s* self) {
+    internal static unsafe void c(ColumnHeader* self) {
         e(self);
         h((CWnd*) self);
     }
@@ -551,7 +551,7 @@ internal partial class Module1 {
     /// A pending index at +116 (&gt;= 0) is closed through a(self, 0) unless other is this same
     /// object.
     /// </summary>
-    internal static unsafe void a(d7s* self, CWnd* other) {
+    internal static unsafe void a(ColumnHeader* self, CWnd* other) {
         if ((byte*)other != (byte*)self && *(int*)((byte*)self + 116) >= 0) {
             a(self, 0);
         }
@@ -562,7 +562,7 @@ internal partial class Module1 {
     /// +120, floored at 0; for example, 300 - 250 + 80 gives 130. Without commit, a nonzero +124
     /// restores +120. Either way +116 is reset to -1.
     /// </summary>
-    internal static unsafe void a(d7s* self, int commit) {
+    internal static unsafe void a(ColumnHeader* self, int commit) {
         if (*(int*)((byte*)self + 124) == 0) {
             kii(self);
         }
@@ -820,13 +820,13 @@ internal partial class Module1 {
         }
     }
     internal static unsafe void g(b09* self) {
-        d((d7s*) ((byte*)self + 284));
+        d((ColumnHeader*) ((byte*)self + 284));
     }
     internal static unsafe void a(b09* self, int index, int enabled) {
-        a((d7s*) ((byte*)self + 284), index, enabled);
+        a((ColumnHeader*) ((byte*)self + 284), index, enabled);
     }
     internal static unsafe int h(b09* self, int index) {
-        return c((d7s*) ((byte*)self + 284), index);
+        return c((ColumnHeader*) ((byte*)self + 284), index);
     }
     /// <summary>
     /// b runs first, then the embedded states are freed. kjl is called only when that object's
@@ -835,7 +835,7 @@ internal partial class Module1 {
     internal static unsafe void c(b09* self) {
         b(self);
         b09* states = (b09*) ((byte*)self + 284);
-        e((d7s*) states);
+        e((ColumnHeader*) states);
         CWnd* window = (CWnd*) states;
         if (window != null && *(int*)((byte*)window + 32) != 0) {
             kjl((CWnd*) states);

@@ -936,7 +936,7 @@ internal unsafe partial class Module1
 		khw((CString*)(((byte*)self) + 456), name);
 	}
 
-	internal static unsafe void SetValue(dlz* self, int value)
+	internal static unsafe void SetValue(NetworkListControl* self, int value)
 	{
 		(*(int*)(((byte*)self) + 460)) = value;
 	}
@@ -1052,7 +1052,7 @@ internal unsafe partial class Module1
 		// at 1516 plus 92.
 		if ((*(int*)(((byte*)self) + 1800)) != 0)
 		{
-			a((atw*)(((byte*)self) + 176), (*(int*)(((byte*)self) + 1516)) + 92);
+			a((RecentNamesCombo*)(((byte*)self) + 176), (*(int*)(((byte*)self) + 1516)) + 92);
 			(*(int*)(((byte*)self) + 1800)) = 0;
 		}
 		// A nonzero mode at 1472 acts on the control at 1124. Mode zero calls i() on the handle

@@ -10,7 +10,7 @@ internal partial class Module1 {
             *(int*)((nint)panel + 1804) = 1;
             l1* entries = (l1*)((nint)panel + 1476);
             a(entries, 0, -1);
-            a((dlz*)((nint)panel + 660), entries);
+            a((NetworkListControl*)((nint)panel + 660), entries);
             *(int*)((nint)panel + 1804) = 0;
             a(panel, 0);
         }
@@ -115,13 +115,13 @@ internal partial class Module1 {
     internal static unsafe a7o* GetImage(bjq* image) {
         return (a7o*)*(int*)image;
     }
-    internal static unsafe int GetMruCount(atw* combo) {
+    internal static unsafe int GetMruCount(RecentNamesCombo* combo) {
         return *(int*)((nint)combo + 124);
     }
-    internal static unsafe int GetMruLimit(atw* combo) {
+    internal static unsafe int GetMruLimit(RecentNamesCombo* combo) {
         return *(int*)((nint)combo + 128);
     }
-    internal static unsafe int GetFirstMruIndex(atw* combo) {
+    internal static unsafe int GetFirstMruIndex(RecentNamesCombo* combo) {
         return *(int*)((nint)combo + 120);
     }
     internal static unsafe int IsInitialized(eod* dialog) {
@@ -158,9 +158,9 @@ internal partial class Module1 {
         return index;
     }
     internal static unsafe cvg* CreateComboObject() {
-        atw* memory = (atw*)e(148u);
+        RecentNamesCombo* memory = (RecentNamesCombo*)e(148u);
         bool constructed = false;
-        atw* combo;
+        RecentNamesCombo* combo;
         // If construction throws, the finally block passes the raw 148-byte block to aq so it is
         // released. constructed is set only after construction returns.
         try {
@@ -183,24 +183,24 @@ internal partial class Module1 {
     internal static unsafe void RegisterRuntimeClass() {
         lab(a9n());
     }
-    internal static unsafe CArchive* ReadObject(CArchive* archive, atw** combo) {
+    internal static unsafe CArchive* ReadObject(CArchive* archive, RecentNamesCombo** combo) {
         *(int*)combo = (int)b(archive, a9n());
         return archive;
     }
-    internal static unsafe eyf* GetRuntimeClass(atw* combo) {
+    internal static unsafe eyf* GetRuntimeClass(RecentNamesCombo* combo) {
         return a9l();
     }
-    internal static unsafe void InitializeBase(atw* combo) {
+    internal static unsafe void InitializeBase(RecentNamesCombo* combo) {
         kzn((CWnd*)combo);
     }
-    internal static unsafe int InsertItem(atw* combo, int index, CString* text, int image, int overlay) {
-        atw.a* itemData;
+    internal static unsafe int InsertItem(RecentNamesCombo* combo, int index, CString* text, int image, int overlay) {
+        RecentNamesCombo.a* itemData;
         char* buffer = e((CSimpleStringT*)text);
         index = a(*(int*)((nint)combo + 32), 330u, (uint)index, buffer);
         // Each item gets eight bytes: the image index at offset 0 and the overlay index at offset
         // 4. The pointer is attached even when allocation fails; image and overlay are then left
         // unset.
-        itemData = (atw.a*)e(8u);
+        itemData = (RecentNamesCombo.a*)e(8u);
         a(*(int*)((nint)combo + 32), 337u, (uint)index, itemData);
         if (itemData == null) {
             return index;
@@ -209,24 +209,24 @@ internal partial class Module1 {
         SetImage(combo, itemData, image);
         return index;
     }
-    internal static unsafe void DeleteItem(atw* combo, int index) {
+    internal static unsafe void DeleteItem(RecentNamesCombo* combo, int index) {
         // Item data is detached from the control before it is freed, and the string is deleted
         // last, so no item ever points at freed memory.
-        atw.a* itemData = (atw.a*)a(*(int*)((nint)combo + 32), 336u, (uint)index, 0);
+        RecentNamesCombo.a* itemData = (RecentNamesCombo.a*)a(*(int*)((nint)combo + 32), 336u, (uint)index, 0);
         if (itemData != null) {
             a(*(int*)((nint)combo + 32), 337u, (uint)index, 0);
             t((void*)itemData);
         }
         a(*(int*)((nint)combo + 32), 324u, (uint)index, 0);
     }
-    internal static unsafe void SetOverlay(atw* combo, atw.a* itemData, int overlay) {
+    internal static unsafe void SetOverlay(RecentNamesCombo* combo, RecentNamesCombo.a* itemData, int overlay) {
         *(int*)((nint)itemData + 4) = overlay;
         if (overlay != -1) {
             UpdateImageSize(combo, *(int*)((nint)combo + 140), *(int*)((nint)combo + 144));
         }
     }
-    internal static unsafe void SetItemOverlay(atw* combo, int index, int overlay) {
-        atw.a* itemData = (atw.a*)a(*(int*)((nint)combo + 32), 336u, (uint)index, 0);
+    internal static unsafe void SetItemOverlay(RecentNamesCombo* combo, int index, int overlay) {
+        RecentNamesCombo.a* itemData = (RecentNamesCombo.a*)a(*(int*)((nint)combo + 32), 336u, (uint)index, 0);
         // -1 is the failure value from the item-data request. On it, nothing changes and no redraw
         // is asked for.
         if (!((nint)itemData == -1)) {
@@ -234,17 +234,17 @@ internal partial class Module1 {
             a(*(int*)((nint)combo + 32), 0, 1);
         }
     }
-    internal static unsafe void SetImage(atw* combo, atw.a* itemData, int image) {
+    internal static unsafe void SetImage(RecentNamesCombo* combo, RecentNamesCombo.a* itemData, int image) {
         *(int*)itemData = image;
     }
-    internal static unsafe void SetItemImage(atw* combo, int index, int image) {
-        atw.a* itemData = (atw.a*)a(*(int*)((nint)combo + 32), 336u, (uint)index, 0);
+    internal static unsafe void SetItemImage(RecentNamesCombo* combo, int index, int image) {
+        RecentNamesCombo.a* itemData = (RecentNamesCombo.a*)a(*(int*)((nint)combo + 32), 336u, (uint)index, 0);
         if (!((nint)itemData == -1)) {
             SetImage(combo, itemData, image);
             a(*(int*)((nint)combo + 32), 0, 1);
         }
     }
-    internal static unsafe void MeasureItem(atw* combo, c89* measure) {
+    internal static unsafe void MeasureItem(RecentNamesCombo* combo, c89* measure) {
         *(int*)((nint)measure + 12) = *(int*)((nint)combo + 84) + 2;
         *(int*)((nint)measure + 16) = *(int*)((nint)combo + 88) + 2;
     }
@@ -252,7 +252,7 @@ internal partial class Module1 {
     /// Sizes only grow, so a smaller image never shrinks items. Every item then gets the largest
     /// height plus 6; for example, 16 gives 22.
     /// </summary>
-    internal static unsafe void UpdateImageSize(atw* combo, int width, int height) {
+    internal static unsafe void UpdateImageSize(RecentNamesCombo* combo, int width, int height) {
         if (width > *(int*)((nint)combo + 84)) {
             *(int*)((nint)combo + 84) = width;
         }
@@ -269,7 +269,7 @@ internal partial class Module1 {
             } while (index < a(window, 326u, 0u, 0));
         }
     }
-    internal static unsafe int AddMruItem(atw* combo, CString* text, int image, int overlay) {
+    internal static unsafe int AddMruItem(RecentNamesCombo* combo, CString* text, int image, int overlay) {
         int found, limit, first, count, start;
         char* buffer = e((CSimpleStringT*)text);
         start = *(int*)((nint)combo + 120);
@@ -299,20 +299,20 @@ internal partial class Module1 {
         a(combo, 1, *(int*)((nint)combo + 124));
         return index;
     }
-    internal static unsafe void RemoveMruItem(atw* combo, int index) {
+    internal static unsafe void RemoveMruItem(RecentNamesCombo* combo, int index) {
         DeleteItem(combo, *(int*)((nint)combo + 120) + index);
         *(int*)((nint)combo + 124) = *(int*)((nint)combo + 124) - 1;
         int count = *(int*)((nint)combo + 124);
         a(combo, 1, count);
     }
-    internal static unsafe void Serialize(atw* combo, CArchive* archive) {
+    internal static unsafe void Serialize(RecentNamesCombo* combo, CArchive* archive) {
         if ((*(int*)((nint)archive + 24) & 1) == 0) {
             c(combo, archive);
         } else {
             b(combo, archive);
         }
     }
-    internal static unsafe void Destroy(atw* combo) {
+    internal static unsafe void Destroy(RecentNamesCombo* combo) {
         // Every item's eight-byte data block is freed before the base window is destroyed, because
         // after that the items can no longer be queried.
         c(combo);
@@ -320,7 +320,7 @@ internal partial class Module1 {
         HWND__* window = (HWND__*)*(int*)((nint)combo + 32);
         if (0 < a(window, 326u, 0u, 0)) {
             do {
-                atw.a* itemData = (atw.a*)a(*(int*)((nint)combo + 32), 336u, (uint)index, 0);
+                RecentNamesCombo.a* itemData = (RecentNamesCombo.a*)a(*(int*)((nint)combo + 32), 336u, (uint)index, 0);
                 if (itemData != null) {
                     a(*(int*)((nint)combo + 32), 337u, (uint)index, 0);
                     t((void*)itemData);
@@ -331,7 +331,7 @@ internal partial class Module1 {
         }
         h((CWnd*)combo);
     }
-    internal static unsafe int PreTranslateMessage(atw* combo, b1j* message) {
+    internal static unsafe int PreTranslateMessage(RecentNamesCombo* combo, b1j* message) {
         // For this one message and key pair, the parent gets a command and 1 is returned, so the
         // combo box never processes it. All other messages go to the base handler.
         if (*(int*)((nint)message + 4) == 256 && *(int*)((nint)message + 8) == 13) {

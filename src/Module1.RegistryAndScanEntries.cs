@@ -1146,7 +1146,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void a(bk4* key, uint access)
+    internal static unsafe void a(RegistryKeyHandle* key, uint access)
     {
         *(int*)((nint)key + 20) = ((int)access);
     }
@@ -1154,7 +1154,7 @@ internal partial class Module1
     /// <summary>
     /// A zero access value falls back to c2k.
     /// </summary>
-    internal static unsafe uint f(bk4* key)
+    internal static unsafe uint f(RegistryKeyHandle* key)
     {
         uint access = ((uint)(*(int*)((nint)key + 20)));
         uint result;
@@ -1176,7 +1176,7 @@ internal partial class Module1
     /// goes into target +8 and the status into +4. Any nonzero status releases the target again
     /// through d.
     /// </summary>
-    internal static unsafe bk4* a(bk4* target, bk4* source)
+    internal static unsafe RegistryKeyHandle* a(RegistryKeyHandle* target, RegistryKeyHandle* source)
     {
         if ((nint)target != (nint)source)
         {
@@ -1269,7 +1269,7 @@ internal partial class Module1
     /// The event is released before the key. Both handle fields end at zero, so a second call does
     /// nothing. The status at +4 changes only when a key handle was open.
     /// </summary>
-    internal static unsafe void d(bk4* key)
+    internal static unsafe void d(RegistryKeyHandle* key)
     {
         uint keyHandle;
         uint eventHandle = ((uint)(*(int*)((nint)key + 12)));
@@ -1288,13 +1288,13 @@ internal partial class Module1
         *(int*)((nint)key + 8) = 0;
     }
 
-    internal static unsafe void a(bk4* key, apm* handle, char* name, CString* value)
+    internal static unsafe void a(RegistryKeyHandle* key, apm* handle, char* name, CString* value)
     {
         int length = d((CSimpleStringT*)value);
         *(int*)((nint)key + 4) = a(handle, name, 0u, 1u, (byte*)e((CSimpleStringT*)value), ((uint)(length * 2 + 2)));
     }
 
-    internal static unsafe void kwu(bk4* key, CString* name, CString* value)
+    internal static unsafe void kwu(RegistryKeyHandle* key, CString* name, CString* value)
     {
         int length = d((CSimpleStringT*)value);
         char* buffer = b((CSimpleStringT*)value, length);
@@ -1304,12 +1304,12 @@ internal partial class Module1
         c((CSimpleStringT*)value, length);
     }
 
-    internal static unsafe void a(bk4* key, CString* name, CByteArray* block)
+    internal static unsafe void a(RegistryKeyHandle* key, CString* name, CByteArray* block)
     {
         a(key, name, (byte*)*(int*)((nint)block + 4), ((uint)(*(int*)((nint)block + 8))));
     }
 
-    internal static unsafe void a(bk4* key, apm* handle, char* name, byte* data, uint size)
+    internal static unsafe void a(RegistryKeyHandle* key, apm* handle, char* name, byte* data, uint size)
     {
         *(int*)((nint)key + 4) = a(handle, name, 0u, 3u, data, size);
     }
@@ -1318,7 +1318,7 @@ internal partial class Module1
     /// The second call runs only if the first returns nonzero, and its status replaces the first
     /// one.
     /// </summary>
-    internal static unsafe void a(bk4* key, apm* handle, char* name)
+    internal static unsafe void a(RegistryKeyHandle* key, apm* handle, char* name)
     {
         int status = b(handle, name);
         *(int*)((nint)key + 4) = status;
@@ -1333,7 +1333,7 @@ internal partial class Module1
     /// field is cleared, so +12 is nonzero only while registered. When the event cannot be made,
     /// the status comes from ao().
     /// </summary>
-    internal static unsafe void c(bk4* key)
+    internal static unsafe void c(RegistryKeyHandle* key)
     {
         void* changeEvent;
         changeEvent = a(0, 0, 1, 0);
@@ -1359,7 +1359,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void* b(bk4* key)
+    internal static unsafe void* b(RegistryKeyHandle* key)
     {
         return (void*)*(int*)((nint)key + 12);
     }
@@ -1368,7 +1368,7 @@ internal partial class Module1
     /// Returns 1 only when the event exists and the wait call returns 0. The registration is then
     /// made again so later changes also signal. Its status replaces the one at +4.
     /// </summary>
-    internal static unsafe int a(bk4* key)
+    internal static unsafe int a(RegistryKeyHandle* key)
     {
         uint eventHandle; eventHandle = ((uint)(*(int*)((nint)key + 12)));
         int changed = 0;
@@ -1381,7 +1381,7 @@ internal partial class Module1
         return changed;
     }
 
-    internal static unsafe uint a(bk4* key, char* className, uint* classLength, uint* subKeyCount, uint* maxSubKeyLength, uint* maxClassLength, uint* valueCount, uint* maxValueNameLength, uint* maxValueLength, uint* securityDescriptorSize, cte* lastWriteTime)
+    internal static unsafe uint a(RegistryKeyHandle* key, char* className, uint* classLength, uint* subKeyCount, uint* maxSubKeyLength, uint* maxClassLength, uint* valueCount, uint* maxValueNameLength, uint* maxValueLength, uint* securityDescriptorSize, cte* lastWriteTime)
     {
         return ((uint)a(*(int*)((nint)key + 8), className, classLength, 0, subKeyCount, maxSubKeyLength, maxClassLength, valueCount, maxValueNameLength, maxValueLength, securityDescriptorSize, lastWriteTime));
     }
@@ -1399,7 +1399,7 @@ internal partial class Module1
         return (ushort)(*(byte*)((nint)data + 1) * 256 + *(byte*)data);
     }
 
-    internal static unsafe void m(eom* parser)
+    internal static unsafe void m(InformationElements* parser)
     {
         *(int*)((nint)parser + 20) = -1;
     }
@@ -1409,7 +1409,7 @@ internal partial class Module1
     /// end given at +8, and its byte 1 must be 4 or more. The returned pointer skips the 2-byte
     /// header.
     /// </summary>
-    internal static unsafe byte* j(eom* parser)
+    internal static unsafe byte* j(InformationElements* parser)
     {
         int offset = *(int*)((nint)parser + 20);
         if (offset >= 0 && offset < *(int*)((nint)parser + 8) - 2)
@@ -1427,7 +1427,7 @@ internal partial class Module1
     /// <summary>
     /// Fewer than 4 bytes gives 0. Otherwise the first 4 bytes are read as an int.
     /// </summary>
-    internal static unsafe uint a(eom* parser, byte* data, int length)
+    internal static unsafe uint a(InformationElements* parser, byte* data, int length)
     {
         int value = 0;
         if ((uint)(length) >= 4u)

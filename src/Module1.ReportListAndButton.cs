@@ -324,18 +324,18 @@ internal partial class Module1
         return (uint)k(window);
     }
 
-    internal static unsafe eyf* a(c65* button)
+    internal static unsafe eyf* a(OwnerDrawButton* button)
     {
         return bew();
     }
 
-    internal static unsafe void d(c65* button)
+    internal static unsafe void d(OwnerDrawButton* button)
     {
         b((CWnd*)button, 0u, 11u, 0u);
         kzn((CWnd*)button);
     }
 
-    internal static unsafe uint c(c65* button)
+    internal static unsafe uint c(OwnerDrawButton* button)
     {
         uint style = (uint)k((CWnd*)button);
         // One of two flag bits is added to the style, depending on whether the field at 156 is
@@ -344,7 +344,7 @@ internal partial class Module1
         return (uint)extra | style;
     }
 
-    internal static unsafe void c(c65* button, uint flags, eu2 point)
+    internal static unsafe void c(OwnerDrawButton* button, uint flags, eu2 point)
     {
         kho((CWnd*)button);
         // A set flag at offset 148 swallows this click: the flag is cleared and only a redraw
@@ -366,7 +366,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void b(c65* button, uint flags, eu2 point)
+    internal static unsafe void b(OwnerDrawButton* button, uint flags, eu2 point)
     {
         if (*(int*)((byte*)button + 144) != 0)
         {
@@ -384,14 +384,14 @@ internal partial class Module1
         k((CWnd*)button);
     }
 
-    internal static unsafe int b(c65* button, uint flags, int value)
+    internal static unsafe int b(OwnerDrawButton* button, uint flags, int value)
     {
         *(int*)((byte*)button + 168) = 1;
         a(*(int*)((byte*)button + 32), 0, 1);
         return 1;
     }
 
-    internal static unsafe int a(c65* button, uint flags, int value)
+    internal static unsafe int a(OwnerDrawButton* button, uint flags, int value)
     {
         *(int*)((byte*)button + 172) = 0;
         *(int*)((byte*)button + 168) = 0;
@@ -399,29 +399,29 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe void b(c65* button, CWnd* other)
+    internal static unsafe void b(OwnerDrawButton* button, CWnd* other)
     {
         a((CWnd*)button, other);
         a(*(int*)((byte*)button + 32), 0, 1);
     }
 
-    internal static unsafe void a(c65* button, CWnd* other)
+    internal static unsafe void a(OwnerDrawButton* button, CWnd* other)
     {
         k((CWnd*)button);
     }
 
-    internal static unsafe void kjb(c65* button)
+    internal static unsafe void kjb(OwnerDrawButton* button)
     {
         kzq((CWnd*)button);
         a(*(int*)((byte*)button + 32), 0, 1);
     }
 
-    internal static unsafe void a(c65* button, int value)
+    internal static unsafe void a(OwnerDrawButton* button, int value)
     {
         *(int*)((byte*)button + 152) = value;
     }
 
-    internal static unsafe int a(c65* button, b1j* message)
+    internal static unsafe int a(OwnerDrawButton* button, b1j* message)
     {
         // Message 256 with key 13 is Enter pressed. It is consumed even when the field at 84 is 0,
         // so Enter never reaches the default handling.

@@ -3,8 +3,8 @@ using System.Runtime.InteropServices;
 
 /// <summary>
 /// Class tables of the MainSheet, the BasePage and its pages b3k/bdk, the WaitDialog, the dialogs
-/// bxf/crr, the ClientApp, the history graph z6/cnx, the tab control cii and
-/// the network list control b09/dlz with its header eo9/d7s.
+/// bxf/crr, the ClientApp, the HistoryGraph/cnx, the TabControl and the
+/// network list control b09/NetworkListControl with its header eo9/ColumnHeader.
 /// </summary>
 internal static unsafe class SheetClasses
 {
@@ -16,13 +16,13 @@ internal static unsafe class SheetClasses
 	public static readonly ClassTable Bxf = new ClassTable { Name = "bxf", Base = Lib.CDialog };
 	public static readonly ClassTable Crr = new ClassTable { Name = "crr", Base = Lib.CDialog };
 	public static readonly ClassTable ClientApp = new ClassTable { Name = "ClientApp", Base = Lib.CWinApp };
-	public static readonly ClassTable Z6 = new ClassTable { Name = "z6", Base = Lib.CWnd };
-	public static readonly ClassTable Cnx = new ClassTable { Name = "cnx", Base = Z6 };
-	public static readonly ClassTable Cii = new ClassTable { Name = "cii", Base = Lib.CTabCtrl };
+	public static readonly ClassTable HistoryGraph = new ClassTable { Name = "HistoryGraph", Base = Lib.CWnd };
+	public static readonly ClassTable Cnx = new ClassTable { Name = "cnx", Base = HistoryGraph };
+	public static readonly ClassTable TabControl = new ClassTable { Name = "TabControl", Base = Lib.CTabCtrl };
 	public static readonly ClassTable B09 = new ClassTable { Name = "b09", Base = Lib.CListCtrl };
-	public static readonly ClassTable Dlz = new ClassTable { Name = "dlz", Base = B09 };
+	public static readonly ClassTable NetworkListControl = new ClassTable { Name = "NetworkListControl", Base = B09 };
 	public static readonly ClassTable Eo9 = new ClassTable { Name = "eo9", Base = Lib.CHeaderCtrl };
-	public static readonly ClassTable D7s = new ClassTable { Name = "d7s", Base = Eo9 };
+	public static readonly ClassTable ColumnHeader = new ClassTable { Name = "ColumnHeader", Base = Eo9 };
 
 	/// <summary>Wait-cursor nesting set by a(a13): 1 begins, 0 ends.</summary>
 	public static int Wait;
@@ -56,19 +56,19 @@ internal static unsafe class SheetClasses
 		Crr.V["Destroy"] = (s, a, b, c) => { Module1.kvk((CString*)(s + 116)); Module1.kvk((CString*)(s + 120)); return 0; };
 		ClientApp.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("ClientApp", 204, null, Module1.GetPageBaseClass());
 		ClientApp.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.b8v();
-		Z6.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.bmx();
-		Z6.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bmw();
-		Z6.V["Destroy"] = (s, a, b, c) => { Module1.b((e4v*)(s + 108), 0, -1); return 0; };
+		HistoryGraph.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.bmx();
+		HistoryGraph.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bmw();
+		HistoryGraph.V["Destroy"] = (s, a, b, c) => { Module1.b((e4v*)(s + 108), 0, -1); return 0; };
 		Cnx.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("cnx", 144, null, Module1.bmv());
 		Cnx.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bmt();
-		Cii.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("cii", 84, null, Module1.GetTabBaseClass());
-		Cii.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.b4s();
-		Cii.V["PreTranslateMessage"] = (s, a, b, c) => Module1.PreTranslateKey((cii*)s, (b1j*)a);
+		TabControl.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("TabControl", 84, null, Module1.GetTabBaseClass());
+		TabControl.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.b4s();
+		TabControl.V["PreTranslateMessage"] = (s, a, b, c) => Module1.PreTranslateKey((TabControl*)s, (b1j*)a);
 		B09.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bfv();
 		B09.V["PreSubclassWindow"] = (s, a, b, c) => { Module1.HookHeader((b09*)s); return 0; };
 		B09.V["Destroy"] = (s, a, b, c) => { Module1.a((a6y*)(s + 188), 0, -1); return 0; };
 		Eo9.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bfx();
-		D7s.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bfw();
+		ColumnHeader.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bfw();
 	}
 }
 
@@ -80,7 +80,7 @@ internal partial class Module1
 
 	internal static unsafe acv* SheetRt() => Rt.Make("MainSheet", 228, () => (int)CreateSheetObject(), SheetClassInfo());
 
-	internal static unsafe acv* bmx() => Rt.Make("z6", 128, null, bmy());
+	internal static unsafe acv* bmx() => Rt.Make("HistoryGraph", 128, null, bmy());
 
 	internal static unsafe acv* ap() => Afx.Lib("CObject", 4, null);
 
@@ -122,7 +122,7 @@ internal partial class Module1
 	internal static unsafe eyf* b8v() => (eyf*)Once(ref mBjg, () => Maps.Make(Mfc.Map(Lib.CWinApp)));
 
 	internal static unsafe eyf* bmw() => (eyf*)Once(ref mZ6, () => Maps.Make(Mfc.Map(Lib.CWnd),
-		Maps.On(0x0201, (s, w, l) => { a((z6*)s, (uint)w, ListClasses.Pt(l)); return 0; })));
+		Maps.On(0x0201, (s, w, l) => { a((HistoryGraph*)s, (uint)w, ListClasses.Pt(l)); return 0; })));
 
 	internal static unsafe eyf* bmt() => (eyf*)Once(ref mCnx, () => Maps.Make((int)bmw(),
 		Maps.On(0x0201, (s, w, l) => { a((cnx*)s, (uint)w, ListClasses.Pt(l)); return 0; })));
@@ -136,8 +136,8 @@ internal partial class Module1
 	internal static unsafe eyf* bfx() => (eyf*)Once(ref mEo9, () => Maps.Make(Mfc.Map(Lib.CHeaderCtrl)));
 
 	internal static unsafe eyf* bfw() => (eyf*)Once(ref mD7s, () => Maps.Make((int)bfx(),
-		Maps.On(0x0002, (s, w, l) => { c((d7s*)s); return 0; }),
-		Maps.On(0x0215, (s, w, l) => { a((d7s*)s, j((HWND__*)l)); return 0; })));
+		Maps.On(0x0002, (s, w, l) => { c((ColumnHeader*)s); return 0; }),
+		Maps.On(0x0215, (s, w, l) => { a((ColumnHeader*)s, j((HWND__*)l)); return 0; })));
 
 	internal static unsafe eyf* bgw() => (eyf*)Once(ref mD42, () => Maps.Make(Mfc.Map(Lib.CWnd)));
 
@@ -306,50 +306,50 @@ internal partial class Module1
 		return self;
 	}
 
-	// ---- z6/cnx: history graph ----
+	// ---- HistoryGraph/cnx ----
 
 	/// <summary>Samples the history keeps (f drops the oldest for each new one); the files give no count, 60 is chosen here.</summary>
 	internal const int GraphLength = 60;
 
 	/// <summary>
-	/// z6 (128 bytes): +84, +88 ints, +92 current value, +96 mode, +100 short, +104 shown value,
+	/// HistoryGraph (128 bytes): +84, +88 ints, +92 current value, +96 mode, +100 short, +104 shown value,
 	/// +108 the int history (CArray). cnx (144) adds +140.
 	/// </summary>
-	internal static unsafe z6* Construct(z6* self)
+	internal static unsafe HistoryGraph* Construct(HistoryGraph* self)
 	{
-		Mfc.InitWnd((int)self, SheetClasses.Z6);
+		Mfc.InitWnd((int)self, SheetClasses.HistoryGraph);
 		b((e4v*)((byte*)self + 108), GraphLength, -1);
 		return self;
 	}
 
 	internal static unsafe cnx* Construct(cnx* self)
 	{
-		Construct((z6*)self);
+		Construct((HistoryGraph*)self);
 		*(int*)self = Vt.Of(SheetClasses.Cnx);
 		return self;
 	}
 
 	/// <summary>Shows value (the previous shown value is passed first).</summary>
-	internal static unsafe void a(z6* self, int shown, int value)
+	internal static unsafe void a(HistoryGraph* self, int shown, int value)
 	{
 		*(int*)((byte*)self + 104) = value;
 	}
 
 	/// <summary>Paint: nothing is drawn by the plain renderer; the default handling validates.</summary>
-	internal static unsafe void kgl(z6* self) => k((CWnd*)self);
+	internal static unsafe void kgl(HistoryGraph* self) => k((CWnd*)self);
 
-	internal static unsafe void kgm(z6* self) => k((CWnd*)self);
+	internal static unsafe void kgm(HistoryGraph* self) => k((CWnd*)self);
 
-	// ---- cii: tab control that skips disabled tabs ----
+	// ---- TabControl: tab control that skips disabled tabs ----
 
-	internal static unsafe cii* Construct(cii* self)
+	internal static unsafe TabControl* Construct(TabControl* self)
 	{
-		Mfc.InitWnd((int)self, SheetClasses.Cii);
+		Mfc.InitWnd((int)self, SheetClasses.TabControl);
 		return self;
 	}
 
 	/// <summary>A tab is disabled when its item's lParam (TCIF_PARAM) is nonzero.</summary>
-	static unsafe bool TabEnabled(cii* self, int tab)
+	static unsafe bool TabEnabled(TabControl* self, int tab)
 	{
 		bag* item = (bag*)Native.Alloc(28);
 		*(int*)item = 8;
@@ -360,7 +360,7 @@ internal partial class Module1
 	}
 
 	/// <summary>The enabled tab before current (wrapping to the end when wrap is set), or -1.</summary>
-	internal static unsafe int a(cii* self, int current, int wrap)
+	internal static unsafe int a(TabControl* self, int current, int wrap)
 	{
 		int n = GetItemCount((a4w*)self);
 		for (int i = current - 1; i >= 0; i--) if (TabEnabled(self, i)) return i;
@@ -369,7 +369,7 @@ internal partial class Module1
 	}
 
 	/// <summary>The enabled tab after current (wrapping to the start when wrap is set), or -1.</summary>
-	internal static unsafe int b(cii* self, int current, int wrap)
+	internal static unsafe int b(TabControl* self, int current, int wrap)
 	{
 		int n = GetItemCount((a4w*)self);
 		for (int i = current + 1; i < n; i++) if (TabEnabled(self, i)) return i;
@@ -378,7 +378,7 @@ internal partial class Module1
 	}
 
 	/// <summary>Selects tab as a click would: TCN_SELCHANGING (a nonzero answer keeps the tab), select, TCN_SELCHANGE.</summary>
-	internal static unsafe void a(cii* self, uint tab)
+	internal static unsafe void a(TabControl* self, uint tab)
 	{
 		Wnd w = Host.Get(Mfc.Hwnd(self));
 		if (w == null) return;
@@ -395,31 +395,31 @@ internal partial class Module1
 		Native.Free(nm);
 	}
 
-	// ---- b09/dlz: network list control (460/464 bytes), eo9/d7s: its header (152 bytes) ----
+	// ---- b09/NetworkListControl: network list control (460/464 bytes), eo9/ColumnHeader: its header (152 bytes) ----
 
 	/// <summary>
 	/// +188 the rows' keys (CArray of 76-byte b09.b, row i = key i), +240/+244 sort column and
-	/// direction, +280 header hooked, +284 the header d7s.
+	/// direction, +280 header hooked, +284 the ColumnHeader.
 	/// </summary>
 	internal static unsafe b09* Construct(b09* self)
 	{
 		Mfc.InitWnd((int)self, SheetClasses.B09);
 		*(int*)((byte*)self + 240) = -1;
-		Construct((d7s*)((byte*)self + 284));
+		Construct((ColumnHeader*)((byte*)self + 284));
 		return self;
 	}
 
-	internal static unsafe dlz* Construct(dlz* self)
+	internal static unsafe NetworkListControl* Construct(NetworkListControl* self)
 	{
 		Construct((b09*)self);
-		*(int*)self = Vt.Of(SheetClasses.Dlz);
+		*(int*)self = Vt.Of(SheetClasses.NetworkListControl);
 		return self;
 	}
 
 	/// <summary>+116 the column being dragged (-1 none), +120 its width before, +124 full drag, +128 start x, +144 x now.</summary>
-	internal static unsafe d7s* Construct(d7s* self)
+	internal static unsafe ColumnHeader* Construct(ColumnHeader* self)
 	{
-		Mfc.InitWnd((int)self, SheetClasses.D7s);
+		Mfc.InitWnd((int)self, SheetClasses.ColumnHeader);
 		*(int*)((byte*)self + 116) = -1;
 		return self;
 	}
@@ -440,7 +440,7 @@ internal partial class Module1
 	/// Takes the networks from the list's source (+460, the scan holder), then fills the rows from them
 	/// (text = name, item data = index); the rows selected before stay selected.
 	/// </summary>
-	internal static unsafe void a(dlz* self, l1* entries)
+	internal static unsafe void a(NetworkListControl* self, l1* entries)
 	{
 		c((ScanHolder*)*(int*)((byte*)self + 460), entries);
 		a6y* keep = (a6y*)Native.Alloc(20);
@@ -511,7 +511,7 @@ internal partial class Module1
 		Native.Free(item);
 	}
 
-	static unsafe int HeaderItem(d7s* self, int index, int mask, int field, int value, bool set)
+	static unsafe int HeaderItem(ColumnHeader* self, int index, int mask, int field, int value, bool set)
 	{
 		int* item = (int*)Native.Alloc(48);
 		item[0] = mask;
@@ -522,25 +522,25 @@ internal partial class Module1
 	}
 
 	/// <summary>The column's state {enabled, saved width, 0}, made on first use for an existing column.</summary>
-	internal static unsafe d7s.a* d(d7s* self, int index)
+	internal static unsafe ColumnHeader.a* d(ColumnHeader* self, int index)
 	{
 		int state = HeaderItem(self, index, 8, 6, 0, false);
 		if (state == 0 && index >= 0 && index < a((es1*)self))
 		{
-			state = (int)a((d7s.a*)e(12u), e(self, index), 0, 1);
+			state = (int)a((ColumnHeader.a*)e(12u), e(self, index), 0, 1);
 			a(self, index, (uint)state);
 		}
-		return (d7s.a*)state;
+		return (ColumnHeader.a*)state;
 	}
 
-	internal static unsafe void a(d7s* self, int index, uint state) => HeaderItem(self, index, 8, 6, (int)state, true);
+	internal static unsafe void a(ColumnHeader* self, int index, uint state) => HeaderItem(self, index, 8, 6, (int)state, true);
 
-	internal static unsafe int e(d7s* self, int index) => HeaderItem(self, index, 1, 1, 0, false);
+	internal static unsafe int e(ColumnHeader* self, int index) => HeaderItem(self, index, 1, 1, 0, false);
 
-	internal static unsafe void b(d7s* self, int index, int width) => HeaderItem(self, index, 1, 1, width, true);
+	internal static unsafe void b(ColumnHeader* self, int index, int width) => HeaderItem(self, index, 1, 1, width, true);
 
 	/// <summary>The drag tracker line is drawn and erased by inversion; the plain renderer keeps nothing of it.</summary>
-	internal static unsafe void kii(d7s* self) { }
+	internal static unsafe void kii(ColumnHeader* self) { }
 
 	// ---- records and arrays of these classes ----
 

@@ -19,7 +19,7 @@ internal partial class Module1
 		AddPages(sheet, (int)a((StatusPage*)e(672u), 4373, 0), (int)a((StatusPage*)e(672u), 4386, 0), (int)a((StatusPage*)e(672u), 4417, 0), (int)Construct((fo4*)e(1104u)));
 		int page = Sheets.Of((int)sheet).Pages[0];
 		*(int*)(page + 1516) = (int)holder;
-		SetValue((dlz*)(page + 660), (int)holder);
+		SetValue((NetworkListControl*)(page + 660), (int)holder);
 		a(holder, (CWnd*)page);
 		return kzt((CPropertySheet*)sheet);
 	}

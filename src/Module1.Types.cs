@@ -49,7 +49,7 @@ internal struct apm { }
 internal struct aqr { }
 internal struct ar8 { }
 internal struct asq { }
-internal struct atw { internal struct a { } }
+internal struct RecentNamesCombo { internal struct a { } }
 internal struct avf { }
 internal struct avz { }
 internal struct awt { }
@@ -84,7 +84,7 @@ internal struct bbs { }
 internal struct bdk { }
 internal struct bdx { }
 internal enum BFC_COMMONAPP { }
-internal struct bfv { }
+internal struct Meter { }
 internal struct bgk { }
 internal struct BGL_COMMONAPP { }
 internal struct bhc { }
@@ -92,7 +92,7 @@ internal struct BHV_COMMONAPP { }
 internal struct bil { }
 internal struct ClientApp { }
 internal struct bjq { }
-internal struct bk4 { }
+internal struct RegistryKeyHandle { }
 internal struct bkh { }
 internal struct bkl { }
 internal struct bl2 { }
@@ -130,7 +130,7 @@ internal struct c2d { }
 internal struct c3c { }
 internal struct c5g { }
 internal struct c5z { }
-internal struct c65 { }
+internal struct OwnerDrawButton { }
 internal struct c89 { }
 internal struct C9L_COMMONAPP { }
 internal struct c9v { }
@@ -151,7 +151,7 @@ internal struct CH8_COMMONAPP { }
 internal struct ci1 { }
 internal struct ScanHolder { }
 internal struct CIG_COMMONAPP { }
-internal struct cii { }
+internal struct TabControl { }
 internal struct CJG_COMMONAPP { }
 internal struct cjz { }
 internal struct ckw { }
@@ -190,7 +190,7 @@ internal struct D4J_COMMONAPP { }
 internal struct d5t { }
 internal struct d5u { }
 internal struct d6r { }
-internal struct d7s { internal struct a { } }
+internal struct ColumnHeader { internal struct a { } }
 internal enum d8r { }
 internal struct d98 { }
 internal struct DAB_COMMONAPP { }
@@ -204,7 +204,7 @@ internal struct dgt { }
 internal struct din { }
 internal struct dj { }
 internal struct dju { }
-internal struct dlz { }
+internal struct NetworkListControl { }
 internal struct dnc { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct dq5 { }
 internal struct dqb { }
@@ -268,10 +268,10 @@ internal struct ekz { }
 internal struct el2 { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct EME_COMMONAPP { }
 internal sealed class en1 { }
-internal struct enf { }
+internal struct HintManager { }
 internal struct eo9 { }
 internal struct eod { }
-internal struct eom { }
+internal struct InformationElements { }
 internal struct eqi { }
 internal struct erz { }
 internal struct es1 { }
@@ -295,7 +295,7 @@ internal struct eza { }
 internal struct f5 { }
 internal struct fan { }
 internal struct FBI_COMMONAPP { }
-internal struct fbk { }
+internal struct RecordListBox { }
 internal enum fbn { }
 internal struct fby { }
 internal struct fc6 { }
@@ -360,7 +360,7 @@ internal struct WH_COMMONAPP { }
 internal struct xq { }
 internal struct yr { }
 internal struct NetworkKeyDialog { internal struct a { } }
-internal struct z6 { }
+internal struct HistoryGraph { }
 internal struct zq { }
 internal struct zv { }
 

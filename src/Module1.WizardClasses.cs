@@ -5,7 +5,7 @@ using System;
 
 internal partial class Module1
 {
-	/// <summary>Class tables of the wizard, the sub-dialogs, fo4, the hints, fbk and va; virtuals by the names the MFC stand-in calls.</summary>
+	/// <summary>Class tables of the wizard, the sub-dialogs, fo4, the hints, RecordListBox and va; virtuals by the names the MFC stand-in calls.</summary>
 	internal static unsafe class WizardAndHintTables
 	{
 		static ClassTable T(string n, ClassTable b) => new ClassTable { Name = n, Base = b };
@@ -15,7 +15,7 @@ internal partial class Module1
 			aas = T("aas", Lib.CDialog), mg = T("mg", aas), a1l = T("a1l", mg), ai7 = T("ai7", mg),
 			dw = T("dw", mg), de = T("de", mg), a0q = T("a0q", mg), ade = T("ade", mg),
 			fo4 = T("fo4", SheetClasses.BasePage), eay = T("eay", Lib.CWnd),
-			a5m = T("a5m", Lib.CStatic), ehv = T("ehv", Lib.CStatic), dnc = T("dnc", Lib.CWnd), fbk = T("fbk", Lib.CListBox), va = T("va", Lib.CWnd);
+			a5m = T("a5m", Lib.CStatic), ehv = T("ehv", Lib.CStatic), dnc = T("dnc", Lib.CWnd), RecordListBox = T("RecordListBox", Lib.CListBox), va = T("va", Lib.CWnd);
 
 		static WizardAndHintTables()
 		{
@@ -70,7 +70,7 @@ internal partial class Module1
 			Set(a5m, "GetMessageMap", s => (int)amm(), "GetRuntimeClass", s => (int)Rt.Make("a5m", 88, null, amo()));
 			Set(ehv, "GetMessageMap", s => (int)amp(), "GetRuntimeClass", s => (int)Rt.Make("ehv", 120, null, amr()));
 			Set(dnc, "GetMessageMap", s => (int)ams());
-			Set(fbk, "GetMessageMap", s => (int)aik());
+			Set(RecordListBox, "GetMessageMap", s => (int)aik());
 			Set(va, "GetMessageMap", s => (int)s5(), "PreSubclassWindow", s => { b((va*)s); return 0; });
 		}
 

@@ -974,7 +974,7 @@ internal partial class Module1
 		return an();
 	}
 
-	internal static unsafe eyf* GetMessageMap(cii* tabs)
+	internal static unsafe eyf* GetMessageMap(TabControl* tabs)
 	{
 		return b4s();
 	}
@@ -983,7 +983,7 @@ internal partial class Module1
 	/// Only message type 256 is handled here. Keys 37 and 39 are consumed, returning 1, even when
 	/// no tab index is found, so they never reach the base handler.
 	/// </summary>
-	internal static unsafe int PreTranslateKey(cii* tabs, b1j* message)
+	internal static unsafe int PreTranslateKey(TabControl* tabs, b1j* message)
 	{
 		if (*(int*)((nint)message + 4) == 256)
 		{
@@ -1013,7 +1013,7 @@ internal partial class Module1
 		return a((CWnd*)tabs, message);
 	}
 
-	internal static unsafe int HandleShortcut(cii* tabs, b1j* message)
+	internal static unsafe int HandleShortcut(TabControl* tabs, b1j* message)
 	{
 		uint key = (uint)(*(int*)((nint)message + 8));
 		// Requires k(17) to be negative and the key to be 9, 33 or 34. Anything else returns 0 so

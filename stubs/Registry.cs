@@ -98,7 +98,7 @@ internal static class Reg
 
 internal partial class Module1
 {
-	/// <summary>The access a bk4 key opens with when it names none: KEY_READ | KEY_WRITE.</summary>
+	/// <summary>The access a RegistryKeyHandle key opens with when it names none: KEY_READ | KEY_WRITE.</summary>
 	internal static uint c2k = 0x2001Fu;
 
 	/// <summary>RegOpenKeyExW(key, sub key as an address or 0, options, access, result): 2 when missing.</summary>

@@ -58,11 +58,11 @@ public unsafe class ControlsTests
 
 	static int Pt(int x, int y) => (y << 16) | x;
 
-	// ---- J9: network list b09/dlz with header d7s
+	// ---- J9: network list b09/NetworkListControl with header ColumnHeader
 
-	static dlz* NetList(out Wnd lv)
+	static NetworkListControl* NetList(out Wnd lv)
 	{
-		dlz* list = Module1.Construct((dlz*)Module1.e(464u));
+		NetworkListControl* list = Module1.Construct((NetworkListControl*)Module1.e(464u));
 		lv = Control(list, "SysListView32", Parent(), 4104);
 		Column(lv, "Name", 120);
 		Column(lv, "Signal", 80);
@@ -70,7 +70,7 @@ public unsafe class ControlsTests
 	}
 
 	/// <summary>The list's source (SetValue, as the start sets it): a scan holder with the networks (name, kind = security, last BSSID byte) in range; the entries the rows are filled from.</summary>
-	static l1* Nets(dlz* list, params (string Name, int Kind, byte Bssid)[] nets)
+	static l1* Nets(NetworkListControl* list, params (string Name, int Kind, byte Bssid)[] nets)
 	{
 		Module1.SetValue(list, (int)T.Scanned(nets.Select(n => $"net {n.Name} 00:00:00:00:00:{n.Bssid:x2} -50 6 {n.Kind}").ToArray()));
 		return (l1*)Native.Alloc(20);
@@ -80,7 +80,7 @@ public unsafe class ControlsTests
 	public void J9_NetworkList_ColumnsSortMarksAndReselect()
 	{
 		T.Up();
-		dlz* list = NetList(out Wnd lv);
+		NetworkListControl* list = NetList(out Wnd lv);
 		Wnd hdr = Host.Get(lv.Extra["header"]);
 		Assert.Equal((int)list + 284, hdr.Owner);
 		// Hiding a column keeps its width for showing it again.
@@ -114,7 +114,7 @@ public unsafe class ControlsTests
 	public void J9_Refresh_ReselectsOnlyMatchingNetwork(int kind, byte bssid, int kindAfter, byte bssidAfter, bool selected)
 	{
 		T.Up();
-		dlz* list = NetList(out Wnd lv);
+		NetworkListControl* list = NetList(out Wnd lv);
 		Module1.a(list, Nets(list, ("Home", kind, bssid)));
 		Controls.SetState(lv, 0, 2, 2);
 		Module1.a(list, Nets(list, ("Home", kindAfter, bssidAfter)));
@@ -129,8 +129,8 @@ public unsafe class ControlsTests
 	public void J9_HeaderDrag_CommitOrCancel(int full, int commit, int x, int width)
 	{
 		T.Up();
-		dlz* list = NetList(out Wnd lv);
-		d7s* hdr = (d7s*)((byte*)list + 284);
+		NetworkListControl* list = NetList(out Wnd lv);
+		ColumnHeader* hdr = (ColumnHeader*)((byte*)list + 284);
 		lv.Columns[1].Width = 200;
 		int* d = (int*)hdr; // the drag begun on column 1 (its start is not in the files)
 		d[29] = 1; d[30] = 80; d[31] = full; d[32] = 250; d[36] = x;
@@ -209,13 +209,13 @@ public unsafe class ControlsTests
 		Assert.Equal(filled, Module1.kjx(list, (bm0.d*)item, (aal*)rect));
 	}
 
-	// ---- J11: owner-draw button c65
+	// ---- J11: OwnerDrawButton
 
 	[Fact]
 	public void J11_Button_PressReleaseHoverAndDropDown()
 	{
 		T.Up();
-		c65* b = Module1.Construct((c65*)Module1.e(176u));
+		OwnerDrawButton* b = Module1.Construct((OwnerDrawButton*)Module1.e(176u));
 		Wnd w = Control(b, "Button", Parent(), 77, 100, 20);
 		int* f = (int*)b;
 		Assert.Equal(11u, w.Style & 15); // BS_OWNERDRAW
@@ -243,7 +243,7 @@ public unsafe class ControlsTests
 		Assert.Equal(new[] { "cmd77", "dropdown", "dropdown" }, Log);
 	}
 
-	// ---- J12: animated meter bfv/dgt
+	// ---- J12: animated Meter/dgt
 
 	[Fact]
 	public void J12_Meter_StepsHalfwayToTargetsAndResets()
@@ -253,13 +253,13 @@ public unsafe class ControlsTests
 		Wnd w = Control(m, "Static", Parent(), 79, 100, 40);
 		Host.Send(w.Handle, 0x0001, 0, 0);
 		int* f = (int*)m;
-		Module1.a((bfv*)m, 7, 10);
-		Module1.b((bfv*)m, 3, 50);
+		Module1.a((Meter*)m, 7, 10);
+		Module1.b((Meter*)m, 3, 50);
 		Assert.Equal((10, 50), (f[34], f[35]));
 		List<(int, int)> seen = new List<(int, int)>();
 		for (int i = 0; i < 7; i++) { Host.Tick(50); seen.Add((f[32], f[33])); }
 		Assert.Equal(new[] { (5, 25), (7, 37), (8, 43), (9, 46), (10, 48), (10, 49), (10, 50) }, seen);
-		Module1.e((bfv*)m);
+		Module1.e((Meter*)m);
 		Assert.Equal((0, 0, 0, 0), (f[30], f[31], f[34], f[35]));
 		Host.Tick(50);
 		Assert.Equal((5, 25), (f[32], f[33]));
@@ -275,7 +275,7 @@ public unsafe class ControlsTests
 	public void J12_Meter_PercentToSteps(int steps, int percent, int target)
 	{
 		T.Up();
-		bfv* m = Module1.Construct((bfv*)Module1.e(148u));
+		Meter* m = Module1.Construct((Meter*)Module1.e(148u));
 		((int*)m)[36] = steps;
 		Wnd w = Control(m, "Static", Parent(), 79);
 		Host.Send(w.Handle, 0x0001, 0, 0);
@@ -283,7 +283,7 @@ public unsafe class ControlsTests
 		Assert.Equal(target, ((int*)m)[34]);
 	}
 
-	// ---- J13: history graph z6/cnx
+	// ---- J13: HistoryGraph/cnx
 
 	[Fact]
 	public void J13_Graph_HistoryClickCyclesModeAndClear()
@@ -293,22 +293,22 @@ public unsafe class ControlsTests
 		Wnd w = Control(g, "Static", Parent(), 80);
 		e4v* history = (e4v*)((byte*)g + 108);
 		int n = Module1.GraphLength;
-		for (int v = 1; v <= n + 1; v++) { Module1.b((z6*)g, v); Module1.f((z6*)g); }
+		for (int v = 1; v <= n + 1; v++) { Module1.b((HistoryGraph*)g, v); Module1.f((HistoryGraph*)g); }
 		// Every sample stays until the history is full; then the oldest (1) drops out.
 		Assert.Equal(Enumerable.Range(2, n), new Span<int>(Module1.b(history), Module1.a(history)).ToArray());
 		Assert.Equal(n + 1, ((int*)g)[26]);
 		List<int> modes = new List<int>();
-		for (int i = 0; i < 4; i++) { Host.Send(w.Handle, 0x0201, 1, Pt(5, 5)); modes.Add((int)Module1.h((z6*)g)); }
+		for (int i = 0; i < 4; i++) { Host.Send(w.Handle, 0x0201, 1, Pt(5, 5)); modes.Add((int)Module1.h((HistoryGraph*)g)); }
 		Assert.Equal(new[] { 1, 2, 0, 1 }, modes);
-		Module1.c((z6*)g);
+		Module1.c((HistoryGraph*)g);
 		Assert.Equal(0, Module1.a(history));
 	}
 
-	// ---- J14: tab control cii
+	// ---- J14: TabControl
 
-	static cii* Tabs(out Wnd w, params int[] disabled)
+	static TabControl* Tabs(out Wnd w, params int[] disabled)
 	{
-		cii* t = Module1.Construct((cii*)Module1.e(84u));
+		TabControl* t = Module1.Construct((TabControl*)Module1.e(84u));
 		w = Control(t, "SysTabControl32", Parent(), 81);
 		for (int i = 0; i < 4; i++)
 		{
@@ -344,7 +344,7 @@ public unsafe class ControlsTests
 	public void J14_Tabs_CtrlShortcuts(int key, bool ctrl, bool shift, int from, int to)
 	{
 		T.Up();
-		cii* t = Tabs(out Wnd w, 1);
+		TabControl* t = Tabs(out Wnd w, 1);
 		Host.Send(w.Handle, 0x130C, from, 0);
 		if (ctrl) User.Keys.Add(17);
 		if (shift) User.Keys.Add(16);

@@ -73,18 +73,18 @@ public unsafe class NetworkListTests
 	static string[] Texts(Wnd w) => w.Items.Select(i => i.Text).ToArray();
 
 	/// <summary>The page's recent-names combo, filled as the page's first activation fills it, from a saved profile "Home".</summary>
-	static atw* Combo(out Wnd w)
+	static RecentNamesCombo* Combo(out Wnd w)
 	{
 		int page = 0;
 		Run((Action)(() => page = Page()));
 		w = Item(page, 4102);
 		ann* saved = (ann*)Native.Alloc(20);
 		Record(saved, 12, 1, "Home");
-		Module1.a((atw*)(page + 176), (int)saved);
-		return (atw*)(page + 176);
+		Module1.a((RecentNamesCombo*)(page + 176), (int)saved);
+		return (RecentNamesCombo*)(page + 176);
 	}
 
-	static void Add(atw* combo, string name, int image = -1, int overlay = -1)
+	static void Add(RecentNamesCombo* combo, string name, int image = -1, int overlay = -1)
 	{
 		CString* s = (CString*)Native.Alloc(4);
 		Module1.e(s, Native.Text(name));
@@ -228,7 +228,7 @@ public unsafe class NetworkListTests
 	public void J5_RecentNames_MoveRepeatToTopAndDropLastAtLimit()
 	{
 		T.Up();
-		atw* combo = Combo(out Wnd w);
+		RecentNamesCombo* combo = Combo(out Wnd w);
 		Add(combo, "B");
 		Add(combo, "A");
 		Add(combo, "B");
@@ -246,7 +246,7 @@ public unsafe class NetworkListTests
 	public void RecentNames_ImageOverlayAndHeights()
 	{
 		T.Up();
-		atw* combo = Combo(out Wnd w);
+		RecentNamesCombo* combo = Combo(out Wnd w);
 		Add(combo, "A", 3);
 		int* data = (int*)w.Items[0].Data;
 		Assert.Equal(new[] { 3, -1 }, new[] { data[0], data[1] });
@@ -265,7 +265,7 @@ public unsafe class NetworkListTests
 	public void RecentNames_EnterSendsCommand4105ToParent()
 	{
 		T.Up();
-		atw* combo = Combo(out Wnd w);
+		RecentNamesCombo* combo = Combo(out Wnd w);
 		int r = 0;
 		Logged(() => { r = Mfc.Input(w.Handle, 0x0100, 13, 1); Host.Pump(); }); // WM_KEYDOWN Enter
 		Assert.Equal(1, r);
@@ -278,7 +278,7 @@ public unsafe class NetworkListTests
 	public void RecentNames_SerializeStoresAndLoads()
 	{
 		T.Up();
-		atw* combo = Combo(out Wnd w);
+		RecentNamesCombo* combo = Combo(out Wnd w);
 		Add(combo, "Old", 1, 2);
 		Add(combo, "New", 4);
 		MemoryStream ms = new MemoryStream();

@@ -29,7 +29,7 @@ public unsafe class RecordsTests
 
 	static int[] Flags(e7w* arr) => Enumerable.Range(0, ((int*)arr)[2]).Select(i => (int)((byte*)Module1.a(arr, i))[4]).ToArray();
 
-	static int Hint(enf* hints, int hwnd) => (int)Module1.a(hints, (CWnd*)Mfc.FromHandle(hwnd));
+	static int Hint(HintManager* hints, int hwnd) => (int)Module1.a(hints, (CWnd*)Mfc.FromHandle(hwnd));
 
 	static Wnd Dialog(params (string cls, int id)[] kids)
 	{
@@ -43,7 +43,7 @@ public unsafe class RecordsTests
 	{
 		T.Up();
 		Wnd dlg = Dialog(("Static", 4601), ("Static", 4602), ("Static", 4603));
-		enf* hints = Module1.Construct((enf*)Module1.e(44u));
+		HintManager* hints = Module1.Construct((HintManager*)Module1.e(44u));
 		Assert.Equal(1, Module1.a(hints, (CWnd*)Mfc.FromHandle(dlg.Handle), 1, null));
 		Module1.a(hints, 4601, Native.Text(""));
 		Module1.a(hints, 4602, Native.Text("Second"));
@@ -91,7 +91,7 @@ public unsafe class RecordsTests
 	{
 		T.Up();
 		Wnd dlg = Dialog(("Static", 4604));
-		enf* hints = Module1.Construct((enf*)Module1.e(44u));
+		HintManager* hints = Module1.Construct((HintManager*)Module1.e(44u));
 		Assert.Equal(0, Module1.a(hints, null, 1, null));
 		Assert.Equal(0, *(int*)((byte*)hints + 32));
 		Module1.a(hints, 4604, Native.Text("Tip"));
@@ -116,7 +116,7 @@ public unsafe class RecordsTests
 		int icon = Mfc.DlgItem(dlg.Handle, 4605);
 		if (kind == "eay")
 		{
-			enf* hints = Module1.Construct((enf*)Module1.e(44u));
+			HintManager* hints = Module1.Construct((HintManager*)Module1.e(44u));
 			Module1.a(hints, (CWnd*)Mfc.FromHandle(dlg.Handle), 1, null);
 			icon = *(int*)(Hint(hints, icon) + 32);
 		}
@@ -130,7 +130,7 @@ public unsafe class RecordsTests
 		T.Up();
 		Wnd dlg = Dialog(("ListBox", 4620), ("Edit", 4621));
 		Wnd list = Host.Get(Mfc.DlgItem(dlg.Handle, 4620));
-		fbk* box = Module1.Construct((fbk*)Module1.e(104u));
+		RecordListBox* box = Module1.Construct((RecordListBox*)Module1.e(104u));
 		Mfc.Attach((int)box, list.Handle);
 		foreach (string name in new[] { "Home", "Office" })
 		{
@@ -319,9 +319,9 @@ public unsafe class RecordsTests
 	static readonly byte[] ies = { 0, 4, 0x43, 0x61, 0x66, 0xE9, 221, 6, 0x00, 0x50, 0xF2, 1, 1, 0,
 		48, 20, 1, 0, 0x00, 0x0F, 0xAC, 4, 1, 0, 0x00, 0x0F, 0xAC, 4, 1, 0, 0x00, 0x0F, 0xAC, 2, 0, 0 };
 
-	static eom* Elements(byte[] data)
+	static InformationElements* Elements(byte[] data)
 	{
-		eom* p = (eom*)Module1.e(32u);
+		InformationElements* p = (InformationElements*)Module1.e(32u);
 		Module1.a((CByteArray*)p, data.Length, -1);
 		for (int i = 0; i < data.Length; i++) Module1.b((CByteArray*)p)[i] = data[i];
 		Module1.m(p);
@@ -332,7 +332,7 @@ public unsafe class RecordsTests
 	public void J22_InformationElements_FindReadRemoveInsertText()
 	{
 		T.Up();
-		eom* p = Elements(ies);
+		InformationElements* p = Elements(ies);
 		CString* text = (CString*)Module1.e(4u);
 		Assert.Equal(1, Module1.a(p, (byte)0));
 		Assert.Equal(1, Module1.a(p, text));
@@ -366,7 +366,7 @@ public unsafe class RecordsTests
 	public void InformationElements_MissingOrShort_RestoreOrGiveNothing()
 	{
 		T.Up();
-		eom* p = Elements(ies);
+		InformationElements* p = Elements(ies);
 		Assert.Equal(1, Module1.a(p, (byte)221));
 		Assert.Equal(0, Module1.a(p, (byte)221, Bytes(0x00, 0x50, 0xF2), (byte)4));
 		Assert.Equal(0, Module1.a(p, (byte)7));
@@ -375,7 +375,7 @@ public unsafe class RecordsTests
 		Module1.a(p, (byte)0);
 		Assert.True(Module1.j(p) != null);
 		Assert.Equal((0u, 0u), (Module1.a(p, null, 3), Module1.b(p, 0, Bytes(0, 0, 0, 0, 1, 0), 6)));
-		eom* cut = Elements(new byte[] { 0, 9, 1, 2 });
+		InformationElements* cut = Elements(new byte[] { 0, 9, 1, 2 });
 		Assert.Equal(0, Module1.a(cut, (byte)0));
 		CString* text = (CString*)Module1.e(4u);
 		Module1.e(text, Native.Text("x"));

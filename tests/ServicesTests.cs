@@ -35,7 +35,7 @@ public unsafe class ServicesTests
 		T.Up();
 		RegKey k = Reg.Find(@"HKEY_CURRENT_USER\Software\J23", true);
 		Reg.Walk(k, "Old", true);
-		bk4* parent = (bk4*)Native.Alloc(24), key = (bk4*)Native.Alloc(24);
+		RegistryKeyHandle* parent = (RegistryKeyHandle*)Native.Alloc(24), key = (RegistryKeyHandle*)Native.Alloc(24);
 		*(int*)((byte*)parent + 8) = Reg.Handle(k, 0x20019);
 		Module1.a(key, parent);
 		int h = I(key, 8);
@@ -71,7 +71,7 @@ public unsafe class ServicesTests
 	public void J23_RegistryKey_OpenFailsOrTakesGivenAccess()
 	{
 		T.Up();
-		bk4* parent = (bk4*)Native.Alloc(24), key = (bk4*)Native.Alloc(24);
+		RegistryKeyHandle* parent = (RegistryKeyHandle*)Native.Alloc(24), key = (RegistryKeyHandle*)Native.Alloc(24);
 		Module1.a(key, parent);
 		Assert.Equal((6, 0), (I(key, 4), I(key, 8)));
 		*(int*)((byte*)parent + 8) = unchecked((int)0x80000001);
