@@ -41,7 +41,7 @@ internal partial class Module1
 	/// <summary>Frees the result buffer.</summary>
 	internal static unsafe void f(ECN_COMMONAPP* item)
 	{
-		Native.Free(((void*)*(int*)((byte*)item + 12)));
+		Native.Free((void*)*(int*)((byte*)item + 12));
 		*(int*)((byte*)item + 12) = 0;
 	}
 

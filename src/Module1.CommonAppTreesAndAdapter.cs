@@ -324,7 +324,7 @@ internal partial class Module1
 		{
 			return 0;
 		}
-		B3V_COMMONAPP* ptr = ((b3v*)*(int*)((byte*)ar() + 64));
+		B3V_COMMONAPP* ptr = (b3v*)*(int*)((byte*)ar() + 64);
 		if (ptr != null)
 		{
 			*(int*)((byte*)ptr + 40) = 0;
@@ -493,22 +493,22 @@ internal partial class Module1
 
 	internal static unsafe void a(EUC_COMMONAPP* A_0)
 	{
-		t(((void*)*(int*)(A_0)));
+		t((void*)*(int*)A_0);
 	}
 
 	internal static unsafe void a(Q5_COMMONAPP* A_0)
 	{
-		t(((void*)*(int*)(A_0)));
+		t((void*)*(int*)A_0);
 	}
 
 	internal static unsafe void a(FHF_COMMONAPP* A_0)
 	{
-		t(((void*)*(int*)(A_0)));
+		t((void*)*(int*)A_0);
 	}
 
 	internal static unsafe void a(FIN_COMMONAPP* A_0)
 	{
-		t(((void*)*(int*)(A_0)));
+		t((void*)*(int*)A_0);
 	}
 
 	internal static unsafe sbyte* j(FHF_a* A_0)
@@ -551,7 +551,7 @@ internal partial class Module1
 		// The result holds the owner word in its first int and the located node in its second.
 		FHF_a* val = a(A_0, A_2);
 		*(int*)A_1 = 0;
-		*(int*)((byte*)(void*)A_1 + 4) = (int)(val);
+		*(int*)((byte*)(void*)A_1 + 4) = (int)val;
 		if (A_0 == null)
 		{
 			am();
@@ -568,7 +568,7 @@ internal partial class Module1
 
 	internal static unsafe FHF_a** d(DV7_COMMONAPP* A_0)
 	{
-		return ((FHF_a**)*(int*)((FHF_a***)((byte*)(void*)A_0 + 24)));
+		return (FHF_a**)*(int*)((byte*)(void*)A_0 + 24);
 	}
 
 	internal static unsafe FHF_a** c(DV7_COMMONAPP* A_0)
@@ -588,7 +588,7 @@ internal partial class Module1
 
 	internal unsafe static void a(CIG_COMMONAPP* A_0)
 	{
-		t(((void*)*(int*)(A_0)));
+		t((void*)*(int*)A_0);
 	}
 
 	internal static unsafe E87_COMMONAPP* a(E87_COMMONAPP* A_0)
@@ -619,7 +619,7 @@ internal partial class Module1
 	internal static unsafe DV7_COMMONAPP.c* a(DV7_COMMONAPP.c* A_0, FHF_a* A_1, DV7_COMMONAPP* A_2)
 	{
 		*(int*)A_0 = 0;
-		*(int*)((byte*)(void*)A_0 + 4) = (int)(A_1);
+		*(int*)((byte*)(void*)A_0 + 4) = (int)A_1;
 		if (A_2 == null)
 		{
 			am();
@@ -655,7 +655,7 @@ internal partial class Module1
 
 	internal static unsafe FHF_a* b(DV7_COMMONAPP.b* A_0)
 	{
-		return ((FHF_a*)*(int*)((byte*)(void*)A_0 + 4));
+		return (FHF_a*)*(int*)((byte*)(void*)A_0 + 4);
 	}
 
 	internal static unsafe B37_COMMONAPP* a(B37_COMMONAPP* A_0)
@@ -697,7 +697,7 @@ internal partial class Module1
 	internal static unsafe DV7_COMMONAPP.b* a(DV7_COMMONAPP.b* A_0, FHF_a* A_1, DV7_COMMONAPP* A_2)
 	{
 		*(int*)A_0 = 0;
-		*(int*)((byte*)(void*)A_0 + 4) = (int)(A_1);
+		*(int*)((byte*)(void*)A_0 + 4) = (int)A_1;
 		if (A_2 == null)
 		{
 			am();
@@ -732,7 +732,7 @@ internal partial class Module1
 				a(A_0, ((FHF_a*)*(int*)((byte*)(void*)val + 8)));
 				// The next link is read before t releases the node; reading it after the release
 				// would touch freed memory.
-				val = ((FHF_a*)*(int*)(val));
+				val = (FHF_a*)*(int*)val;
 				t((void*)A_1);
 				A_1 = val;
 			}
@@ -755,7 +755,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				*(int*)(ptr) = (int)(A_0);
+				*(int*)ptr = (int)A_0;
 				result = (dft*)ptr;
 			}
 			else
@@ -773,7 +773,7 @@ internal partial class Module1
 				b((void*)owner, ptr);
 			}
 		}
-		*(int*)(A_0) = (int)(result);
+		*(int*)A_0 = (int)result;
 		return A_0;
 	}
 
@@ -795,7 +795,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				*(int*)(ptr) = (int)(A_0);
+				*(int*)ptr = (int)A_0;
 				result = (dft*)ptr;
 			}
 			else
@@ -811,7 +811,7 @@ internal partial class Module1
 				b((void*)owner, ptr);
 			}
 		}
-		*(int*)(A_0) = (int)(result);
+		*(int*)A_0 = (int)result;
 		return A_0;
 	}
 
@@ -825,7 +825,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				*(int*)(ptr) = (int)(A_0);
+				*(int*)ptr = (int)A_0;
 				result = (dft*)ptr;
 			}
 			else
@@ -841,7 +841,7 @@ internal partial class Module1
 				b((void*)owner, ptr);
 			}
 		}
-		*(int*)(A_0) = (int)(result);
+		*(int*)A_0 = (int)result;
 		return A_0;
 	}
 
@@ -995,22 +995,22 @@ internal partial class Module1
 
 	internal static unsafe void a(BGL_COMMONAPP* A_0)
 	{
-		t(((void*)*(int*)(A_0)));
+		t((void*)*(int*)A_0);
 	}
 
 	internal static unsafe void a(FTA_COMMONAPP* A_0)
 	{
-		t(((void*)*(int*)(A_0)));
+		t((void*)*(int*)A_0);
 	}
 
 	internal static unsafe void a(ECW_COMMONAPP* A_0)
 	{
-		t(((void*)*(int*)(A_0)));
+		t((void*)*(int*)A_0);
 	}
 
 	internal static unsafe void a(A5H_COMMONAPP* A_0)
 	{
-		t(((void*)*(int*)(A_0)));
+		t((void*)*(int*)A_0);
 	}
 
 	internal static unsafe sbyte* j(ECW_a* A_0)
@@ -1042,7 +1042,7 @@ internal partial class Module1
 	{
 		ECW_a* val = a(A_0, A_2);
 		*(int*)A_1 = 0;
-		*(int*)((byte*)(void*)A_1 + 4) = (int)(val);
+		*(int*)((byte*)(void*)A_1 + 4) = (int)val;
 		if (A_0 == null)
 		{
 			am();
@@ -1063,7 +1063,7 @@ internal partial class Module1
 
 	internal static unsafe void a(FID_COMMONAPP* A_0)
 	{
-		t(((void*)*(int*)(A_0)));
+		t((void*)*(int*)A_0);
 	}
 
 	internal static unsafe WH_COMMONAPP* a(WH_COMMONAPP* A_0)
@@ -1074,7 +1074,7 @@ internal partial class Module1
 	internal static unsafe D2B_COMMONAPP.b* a(D2B_COMMONAPP.b* A_0, ECW_a* A_1, D2B_COMMONAPP* A_2)
 	{
 		*(int*)A_0 = 0;
-		*(int*)((byte*)(void*)A_0 + 4) = (int)(A_1);
+		*(int*)((byte*)(void*)A_0 + 4) = (int)A_1;
 		if (A_2 == null)
 		{
 			am();
@@ -1098,7 +1098,7 @@ internal partial class Module1
 
 	internal static unsafe ECW_a* b(D2B_COMMONAPP.c* A_0)
 	{
-		return ((ECW_a*)*(int*)((byte*)(void*)A_0 + 4));
+		return (ECW_a*)*(int*)((byte*)(void*)A_0 + 4);
 	}
 
 	internal static unsafe EH2_COMMONAPP* a(EH2_COMMONAPP* A_0)
@@ -1138,7 +1138,7 @@ internal partial class Module1
 
 	internal unsafe static ECW_a** b(D2B_COMMONAPP* A_0)
 	{
-		return ((ECW_a**)*(int*)((ECW_a***)((byte*)(void*)A_0 + 24)));
+		return (ECW_a**)*(int*)((byte*)(void*)A_0 + 24);
 	}
 
 	internal unsafe static ECW_a** a(D2B_COMMONAPP* A_0)
@@ -1164,7 +1164,7 @@ internal partial class Module1
 	internal static unsafe D2B_COMMONAPP.c* a(D2B_COMMONAPP.c* A_0, ECW_a* A_1, D2B_COMMONAPP* A_2)
 	{
 		*(int*)A_0 = 0;
-		*(int*)((byte*)(void*)A_0 + 4) = (int)(A_1);
+		*(int*)((byte*)(void*)A_0 + 4) = (int)A_1;
 		if (A_2 == null)
 		{
 			am();
@@ -1221,7 +1221,7 @@ internal partial class Module1
 				a(A_0, ((ECW_a*)*(int*)((byte*)(void*)val + 8)));
 				// The next link is fetched while A_1 is still allocated; the release and the free
 				// below must stay after this read.
-				val = ((ECW_a*)*(int*)(val));
+				val = (ECW_a*)*(int*)val;
 				BNB_COMMONAPP* ptr = (BNB_COMMONAPP*)((byte*)(void*)A_1 + 12);
 				b((PF1_COMMONAPP*)((byte*)(void*)ptr + 4));
 				t((void*)A_1);
@@ -1242,7 +1242,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				*(int*)(ptr) = (int)(A_0);
+				*(int*)ptr = (int)A_0;
 				result = (dft*)ptr;
 			}
 			else
@@ -1258,7 +1258,7 @@ internal partial class Module1
 				b((void*)owner, ptr);
 			}
 		}
-		*(int*)(A_0) = (int)(result);
+		*(int*)A_0 = (int)result;
 		return A_0;
 	}
 
@@ -1292,7 +1292,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				*(int*)(ptr) = (int)(A_0);
+				*(int*)ptr = (int)A_0;
 				result = (dft*)ptr;
 			}
 			else
@@ -1308,7 +1308,7 @@ internal partial class Module1
 				b((void*)owner, ptr);
 			}
 		}
-		*(int*)(A_0) = (int)(result);
+		*(int*)A_0 = (int)result;
 		return A_0;
 	}
 
@@ -1322,7 +1322,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				*(int*)(ptr) = (int)(A_0);
+				*(int*)ptr = (int)A_0;
 				result = (dft*)ptr;
 			}
 			else
@@ -1338,7 +1338,7 @@ internal partial class Module1
 				b((void*)owner, ptr);
 			}
 		}
-		*(int*)(A_0) = (int)(result);
+		*(int*)A_0 = (int)result;
 		return A_0;
 	}
 

@@ -9,7 +9,7 @@ internal partial class Module1
 			.Add("SysListView32", 4070, 0x50010001u)
 			.Add("ComboBox", 4207, 0x50210003u);
 		Templates.All[BdkTemplate] = new Template { Caption = "About" };
-		Templates.All[AxrTemplate] = new Template { Caption = "Please wait" }
+		Templates.All[WaitDialogTemplate] = new Template { Caption = "Please wait" }
 			.Add("Static", 4348, 0x50000000u)
 			.Add("Button", 4349, 0x50010000u)
 			.Add("Button", 2, 0x50010000u, "Cancel");

@@ -279,8 +279,8 @@ internal partial class Module1 {
 
 	internal static unsafe CByteArray* a(bp0* stream) {
 		a(((CByteArray*)*(int*)((byte*)stream + 44)), *(int*)((byte*)stream + 28), -1);
-		kvg(((CByteArray*)*(int*)((byte*)stream + 44)));
-		CByteArray* buffer = ((CByteArray*)*(int*)((byte*)stream + 44));
+		kvg((CByteArray*)*(int*)((byte*)stream + 44));
+		CByteArray* buffer = (CByteArray*)*(int*)((byte*)stream + 44);
 		*(int*)((byte*)stream + 44) = 0;
 		*(int*)((byte*)stream + 32) = 0;
 		*(int*)((byte*)stream + 24) = 0;
@@ -524,10 +524,10 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe CString* kfw(CStringList* list, __POSITION** position) {
-		CStringList.a* node = ((CStringList.a*)*(int*)(position));
+		CStringList.a* node = (CStringList.a*)*(int*)position;
 		if (node == null)
 			at();
-		*(int*)(position) = (int)(((__POSITION*)*(int*)(node)));
+		*(int*)position = (int)((__POSITION*)*(int*)node);
 		return (CString*)((byte*)node + 8);
 	}
 
@@ -578,8 +578,8 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe avf* koo(ro* list, __POSITION** position) {
-		ro.a* node = ((ro.a*)*(int*)(position));
-		*(int*)(position) = (int)(((__POSITION*)*(int*)(node)));
+		ro.a* node = (ro.a*)*(int*)position;
+		*(int*)position = (int)((__POSITION*)*(int*)node);
 		return (avf*)((byte*)node + 8);
 	}
 
@@ -633,8 +633,8 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe c9v* koq(cp5* list, __POSITION** position) {
-		cp5.a* node = ((cp5.a*)*(int*)(position));
-		*(int*)(position) = (int)(((__POSITION*)*(int*)(node)));
+		cp5.a* node = (cp5.a*)*(int*)position;
+		*(int*)position = (int)((__POSITION*)*(int*)node);
 		return (c9v*)((byte*)node + 8);
 	}
 
@@ -702,10 +702,10 @@ internal partial class Module1 {
 
 	internal static unsafe void kxy(bt7* list, CString* text) {
 		c((CSimpleStringT*)text);
-		__POSITION* node = ((__POSITION*)*(int*)((byte*)list + 4));
+		__POSITION* node = (__POSITION*)*(int*)((byte*)list + 4);
 		while (node != null) {
 			CStringList.a* item = (CStringList.a*)node;
-			node = ((__POSITION*)*(int*)(node));
+			node = (__POSITION*)*(int*)node;
 			a(text, (CSimpleStringT*)((byte*)item + 8));
 			a(text, (CSimpleStringT*)((byte*)list + 28));
 		}

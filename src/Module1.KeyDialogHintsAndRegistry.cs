@@ -21,7 +21,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static class YwC
+	internal static class NetworkKeyDialogs
 	{
 		public static readonly Dictionary<int, int> Dialogs = new Dictionary<int, int>();
 		static System.Func<Wnd, uint, int, int, int> chained, own;
@@ -36,19 +36,19 @@ internal partial class Module1
 	}
 
 	/// <summary>Template of the network-key dialog (id chosen here; the files give none).</summary>
-	internal const int YwTemplate = 4610;
+	internal const int NetworkKeyDialogTemplate = 4610;
 
 	/// <summary>DialogBoxParam for NetworkKeyDialog: makes the dialog from its template, runs it until EndDialog, returns +188.</summary>
 	internal static unsafe int DoModal(NetworkKeyDialog* self, int parent)
 	{
-		YwC.Hook();
-		Template t = Templates.Get(YwTemplate);
+		NetworkKeyDialogs.Hook();
+		Template t = Templates.Get(NetworkKeyDialogTemplate);
 		Wnd dlg = Host.Create("#32770", parent, 0, 0x90C80000u, t.Caption, 0);
 		foreach (var c in t.Controls) Host.Create(c.Class, dlg.Handle, c.Id, c.Style, c.Text, 0);
-		YwC.Dialogs[dlg.Handle] = (int)self;
+		NetworkKeyDialogs.Dialogs[dlg.Handle] = (int)self;
 		Host.Send(dlg.Handle, 0x0110, 0, (int)self);
 		Dialogs.Run(dlg.Handle);
-		YwC.Dialogs.Remove(dlg.Handle);
+		NetworkKeyDialogs.Dialogs.Remove(dlg.Handle);
 		if (Host.Get(dlg.Handle) != null) Mfc.Destroy(dlg.Handle);
 		return *(int*)((byte*)self + 188);
 	}
@@ -235,7 +235,7 @@ internal partial class Module1
 	/// <summary>CObject::IsKindOf.</summary>
 	internal static unsafe int a(cvg* self, acv* c) => Rt.IsKindOf((int)self, c) ? 1 : 0;
 
-	static int mapEay, mapA5m, mapEhv, mapDnc, mapFbk, mapVa;
+	static int mapEay, mapA5m, mapEhv, mapDnc, mapRecordListBox, mapVa;
 
 	/// <summary>The mouse messages the icons relay (flags, point): move, left/right/middle down and up.</summary>
 	static readonly uint[] mouse = { 0x0200, 0x0201, 0x0202, 0x0204, 0x0205, 0x0207, 0x0208 };
@@ -279,7 +279,7 @@ internal partial class Module1
 
 	// ---- RecordListBox: +100 enabled (focus kept) ----
 
-	internal static unsafe eyf* aik() => (eyf*)Once(ref mapFbk, () => Maps.Make(Mfc.Map(Lib.CListBox),
+	internal static unsafe eyf* aik() => (eyf*)Once(ref mapRecordListBox, () => Maps.Make(Mfc.Map(Lib.CListBox),
 		Maps.On(0x0001, (s, w, l) => a((RecordListBox*)s, (bnc*)l)),
 		Maps.On(0x0002, (s, w, l) => { krx((RecordListBox*)s); return 0; }),
 		Maps.On(0x0007, (s, w, l) => { a((RecordListBox*)s, j((HWND__*)w)); return 0; })));
@@ -473,7 +473,7 @@ internal partial class Module1
 	/// <summary>One bubble-sort step over the eve array (+4 ints, +8 count): items i and i+1 swap when out of order; 1 when swapped.</summary>
 	internal static unsafe int a(eve* list, int i)
 	{
-		int* v = ((int*)*(int*)((byte*)list + 4));
+		int* v = (int*)*(int*)((byte*)list + 4);
 		if (v[i] <= v[i + 1]) return 0;
 		(v[i], v[i + 1]) = (v[i + 1], v[i]);
 		return 1;

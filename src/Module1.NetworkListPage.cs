@@ -578,7 +578,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe cew* Unchecked(cew** iterator)
 	{
-		return ((cew*)*(int*)(iterator));
+		return (cew*)*(int*)iterator;
 	}
 
 	internal static unsafe j2* IteratorCategory(j2* self, cew** first, cew** last)
@@ -612,7 +612,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe CWnd** Unchecked(CWnd*** iterator)
 	{
-		return ((CWnd**)*(int*)((CWnd***)iterator));
+		return (CWnd**)*(int*)iterator;
 	}
 
 	internal static unsafe j2* IteratorCategory(j2* self, CWnd*** first, CWnd*** last)
@@ -754,7 +754,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe cew* Unchecked(cew** iterator, dzl tag)
 	{
-		return ((cew*)*(int*)(iterator));
+		return (cew*)*(int*)iterator;
 	}
 
 	/// <summary>
@@ -775,7 +775,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe CWnd** Unchecked(CWnd*** iterator, dzl tag)
 	{
-		return ((CWnd**)*(int*)((CWnd***)iterator));
+		return (CWnd**)*(int*)iterator;
 	}
 
 	internal static unsafe void FillCount(CWnd** dest, uint count, CWnd** value)

@@ -461,7 +461,7 @@ internal partial class Module1
 
     internal static unsafe char* a(char** text)
     {
-        return a(((char*)*(int*)(text)));
+        return a((char*)*(int*)text);
     }
 
     internal static unsafe int x(void* value)
@@ -1213,7 +1213,7 @@ internal partial class Module1
     internal static unsafe uint a(char* path, char** remainder, char* segment, uint* size)
     {
         char* end = path;
-        *(int*)(remainder) = (int)(path);
+        *(int*)remainder = (int)path;
         int copied;
         char* cursor;
         ushort current; uint needed; ushort first = *(ushort*)path;
@@ -1261,7 +1261,7 @@ internal partial class Module1
             end = (char*)((nint)end + 2);
         }
 
-        *(int*)(remainder) = (int)(end);
+        *(int*)remainder = (int)end;
         return 0u;
     }
 

@@ -86,15 +86,15 @@ internal partial class Module1
 
 	// ---- message maps ----
 
-	static int mCrq, mEsr, mB3k, mBdk, mAxr, mBxf, mCrr, mBjg, mZ6, mCnx, mCii, mB09, mEo9, mD7s, mD42, mCbe, mBad, mCqr, mAi6;
+	static int mBasePage, mMainSheet, mB3k, mBdk, mWaitDialog, mBxf, mCrr, mClientApp, mHistoryGraph, mCnx, mTabControl, mB09, mEo9, mColumnHeader, mD42, mCbe, mBad, mCqr, mAi6;
 
 	/// <summary>ID_HELP: the pages' and the sheet's help command.</summary>
 	const int IdHelp = 0xE146;
 
-	internal static unsafe eyf* bys() => (eyf*)Once(ref mCrq, () => Maps.Make(Mfc.Map(Lib.CPropertyPage),
+	internal static unsafe eyf* bys() => (eyf*)Once(ref mBasePage, () => Maps.Make(Mfc.Map(Lib.CPropertyPage),
 		Maps.On(0x0002, (s, w, l) => { DestroyPage((BasePage*)s); return 0; })));
 
-	internal static unsafe eyf* byw() => (eyf*)Once(ref mEsr, () => Maps.Make(Mfc.Map(Lib.CPropertySheet),
+	internal static unsafe eyf* byw() => (eyf*)Once(ref mMainSheet, () => Maps.Make(Mfc.Map(Lib.CPropertySheet),
 		Maps.On(0x0001, (s, w, l) => OnCreate((MainSheet*)s, (bnc*)l)),
 		Maps.On(0x0002, (s, w, l) => { DestroySheet((MainSheet*)s); return 0; }),
 		Maps.Command(IdHelp, (s, w, l) => { Finish((MainSheet*)s); return 0; })));
@@ -109,7 +109,7 @@ internal partial class Module1
 		Maps.Command(IdHelp, (s, w, l) => { c((bdk*)s); return 0; })));
 
 	/// <summary>1031 is the result message erk receives (timeout: success 0).</summary>
-	internal static unsafe eyf* cb3() => (eyf*)Once(ref mAxr, () => Maps.Make(Mfc.Map(Lib.CDialog),
+	internal static unsafe eyf* cb3() => (eyf*)Once(ref mWaitDialog, () => Maps.Make(Mfc.Map(Lib.CDialog),
 		Maps.On(0x0002, (s, w, l) => { OnDestroy((WaitDialog*)s); return 0; }),
 		Maps.On(0x0020, (s, w, l) => OnSetCursor((WaitDialog*)s, j((HWND__*)w), (uint)(l & 0xFFFF), (uint)l >> 16)),
 		Maps.On(0x0113, (s, w, l) => { OnTimer((WaitDialog*)s, (uint)w); return 0; }),
@@ -119,15 +119,15 @@ internal partial class Module1
 
 	internal static unsafe eyf* b90() => (eyf*)Once(ref mCrr, () => Maps.Make(Mfc.Map(Lib.CDialog)));
 
-	internal static unsafe eyf* b8v() => (eyf*)Once(ref mBjg, () => Maps.Make(Mfc.Map(Lib.CWinApp)));
+	internal static unsafe eyf* b8v() => (eyf*)Once(ref mClientApp, () => Maps.Make(Mfc.Map(Lib.CWinApp)));
 
-	internal static unsafe eyf* bmw() => (eyf*)Once(ref mZ6, () => Maps.Make(Mfc.Map(Lib.CWnd),
+	internal static unsafe eyf* bmw() => (eyf*)Once(ref mHistoryGraph, () => Maps.Make(Mfc.Map(Lib.CWnd),
 		Maps.On(0x0201, (s, w, l) => { a((HistoryGraph*)s, (uint)w, ListClasses.Pt(l)); return 0; })));
 
 	internal static unsafe eyf* bmt() => (eyf*)Once(ref mCnx, () => Maps.Make((int)bmw(),
 		Maps.On(0x0201, (s, w, l) => { a((cnx*)s, (uint)w, ListClasses.Pt(l)); return 0; })));
 
-	internal static unsafe eyf* b4s() => (eyf*)Once(ref mCii, () => Maps.Make(Mfc.Map(Lib.CTabCtrl)));
+	internal static unsafe eyf* b4s() => (eyf*)Once(ref mTabControl, () => Maps.Make(Mfc.Map(Lib.CTabCtrl)));
 
 	internal static unsafe eyf* bfv() => (eyf*)Once(ref mB09, () => Maps.Make(Mfc.Map(Lib.CListCtrl),
 		Maps.On(0x0101, (s, w, l) => { a((b09*)s, (uint)w, (uint)(l & 0xFFFF), (uint)l >> 16); return 0; }),
@@ -135,7 +135,7 @@ internal partial class Module1
 
 	internal static unsafe eyf* bfx() => (eyf*)Once(ref mEo9, () => Maps.Make(Mfc.Map(Lib.CHeaderCtrl)));
 
-	internal static unsafe eyf* bfw() => (eyf*)Once(ref mD7s, () => Maps.Make((int)bfx(),
+	internal static unsafe eyf* bfw() => (eyf*)Once(ref mColumnHeader, () => Maps.Make((int)bfx(),
 		Maps.On(0x0002, (s, w, l) => { c((ColumnHeader*)s); return 0; }),
 		Maps.On(0x0215, (s, w, l) => { a((ColumnHeader*)s, j((HWND__*)l)); return 0; })));
 
@@ -230,7 +230,7 @@ internal partial class Module1
 
 	// ---- b3k: check-all page (428 bytes), bdk: page (300 bytes) ----
 
-	internal const int B3kTemplate = 4521, BdkTemplate = 4522, AxrTemplate = 4523, BxfTemplate = 4524, CrrTemplate = 4525;
+	internal const int B3kTemplate = 4521, BdkTemplate = 4522, WaitDialogTemplate = 4523, BxfTemplate = 4524, CrrTemplate = 4525;
 
 	/// <summary>+176 control 4091, +260 list view 4070, +344 combo 4207.</summary>
 	internal static unsafe b3k* Construct(b3k* self)
@@ -263,7 +263,7 @@ internal partial class Module1
 	/// <summary>+128 the axt member (holds nothing the files read), +2224..+2240 the wait state.</summary>
 	internal static unsafe WaitDialog* Construct(WaitDialog* self, int parent = 0)
 	{
-		Mfc.InitDialog((int)self, AxrTemplate, SheetClasses.WaitDialog, parent);
+		Mfc.InitDialog((int)self, WaitDialogTemplate, SheetClasses.WaitDialog, parent);
 		return self;
 	}
 

@@ -160,7 +160,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe bos* ModuleStateEntry12()
 	{
-		return ((bos*)*(int*)((nint)ax() + 12));
+		return (bos*)*(int*)((nint)ax() + 12);
 	}
 
 	internal static unsafe void SplitIntoThree(CString* source, char* delimiters, CString* first, CString* second, CString* third)
@@ -192,7 +192,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe ClientApp* ModuleStateEntry4()
 	{
-		return ((ClientApp*)*(int*)((nint)ax() + 4));
+		return (ClientApp*)*(int*)((nint)ax() + 4);
 	}
 
 	internal static unsafe int IntField4(fc6* settings)
@@ -333,7 +333,7 @@ internal unsafe partial class Module1
 		{
 			return null;
 		}
-		return ((void*)*(int*)((nint)obj + 4));
+		return (void*)*(int*)((nint)obj + 4);
 	}
 
 	internal static unsafe int DeleteItem(CMenu* menu, uint position, uint flags)
@@ -384,7 +384,7 @@ internal unsafe partial class Module1
 		}
 		else
 		{
-			checkedHandle = ((void*)*(int*)((nint)checkedBitmap + 4));
+			checkedHandle = (void*)*(int*)((nint)checkedBitmap + 4);
 		}
 		if (uncheckedBitmap == null)
 		{
@@ -392,7 +392,7 @@ internal unsafe partial class Module1
 		}
 		else
 		{
-			uncheckedHandle = ((void*)*(int*)((nint)uncheckedBitmap + 4));
+			uncheckedHandle = (void*)*(int*)((nint)uncheckedBitmap + 4);
 		}
 		return a(*(int*)((nint)menu + 4), position, flags, (cph*)uncheckedHandle, (cph*)checkedHandle);
 	}
@@ -418,7 +418,7 @@ internal unsafe partial class Module1
 		{
 			return null;
 		}
-		return ((HWND__*)*(int*)((nint)window + 32));
+		return (HWND__*)*(int*)((nint)window + 32);
 	}
 
 	internal static unsafe void UpdateWindow(CWnd* window)
@@ -439,7 +439,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe dft* InitializeProxy(dft* proxy, c3c* container)
 	{
-		*(int*)(proxy) = (int)(container);
+		*(int*)proxy = (int)container;
 		return proxy;
 	}
 
@@ -489,27 +489,27 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe b92* Begin(e1l* vector, b92* result)
 	{
-		CString* first = ((CString*)*(int*)((nint)vector + 12));
+		CString* first = (CString*)*(int*)((nint)vector + 12);
 		*(int*)result = 0;
 		if (first > ((CString*)*(int*)((nint)vector + 16)))
 		{
 			am();
 		}
 		*(int*)result = *(int*)vector;
-		*(int*)((nint)result + 4) = (int)(first);
+		*(int*)((nint)result + 4) = (int)first;
 		return result;
 	}
 
 	internal static unsafe b92* End(e1l* vector, b92* result)
 	{
-		CString* last = ((CString*)*(int*)((nint)vector + 16));
+		CString* last = (CString*)*(int*)((nint)vector + 16);
 		*(int*)result = 0;
 		if (((CString*)*(int*)((nint)vector + 12)) > last)
 		{
 			am();
 		}
 		*(int*)result = *(int*)vector;
-		*(int*)((nint)result + 4) = (int)(last);
+		*(int*)((nint)result + 4) = (int)last;
 		return result;
 	}
 
@@ -584,8 +584,8 @@ internal unsafe partial class Module1
 			bzz();
 		}
 		CString* storage = a((awt*)((nint)vector + 8), count);
-		*(int*)((nint)vector + 12) = (int)(storage);
-		*(int*)((nint)vector + 16) = (int)(storage);
+		*(int*)((nint)vector + 12) = (int)storage;
+		*(int*)((nint)vector + 16) = (int)storage;
 		*(int*)((nint)vector + 20) = (int)((CString*)((nint)storage + (int)count * 4));
 		return true;
 	}
@@ -606,10 +606,10 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe void ReleaseStorage(e1l* vector)
 	{
-		CString* first = ((CString*)*(int*)((nint)vector + 12));
+		CString* first = (CString*)*(int*)((nint)vector + 12);
 		if (first != null)
 		{
-			CString* last = ((CString*)*(int*)((nint)vector + 16));
+			CString* last = (CString*)*(int*)((nint)vector + 16);
 			CString* current = first;
 			while (current != last)
 			{
@@ -634,7 +634,7 @@ internal unsafe partial class Module1
 		{
 			if (memory != null)
 			{
-				*(int*)(memory) = (int)(owner);
+				*(int*)memory = (int)owner;
 				proxy = (dft*)memory;
 			}
 			constructed = true;
@@ -646,7 +646,7 @@ internal unsafe partial class Module1
 				b((void*)memory, memory);
 			}
 		}
-		*(int*)(owner) = (int)(proxy);
+		*(int*)owner = (int)proxy;
 		return owner;
 	}
 
@@ -675,7 +675,7 @@ internal unsafe partial class Module1
 			am();
 		}
 		*(int*)iterator = *(int*)container;
-		*(int*)((nint)iterator + 4) = (int)(position);
+		*(int*)((nint)iterator + 4) = (int)position;
 		return iterator;
 	}
 
@@ -703,7 +703,7 @@ internal unsafe partial class Module1
 		{
 			if (memory != null)
 			{
-				*(int*)(memory) = (int)(owner);
+				*(int*)memory = (int)owner;
 				proxy = (dft*)memory;
 			}
 			constructed = true;
@@ -715,7 +715,7 @@ internal unsafe partial class Module1
 				b((void*)memory, memory);
 			}
 		}
-		*(int*)(owner) = (int)(proxy);
+		*(int*)owner = (int)proxy;
 		return owner;
 	}
 
@@ -737,7 +737,7 @@ internal unsafe partial class Module1
 			am();
 		}
 		*(int*)iterator = *(int*)container;
-		*(int*)((nint)iterator + 4) = (int)(position);
+		*(int*)((nint)iterator + 4) = (int)position;
 		return iterator;
 	}
 
@@ -834,7 +834,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe CString* Dereference(CString** position)
 	{
-		return ((CString*)*(int*)(position));
+		return (CString*)*(int*)position;
 	}
 
 	internal static unsafe j2* InitializeRangeTag(j2* tag, CString** first, CString** last)
@@ -924,7 +924,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe CString* Dereference(CString** position, dzl tag)
 	{
-		return ((CString*)*(int*)(position));
+		return (CString*)*(int*)position;
 	}
 
 	internal static unsafe CString* CopyConstructTexts(CString* first, CString* last, CString* dest, bqj allocator, ey7 category, cvz scalarTag)
@@ -990,7 +990,7 @@ internal unsafe partial class Module1
 
 	internal static unsafe bos* ModuleStateEntry8()
 	{
-		return ((bos*)*(int*)((nint)ax() + 8));
+		return (bos*)*(int*)((nint)ax() + 8);
 	}
 
 	internal static unsafe dce* SetIcon(CWnd* window, dce* icon, int bigIcon)
@@ -1038,12 +1038,12 @@ internal unsafe partial class Module1
 
 	internal static unsafe void SetField180(MainSheet* sheet, vn* value)
 	{
-		*(int*)((nint)sheet + 180) = (int)(value);
+		*(int*)((nint)sheet + 180) = (int)value;
 	}
 
 	internal static unsafe vn* Field180(MainSheet* sheet)
 	{
-		return ((vn*)*(int*)((nint)sheet + 180));
+		return (vn*)*(int*)((nint)sheet + 180);
 	}
 
 	internal static unsafe void SetIntField172(MainSheet* sheet, int value)

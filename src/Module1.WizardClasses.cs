@@ -99,14 +99,14 @@ internal partial class Module1
 	internal static unsafe acv* a6i() => Rt.Make("mg", 180, null, a6l());
 
 	// ---- message maps ----
-	static int mapEgi, mapB3d, mapYr, mapAim, mapFiq, mapFan, mapI5, mapB25, mapQs, mapEsq, mapDju, mapAas, mapMg, mapA1l, mapAi7, mapDw, mapDe, mapA0q, mapAde, mapCny, mapFg7, mapFo4, mapDtf;
+	static int mapWizardSheet, mapWizardPage, mapYr, mapAim, mapFiq, mapFan, mapI5, mapB25, mapQs, mapEsq, mapDju, mapAas, mapMg, mapA1l, mapAi7, mapDw, mapDe, mapA0q, mapAde, mapCny, mapFg7, mapFo4, mapDtf;
 
 	static int Once(ref int map, Func<int> make) => map != 0 ? map : map = make();
 
-	internal static unsafe eyf* ac7() => (eyf*)Once(ref mapEgi, () => Maps.Make(Mfc.Map(Lib.CPropertySheet), Maps.On(0x0001, (s, w, l) => a((WizardSheet*)s, (bnc*)l)),
+	internal static unsafe eyf* ac7() => (eyf*)Once(ref mapWizardSheet, () => Maps.Make(Mfc.Map(Lib.CPropertySheet), Maps.On(0x0001, (s, w, l) => a((WizardSheet*)s, (bnc*)l)),
 		Maps.On(0x0002, (s, w, l) => { d((WizardSheet*)s); return 0; })));
 
-	internal static unsafe eyf* ac2() => (eyf*)Once(ref mapB3d, () => Maps.Make(Mfc.Map(Lib.CPropertyPage), Maps.On(0x0001, (s, w, l) => a((WizardPage*)s, (BSD_COMMONAPP*)l))));
+	internal static unsafe eyf* ac2() => (eyf*)Once(ref mapWizardPage, () => Maps.Make(Mfc.Map(Lib.CPropertyPage), Maps.On(0x0001, (s, w, l) => a((WizardPage*)s, (BSD_COMMONAPP*)l))));
 
 	/// <summary>yr's notify handler a(yr*, b32*, int*) and kse stay unmapped: the files give neither control nor code.</summary>
 	internal static unsafe eyf* afh() => (eyf*)Once(ref mapYr, () => Maps.Make((int)ac2()));

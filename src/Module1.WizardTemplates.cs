@@ -7,7 +7,7 @@ internal partial class Module1
 	static partial void WizardTemplates()
 	{
 		const uint edit = 0x50810080u, check = 0x50010003u, button = 0x50010000u, link = 0x5001000Eu, text = 0x50000000u;
-		Templates.All[YwTemplate] = new Template { Caption = "Network key" }
+		Templates.All[NetworkKeyDialogTemplate] = new Template { Caption = "Network key" }
 			.Add("Static", 4068, text).Add("Edit", 4067, edit).Add("Static", 4035, text).Add("Edit", 4036, edit)
 			.Add("Button", 4056, check).Add("Button", 1, button, "OK").Add("Button", 2, button, "Cancel");
 		Template fo4 = new Template { Caption = "Details" }; // the files name no caption: the plainest word for a page of eleven statics

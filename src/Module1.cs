@@ -1293,7 +1293,7 @@ internal partial class Module1
 
 	internal static unsafe xq* Dereference(xq** pointer)
 	{
-		return ((xq*)*(int*)(pointer));
+		return (xq*)*(int*)pointer;
 	}
 
 	internal static unsafe j2* InitializePair(j2* pair, xq** first, xq** second)
@@ -1375,6 +1375,6 @@ internal partial class Module1
 
 	internal static unsafe xq* Dereference(xq** pointer, dzl tag)
 	{
-		return ((xq*)*(int*)(pointer));
+		return (xq*)*(int*)pointer;
 	}
 }

@@ -123,11 +123,11 @@ internal static unsafe class StrMap
 	/// <summary>GetNextAssoc: pos -1 (BEFORE_START_POSITION) starts at the first association.</summary>
 	public static void Next(void* map, __POSITION** pos, CString* key, void** value)
 	{
-		int* a = (int*)((__POSITION*)*(int*)(pos)) == (int*)-1 ? (int*)((int*)map)[1] : (int*)((__POSITION*)*(int*)(pos));
+		int* a = (int*)((__POSITION*)*(int*)pos) == (int*)-1 ? (int*)((int*)map)[1] : (int*)((__POSITION*)*(int*)pos);
 		if (a == null) Module1.at();
 		Module1.khw(key, (CString*)(a + 1));
-		*(int*)(value) = (int)((void*)a[2]);
-		*(int*)(pos) = (int)((__POSITION*)a[0]);
+		*(int*)value = (int)((void*)a[2]);
+		*(int*)pos = (int)((__POSITION*)a[0]);
 	}
 
 	public static void RemoveAll(void* map)

@@ -29,7 +29,7 @@ internal static unsafe class Rt
 		return (acv*)p;
 	}
 
-	public static string Name(acv* c) => c == null ? null : Native.Str(((char*)*(int*)(c)));
+	public static string Name(acv* c) => c == null ? null : Native.Str((char*)*(int*)c);
 
 	public static acv* Base(acv* c) => c == null ? null : ((acv*)*(int*)((byte*)c + 16));
 

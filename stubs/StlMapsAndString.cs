@@ -20,7 +20,7 @@ internal partial class Module1
 	/// <summary>_Eqrange: the pair {owner, lower bound, owner, upper bound}.</summary>
 	internal static unsafe void a(DV7_COMMONAPP* map, BN6_COMMONAPP* range, FD4_COMMONAPP.b* key)
 	{
-		int* r = (int*)range, head = ((int*)*(int*)((byte*)map + 24));
+		int* r = (int*)range, head = (int*)*(int*)((byte*)map + 24);
 		r[0] = r[2] = *(int*)map;
 		r[1] = Tree.Lbound((int)head, *(int*)key, 21);
 		r[3] = Tree.Ubound((int)head, *(int*)key, 21);
@@ -38,7 +38,7 @@ internal partial class Module1
 	/// <summary>The destructor's work (_Tidy): the heap buffer goes, the string is empty.</summary>
 	internal static unsafe void b(PF1_COMMONAPP* s)
 	{
-		if (*(uint*)((byte*)s + 24) >= 16u) Native.Free(((void*)*(int*)((byte*)s + 4)));
+		if (*(uint*)((byte*)s + 24) >= 16u) Native.Free((void*)*(int*)((byte*)s + 4));
 		*(int*)((byte*)s + 4) = 0;
 		*(int*)((byte*)s + 20) = 0;
 		*(int*)((byte*)s + 24) = 15;
@@ -54,7 +54,7 @@ internal partial class Module1
 		b(s);
 		if (n >= 16)
 		{
-			*(int*)((byte*)s + 4) = (int)(copy);
+			*(int*)((byte*)s + 4) = (int)copy;
 			*(int*)((byte*)s + 24) = n;
 		}
 		else

@@ -18,7 +18,7 @@ public unsafe class PagesTests
 	static WaitDialog* Wait()
 	{
 		WaitDialog* d = Module1.Construct((WaitDialog*)Module1.e(2244u));
-		Assert.Equal(1, Module1.a((CDialog*)d, Module1.AxrTemplate, (CWnd*)null));
+		Assert.Equal(1, Module1.a((CDialog*)d, Module1.WaitDialogTemplate, (CWnd*)null));
 		return d;
 	}
 
