@@ -4,7 +4,7 @@ internal partial class Module1
 {
 	static partial void DialogTemplates()
 	{
-		Templates.All[B3kTemplate] = new Template { Caption = "Check" }
+		Templates.All[CheckAllPageTemplate] = new Template { Caption = "Check" }
 			.Add("Button", 4091, 0x50010003u, "All")
 			.Add("SysListView32", 4070, 0x50010001u)
 			.Add("ComboBox", 4207, 0x50210003u);

@@ -666,26 +666,26 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe void a(b3k* self, fsw* exchange)
+    internal static unsafe void a(CheckAllPage* self, fsw* exchange)
     {
         a(exchange, 0xFFB, (CWnd*)((byte*)self + 176));
         a(exchange, 0xFE6, (CWnd*)((byte*)self + 260));
         a(exchange, 0x106F, (CWnd*)((byte*)self + 344));
     }
 
-    internal static unsafe eyf* a(b3k* self)
+    internal static unsafe eyf* a(CheckAllPage* self)
     {
         return blu();
     }
 
-    internal static unsafe c5z* p(b3k* self)
+    internal static unsafe c5z* p(CheckAllPage* self)
     {
         // The index from the first message is passed straight on as the item for the data lookup.
         int index = a((((int*)self)[94]), 0x147u, 0u, 0);
         return (c5z*)a((((int*)self)[94]), 0x150u, (uint)index, 0);
     }
 
-    internal static unsafe void o(b3k* self)
+    internal static unsafe void o(CheckAllPage* self)
     {
         // Acts only when the int at index 41 is nonzero.
         if ((((int*)self)[41]) != 0)
@@ -694,14 +694,14 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void m(b3k* self)
+    internal static unsafe void m(CheckAllPage* self)
     {
         // Walks from the returned index down to 0, so a negative result does nothing. Each item's
         // bits under mask 0xF000 are set to 0x1000.
         int index = a((((int*)self)[73]), 0x1004u, 0u, 0);
         if (index >= 0)
         {
-            b3k* list = (b3k*)((byte*)self + 260);
+            CheckAllPage* list = (CheckAllPage*)((byte*)self + 260);
             do
             {
                 a((CListCtrl*)list, index, 0x1000u, 0xF000u);
@@ -711,13 +711,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void l(b3k* self)
+    internal static unsafe void l(CheckAllPage* self)
     {
         // Same walk as the method above, but it sets the bits under mask 0xF000 to 0x2000.
         int index = a((((int*)self)[73]), 0x1004u, 0u, 0);
         if (index >= 0)
         {
-            b3k* list = (b3k*)((byte*)self + 260);
+            CheckAllPage* list = (CheckAllPage*)((byte*)self + 260);
             do
             {
                 a((CListCtrl*)list, index, 0x2000u, 0xF000u);
@@ -727,16 +727,16 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void a(b3k* self, uint first, uint second)
+    internal static unsafe void a(CheckAllPage* self, uint first, uint second)
     {
     }
 
-    internal static unsafe void k(b3k* self)
+    internal static unsafe void k(CheckAllPage* self)
     {
         a((MainSheet*)j(i((((int*)self)[8]))), 0x3EAu);
     }
 
-    internal static unsafe int g(b3k* self)
+    internal static unsafe int g(CheckAllPage* self)
     {
         // a(self, 1) runs before the base handler e, so its effect is already in place when the
         // base logic runs.

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// Class tables of the MainSheet, the BasePage and its pages b3k/bdk, the WaitDialog, the dialogs
+/// Class tables of the MainSheet, the BasePage and its pages CheckAllPage/bdk, the WaitDialog, the dialogs
 /// bxf/crr, the ClientApp, the HistoryGraph/cnx, the TabControl and the
 /// network list control b09/NetworkListControl with its header eo9/ColumnHeader.
 /// </summary>
@@ -10,7 +10,7 @@ internal static unsafe class SheetClasses
 {
 	public static readonly ClassTable BasePage = new ClassTable { Name = "BasePage", Base = Lib.CPropertyPage };
 	public static readonly ClassTable MainSheet = new ClassTable { Name = "MainSheet", Base = Lib.CPropertySheet };
-	public static readonly ClassTable B3k = new ClassTable { Name = "b3k", Base = BasePage };
+	public static readonly ClassTable CheckAllPage = new ClassTable { Name = "CheckAllPage", Base = BasePage };
 	public static readonly ClassTable Bdk = new ClassTable { Name = "bdk", Base = BasePage };
 	public static readonly ClassTable WaitDialog = new ClassTable { Name = "WaitDialog", Base = Lib.CDialog };
 	public static readonly ClassTable Bxf = new ClassTable { Name = "bxf", Base = Lib.CDialog };
@@ -36,9 +36,9 @@ internal static unsafe class SheetClasses
 		MainSheet.V["GetRuntimeClass"] = (s, a, b, c) => (int)Module1.SheetRt();
 		MainSheet.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.byw();
 		MainSheet.V["Destroy"] = (s, a, b, c) => { Module1.DestroyText((d3w*)(s + 184)); return 0; };
-		B3k.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.blu();
-		B3k.V["DoDataExchange"] = (s, a, b, c) => { Module1.a((b3k*)s, (fsw*)a); return 0; };
-		B3k.V["OnKillActive"] = (s, a, b, c) => Module1.g((b3k*)s);
+		CheckAllPage.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.blu();
+		CheckAllPage.V["DoDataExchange"] = (s, a, b, c) => { Module1.a((CheckAllPage*)s, (fsw*)a); return 0; };
+		CheckAllPage.V["OnKillActive"] = (s, a, b, c) => Module1.g((CheckAllPage*)s);
 		Bdk.V["GetMessageMap"] = (s, a, b, c) => (int)Module1.bhv();
 		Bdk.V["DoDataExchange"] = (s, a, b, c) => { Module1.a((bdk*)s, (fsw*)a); return 0; };
 		WaitDialog.V["GetRuntimeClass"] = (s, a, b, c) => (int)Rt.Make("WaitDialog", 2244, null, Module1.GetWaitDialogBaseClass());
@@ -86,7 +86,7 @@ internal partial class Module1
 
 	// ---- message maps ----
 
-	static int mBasePage, mMainSheet, mB3k, mBdk, mWaitDialog, mBxf, mCrr, mClientApp, mHistoryGraph, mCnx, mTabControl, mB09, mEo9, mColumnHeader, mD42, mCbe, mBad, mCqr, mAi6;
+	static int mBasePage, mMainSheet, mCheckAllPage, mBdk, mWaitDialog, mBxf, mCrr, mClientApp, mHistoryGraph, mCnx, mTabControl, mB09, mEo9, mColumnHeader, mD42, mCbe, mBad, mCqr, mAi6;
 
 	/// <summary>ID_HELP: the pages' and the sheet's help command.</summary>
 	const int IdHelp = 0xE146;
@@ -100,10 +100,10 @@ internal partial class Module1
 		Maps.Command(IdHelp, (s, w, l) => { Finish((MainSheet*)s); return 0; })));
 
 	/// <summary>BN_CLICKED of 4091 (+176) checks every row when the box is now checked (BM_GETCHECK), else clears them; CBN_SELCHANGE of 4207 marks the page changed.</summary>
-	internal static unsafe eyf* blu() => (eyf*)Once(ref mB3k, () => Maps.Make((int)bys(),
-		Maps.Command(IdHelp, (s, w, l) => { k((b3k*)s); return 0; }),
-		Maps.Command(4091, (s, w, h) => { if (a(*(int*)(s + 176 + 32), 0xF0u, 0u, 0) != 0) l((b3k*)s); else m((b3k*)s); return 0; }),
-		Maps.Command(4207, (s, w, h) => { o((b3k*)s); return 0; }, 1)));
+	internal static unsafe eyf* blu() => (eyf*)Once(ref mCheckAllPage, () => Maps.Make((int)bys(),
+		Maps.Command(IdHelp, (s, w, l) => { k((CheckAllPage*)s); return 0; }),
+		Maps.Command(4091, (s, w, h) => { if (a(*(int*)(s + 176 + 32), 0xF0u, 0u, 0) != 0) l((CheckAllPage*)s); else m((CheckAllPage*)s); return 0; }),
+		Maps.Command(4207, (s, w, h) => { o((CheckAllPage*)s); return 0; }, 1)));
 
 	internal static unsafe eyf* bhv() => (eyf*)Once(ref mBdk, () => Maps.Make((int)bys(),
 		Maps.Command(IdHelp, (s, w, l) => { c((bdk*)s); return 0; })));
@@ -219,24 +219,24 @@ internal partial class Module1
 		return p == IntPtr.Zero ? null : GCHandle.FromIntPtr(p).Target as cuy;
 	}
 
-	/// <summary>Adds the pages the files hold: NetworkListPage, then the given pages (StatusPage 4373/4386/4417, fo4, ...), then b3k and bdk.</summary>
+	/// <summary>Adds the pages the files hold: NetworkListPage, then the given pages (StatusPage 4373/4386/4417, fo4, ...), then CheckAllPage and bdk.</summary>
 	internal static unsafe void AddPages(MainSheet* sheet, params int[] pages)
 	{
 		a((CPropertySheet*)sheet, (CPropertyPage*)CreateObject());
 		foreach (int p in pages) a((CPropertySheet*)sheet, (CPropertyPage*)p);
-		a((CPropertySheet*)sheet, (CPropertyPage*)Construct((b3k*)e(428u)));
+		a((CPropertySheet*)sheet, (CPropertyPage*)Construct((CheckAllPage*)e(428u)));
 		a((CPropertySheet*)sheet, (CPropertyPage*)Construct((bdk*)e(300u)));
 	}
 
-	// ---- b3k: check-all page (428 bytes), bdk: page (300 bytes) ----
+	// ---- CheckAllPage (428 bytes), bdk: page (300 bytes) ----
 
-	internal const int B3kTemplate = 4521, BdkTemplate = 4522, WaitDialogTemplate = 4523, BxfTemplate = 4524, CrrTemplate = 4525;
+	internal const int CheckAllPageTemplate = 4521, BdkTemplate = 4522, WaitDialogTemplate = 4523, BxfTemplate = 4524, CrrTemplate = 4525;
 
 	/// <summary>+176 control 4091, +260 list view 4070, +344 combo 4207.</summary>
-	internal static unsafe b3k* Construct(b3k* self)
+	internal static unsafe CheckAllPage* Construct(CheckAllPage* self)
 	{
-		a((BasePage*)self, B3kTemplate, 0u, 56u);
-		*(int*)self = Vt.Of(SheetClasses.B3k);
+		a((BasePage*)self, CheckAllPageTemplate, 0u, 56u);
+		*(int*)self = Vt.Of(SheetClasses.CheckAllPage);
 		Mfc.InitWnd((int)self + 176, Lib.CWnd);
 		Mfc.InitWnd((int)self + 260, Lib.CListCtrl);
 		Mfc.InitWnd((int)self + 344, Lib.CComboBox);
@@ -244,7 +244,7 @@ internal partial class Module1
 	}
 
 	/// <summary>Marks the page changed or unchanged in the sheet (PSM_CHANGED / PSM_UNCHANGED).</summary>
-	internal static unsafe void a(b3k* self, int changed)
+	internal static unsafe void a(CheckAllPage* self, int changed)
 	{
 		int page = Mfc.Hwnd(self);
 		Wnd w = Host.Get(page);

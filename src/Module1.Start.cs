@@ -6,7 +6,7 @@ internal partial class Module1
 {
 	/// <summary>
 	/// ClientApp's InitInstance: the MainSheet through its own factory with the pages the files
-	/// hold (NetworkListPage, the StatusPage pages for templates 4373/4386/4417, fo4, b3k, bdk), run modal. The scan
+	/// hold (NetworkListPage, the StatusPage pages for templates 4373/4386/4417, fo4, CheckAllPage, bdk), run modal. The scan
 	/// ScanHolder that NetworkListPage posts 37778/37779 to is created here, handed to the page and to its list
 	/// 4104 as the source, and the page is attached to it. Its saved profiles (+92) stay empty: the
 	/// files hold no code that loads them.

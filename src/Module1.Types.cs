@@ -70,7 +70,7 @@ internal struct b2f { }
 internal struct b32 { }
 internal struct B37_COMMONAPP { }
 internal struct WizardPage { internal enum a { } }
-internal struct b3k { }
+internal struct CheckAllPage { }
 internal struct b3v { }
 internal struct b4k { }
 internal struct b92 { }

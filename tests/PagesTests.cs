@@ -135,7 +135,7 @@ public unsafe class PagesTests
 		T.Up();
 		int sheet = Start();
 		Screen.Input("page 5");
-		b3k* page = (b3k*)Sheets.Of(sheet).Pages[5];
+		CheckAllPage* page = (CheckAllPage*)Sheets.Of(sheet).Pages[5];
 		// a caller's inserts: nothing in the files fills the list or the combo
 		for (int i = 0; i < 3; i++) Module1.a((CListCtrl*)((byte*)page + 260), 1u, i, Native.Text("row" + i), 0u, 0u, 0, 0);
 		Wnd combo = Ctl((int)page, 4207), list = Ctl((int)page, 4070), apply = Ctl(sheet, 12321);
@@ -163,7 +163,7 @@ public unsafe class PagesTests
 		T.Up();
 		int sheet = Start();
 		Screen.Input("page 5");
-		b3k* page = (b3k*)Sheets.Of(sheet).Pages[5];
+		CheckAllPage* page = (CheckAllPage*)Sheets.Of(sheet).Pages[5];
 		Host.Send(Ctl((int)page, 4207).Handle, 0x014E, -1, 0);
 		Assert.Equal(-1, (int)Module1.p(page));
 	}
