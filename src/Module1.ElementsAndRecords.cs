@@ -527,7 +527,7 @@ internal partial class Module1 {
 		CStringList.a* node = (CStringList.a*)*(int*)position;
 		if (node == null)
 			at();
-		*(int*)position = (int)((__POSITION*)*(int*)node);
+		*(int*)position = *(int*)node;
 		return (CString*)((byte*)node + 8);
 	}
 
@@ -579,7 +579,7 @@ internal partial class Module1 {
 
 	internal static unsafe avf* koo(ro* list, __POSITION** position) {
 		ro.a* node = (ro.a*)*(int*)position;
-		*(int*)position = (int)((__POSITION*)*(int*)node);
+		*(int*)position = *(int*)node;
 		return (avf*)((byte*)node + 8);
 	}
 
@@ -634,7 +634,7 @@ internal partial class Module1 {
 
 	internal static unsafe c9v* koq(cp5* list, __POSITION** position) {
 		cp5.a* node = (cp5.a*)*(int*)position;
-		*(int*)position = (int)((__POSITION*)*(int*)node);
+		*(int*)position = *(int*)node;
 		return (c9v*)((byte*)node + 8);
 	}
 

@@ -126,7 +126,7 @@ internal static unsafe class StrMap
 		int* a = (int*)((__POSITION*)*(int*)pos) == (int*)-1 ? (int*)((int*)map)[1] : (int*)((__POSITION*)*(int*)pos);
 		if (a == null) Module1.at();
 		Module1.khw(key, (CString*)(a + 1));
-		*(int*)value = (int)((void*)a[2]);
+		*(int*)value = a[2];
 		*(int*)pos = (int)((__POSITION*)a[0]);
 	}
 
